@@ -1,0 +1,14 @@
+using System;
+
+namespace talretra.cs.core.net.Exceptions
+{
+    /// <summary>
+    /// Thrown by the context and its setup checks when a required precondition is not met.
+    /// </summary>
+    public class BreakoutException : Exception
+    {
+        public BreakoutException(string message) : base(message)
+        {
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace talretra.cs.core.net.Interfaces
+{
+    public interface ICSStyleContainer
+    {
+        string SystemLogoFileName { get; }
+    }
+}

@@ -1,0 +1,35 @@
+using talretra.cs.core.net.Enums;
+using talretra.cs.core.net.Interfaces.FilteredDataProvider;
+using talretra.cs.core.net.Models.Helper;
+using System;
+using System.Threading.Tasks;
+
+namespace talretra.cs.core.net.Interfaces
+{
+    /// <summary>
+    /// A section within a view, with a type, a concept it shows and an aspect used as a filter.
+    /// </summary>
+    public interface ICsViewSection : ICsModelT<ICsViewSection>, ICsModel
+    {
+        Guid CsViewId { get; set; }
+        Task<ICsView> Selected_CsViewId_CsViewAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer);
+
+        CsEnums.CsViewSectionTypeEnum CsViewSectionTypeEnum { get; set; }
+
+        Guid AppViewSectionCsConceptId { get; set; }
+        Task<ICsConcept> Selected_AppViewSectionCsConceptId_CsConceptAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer);
+
+        /// <summary>
+        /// Holds the aspect id despite the name lacking an Id suffix; the lookup below resolves it.
+        /// </summary>
+        Guid FilterAppViewSectionCsConceptAspect { get; set; }
+        Task<ICsConceptAspect> Selected_FilterAppViewSectionCsConceptAspect_CsConceptAspectAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer);
+
+        string AppViewSectionName { get; set; }
+
+        /// <summary>
+        /// The view, concept and filter aspect are all passed by code strings.
+        /// </summary>
+        Task PopulateFromStringValuesAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer, DateTime utcNow, string IsNewAsString, string IdAsString = "", string CodeAsString = "", string IntegrationCodeAsString = "", string CsConceptCodeAsString = "", string CsViewCodeAsString = "", string PersistenceCsDatabaseEnumAsString = "", string CsViewSectionTypeEnumAsString = "", string AppViewSectionCsConceptCodeAsString = "", string FilterAppViewSectionCsConceptAspectCodeAsString = "", string AppViewSectionNameAsString = "", string CreationDateTimeUTCAsString = "", string LastModifiedDateTimeUTCAsString = "");
+    }
+}

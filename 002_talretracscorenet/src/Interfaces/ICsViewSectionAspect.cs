@@ -1,0 +1,30 @@
+using talretra.cs.core.net.Enums;
+using talretra.cs.core.net.Interfaces.FilteredDataProvider;
+using talretra.cs.core.net.Models.Helper;
+using System;
+using System.Threading.Tasks;
+
+namespace talretra.cs.core.net.Interfaces
+{
+    /// <summary>
+    /// Places one concept aspect, meaning one field, inside a view section.
+    /// </summary>
+    public interface ICsViewSectionAspect : ICsModelT<ICsViewSectionAspect>, ICsModel
+    {
+        Guid CsViewSectionId { get; set; }
+        Task<ICsViewSection> Selected_CsViewSectionId_CsViewSectionAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer);
+
+        Guid AppViewSectionCsConceptAspectId { get; set; }
+        Task<ICsConceptAspect> Selected_AppViewSectionCsConceptAspectId_CsConceptAspectAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer);
+
+        /// <summary>
+        /// Sort position of the field among the section's aspects.
+        /// </summary>
+        int AppViewSectionAspectOrder { get; set; }
+
+        /// <summary>
+        /// The order arrives as a string and is parsed during population.
+        /// </summary>
+        Task PopulateFromStringValuesAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer, DateTime utcNow, string IsNewAsString, string IdAsString = "", string CodeAsString = "", string IntegrationCodeAsString = "", string CsConceptCodeAsString = "", string CsViewSectionCodeAsString = "", string PersistenceCsDatabaseEnumAsString = "", string AppViewSectionCsConceptAspectCodeAsString = "", string AppViewSectionAspectOrderAsString = "", string CreationDateTimeUTCAsString = "", string LastModifiedDateTimeUTCAsString = "");
+    }
+}

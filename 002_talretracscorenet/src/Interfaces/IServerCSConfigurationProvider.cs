@@ -1,0 +1,10 @@
+namespace talretra.cs.core.net.Interfaces
+{
+    /// <summary>
+    /// Server configuration, adding the path base the app is served under.
+    /// </summary>
+    public interface IServerCSConfigurationProvider : ICSConfigurationProvider
+    {
+        string PathBase { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+using talretra.cs.core.net.Attributes;
+using talretra.cs.core.net.Interfaces;
+
+namespace talretra.cs.core.net.Models
+{
+	/// <summary>
+	/// Its type argument is CSViewSectionAspect rather than this class.
+	/// </summary>
+	public class CSViewSectionRelation : CSModelBaseT<CSViewSectionAspect>
+    {
+    }
+}

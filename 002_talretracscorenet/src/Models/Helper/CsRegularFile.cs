@@ -1,0 +1,9 @@
+using Newtonsoft.Json;
+
+namespace talretra.cs.core.net.Models.Helper
+{
+    public class CsRegularFile
+    {
+        public string? StringData { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace talretra.cs.core.net.Models.Helper
+{
+    public sealed class CustomHeader
+    {
+        public string Name { get; set; }
+        public object Value { get; set; }
+
+        public CustomHeader() { }
+    }
+}

@@ -1,0 +1,178 @@
+using System;
+using System.Threading.Tasks;
+using talretra.cs.core.net.Enums;
+using talretra.cs.core.net.Extensions;
+using talretra.cs.core.net.Helpers;
+using talretra.cs.core.net.Interfaces;
+using talretra.cs.core.net.Models.Core;
+using talretra.cs.core.net.Models.Helper;
+
+namespace talretra.cs.core.net.Providers
+{
+    /// <summary>
+    /// Stores typed objects as either a CsRegularFile holding JSON or a CsCryptedFile holding
+    /// encrypted data. The choice follows IsAdditionalEncryptionEnabled, so reads must run under
+    /// the same setting as the write.
+    /// </summary>
+    public abstract class CsFilePersistenceProviderBase : ICsFilePersistenceProvider
+    {
+        private string _ClassName;
+
+        public abstract string GetRootPath(ICsContext csContext);
+        
+        public abstract string GetRootPathWithoutEnvironment(ICsContext csContext);
+        
+
+        private string ClassName
+        {
+            get
+            {
+                if (string.IsNullOrEmpty(_ClassName))
+                {
+                    _ClassName = GetType().Name;
+                }
+
+                return _ClassName;
+            }
+        }
+
+        
+
+        /// <summary>
+        /// Any failure deletes the target file before rethrowing, so a half-written file is never
+        /// left behind. A previous good copy at the same name is lost too.
+        /// </summary>
+        public async Task SaveFileOfTAsync<T>(ICsContext csContext, string path, string fileName, T toSave)
+        {
+            try
+            {
+                CsLogHelper.Log(CsEnums.CsLogTypeEnum.INFO, csContext.IsDebugging, ClassName, "SaveFileOfTAsync", "ENTERED");
+
+                if (csContext.CsServerConfiguration.IsAdditionalEncryptionEnabled)
+                {
+                    // The object is handed to the encryption provider as-is; it is not serialized
+                    // to JSON first on this path.
+                    var csEncryptedData = await csContext.CsCryptionProvider.EncryptAsync(csContext, toSave);
+                     
+                    var cryptedFile = new CsCryptedFile
+                    {
+                        CsEncryptedData = csEncryptedData
+                    };
+
+                    // Writes go through the context's persistence provider, which may not be this
+                    // instance.
+                    await csContext.CsFilePersistenceProvider.SaveObjectToFileAsync(csContext, path, fileName, cryptedFile);
+                }
+                else
+                {
+                    string json = CsSerializationHelper.SharedInstance.SerializeObject(csContext, toSave);
+                    
+                    var regularFile = new CsRegularFile
+                    {
+                        StringData = json
+                    };
+
+                    await csContext.CsFilePersistenceProvider.SaveObjectToFileAsync(csContext, path, fileName, regularFile);
+                }
+                
+                CsLogHelper.Log(CsEnums.CsLogTypeEnum.INFO, csContext.IsDebugging, ClassName, "SaveFileOfTAsync", "SUCCESSFUL");
+            }
+            catch (Exception e)
+            {
+                CsLogHelper.Log(CsEnums.CsLogTypeEnum.ERROR, csContext.IsDebugging, ClassName, "SaveFileOfTAsync", null, e);
+                    
+                // A failure while deleting here replaces the original exception.
+                await DeleteFileOfTAsync<T>(csContext, path, fileName);
+
+                throw;
+            }
+            finally
+            {
+                CsLogHelper.Log(CsEnums.CsLogTypeEnum.INFO, csContext.IsDebugging, ClassName, "SaveFileOfTAsync", "EXITED");
+            }
+        }  
+        
+        /// <summary>
+        /// Returns default(T) when the encrypted wrapper is missing or invalid. Any error,
+        /// including a wrapper written under the other encryption setting, deletes the file and
+        /// rethrows.
+        /// </summary>
+        public async Task<T> GetSavedFileOfTAsync<T>(ICsContext csContext, string path, string fileName)
+        {      
+            T result = default(T);
+            
+            try
+            {  
+                CsLogHelper.Log(CsEnums.CsLogTypeEnum.INFO, csContext.IsDebugging, ClassName, "GetSavedFileOfTAsync", "ENTERED");
+                
+                if (csContext.CsServerConfiguration.IsAdditionalEncryptionEnabled)
+                {
+                    var csCryptedFile = await csContext.CsFilePersistenceProvider.GetObjectFromFileAsync<CsCryptedFile>(csContext, path, fileName);
+
+                    // A missing file yields null from the provider; this check sends that case to
+                    // default(T) instead of throwing.
+                    if (CsCryptedFile.IsValid(csCryptedFile)) 
+                    {
+                        var csDecryptedData = await csContext.CsCryptionProvider.DecryptAsync(csContext, csCryptedFile); 
+
+                        // The decrypted byte chunks are joined back into the JSON text before
+                        // deserializing.
+                        string combined = csDecryptedData.GetDataArrayAsString();
+                    
+                        result = CsSerializationHelper.SharedInstance.DeSerializeObject<T>(csContext, combined);
+                    }
+                }
+                else
+                {
+                    // If the file is missing, regularFile is null and StringData throws, so the
+                    // catch below deletes and rethrows. This differs from the encrypted path,
+                    // which returns default(T).
+                    var regularFile = await csContext.CsFilePersistenceProvider.GetObjectFromFileAsync<CsRegularFile>(csContext, path, fileName);
+                    result = CsSerializationHelper.SharedInstance.DeSerializeObject<T>(csContext, regularFile.StringData);
+                }
+                
+                CsLogHelper.Log(CsEnums.CsLogTypeEnum.INFO, csContext.IsDebugging, ClassName, "GetSavedFileOfTAsync", "SUCCESSFUL");
+            }
+            catch (Exception e)
+            {
+                CsLogHelper.Log(CsEnums.CsLogTypeEnum.ERROR, csContext.IsDebugging, ClassName, "GetSavedFileOfTAsync", null, e);
+                
+                await DeleteFileOfTAsync<T>(csContext, path, fileName);
+
+                throw;
+            }
+            finally
+            {
+                CsLogHelper.Log(CsEnums.CsLogTypeEnum.INFO, csContext.IsDebugging, ClassName, "GetSavedFileOfTAsync", "EXITED");
+            }
+
+            return result;
+        }
+        
+        
+        /// <summary>
+        /// Deletes only if the file exists, so it is a no-op for a missing file. T is not used.
+        /// </summary>
+        public async Task DeleteFileOfTAsync<T>(ICsContext csContext, string path, string fileName)
+        {
+            if (await csContext.CsFilePersistenceProvider.CheckFileExistsAsync(csContext, path, fileName))
+            {
+                await csContext.CsFilePersistenceProvider.DeleteFileAsync(csContext, path, fileName);
+            }
+        }
+
+        
+        
+        public abstract Task<bool> CheckFileExistsAsync(ICsContext csContext, string path, string fileName);
+
+        public abstract Task<bool> CheckDirectoryExistsAsync(ICsContext csContext, string path);
+
+        public abstract Task CreateDirectoryAsync(ICsContext csContext, string path);
+
+        public abstract Task<T> GetObjectFromFileAsync<T>(ICsContext csContext, string path, string fileName);
+
+        public abstract Task SaveObjectToFileAsync<T>(ICsContext csContext, string path, string fileName, T objectToSave);
+
+        public abstract Task DeleteFileAsync(ICsContext csContext, string path, string fileName);
+    }
+}

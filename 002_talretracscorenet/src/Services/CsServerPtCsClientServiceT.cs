@@ -1,0 +1,19 @@
+using talretra.cs.core.net.Enums.CsEnums;
+using talretra.cs.core.net.Interfaces;
+using talretra.cs.core.net.Models.Helper;
+
+namespace talretra.cs.core.net.Services
+{
+    /// <summary>
+    /// Binds the CsServer client service to the fixed choices in PtCsClientServices; keep it in
+    /// step with the CsSdkIdentifiers service.
+    /// </summary>
+    internal sealed class CsServerPtCsClientServiceT : CsClientServiceT<CsServer>
+    {
+        public override ICsServerConfiguration GetCsServerConfiguration(ICsContext csContext) { return PtCsClientServices.GetCsServerConfiguration(csContext); }
+
+        public override CsEnvironmentCodeEnum GetCsEnvironmentCodeEnum(ICsContext csContext) { return PtCsClientServices.GetCsEnvironmentCodeEnum(csContext); }
+
+        public override CsDataRegionCodeEnum GetCsDataRegionCodeEnum(ICsContext csContext) { return PtCsClientServices.GetCsDataRegionCodeEnum(csContext); }
+    }
+}
