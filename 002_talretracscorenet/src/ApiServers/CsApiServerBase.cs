@@ -31,7 +31,7 @@ namespace talretra.cs.core.net.ApiServers
             // mismatch check.
             if (!csServerConfiguration.CsInfrastructureProvider.CsInfrastructureProviderEnum.Equals(obj: this.CsInfrastructureProviderEnum))
             {
-                throw new CsBreakoutException(breakoutMessage: "CsInfrastructureProvider of CsServerConfiguration doesn't match this Api Server!");
+                throw new CsBreakoutException(message: "CsInfrastructureProvider of CsServerConfiguration doesn't match this Api Server!");
             }
         }
 

@@ -9,16 +9,16 @@ using System.IO;
 
 namespace talretra.cs.core.net.Helpers
 {
-    public class CSSerializationHelper
+    public class CsSerializationHelper
     {
-        private static CSSerializationHelper _sharedInstance;
-        public static CSSerializationHelper SharedInstance
+        private static CsSerializationHelper _sharedInstance;
+        public static CsSerializationHelper SharedInstance
         {
             get
             {
                 if (_sharedInstance == null)
                 {
-                    _sharedInstance = new CSSerializationHelper();
+                    _sharedInstance = new CsSerializationHelper();
                 }
 
                 return _sharedInstance;

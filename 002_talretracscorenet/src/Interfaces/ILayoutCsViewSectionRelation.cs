@@ -3,7 +3,7 @@ namespace talretra.cs.core.net.Interfaces
     /// <summary>
     /// Section showing models related to a parent model.
     /// </summary>
-    public interface ILayoutCSViewSectionRelation : ICSActionableContainer, ICSActionable
+    public interface ILayoutCsViewSectionRelation : ICSActionableContainer, ICSActionable
     {
         ICSMultipleViewModel CSViewModel { get; }
         /// <summary>

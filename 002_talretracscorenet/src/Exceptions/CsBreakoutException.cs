@@ -5,9 +5,9 @@ namespace talretra.cs.core.net.Exceptions
     /// <summary>
     /// Thrown by the context and its setup checks when a required precondition is not met.
     /// </summary>
-    public class BreakoutException : Exception
+    public class CsBreakoutException : Exception
     {
-        public BreakoutException(string message) : base(message)
+        public CsBreakoutException(string message) : base(message)
         {
         }
     }

@@ -5,7 +5,7 @@ namespace talretra.cs.core.net.Interfaces
     /// <summary>
     /// User record used for multi-factor sign-in.
     /// </summary>
-    public interface IMFACSUser
+    public interface IMfaCsUser
     {
         Guid Id { get; }
         string Code { get; }

@@ -8,7 +8,7 @@ namespace talretra.cs.devops.cscli.shared.net.CSCliActions
     /// Creates environment- and region-specific deployment files from templates under
     /// ProductRootPath; it writes files only and starts no process.
     /// </summary>
-    public class AWSDeployCSCliAction : ICSCliAction
+    public class AwsDeployCsCliAction : ICSCliAction
     {
         /// <summary>
         /// Each path piece starts with the directory separator, so plain concatenation onto

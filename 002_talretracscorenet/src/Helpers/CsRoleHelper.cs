@@ -9,16 +9,16 @@ using System.Collections.Generic;
 
 namespace talretra.cs.core.net.Helpers
 {
-    public class CSRoleHelper
+    public class CsRoleHelper
     {
-        private static CSRoleHelper _SharedCSRoleHelper;
-        public static CSRoleHelper SharedInstance
+        private static CsRoleHelper _SharedCSRoleHelper;
+        public static CsRoleHelper SharedInstance
         {
             get
             {
                 if (_SharedCSRoleHelper == null)
                 {
-                    _SharedCSRoleHelper = new CSRoleHelper();
+                    _SharedCSRoleHelper = new CsRoleHelper();
                 }
 
                 return _SharedCSRoleHelper;
