@@ -53,7 +53,7 @@ public class CsCli
             case CsCliActionsEnum.deploy:
                 // Deploy is only supported for AWS; any other provider throws before an action is
                 // created.
-                if (csCliArguments.CsInfrastructureProviderEnum == CsEnums.CsInfrastructureProviderEnum.AWS)
+                if (csCliArguments.CsInfrastructureProviderEnum == CsEnums.CsInfrastructureProviderEnum.Aws)
                     csCliAction = new CsCliActions.AwsDeployCsCliAction();
                 else
                     throw new Exception($"Unsupported InfrastructureProvider: {csCliArguments.CsInfrastructureProviderEnum.ToString()}");

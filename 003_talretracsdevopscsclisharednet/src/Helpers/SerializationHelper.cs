@@ -107,7 +107,7 @@ namespace talretra.cs.devops.cscli.shared.net.Helpers
             catch (Exception ex)
             {
                 // Errors are logged and swallowed, so callers must handle a null result.
-                CsLogHelper.Log(CsEnums.CsLogTypeEnum.Error, IsDebugging, ClassName, "SerializeObject<T>",
+                CsLogHelper.Log(CsEnums.CsLogTypeEnum.ERROR, IsDebugging, ClassName, "SerializeObject<T>",
                     null, ex);
             }
 
@@ -128,7 +128,7 @@ namespace talretra.cs.devops.cscli.shared.net.Helpers
             }
             catch (Exception ex)
             {
-                CsLogHelper.Log(CsEnums.CsLogTypeEnum.Error, IsDebugging, ClassName, "DeSerializeObject<T>",
+                CsLogHelper.Log(CsEnums.CsLogTypeEnum.ERROR, IsDebugging, ClassName, "DeSerializeObject<T>",
                     null, ex);
                 // Unlike SerializeObject, errors are logged and then rethrown.
                 throw;
