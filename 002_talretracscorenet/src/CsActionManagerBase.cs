@@ -403,7 +403,8 @@ namespace talretra.cs.core.net
             // below.
             CsDeviceDataDelete csDeviceDataDelete = await csDeviceDataDeleteCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(
                 csContext,
-                targetCsDatabaseEnum
+                targetCsDatabaseEnum,
+                null
             );
 
             csDeviceDataDelete.DeletedId = csModel.Id;
@@ -448,7 +449,7 @@ namespace talretra.cs.core.net
                         csContext,
                         csActionEnum,
                         csActionCustomText,
-                        csModel
+                        newCsModel
                     );
 
                     // A New action counts as successful only when the manager returned a model

@@ -3,8 +3,6 @@ using talretra.cs.core.net.Exceptions;
 using talretra.cs.core.net.Helpers;
 using talretra.cs.core.net.Interfaces;
 using talretra.cs.core.net.Models;
-using talretra.cs.core.net.Models.Validations;
-using talretra.cs.shared.net.Classes;
 using GalaSoft.MvvmLight.Ioc;
 using System;
 using System.Collections.Generic;
@@ -22,7 +20,7 @@ namespace talretra.cs.core.net
     public abstract class CsActionManagerTBase<T> : CsActionManagerBase, ICsActionManagerT<T>
     {
         /// <summary>
-        /// NONE marks "not yet resolved"; the first call to
+        /// Empty marks "not yet resolved"; the first call to
         /// GetDefaultTargetPersistenceCsDatabaseEnum fills it from the default instance.
         /// </summary>
         private CsDatabaseEnum _DefaultTargetPersistenceCsDatabaseEnum { get; set; }
@@ -51,7 +49,7 @@ namespace talretra.cs.core.net
 		/// </summary>
 		public override CsDatabaseEnum GetDefaultTargetPersistenceCsDatabaseEnum()
 		{
-			if(_DefaultTargetPersistenceCsDatabaseEnum == CsDatabaseEnum.NONE)
+			if(_DefaultTargetPersistenceCsDatabaseEnum == CsDatabaseEnum.Empty)
 			{
 				_DefaultTargetPersistenceCsDatabaseEnum = GetDefaultInstanceAsCsModel().GetDefaultTargetPersistenceCsDatabaseEnum();
 			}
@@ -126,7 +124,7 @@ namespace talretra.cs.core.net
 
 
 
-		public async Task<T> GetModelTAsync(ICsContext csContext, Guid id, bool initSelectedAndUiProperties)
+		public async Task<T> GetModelTAsync(ICsContext csContext, Guid id, bool initSelectedAndUiProperties = false)
 		{
 			return (T)await GetModelAsync(csContext, id, initSelectedAndUiProperties);
 		}
@@ -137,7 +135,7 @@ namespace talretra.cs.core.net
 		}
 
 
-		public async Task<T> GetModelTByCodeAsync(ICsContext csContext, string code, bool initSelectedAndUiProperties)
+		public async Task<T> GetModelTByCodeAsync(ICsContext csContext, string code, bool initSelectedAndUiProperties = false)
 		{
 			return await GetModelTByCodeAsync(csContext, GetDefaultTargetPersistenceCsDatabaseEnum(), code, initSelectedAndUiProperties);
 		}

@@ -11,9 +11,7 @@ using global::talretra.cs.core.net.Enums;
 using global::talretra.cs.core.net.Exceptions;
 using global::talretra.cs.core.net.Interfaces;
 using global::talretra.cs.core.net.Models;
-using global::talretra.cs.core.net.Models.Database;
 using global::talretra.cs.core.net.Models.Helper;
-using global::talretra.cs.core.net.Utils;
 using Newtonsoft.Json;
 using GalaSoft.MvvmLight.Ioc;
 
@@ -293,6 +291,39 @@ public abstract class CsContextBase : ICsContext
     #endregion
 
     public DateTime CreationDateTimeUTC { get; set; }
+
+    [JsonIgnore]
+    public Guid LoggedInCsUserId { get; set; }
+
+    [JsonIgnore]
+    public Guid LoggedInCsWksId { get; set; }
+
+    [JsonIgnore]
+    public Boolean LoggedInCsWksIsDefaultForDataRegion { get; set; }
+
+    [JsonIgnore]
+    public ICsCustomProperties CsCustomProperties { get; set; }
+
+    [JsonIgnore]
+    public string OriginUrlCors { get; set; }
+
+    [JsonIgnore]
+    public ICsHttpClientProvider CsHttpClientProvider
+    {
+        get
+        {
+            return SimpleIoc.Default.GetInstance<ICsHttpClientProvider>();
+        }
+    }
+
+    [JsonIgnore]
+    public ICsActionManagerHelper CsActionManagerHelper
+    {
+        get
+        {
+            return SimpleIoc.Default.GetInstance<ICsActionManagerHelper>();
+        }
+    }
 
     /// <summary>
     /// Returns null when CsUserLoginResponseId is Guid.Empty or when the login response cannot be

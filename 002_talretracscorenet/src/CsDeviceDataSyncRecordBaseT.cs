@@ -85,10 +85,24 @@ public abstract class CsDeviceDataSyncRecordBaseT<T> : CsModelBaseT<T>, ICsDevic
     }
 
     private ICsDevice _Selected_CsDeviceId_CsDevice;
+    [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+    public Models.CsDevice Selected_CsDeviceId_CsDevice { get => _Selected_CsDeviceId_CsDevice as Models.CsDevice; set => _Selected_CsDeviceId_CsDevice = value; }
 
     private ICsWorkspace _Selected_FilterCsWorkspaceId_CsWorkspace;
 
+    /// <summary>
+    /// FilterCsWorkspaceId under the short Wks name the action managers use; a null filter reads
+    /// as Guid.Empty.
+    /// </summary>
+    [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+    public Guid FilterCsWksId { get => FilterCsWorkspaceId ?? Guid.Empty; set => FilterCsWorkspaceId = value; }
+
+    [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+    public Models.CsWks Selected_FilterCsWksId_CsWks { get; set; }
+
     private ICsUser _Selected_FilterCsUserId_CsUser;
+    [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+    public Models.CsUser Selected_FilterCsUserId_CsUser { get => _Selected_FilterCsUserId_CsUser as Models.CsUser; set => _Selected_FilterCsUserId_CsUser = value; }
 
     /// <summary>
     /// Each Selected_ method hands the cached object and the current id to

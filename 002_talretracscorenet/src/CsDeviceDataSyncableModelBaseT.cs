@@ -120,10 +120,23 @@ public abstract class CsDeviceDataSyncableModelBaseT<T> : CsModelBaseT<T>, ICsDe
     }
 
     private ICsDevice _Selected_CsDeviceId_CsDevice;
+    [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+    public Models.CsDevice Selected_CsDeviceId_CsDevice { get => _Selected_CsDeviceId_CsDevice as Models.CsDevice; set => _Selected_CsDeviceId_CsDevice = value; }
 
     private ICsWorkspace _Selected_FilterCsWorkspaceId_CsWorkspace;
 
+    /// <summary>
+    /// FilterCsWorkspaceId under the short Wks name the action managers use.
+    /// </summary>
+    [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+    public Guid FilterCsWksId { get => FilterCsWorkspaceId; set => FilterCsWorkspaceId = value; }
+
+    [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+    public Models.CsWks Selected_FilterCsWksId_CsWks { get; set; }
+
     private ICsUser _Selected_FilterCsUserId_CsUser;
+    [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+    public Models.CsUser Selected_FilterCsUserId_CsUser { get => _Selected_FilterCsUserId_CsUser as Models.CsUser; set => _Selected_FilterCsUserId_CsUser = value; }
 
     /// <summary>
     /// Each call re-resolves through UpdateSelectedPropertyAsync using the current id and replaces

@@ -42,15 +42,72 @@ namespace talretra.cs.core.net
         private bool _defaultInstanceInited = false;
         private string _modelNameViaReflection;
         private string _uiTitle;
+        private string _ClassName;
+        private string _uiListName;
+        private string _uiListGroupName;
+        private string _uiListImageUrl;
+        private string _uiListHeading;
+        private string _uiListDescription;
         private ICsModel _defaultInstance;
         private ICsConcept _CsConcept;
         private CsValidationResult _selectedCreationDeviceValidationResult;
         private CsValidationResult _selectedLastModifiedDeviceValidationResult;
         #endregion Fields
 
-        #region Abstract Methods
-        public abstract Task PopulateFromCsDataImportTableRowAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer, CsDataImportTableRow csDataImportTableRow);
-        #endregion Abstract Methods
+        #region Virtual Methods
+        /// <summary>
+        /// Reads the fields every model has (Id, Code, IntegrationCode, CsConceptCode,
+        /// PersistenceCsDatabaseEnum and the two UTC times), as CsWarmer and CsHome do. Models with
+        /// further columns override it.
+        /// </summary>
+        public virtual async Task PopulateFromCsDataImportTableRowAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer, CsDataImportTableRow csDataImportTableRow)
+        {
+            Guid localId = Guid.Empty;
+            string localCode = String.Empty;
+            string localIntegrationCode = String.Empty;
+            string localCsConceptCode = String.Empty;
+            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty;
+            DateTime localCreationDateTimeUTC = DateTime.MinValue;
+            DateTime localLastModifiedDateTimeUTC = DateTime.MinValue;
+            for (int i = 0; i < csDataImportTableRow.Fields.Length; i++)
+            {
+                CsDataImportTableRowField field = csDataImportTableRow.Fields[i];
+                switch (field.FieldNameAsString)
+                {
+                    case "Id":
+                        localId = (Guid)field.GetValueTyped(csContext, true, "Guid");
+                        break;
+                    case "Code":
+                        localCode = (string)field.GetValueTyped(csContext, true, "string");
+                        break;
+                    case "IntegrationCode":
+                        localIntegrationCode = (string)field.GetValueTyped(csContext, true, "string");
+                        break;
+                    case "CsConceptCode":
+                        localCsConceptCode = (string)field.GetValueTyped(csContext, true, "string");
+                        break;
+                    case "PersistenceCsDatabaseEnum":
+                        localPersistenceCsDatabaseEnum = (CsDatabaseEnum)field.GetValueTyped(csContext, true, "CsDatabaseEnum");
+                        break;
+                    case "CreationDateTimeUTC":
+                        localCreationDateTimeUTC = (DateTime)field.GetValueTyped(csContext, true, "DateTime");
+                        break;
+                    case "LastModifiedDateTimeUTC":
+                        localLastModifiedDateTimeUTC = (DateTime)field.GetValueTyped(csContext, true, "DateTime");
+                        break;
+                }
+            }
+            Guid localCsConceptId = (localCsConceptCode != null) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id : Guid.Empty;
+            Id = localId;
+            Code = localCode;
+            IntegrationCode = localIntegrationCode;
+            CsConceptId = localCsConceptId;
+            PersistenceCsDatabaseEnum = localPersistenceCsDatabaseEnum;
+            CreationDateTimeUTC = localCreationDateTimeUTC;
+            LastModifiedDateTimeUTC = localLastModifiedDateTimeUTC;
+            await csContext.CsModelHelper.IndicateModificationAsync(csContext, existingCsPersistenceConnectionWrappersContainer, this);
+        }
+        #endregion Virtual Methods
 
         #region Properties
         [ServerIgnoreForPersistence]
@@ -78,6 +135,7 @@ namespace talretra.cs.core.net
         /// Is's the models primary key.
         /// </summary>
         [PrimaryKey]
+        [talretra.cs.shared.net.Attributes.CsPrimaryKey]
         public Guid Id
         {
             get { return _Id; }
@@ -157,6 +215,68 @@ namespace talretra.cs.core.net
         {
             get {  return _uiTitle; }
             set {  SetProperty(ref _uiTitle, value);  }
+        }
+
+        /// <summary>
+        /// Name of the runtime class, read once.
+        /// </summary>
+        [ServerIgnoreForPersistence]
+        [ClientIgnoreForPersistence]
+        [JsonIgnore]
+        public string ClassName
+        {
+            get
+            {
+                if (string.IsNullOrEmpty(_ClassName))
+                {
+                    _ClassName = this.GetType().Name;
+                }
+                return _ClassName;
+            }
+        }
+
+        /// <summary>
+        /// List display fields, filled by the action manager's UpdateUiPropertiesAsync.
+        /// </summary>
+        [ServerIgnoreForPersistence]
+        [ClientIgnoreForPersistence]
+        [JsonIgnore]
+        public string UiListName
+        {
+            get { return _uiListName; }
+            set { SetProperty(ref _uiListName, value); }
+        }
+        [ServerIgnoreForPersistence]
+        [ClientIgnoreForPersistence]
+        [JsonIgnore]
+        public string UiListGroupName
+        {
+            get { return _uiListGroupName; }
+            set { SetProperty(ref _uiListGroupName, value); }
+        }
+        [ServerIgnoreForPersistence]
+        [ClientIgnoreForPersistence]
+        [JsonIgnore]
+        public string UiListImageUrl
+        {
+            get { return _uiListImageUrl; }
+            set { SetProperty(ref _uiListImageUrl, value); }
+        }
+        [ServerIgnoreForPersistence]
+        [ClientIgnoreForPersistence]
+        [JsonIgnore]
+        public string UiListHeading
+        {
+            get { return _uiListHeading; }
+            set { SetProperty(ref _uiListHeading, value); }
+        }
+        [ServerIgnoreForPersistence]
+        [ClientIgnoreForPersistence]
+        [JsonIgnore]
+        public string UiListDescription
+        {
+            get { return _uiListDescription; }
+            set { SetProperty(ref _uiListDescription, value); }
         }
 
         /// <summary>
@@ -298,6 +418,18 @@ namespace talretra.cs.core.net
                 }
             }
         }
+        /// <summary>
+        /// CreationDateTimeUTC under the name the action managers use; not persisted or serialized a
+        /// second time.
+        /// </summary>
+        [ServerIgnoreForPersistence]
+        [ClientIgnoreForPersistence]
+        [JsonIgnore]
+        public DateTime CreationDateTimeUtc
+        {
+            get { return CreationDateTimeUTC; }
+            set { CreationDateTimeUTC = value; }
+        }
         [ServerIgnoreForPersistence]
         [ClientIgnoreForPersistence]
         [JsonIgnore]
@@ -391,6 +523,18 @@ namespace talretra.cs.core.net
         }
 
         /// <summary>
+        /// LastModifiedDateTimeUTC under the name the action managers use; not persisted or serialized a
+        /// second time.
+        /// </summary>
+        [ServerIgnoreForPersistence]
+        [ClientIgnoreForPersistence]
+        [JsonIgnore]
+        public DateTime LastModifiedDateTimeUtc
+        {
+            get { return LastModifiedDateTimeUTC; }
+            set { LastModifiedDateTimeUTC = value; }
+        }
+        /// <summary>
         /// LastModifiedDateTimeLT.
         /// Datetime... refer to there are three representation properties. Internally via persistence and in browsers d/t s/b Utc.
         /// But we also provide a convenient manual handling datetime properties which are local to the application UI.  Hence these
@@ -444,6 +588,11 @@ namespace talretra.cs.core.net
         {
             throw new CsBreakoutException($"Can't {nameof(GetDefaultTargetPersistenceCsDatabaseEnum)}() because this model is not persistable!");
         }
+
+        [ServerIgnoreForPersistence]
+        [ClientIgnoreForPersistence]
+        [JsonIgnore]
+        public CsConcept Selected_CsConceptId_CsConcept { get => _CsConcept as CsConcept; set => _CsConcept = value; }
 
         /// <summary>
         /// Response to UI events to populate selected cs concept.

@@ -39,9 +39,9 @@ namespace talretra.cs.core.net
 		{
 			List<CsModelIndex> result = await base.GetCsModelIndexsAsync();
 
-			List<CsModelAspectIndex> csModelAspectIndexsA = new List<CsModelAspectIndex>()
+			List<CsConceptAspectIndex> csModelAspectIndexsA = new List<CsConceptAspectIndex>()
 			{
-				new CsModelAspectIndex()
+				new CsConceptAspectIndex()
 				{
 					AspectName = nameof(CsWksId),
 					AspectDataTypeName = nameof(System.Guid),
@@ -52,21 +52,21 @@ namespace talretra.cs.core.net
 			// The fixed Guid identifies this index and must stay stable so the same index is
 			// recognised across runs.
 			result.Add(CsModelIndexHelper.SharedInstance.GetCsModelIndex(new Guid("3D7B8933-004F-4A16-9B28-C49F2A91C501"),
-				isFullTextSearch: false, csModelAspectIndexsA));
+				isUnique: false, csModelAspectIndexsA));
 
 
 			// Composite index: workspace ascending, then IsDeleted descending, for workspace
 			// lookups filtered by deletion state.
-			List<CsModelAspectIndex> csModelAspectIndexsB = new List<CsModelAspectIndex>()
+			List<CsConceptAspectIndex> csModelAspectIndexsB = new List<CsConceptAspectIndex>()
 			{
-				new CsModelAspectIndex()
+				new CsConceptAspectIndex()
 				{
 					AspectName = nameof(CsWksId),
 					AspectDataTypeName = nameof(System.Guid),
 					IsAscending = true,
 				},
 
-				new CsModelAspectIndex()
+				new CsConceptAspectIndex()
 				{
 					AspectName = nameof(IsDeleted),
 					AspectDataTypeName = "bool",
@@ -76,7 +76,7 @@ namespace talretra.cs.core.net
 
 			// Separate fixed Guid; it must differ from the single-column index above.
 			result.Add(CsModelIndexHelper.SharedInstance.GetCsModelIndex(new Guid("4C0572A4-C3AB-4810-BE58-35A0008B48DE"),
-				isFullTextSearch: false, csModelAspectIndexsB));
+				isUnique: false, csModelAspectIndexsB));
 
 
 			return result;

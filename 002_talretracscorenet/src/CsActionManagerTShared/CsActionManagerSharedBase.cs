@@ -1,4 +1,4 @@
-using talretra.cs.core.net.Enums.CsEnums;
+using static talretra.cs.core.net.Enums.CsEnums;
 using talretra.cs.core.net.Exceptions;
 using talretra.cs.core.net.Helpers;
 using talretra.cs.core.net.Interfaces;
@@ -83,7 +83,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 }
                 // This calls the wrapped manager's overload, not the six-argument one below;
                 // whatever it does with csConcept decides the outcome.
-                if (!await CsActionManager.IsCsActionAllowedAsync(csContext, csModel, csActionEnum, overridedCsActionName, csConcept))
+                if (!await CsActionManager.IsCsActionAllowedAsync(csContext, csModel, csActionEnum, overridedCsActionName, csConcept, null))
                 {
                     // csConcept comes from a lookup that may return null, in which case building
                     // this message throws instead of reporting the denial.
@@ -175,7 +175,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 {
                     csModel.Code = csModel.Id.ToString();
                 }
-                if (csModel.PersistenceCsDatabaseEnum == CsDatabaseEnum.None)
+                if (csModel.PersistenceCsDatabaseEnum == CsDatabaseEnum.Empty)
                 {
                     csModel.PersistenceCsDatabaseEnum = persistenceCsDatabaseEnum;
                 }
@@ -194,14 +194,14 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 {
                     using (ICsAppCsActionManagerT csAppCsActionManagerT = csContext.CsModelHelper.GetNewCsAppCsActionManagerT(CsActionManager))
                     {
-                        ICsApp csApp = await csAppCsActionManagerT.GetModelTByCsContextAsync(csContext);
+                        ICsApp csApp = await csAppCsActionManagerT.GetModelTByCsContextAsync(csContext, false);
                         csAppModel.CsAppId = csApp.Id;
                     }
                 }
                 Guid creationCsUserId = Guid.Empty;
                 using (ICsUserCsActionManagerT csUserCsActionManagerT = csContext.CsModelHelper.GetNewCsUserCsActionManagerT(CsActionManager))
                 {
-                    CsUser loggedInCsUser = await csUserCsActionManagerT.GetLoggedInCsUserAsync(csContext);
+                    CsUser loggedInCsUser = await csUserCsActionManagerT.GetLoggedInCsUserAsync(csContext, false);
                     // The logged-in user is preferred; the logged-out user is the fallback so
                     // anonymous actions still record an owner.
                     if (loggedInCsUser?.IsIdNotEmpty() == true)
@@ -210,7 +210,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                     }
                     else
                     {
-                        CsUser loggedOutCsUser = await csUserCsActionManagerT.GetLoggedOutCsUserAsync(csContext);
+                        CsUser loggedOutCsUser = await csUserCsActionManagerT.GetLoggedOutCsUserAsync(csContext, false);
                         if (loggedOutCsUser?.IsIdNotEmpty() == true)
                         {
                             creationCsUserId = loggedOutCsUser.Id;
@@ -275,11 +275,11 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 {
                     // With no workspace context and no usable parent the workspace stays empty,
                     // and ValidateAspectsAsync later fails the save.
-                    if (csContext.LoggedInCsWksCsUserContextId != Guid.Empty)
+                    if (csContext.CsWorkspaceCsUserContextId != Guid.Empty)
                     {
                         using (ICsWksCsUserContextCsActionManagerT csWksCsUserContextCsActionManagerT = csContext.CsModelHelper.GetNewCsWksCsUserContextCsActionManagerT(CsActionManager))
                         {
-                            ICsWksCsUserContext csWksCsUserContext = await csWksCsUserContextCsActionManagerT.GetModelTByCsContextAsync(csContext);
+                            ICsWksCsUserContext csWksCsUserContext = await csWksCsUserContextCsActionManagerT.GetModelTByCsContextAsync(csContext, false);
                             if ((csWksCsUserContext != null) && csWksCsUserContext.IsIdNotEmpty())
                             {
                                 csWksAppModel.CsWksId = csWksCsUserContext.CsWksId;
@@ -318,7 +318,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             {
                 using (ICsAppCsActionManagerT csAppCsActionManagerT = csContext.CsModelHelper.GetNewCsAppCsActionManagerT(CsActionManager))
                 {
-                    ICsApp csApp = await csAppCsActionManagerT.GetModelTByCsContextAsync(csContext);
+                    ICsApp csApp = await csAppCsActionManagerT.GetModelTByCsContextAsync(csContext, false);
                     // A missing app leaves the model's current app id untouched instead of
                     // clearing it.
                     if (csApp != null && csApp.IsIdNotEmpty())
@@ -328,14 +328,14 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                     Guid lastModifiedCsUserId = Guid.Empty;
                     using (ICsUserCsActionManagerT csUserCsActionManagerT = csContext.CsModelHelper.GetNewCsUserCsActionManagerT(CsActionManager))
                     {
-                        CsUser loggedInCsUser = await csUserCsActionManagerT.GetLoggedInCsUserAsync(csContext);
+                        CsUser loggedInCsUser = await csUserCsActionManagerT.GetLoggedInCsUserAsync(csContext, false);
                         if (loggedInCsUser?.IsIdNotEmpty() == true)
                         {
                             lastModifiedCsUserId = loggedInCsUser.Id;
                         }
                         else
                         {
-                            CsUser loggedOutCsUser = await csUserCsActionManagerT.GetLoggedOutCsUserAsync(csContext);
+                            CsUser loggedOutCsUser = await csUserCsActionManagerT.GetLoggedOutCsUserAsync(csContext, false);
                             if (loggedOutCsUser?.IsIdNotEmpty() == true)
                             {
                                 lastModifiedCsUserId = loggedOutCsUser.Id;
@@ -438,7 +438,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                     CsConcept csConcept = await csConceptCsActionManagerT.GetModelTAsync(csContext, csModel.CsConceptId);
                     // Calls this class's own overload, which subclasses may override, rather than
                     // the wrapped manager.
-                    if (!await IsCsActionAllowedAsync(csContext, csModel, csActionEnum, overridedCsActionName, csConcept))
+                    if (!await IsCsActionAllowedAsync(csContext, csModel, csActionEnum, overridedCsActionName, csConcept, null))
                     {
                         // Underscores become spaces, e.g. "Add_In_Regional_Workspaces" reads "Add
                         // In Regional Workspaces".
@@ -458,7 +458,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 using (ICsConceptCsActionManagerT csConceptCsActionManagerT = csContext.CsModelHelper.GetNewCsConceptCsActionManagerT(CsActionManager))
                 {
                     CsConcept csConcept = await csConceptCsActionManagerT.GetModelTAsync(csContext, csModel.CsConceptId);
-                    if (!await IsCsActionAllowedAsync(csContext, csModel, csActionEnum, overridedCsActionName, csConcept))
+                    if (!await IsCsActionAllowedAsync(csContext, csModel, csActionEnum, overridedCsActionName, csConcept, null))
                     {
                         string actionHumanReadable = string.IsNullOrWhiteSpace(overridedCsActionName) ? csActionEnum.ToString() : overridedCsActionName.Replace('_', ' ');
                         throw new CsBreakoutException($"For {csConcept.ConceptName} you do not have permission to {actionHumanReadable}");
@@ -474,7 +474,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         {
             ICsDataQuery csDataQuery = new CsDataQuery(CsDataQueryTypeEnum.Select, initSelectedAndUiProperties)
             .AddCsDataQueryAspect(new CsDataQueryAspect(CsDataQueryAspectTypeEnum.Select, "currentModel", "*", CsDataQueryAspectNameTypeEnum.QueryField, CsDataQueryAspectComparisonOperatorEnum.Equals))
-            .AddCsDataQueryAspect(new CsDataQueryAspect(CsDataQueryAspectTypeEnum.Where, "currentModel", nameof(CsModel.IntegrationCode), CsDataQueryAspectNameTypeEnum.QueryField, CsDataQueryAspectComparisonOperatorEnum.Equals, CsDataQueryAspectValueTypeEnum.LiteralValue, null, integrationCode));
+            .AddCsDataQueryAspect(new CsDataQueryAspect(CsDataQueryAspectTypeEnum.Where, "currentModel", nameof(ICsModel.IntegrationCode), CsDataQueryAspectNameTypeEnum.QueryField, CsDataQueryAspectComparisonOperatorEnum.Equals, CsDataQueryAspectValueTypeEnum.LiteralValue, null, integrationCode));
             return await CsActionManager.GetModelByCsDataQueryAsync(csContext, persistenceCsDatabaseEnum, csDataQuery);
         }
         public virtual Task<ICsValidationResult> ValidateAspectsAsync(ICsContext csContext, ICsModel csModel, ICsValidationResult csValidationResult)

@@ -1,4 +1,4 @@
-using talretra.cs.core.net.Enums.CsEnums;
+using static talretra.cs.core.net.Enums.CsEnums;
 using talretra.cs.core.net.Interfaces;
 using System;
 

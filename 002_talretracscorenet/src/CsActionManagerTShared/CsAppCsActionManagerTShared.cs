@@ -336,7 +336,7 @@ public class CsAppCsActionManagerTShared : CsActionManagerTSharedBase<CsApp> {
         /// </summary>
         public async Task<ICsApp> GetModelTByCsContextAsync(ICsContext csContext, bool initSelectedAndUiProperties) {
             CsApp csApp = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, csContext.SystemCode, initSelectedAndUiProperties);
-            CsLogHelper.Log(CsEnums.CsLogTypeEnum.WARNING, csContext.IsDebugging, ClassName, "GetModelTByCsContextAsync", "EXITING", null, false);
+            CsLogHelper.Log(CsEnums.CsLogTypeEnum.WARNING, csContext.IsDebugging, ClassName, "GetModelTByCsContextAsync", "EXITING", null);
             return csApp;
         }
 

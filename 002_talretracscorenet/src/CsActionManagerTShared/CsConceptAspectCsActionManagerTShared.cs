@@ -165,8 +165,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 bool isUiSelectableCsConceptAspectComputed = ((isUiSelectableCsConceptAspect?.IsIdNotEmpty()) ?? false);
 
                 CsEnums.CsDataQueryTypeEnum csDataQueryType = CsEnums.CsDataQueryTypeEnum.Select;
-                List<CsDataQueryJoin> csDataQueryJoins = new List<CsDataQueryJoin>();
-                List<CsDataQueryAspect> csDataQueryAspects = new List<CsDataQueryAspect>()
+                List<ICsDataQueryJoin> csDataQueryJoins = new List<ICsDataQueryJoin>();
+                List<ICsDataQueryAspect> csDataQueryAspects = new List<ICsDataQueryAspect>()
                 {
                     new CsDataQueryAspect(CsEnums.CsDataQueryAspectTypeEnum.Select,
                         "currentModel",
@@ -349,10 +349,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                     }
                 }
 
-                List<CsDataQueryOrderByAspect> csDataQueryOrderByAspects = new List<CsDataQueryOrderByAspect>();
+                List<ICsDataQueryOrderByAspect> csDataQueryOrderByAspects = new List<ICsDataQueryOrderByAspect>();
                 // The order-by list is left empty. Ordering is applied afterwards by the caller,
                 // by UiListName.
-                CsDataQuery csDataQuery = new CsDataQuery(csDataQueryType, csDataQueryAspects, csDataQueryJoins, csDataQueryOrderByAspects, true, null, null);
+                CsDataQuery csDataQuery = new CsDataQuery(csDataQueryType, true, csDataQueryAspects, csDataQueryJoins, csDataQueryOrderByAspects);
                 return csDataQuery;
             }
             finally
@@ -375,8 +375,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             try
             {
                 CsEnums.CsDataQueryTypeEnum csDataQueryType = CsEnums.CsDataQueryTypeEnum.Select;
-                List<CsDataQueryJoin> csDataQueryJoins = new List<CsDataQueryJoin>();
-                List<CsDataQueryAspect> csDataQueryAspects = new List<CsDataQueryAspect>()
+                List<ICsDataQueryJoin> csDataQueryJoins = new List<ICsDataQueryJoin>();
+                List<ICsDataQueryAspect> csDataQueryAspects = new List<ICsDataQueryAspect>()
                 {
                     new CsDataQueryAspect(CsEnums.CsDataQueryAspectTypeEnum.Select,
                         "currentModel",
@@ -417,11 +417,11 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 };
                 // AspectUIOrder decides field order on screen. Equal values keep whatever order
                 // the store returns.
-                List<CsDataQueryOrderByAspect> csDataQueryOrderByAspects = new List<CsDataQueryOrderByAspect>()
+                List<ICsDataQueryOrderByAspect> csDataQueryOrderByAspects = new List<ICsDataQueryOrderByAspect>()
                 {
                     new CsDataQueryOrderByAspect("currentModel", "AspectUIOrder", CsEnums.CsDataQueryOrderByAspectDirectionEnum.Ascending)
                 };
-                CsDataQuery csDataQuery = new CsDataQuery(csDataQueryType, csDataQueryAspects, csDataQueryJoins, csDataQueryOrderByAspects, false, null, null);
+                CsDataQuery csDataQuery = new CsDataQuery(csDataQueryType, false, csDataQueryAspects, csDataQueryJoins, csDataQueryOrderByAspects);
                 return await CastCsActionManagerT.GetModelsTByCsDataQueryAsync(csContext, csDataQuery);
             }
             finally

@@ -335,7 +335,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 				case nameof(CsConcept.IntegrationCode):
 					localIntegrationCode =  (CsLongString)csDataImportTableRowField.GetValueTyped(csContext,true,nameof(CsLongString));
 					break; 
-				case nameof(CsConcept.CsConceptCode):
+				case "CsConceptCode":
 					localCsConceptCode =  (string)csDataImportTableRowField.GetValueTyped(csContext,true,"string");
 					break; 
 				case nameof(CsConcept.DefaultTargetPersistenceCsDatabaseEnum):
@@ -344,7 +344,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 				case nameof(CsConcept.PersistenceCsDatabaseEnum):
 					localPersistenceCsDatabaseEnum =  (CsEnums.CsDatabaseEnum)csDataImportTableRowField.GetValueTyped(csContext,true,"CsEnums.CsDatabaseEnum");
 					break; 
-				case nameof(CsConcept.ParentCsConceptCode):
+				case "ParentCsConceptCode":
 					localParentCsConceptCode =  (string)csDataImportTableRowField.GetValueTyped(csContext,true,"string");
 					break; 
 				case nameof(CsConcept.ConceptName):

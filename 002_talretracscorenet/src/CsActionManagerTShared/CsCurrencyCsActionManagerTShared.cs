@@ -2,10 +2,7 @@ using talretra.cs.core.net.Enums;
 using talretra.cs.core.net.Interfaces;
 using talretra.cs.core.net.Models;
 using talretra.cs.core.net.Models.Helper;
-using talretra.cs.core.net.Models.Requests;
-using talretra.cs.core.net.Models.Responses;
 using talretra.cs.core.net.Types;
-using talretra.cs.shared.net.CsModelHelperShared;
 
 namespace talretra.cs.core.net.CsActionManagerTShared;
 

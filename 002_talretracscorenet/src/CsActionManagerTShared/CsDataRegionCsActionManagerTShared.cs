@@ -4,7 +4,6 @@ using talretra.cs.core.net.Interfaces;
 using talretra.cs.core.net.Models;
 using talretra.cs.core.net.Models.Helper;
 using talretra.cs.core.net.Types;
-using talretra.cs.shared.net.Helpers;
 using System;
 using System.Threading.Tasks;
 using static talretra.cs.core.net.Enums.CsEnums;

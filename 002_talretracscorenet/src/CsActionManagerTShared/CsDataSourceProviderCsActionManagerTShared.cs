@@ -4,17 +4,12 @@ using System.Runtime.InteropServices;
 using System.Threading.Tasks;
 using System.Timers;
 
-using talretra.cs.shared.net.ExtensionMethods;
-using talretra.cs.shared.net.Helpers;
 
-using talretra.cs.core.net.ExtensionMethods;
 using talretra.cs.core.net.Interfaces;
 using talretra.cs.core.net.Models;
 using talretra.cs.core.net.Models.Helper;
 using talretra.cs.core.net.Enums;
 using talretra.cs.core.net.Types;
-using talretra.cs.core.net.Tables.Dao.Interfaces;
-using talretra.cs.core.net.Tables.Dao.Models;
 using System.Linq.Expressions;
 
 namespace talretra.cs.core.net.CsActionManagerTShared
@@ -71,10 +66,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         // PersistenceCsDatabaseEnum argument only takes effect further down.
         CsDataSourceProvider csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync (
             csContext: csContext
-            , PersistenceCsDatabaseEnum: CsDataSourceProvider.StaticDefaultTargetPersistenceCsDatabaseEnum
+            , persistenceCsDatabaseEnum: CsDataSourceProvider.StaticDefaultTargetPersistenceCsDatabaseEnum
             , parentCsModel: parentCsModel
-            , Id: Id
-            , Code: Code
+            , id: Id
+            , code: Code
             , utcNow: utcNow
             );
 
@@ -110,9 +105,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         // code-derived defaults match the ones the record was created with.
         await CastCsActionManagerT.ApplyDefaultsAsync(
             csContext: csContext
-            , PersistenceCsDatabaseEnum: CsDataSourceProvider.StaticDefaultTargetPersistenceCsDatabaseEnum
+            , persistenceCsDatabaseEnum: CsDataSourceProvider.StaticDefaultTargetPersistenceCsDatabaseEnum
             , csModel: csModel
-            , Code: Code
+            , code: Code
             , parentCsModel: parentCsModel
             , utcNow: utcNow
             );
@@ -152,7 +147,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         if (isNewValue == null)
         {
             //check for new-ness
-            csModel = await CastCsActionManagerT.GetModelTByCodeAsync( csContext: csContext, Code: Code, loadRelatedRecords: false );
+            csModel = await CastCsActionManagerT.GetModelTByCodeAsync( csContext: csContext, code: Code, initSelectedAndUiProperties: false );
             // A hit whose Id is Guid.Empty counts as new, the same as no hit.
             isNew = ((csModel == null) || (csModel.Id == Guid.Empty)) ? true : false;
         }
@@ -163,10 +158,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             //Manager will take into account defaults especially in regards to cs concept
             csModel = (ICsDataSourceProvider)await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(
                     csContext: csContext
-                    , PersistenceCsDatabaseEnum: CsDataSourceProvider.StaticDefaultTargetPersistenceCsDatabaseEnum
+                    , persistenceCsDatabaseEnum: CsDataSourceProvider.StaticDefaultTargetPersistenceCsDatabaseEnum
                     , parentCsModel: parentCsModel 
-                    , Id: Id 
-                    , Code: Code
+                    , id: Id 
+                    , code: Code
                     , utcNow: utcNow
                     );
         }
@@ -212,7 +207,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             await CastCsActionManagerT.AddModelAsync(
                 csContext: csContext
                 , csModel: csModel
-                , options:
+                , csAddModelOptions:
                     new CsAddModelOptions()
                     {
                         DisableCreateDataAddModel = !createCsDeviceDataRecords
@@ -230,7 +225,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             await CastCsActionManagerT.UpdateModelAsync(
                 csContext: csContext
                 , csModel: csModel
-                , options:
+                , csUpdateModelOptions:
                     new CsUpdateModelOptions()
                     {
                         DisableCreateDataChangeModel = !createCsDeviceDataRecords
@@ -261,7 +256,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         {
             // Loads without related records, because only the presence and Id of a match are
             // needed here.
-            csModel = await CastCsActionManagerT.GetModelTByCodeAsync( csContext: csContext, Code: Code, loadRelatedRecords: false );
+            csModel = await CastCsActionManagerT.GetModelTByCodeAsync( csContext: csContext, code: Code, initSelectedAndUiProperties: false );
             //check for new-ness
             isNew = ((csModel == null) || (csModel.Id == Guid.Empty)) ? true : false;
         }
@@ -271,10 +266,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             //Manager will take into account defaults especially in regards to cs concept
             csModel = (ICsDataSourceProvider)await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(
                     csContext: csContext
-                    , PersistenceCsDatabaseEnum: CsDataSourceProvider.StaticDefaultTargetPersistenceCsDatabaseEnum
+                    , persistenceCsDatabaseEnum: CsDataSourceProvider.StaticDefaultTargetPersistenceCsDatabaseEnum
                     , parentCsModel: parentCsModel /*parentCsModel pertains to the Code assignment*/
-                    , Id: Id //specifying the id in the contructor call would populate
-                    , Code: Code /*The code determines how the Id is set. Either auto generated via existing method or Code is set as integrated*/
+                    , id: Id //specifying the id in the contructor call would populate
+                    , code: Code /*The code determines how the Id is set. Either auto generated via existing method or Code is set as integrated*/
                     , utcNow: utcNow /*Guarentee uniform time*/
                     );
         }
@@ -336,7 +331,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             await CastCsActionManagerT.AddModelAsync(
                 csContext: csContext
                 , csModel: csModel
-                , options:
+                , csAddModelOptions:
                     new CsAddModelOptions()
                     {
                         DisableCreateDataAddModel = !createCsDeviceDataRecords
@@ -351,7 +346,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             await CastCsActionManagerT.UpdateModelAsync(
                 csContext: csContext
                 , csModel: csModel
-                , options:
+                , csUpdateModelOptions:
                     new CsUpdateModelOptions()
                     {
                         DisableCreateDataChangeModel = !createCsDeviceDataRecords
@@ -405,49 +400,49 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 case "Id":
                     // The casts need GetValueTyped to return the named type. Unboxing null into a
                     // value type or a different type throws.
-                    localId =  (Guid)csImportableTableRowField.GetValueTyped(csContext:csContext, csModelIsNew: true, fieldType:"Guid"); 
+                    localId =  (Guid)csImportableTableRowField.GetValueTyped(csContext:csContext, throwErrorOnMissingType: true, fieldDataTypeAsString:"Guid"); 
                     break;
                 case "Code":
-                    localCode =  (CsLongString)csImportableTableRowField.GetValueTyped(csContext:csContext, csModelIsNew: true, fieldType:"CsLongString"); 
+                    localCode =  (CsLongString)csImportableTableRowField.GetValueTyped(csContext:csContext, throwErrorOnMissingType: true, fieldDataTypeAsString:"CsLongString"); 
                     break;
                 case "IntegrationCode":
-                    localIntegrationCode =  (CsLongString)csImportableTableRowField.GetValueTyped(csContext:csContext, csModelIsNew: true, fieldType:"CsLongString"); 
+                    localIntegrationCode =  (CsLongString)csImportableTableRowField.GetValueTyped(csContext:csContext, throwErrorOnMissingType: true, fieldDataTypeAsString:"CsLongString"); 
                     break;
                 case "CsDataSourceProviderTypeCode":
-                    localCsDataSourceProviderTypeCode =  (string)csImportableTableRowField.GetValueTyped(csContext:csContext, csModelIsNew: true, fieldType:"string"); 
+                    localCsDataSourceProviderTypeCode =  (string)csImportableTableRowField.GetValueTyped(csContext:csContext, throwErrorOnMissingType: true, fieldDataTypeAsString:"string"); 
                     break;
                 case "CsConceptCode":
-                    localCsConceptCode =  (string)csImportableTableRowField.GetValueTyped(csContext:csContext, csModelIsNew: true, fieldType:"string"); 
+                    localCsConceptCode =  (string)csImportableTableRowField.GetValueTyped(csContext:csContext, throwErrorOnMissingType: true, fieldDataTypeAsString:"string"); 
                     break;
                 case "PersistenceCsDatabaseEnum":
-                    localPersistenceCsDatabaseEnum =  (CsEnums.CsDatabaseEnum)csImportableTableRowField.GetValueTyped(csContext:csContext, csModelIsNew: true, fieldType:"CsEnums.CsDatabaseEnum"); 
+                    localPersistenceCsDatabaseEnum =  (CsEnums.CsDatabaseEnum)csImportableTableRowField.GetValueTyped(csContext:csContext, throwErrorOnMissingType: true, fieldDataTypeAsString:"CsEnums.CsDatabaseEnum"); 
                     break;
                 case "ConfigurationFileName":
-                    localConfigurationFileName =  (string)csImportableTableRowField.GetValueTyped(csContext:csContext, csModelIsNew: true, fieldType:"string"); 
+                    localConfigurationFileName =  (string)csImportableTableRowField.GetValueTyped(csContext:csContext, throwErrorOnMissingType: true, fieldDataTypeAsString:"string"); 
                     break;
                 case "DataSourceProviderClassName":
-                    localDataSourceProviderClassName =  (string)csImportableTableRowField.GetValueTyped(csContext:csContext, csModelIsNew: true, fieldType:"string"); 
+                    localDataSourceProviderClassName =  (string)csImportableTableRowField.GetValueTyped(csContext:csContext, throwErrorOnMissingType: true, fieldDataTypeAsString:"string"); 
                     break;
                 case "DataSourceProviderName":
-                    localDataSourceProviderName =  (string)csImportableTableRowField.GetValueTyped(csContext:csContext, csModelIsNew: true, fieldType:"string"); 
+                    localDataSourceProviderName =  (string)csImportableTableRowField.GetValueTyped(csContext:csContext, throwErrorOnMissingType: true, fieldDataTypeAsString:"string"); 
                     break;
                 case "IsPartOfCs":
-                    localIsPartOfCs =  (bool)csImportableTableRowField.GetValueTyped(csContext:csContext, csModelIsNew: true, fieldType:"bool"); 
+                    localIsPartOfCs =  (bool)csImportableTableRowField.GetValueTyped(csContext:csContext, throwErrorOnMissingType: true, fieldDataTypeAsString:"bool"); 
                     break;
                 case "IsAppOfflineModeAllowed":
-                    localIsAppOfflineModeAllowed =  (bool)csImportableTableRowField.GetValueTyped(csContext:csContext, csModelIsNew: true, fieldType:"bool"); 
+                    localIsAppOfflineModeAllowed =  (bool)csImportableTableRowField.GetValueTyped(csContext:csContext, throwErrorOnMissingType: true, fieldDataTypeAsString:"bool"); 
                     break;
                 case "IsDefault":
-                    localIsDefault =  (bool)csImportableTableRowField.GetValueTyped(csContext:csContext, csModelIsNew: true, fieldType:"bool"); 
+                    localIsDefault =  (bool)csImportableTableRowField.GetValueTyped(csContext:csContext, throwErrorOnMissingType: true, fieldDataTypeAsString:"bool"); 
                     break;
                 case "IsActive":
-                    localIsActive =  (bool)csImportableTableRowField.GetValueTyped(csContext:csContext, csModelIsNew: true, fieldType:"bool"); 
+                    localIsActive =  (bool)csImportableTableRowField.GetValueTyped(csContext:csContext, throwErrorOnMissingType: true, fieldDataTypeAsString:"bool"); 
                     break;
                 case "CreationDateTimeUtc":
-                    localCreationDateTimeUtc =  (DateTime)csImportableTableRowField.GetValueTyped(csContext:csContext, csModelIsNew: true, fieldType:"DateTime"); 
+                    localCreationDateTimeUtc =  (DateTime)csImportableTableRowField.GetValueTyped(csContext:csContext, throwErrorOnMissingType: true, fieldDataTypeAsString:"DateTime"); 
                     break;
                 case "LastModifiedDateTimeUtc":
-                    localLastModifiedDateTimeUtc =  (DateTime)csImportableTableRowField.GetValueTyped(csContext:csContext, csModelIsNew: true, fieldType:"DateTime"); 
+                    localLastModifiedDateTimeUtc =  (DateTime)csImportableTableRowField.GetValueTyped(csContext:csContext, throwErrorOnMissingType: true, fieldDataTypeAsString:"DateTime"); 
                     break;
                 default:
                     break;
@@ -551,21 +546,21 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
         // Each parse uses the named type. The cast requires the helper to return exactly that type
         // for an empty or filled string.
-        localId = (Guid)csContext.CsModelHelper.GetValueTyped(csContext:csContext,csModelIsNew: true, fieldType:"Guid",fieldValueAsString: IdAsString );
-        localCode = (CsLongString)csContext.CsModelHelper.GetValueTyped(csContext:csContext,csModelIsNew: true, fieldType:"CsLongString",fieldValueAsString: CodeAsString );
-        localIntegrationCode = (CsLongString)csContext.CsModelHelper.GetValueTyped(csContext:csContext,csModelIsNew: true, fieldType:"CsLongString",fieldValueAsString: IntegrationCodeAsString );
-        localCsDataSourceProviderTypeCode = (string)csContext.CsModelHelper.GetValueTyped(csContext:csContext,csModelIsNew: true, fieldType:"string",fieldValueAsString: CsDataSourceProviderTypeCodeAsString );
-        localCsConceptCode = (string)csContext.CsModelHelper.GetValueTyped(csContext:csContext,csModelIsNew: true, fieldType:"string",fieldValueAsString: CsConceptCodeAsString );
-        localPersistenceCsDatabaseEnum = (CsEnums.CsDatabaseEnum)csContext.CsModelHelper.GetValueTyped(csContext:csContext,csModelIsNew: true, fieldType:"CsEnums.CsDatabaseEnum",fieldValueAsString: PersistenceCsDatabaseEnumAsString );
-        localConfigurationFileName = (string)csContext.CsModelHelper.GetValueTyped(csContext:csContext,csModelIsNew: true, fieldType:"string",fieldValueAsString: ConfigurationFileNameAsString );
-        localDataSourceProviderClassName = (string)csContext.CsModelHelper.GetValueTyped(csContext:csContext,csModelIsNew: true, fieldType:"string",fieldValueAsString: DataSourceProviderClassNameAsString );
-        localDataSourceProviderName = (string)csContext.CsModelHelper.GetValueTyped(csContext:csContext,csModelIsNew: true, fieldType:"string",fieldValueAsString: DataSourceProviderNameAsString );
-        localIsPartOfCs = (bool)csContext.CsModelHelper.GetValueTyped(csContext:csContext,csModelIsNew: true, fieldType:"bool",fieldValueAsString: IsPartOfCsAsString );
-        localIsAppOfflineModeAllowed = (bool)csContext.CsModelHelper.GetValueTyped(csContext:csContext,csModelIsNew: true, fieldType:"bool",fieldValueAsString: IsAppOfflineModeAllowedAsString );
-        localIsDefault = (bool)csContext.CsModelHelper.GetValueTyped(csContext:csContext,csModelIsNew: true, fieldType:"bool",fieldValueAsString: IsDefaultAsString );
-        localIsActive = (bool)csContext.CsModelHelper.GetValueTyped(csContext:csContext,csModelIsNew: true, fieldType:"bool",fieldValueAsString: IsActiveAsString );
-        localCreationDateTimeUtc = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext:csContext,csModelIsNew: true, fieldType:"DateTime",fieldValueAsString: CreationDateTimeUtcAsString );
-        localLastModifiedDateTimeUtc = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext:csContext,csModelIsNew: true, fieldType:"DateTime",fieldValueAsString: LastModifiedDateTimeUtcAsString );
+        localId = (Guid)csContext.CsModelHelper.GetValueTyped(csContext:csContext,throwErrorOnMissingType: true, fieldDataTypeAsString:"Guid",fieldValueAsString: IdAsString );
+        localCode = (CsLongString)csContext.CsModelHelper.GetValueTyped(csContext:csContext,throwErrorOnMissingType: true, fieldDataTypeAsString:"CsLongString",fieldValueAsString: CodeAsString );
+        localIntegrationCode = (CsLongString)csContext.CsModelHelper.GetValueTyped(csContext:csContext,throwErrorOnMissingType: true, fieldDataTypeAsString:"CsLongString",fieldValueAsString: IntegrationCodeAsString );
+        localCsDataSourceProviderTypeCode = (string)csContext.CsModelHelper.GetValueTyped(csContext:csContext,throwErrorOnMissingType: true, fieldDataTypeAsString:"string",fieldValueAsString: CsDataSourceProviderTypeCodeAsString );
+        localCsConceptCode = (string)csContext.CsModelHelper.GetValueTyped(csContext:csContext,throwErrorOnMissingType: true, fieldDataTypeAsString:"string",fieldValueAsString: CsConceptCodeAsString );
+        localPersistenceCsDatabaseEnum = (CsEnums.CsDatabaseEnum)csContext.CsModelHelper.GetValueTyped(csContext:csContext,throwErrorOnMissingType: true, fieldDataTypeAsString:"CsEnums.CsDatabaseEnum",fieldValueAsString: PersistenceCsDatabaseEnumAsString );
+        localConfigurationFileName = (string)csContext.CsModelHelper.GetValueTyped(csContext:csContext,throwErrorOnMissingType: true, fieldDataTypeAsString:"string",fieldValueAsString: ConfigurationFileNameAsString );
+        localDataSourceProviderClassName = (string)csContext.CsModelHelper.GetValueTyped(csContext:csContext,throwErrorOnMissingType: true, fieldDataTypeAsString:"string",fieldValueAsString: DataSourceProviderClassNameAsString );
+        localDataSourceProviderName = (string)csContext.CsModelHelper.GetValueTyped(csContext:csContext,throwErrorOnMissingType: true, fieldDataTypeAsString:"string",fieldValueAsString: DataSourceProviderNameAsString );
+        localIsPartOfCs = (bool)csContext.CsModelHelper.GetValueTyped(csContext:csContext,throwErrorOnMissingType: true, fieldDataTypeAsString:"bool",fieldValueAsString: IsPartOfCsAsString );
+        localIsAppOfflineModeAllowed = (bool)csContext.CsModelHelper.GetValueTyped(csContext:csContext,throwErrorOnMissingType: true, fieldDataTypeAsString:"bool",fieldValueAsString: IsAppOfflineModeAllowedAsString );
+        localIsDefault = (bool)csContext.CsModelHelper.GetValueTyped(csContext:csContext,throwErrorOnMissingType: true, fieldDataTypeAsString:"bool",fieldValueAsString: IsDefaultAsString );
+        localIsActive = (bool)csContext.CsModelHelper.GetValueTyped(csContext:csContext,throwErrorOnMissingType: true, fieldDataTypeAsString:"bool",fieldValueAsString: IsActiveAsString );
+        localCreationDateTimeUtc = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext:csContext,throwErrorOnMissingType: true, fieldDataTypeAsString:"DateTime",fieldValueAsString: CreationDateTimeUtcAsString );
+        localLastModifiedDateTimeUtc = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext:csContext,throwErrorOnMissingType: true, fieldDataTypeAsString:"DateTime",fieldValueAsString: LastModifiedDateTimeUtcAsString );
 
         // Self-reference rule: a concept record handled by a concept manager points to its own Id.
         Guid localCsDataSourceProviderTypeId = Guid.Empty;
@@ -652,8 +647,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             // Loads without related records to keep this to a single record.
             csModelT.Selected_CsDataSourceProviderTypeId_CsDataSourceProviderType = await genericCsDataSourceProviderTypeCsActionManagerT.GetModelTAsync(
                 csContext: csContext,
-                Id: csModelT.CsDataSourceProviderTypeId, 
-                loadRelatedRecords: false
+                id: csModelT.CsDataSourceProviderTypeId, 
+                initSelectedAndUiProperties: false
             );
         }
             return csModelT.Selected_CsDataSourceProviderTypeId_CsDataSourceProviderType;
@@ -668,8 +663,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         {
             csModelT.Selected_CsConceptId_CsConcept = await genericCsConceptCsActionManagerT.GetModelTAsync(
                 csContext: csContext,
-                Id: csModelT.CsConceptId, 
-                loadRelatedRecords: false
+                id: csModelT.CsConceptId, 
+                initSelectedAndUiProperties: false
             );
         }
             return csModelT.Selected_CsConceptId_CsConcept;

@@ -4,7 +4,6 @@ using talretra.cs.core.net.Helpers;
 using talretra.cs.core.net.Interfaces;
 using talretra.cs.core.net.Models;
 using talretra.cs.core.net.Models.Helper;
-using talretra.cs.core.net.Models.Ui;
 using System;
 using System.Data;
 using System.Linq;
@@ -122,7 +121,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 csModel = await CastCsActionManagerT.GetModelTAsync(csContext, csContext.CsDeviceId, initSelectedAndUiProperties);
             }
             // This log call runs on both paths, including when null is returned.
-            CsLogHelper.Log(CsLogTypeEnum.WARNING, csContext.IsDebugging, ClassName, nameof(GetModelTByCsContextAsync), "EXITING", null, false);
+            CsLogHelper.Log(CsLogTypeEnum.WARNING, csContext.IsDebugging, ClassName, nameof(GetModelTByCsContextAsync), "EXITING", null);
             return csModel;
         }
         /// <summary>
@@ -562,13 +561,13 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                     case nameof(CsModelBase.Code): localCode = (CsLongString)csDataImportTableRowField.GetValueTyped(csContext, true, nameof(CsLongString)); break;
                     case nameof(CsModelBase.IntegrationCode): localIntegrationCode = (CsLongString)csDataImportTableRowField.GetValueTyped(csContext, true, nameof(CsLongString)); break;
                     case nameof(CsModelBase.PersistenceCsDatabaseEnum): localPersistenceCsDatabaseEnum = (CsDatabaseEnum)csDataImportTableRowField.GetValueTyped(csContext, true, "CsEnums.CsDatabaseEnum"); break;
-                    case nameof(CsDevice.CsConceptCode): localCsConceptCode = (string)csDataImportTableRowField.GetValueTyped(csContext, true, "string"); break;
-                    case nameof(CsDevice.CsDevicePlatformCode): localCsDevicePlatformCode = (string)csDataImportTableRowField.GetValueTyped(csContext, true, "string"); break;
+                    case "CsConceptCode": localCsConceptCode = (string)csDataImportTableRowField.GetValueTyped(csContext, true, "string"); break;
+                    case "CsDevicePlatformCode": localCsDevicePlatformCode = (string)csDataImportTableRowField.GetValueTyped(csContext, true, "string"); break;
                     case nameof(CsDevice.DeviceName): localDeviceName = (string)csDataImportTableRowField.GetValueTyped(csContext, true, "string"); break;
                     case nameof(CsDevice.OperatingSystemName): localOperatingSystemName = (string)csDataImportTableRowField.GetValueTyped(csContext, true, "string"); break;
                     case nameof(CsDevice.OperatingSystemVersionNo): localOperatingSystemVersionNo = (string)csDataImportTableRowField.GetValueTyped(csContext, true, "string"); break;
                     case nameof(CsDevice.DeviceSignature): localDeviceSignature = (string)csDataImportTableRowField.GetValueTyped(csContext, true, "string"); break;
-                    case nameof(CsDevice.BlockedByCsUserCode): localBlockedByCsUserCode = (string)csDataImportTableRowField.GetValueTyped(csContext, true, "string"); break;
+                    case "BlockedByCsUserCode": localBlockedByCsUserCode = (string)csDataImportTableRowField.GetValueTyped(csContext, true, "string"); break;
                     case nameof(CsDevice.IsBlocked): localIsBlocked = (bool)csDataImportTableRowField.GetValueTyped(csContext, true, "bool"); break;
                     case nameof(CsDevice.BlockedReason): localBlockedReason = (string)csDataImportTableRowField.GetValueTyped(csContext, true, "string"); break;
                     case nameof(CsModelBase.CreationDateTimeUtc): localCreationDateTimeUtc = (DateTime)csDataImportTableRowField.GetValueTyped(csContext, true, nameof(DateTime)); break;

@@ -5,13 +5,11 @@ using talretra.cs.core.net.Types;
 using System;
 using System.Linq;
 using System.Threading.Tasks;
-using static talretra.cs.shared.net.Models.CsConstants;
 
 using talretra.cs.core.net.Enums;
 using System;
 using System.Linq;
 using System.Threading.Tasks;
-using static talretra.cs.shared.net.Models.CsConstants;
 using Newtonsoft;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -362,7 +360,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared;
 				switch (field.FieldNameAsString)
 				{
 
-					case nameof(CsModelHelper.Id):
+					case "Id":
 					{
 						// The true argument and the type name tell GetValueTyped which type to
 						// produce. The cast throws if a different type comes back.
@@ -371,98 +369,98 @@ namespace talretra.cs.core.net.CsActionManagerTShared;
 					}
 
 
-					case nameof(CsModelHelper.Code):
+					case "Code":
 					{
 						localCode = (CsLongString)field.GetValueTyped(csContext, true, nameof(CsLongString));
 						break;
 					}
 
 
-					case nameof(CsModelHelper.IntegrationCode):
+					case "IntegrationCode":
 					{
 						localIntegrationCode = (CsLongString)field.GetValueTyped(csContext, true, nameof(CsLongString));
 						break;
 					}
 
 
-					case nameof(CsModelHelper.CsConceptCode):
+					case "CsConceptCode":
 					{
 						localCsConceptCode = (string)field.GetValueTyped(csContext, true, "string");
 						break;
 					}
 
 
-					case nameof(CsModelHelper.PersistenceCsDatabaseEnum):
+					case "PersistenceCsDatabaseEnum":
 					{
 						localPersistenceCsDatabaseEnum = (CsEnums.CsDatabaseEnum)field.GetValueTyped(csContext, true, "CsEnums.CsDatabaseEnum");
 						break;
 					}
 
 
-					case nameof(CsModelHelper.TargetCsDatabaseEnum):
+					case "TargetCsDatabaseEnum":
 					{
 						localTargetCsDatabaseEnum = (CsEnums.CsDatabaseEnum)field.GetValueTyped(csContext, true, "CsEnums.CsDatabaseEnum");
 						break;
 					}
 
 
-					case nameof(CsModelHelper.CsDeviceCode):
+					case "CsDeviceCode":
 					{
 						localCsDeviceCode = (string)field.GetValueTyped(csContext, true, "string");
 						break;
 					}
 
 
-					case nameof(CsModelHelper.FilterCsWksCode):
+					case "FilterCsWksCode":
 					{
 						localFilterCsWksCode = (string)field.GetValueTyped(csContext, true, "string");
 						break;
 					}
 
 
-					case nameof(CsModelHelper.FilterCsUserCode):
+					case "FilterCsUserCode":
 					{
 						localFilterCsUserCode = (string)field.GetValueTyped(csContext, true, "string");
 						break;
 					}
 
 
-					case nameof(CsModelHelper.AddedId):
+					case "AddedId":
 					{
 						localAddedId = (Guid)field.GetValueTyped(csContext, true, nameof(Guid));
 						break;
 					}
 
 
-					case nameof(CsModelHelper.AddedCsConceptCode):
+					case "AddedCsConceptCode":
 					{
 						localAddedCsConceptCode = (string)field.GetValueTyped(csContext, true, "string");
 						break;
 					}
 
 
-					case nameof(CsModelHelper.AddedJSON):
+					case "AddedJSON":
 					{
 						localAddedJSON = (CsLongString)field.GetValueTyped(csContext, true, nameof(CsLongString));
 						break;
 					}
 
 
-					case nameof(CsModelHelper.IsSyncApplied):
+					case "IsSyncApplied":
 					{
 						localIsSyncApplied = (Boolean)field.GetValueTyped(csContext, true, "bool");
 						break;
 					}
 
 
-					case nameof(CsModelHelper.CreationDateTimeUtc):
+					case "CreationDateTimeUtc":
 					{
 						localCreationDateTimeUtc = (DateTime)field.GetValueTyped(csContext, true, nameof(DateTime));
 						break;
 					}
 
 
-					case nameof(CsModelHelper.LastModifiedDateTimeUtc):
+					case "LastModifiedDateTimeUtc":
 					{
 						localLastModifiedDateTimeUtc = (DateTime)field.GetValueTyped(csContext, true, nameof(DateTime));
 						break;

@@ -5,7 +5,6 @@ using talretra.cs.core.net.Models;
 using talretra.cs.core.net.Types;
 using talretra.cs.core.net.Enums;
 using talretra.cs.core.net.Interfaces;
-using talretra.cs.core.net.Models.Idb;
 using talretra.cs.core.net.Models.Helper;
 using System.Collections.Generic;
 using System.Linq.Expressions;

@@ -979,7 +979,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 csContext.CsModelHelper.GetNewCsUserCsActionManagerT(CastCsActionManagerT);
             csModelT.Selected_FilterCsUserId_CsUser = await genericCsUserCsActionManagerT
                 .GetModelTAsync(
-                    csContext, csModelT.FilterCsUserId, false).ConfigureAwait(false);
+                    csContext, csModelT.FilterCsUserId ?? Guid.Empty, false).ConfigureAwait(false);
 
             return csModelT.Selected_FilterCsUserId_CsUser;
         }

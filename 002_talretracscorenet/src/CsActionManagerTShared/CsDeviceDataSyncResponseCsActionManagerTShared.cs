@@ -2,7 +2,6 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 {
     using talretra.cs.core.net.Exceptions;
     using talretra.cs.core.net.Models.Helper;
-    using talretra.cs.core.net.Models.Shared;
     using talretra.cs.core.net.Enums;
     using talretra.cs.core.net.Helpers;
     using talretra.cs.core.net.Models;
@@ -74,11 +73,11 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 .AddCsDataQueryAspect(new CsDataQueryAspect(
                     CsDataQueryAspectTypeEnum.Where
                     , "currentModel"
-                    , CsDeviceDataSyncResponse.CsDeviceDataSyncRequestIdName
+                    , nameof(CsDeviceDataSyncResponse.CsDeviceDataSyncRequestId)
                     , CsDataQueryAspectNameTypeEnum.QueryField
                     , CsDataQueryAspectComparisonOperatorEnum.Equals
                     , CsDataQueryAspectValueTypeEnum.LiteralValue
-                    , literalValue: csDeviceDataSyncRequestId));
+                    , value: csDeviceDataSyncRequestId));
 
             return await CastCsActionManagerT.GetModelTByCsDataQueryAsync(csContext, persistenceCsDatabaseEnum, csDataQuery);
         }
@@ -871,7 +870,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         {
             using (var genericCsUserCsActionManagerT = csContext.CsModelHelper.GetNewCsUserCsActionManagerT(CastCsActionManagerT))
             {
-                csModelT.Selected_FilterCsUserId_CsUser = await genericCsUserCsActionManagerT.GetModelTAsync(csContext, csModelT.FilterCsUserId, false);
+                csModelT.Selected_FilterCsUserId_CsUser = await genericCsUserCsActionManagerT.GetModelTAsync(csContext, csModelT.FilterCsUserId ?? Guid.Empty, false);
                 return csModelT.Selected_FilterCsUserId_CsUser;
             }
         }
@@ -903,7 +902,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                     // A count of zero counts as not specified. Negative counts pass this check.
                     if (csDeviceDataSyncResponse.NoOfCsDeviceDataSyncResponseItems.Equals(0))
                     {
-                        csValidationResult.ResultMessage = $"{CsDeviceDataSyncResponse.NoOfCsDeviceDataSyncResponseItemsName} Not Specified!";
+                        csValidationResult.ResultMessage = $"{nameof(CsDeviceDataSyncResponse.NoOfCsDeviceDataSyncResponseItems)} Not Specified!";
                         csValidationResult.ResultIsSuccessful = false;
                         return csValidationResult;
                     }
@@ -914,7 +913,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                     // Every response must point to a sync request.
                     if (csDeviceDataSyncResponse.CsDeviceDataSyncRequestId.Equals(Guid.Empty))
                     {
-                        csValidationResult.ResultMessage = $"{CsDeviceDataSyncResponse.CsDeviceDataSyncRequestIdName} Not Specified!";
+                        csValidationResult.ResultMessage = $"{nameof(CsDeviceDataSyncResponse.CsDeviceDataSyncRequestId)} Not Specified!";
                         csValidationResult.ResultIsSuccessful = false;
                         return csValidationResult;
                     }
@@ -927,7 +926,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                     // 11 characters.
                     if (csDeviceDataSyncResponse.NoOfCsDeviceDataSyncResponseItems.ToString().Length < 1)
                     {
-                        csValidationResult.ResultMessage = $"{CsDeviceDataSyncResponse.NoOfCsDeviceDataSyncResponseItemsName} Does not meet minimum number of characters!";
+                        csValidationResult.ResultMessage = $"{nameof(CsDeviceDataSyncResponse.NoOfCsDeviceDataSyncResponseItems)} Does not meet minimum number of characters!";
                         csValidationResult.ResultIsSuccessful = false;
                         return csValidationResult;
                     }
@@ -937,7 +936,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 {
                     if (csDeviceDataSyncResponse.NoOfCsDeviceDataSyncResponseItems.ToString().Length > 255)
                     {
-                        csValidationResult.ResultMessage = $"{CsDeviceDataSyncResponse.NoOfCsDeviceDataSyncResponseItemsName} exceeds the maximum number of characters allowed!";
+                        csValidationResult.ResultMessage = $"{nameof(CsDeviceDataSyncResponse.NoOfCsDeviceDataSyncResponseItems)} exceeds the maximum number of characters allowed!";
                         csValidationResult.ResultIsSuccessful = false;
                         return csValidationResult;
                     }
@@ -949,7 +948,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                     // the bounds 1 and 5.
                     if (csDeviceDataSyncResponse.IsSuccessful.ToString().Length < 1)
                     {
-                        csValidationResult.ResultMessage = $"{CsDeviceDataSyncResponse.IsSuccessfulName} Does not meet minimum number of characters!";
+                        csValidationResult.ResultMessage = $"{nameof(CsDeviceDataSyncResponse.IsSuccessful)} Does not meet minimum number of characters!";
                         csValidationResult.ResultIsSuccessful = false;
                         return csValidationResult;
                     }
@@ -959,7 +958,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 {
                     if (csDeviceDataSyncResponse.IsSuccessful.ToString().Length > 5)
                     {
-                        csValidationResult.ResultMessage = $"{CsDeviceDataSyncResponse.IsSuccessfulName} exceeds the maximum number of characters allowed!";
+                        csValidationResult.ResultMessage = $"{nameof(CsDeviceDataSyncResponse.IsSuccessful)} exceeds the maximum number of characters allowed!";
                         csValidationResult.ResultIsSuccessful = false;
                         return csValidationResult;
                     }
@@ -971,7 +970,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                     // digits with hyphens, which sets the upper bound of 36.
                     if (csDeviceDataSyncResponse.CsDeviceDataSyncRequestId.ToString().Length < 1)
                     {
-                        csValidationResult.ResultMessage = $"{CsDeviceDataSyncResponse.CsDeviceDataSyncRequestIdName} Does not meet minimum number of characters!";
+                        csValidationResult.ResultMessage = $"{nameof(CsDeviceDataSyncResponse.CsDeviceDataSyncRequestId)} Does not meet minimum number of characters!";
                         csValidationResult.ResultIsSuccessful = false;
                         return csValidationResult;
                     }
@@ -981,7 +980,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 {
                     if (csDeviceDataSyncResponse.CsDeviceDataSyncRequestId.ToString().Length > 36)
                     {
-                        csValidationResult.ResultMessage = $"{CsDeviceDataSyncResponse.CsDeviceDataSyncRequestIdName} exceeds the maximum number of characters allowed!";
+                        csValidationResult.ResultMessage = $"{nameof(CsDeviceDataSyncResponse.CsDeviceDataSyncRequestId)} exceeds the maximum number of characters allowed!";
                         csValidationResult.ResultIsSuccessful = false;
                         return csValidationResult;
                     }

@@ -3,7 +3,6 @@ using System.Threading.Tasks;
 using talretra.cs.core.net.Interfaces;
 using talretra.cs.core.net.Models;
 using talretra.cs.core.net.Models.Helper;
-using talretra.cs.core.net.ExtensionMethods;
 using talretra.cs.core.net.Enums;
 using static talretra.cs.core.net.Enums.CsEnums;
 using talretra.cs.core.net.Exceptions;
@@ -583,7 +582,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         public async Task<CsUser> UpdateAndGetSelected_FilterCsUserId_CsUserAsync(ICsContext csContext, ICsDeviceDataSyncResponseItem csModelT)
         {
             using (ICsUserCsActionManagerT genericCsUserCsActionManagerT = csContext.CsModelHelper.GetNewCsUserCsActionManagerT(CastCsActionManagerT))
-                csModelT.Selected_FilterCsUserId_CsUser = await genericCsUserCsActionManagerT.GetModelTAsync(csContext, csModelT.FilterCsUserId, false);
+                csModelT.Selected_FilterCsUserId_CsUser = await genericCsUserCsActionManagerT.GetModelTAsync(csContext, csModelT.FilterCsUserId ?? Guid.Empty, false);
             return csModelT.Selected_FilterCsUserId_CsUser;
         }
 

@@ -1,8 +1,4 @@
 using talretra.cs.core.net.Enums;
-using talretra.cs.core.net.Helpers.DataOperations;
-using talretra.cs.core.net.Helpers.FileOperations;
-using talretra.cs.core.net.Helpers.Interfaces;
-using talretra.cs.core.net.Helpers.Strings;
 using talretra.cs.core.net.Interfaces;
 using talretra.cs.core.net.Models;
 using talretra.cs.core.net.Models.Helper;
@@ -114,7 +110,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
             if (isNewAsBool is null)
             {
-                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, disableSearchForChildItems: false);
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
                 // A record found by code with an empty id still counts as new, so it is replaced
                 // by a fresh model below rather than updated.
                 isNew = csModel is null || csModel.Id == Guid.Empty;
@@ -190,7 +186,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             // a hit with an empty id is treated as new.
             if (IsNew is null) // Try search for it by code
             {
-                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, disableSearchForChildItems: false); // a developer may want to disable the child search based on their usage.
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
                 isNew = csModel is null || csModel.Id == Guid.Empty;
             }
 
@@ -279,40 +275,40 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                     case "Id":
                         // Each cast unboxes the converted value, so a converter that returns null
                         // or a different type for a field makes the import throw an exception.
-                        localId = (Guid)dataField.GetValueTyped(csContext, checkForCsConverter: true, "Guid");
+                        localId = (Guid)dataField.GetValueTyped(csContext, true, "Guid");
                         continue;
                     case "Code":
-                        localCode = (CsLongString)dataField.GetValueTyped(csContext, checkForCsConverter: true, "CsLongString");
+                        localCode = (CsLongString)dataField.GetValueTyped(csContext, true, "CsLongString");
                         continue;
                     case "IntegrationCode":
-                        localIntegrationCode = (CsLongString)dataField.GetValueTyped(csContext, checkForCsConverter: true, "CsLongString");
+                        localIntegrationCode = (CsLongString)dataField.GetValueTyped(csContext, true, "CsLongString");
                         continue;
                     case "LicenceName":
-                        localLicenceName = (string)dataField.GetValueTyped(csContext, checkForCsConverter: true, "string");
+                        localLicenceName = (string)dataField.GetValueTyped(csContext, true, "string");
                         continue;
                     case "CsConceptCode":
-                        localCsConceptCode = (string)dataField.GetValueTyped(csContext, checkForCsConverter: true, "string");
+                        localCsConceptCode = (string)dataField.GetValueTyped(csContext, true, "string");
                         continue;
                     case "PersistenceCsDatabaseEnum":
-                        localPersistenceCsDatabaseEnum = (CsEnums.CsDatabaseEnum)dataField.GetValueTyped(csContext, checkForCsConverter: true, "CsEnums.CsDatabaseEnum");
+                        localPersistenceCsDatabaseEnum = (CsEnums.CsDatabaseEnum)dataField.GetValueTyped(csContext, true, "CsEnums.CsDatabaseEnum");
                         continue;
                     case "TrialLicenceNoOfDays":
-                        localTrialLicenceNoOfDays = (int)dataField.GetValueTyped(csContext, checkForCsConverter: true, "int");
+                        localTrialLicenceNoOfDays = (int)dataField.GetValueTyped(csContext, true, "int");
                         continue;
                     case "IsActive":
-                        localIsActive = (bool)dataField.GetValueTyped(csContext, checkForCsConverter: true, "bool");
+                        localIsActive = (bool)dataField.GetValueTyped(csContext, true, "bool");
                         continue;
                     case "IsDefaultLicence":
-                        localIsDefaultLicence = (bool)dataField.GetValueTyped(csContext, checkForCsConverter: true, "bool");
+                        localIsDefaultLicence = (bool)dataField.GetValueTyped(csContext, true, "bool");
                         continue;
                     case "IsTrialLicence":
-                        localIsTrialLicence = (bool)dataField.GetValueTyped(csContext, checkForCsConverter: true, "bool");
+                        localIsTrialLicence = (bool)dataField.GetValueTyped(csContext, true, "bool");
                         continue;
                     case "CreationDateTimeUtc":
-                        localCreationDateTimeUtc = (DateTime)dataField.GetValueTyped(csContext, checkForCsConverter: true, "DateTime");
+                        localCreationDateTimeUtc = (DateTime)dataField.GetValueTyped(csContext, true, "DateTime");
                         continue;
                     case "LastModifiedDateTimeUtc":
-                        localLastModifiedDateTimeUtc = (DateTime)dataField.GetValueTyped(csContext, checkForCsConverter: true, "DateTime");
+                        localLastModifiedDateTimeUtc = (DateTime)dataField.GetValueTyped(csContext, true, "DateTime");
                         continue;
                     default:
                         continue; // field not important for (de)serialization
@@ -394,20 +390,20 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             // throw.
             ICsLicence populateCsLicence = csModel as ICsLicence;
 
-            localId = (Guid)csContext.CsModelHelper.GetValueTyped(csContext, checkForCsConverter: true, "Guid", IdAsString); 
-            localCode = (CsLongString)csContext.CsModelHelper.GetValueTyped(csContext, checkForCsConverter: true, "CsLongString", CodeAsString); 
-            localIntegrationCode = (CsLongString)csContext.CsModelHelper.GetValueTyped(csContext, checkForCsConverter: true, "CsLongString", IntegrationCodeAsString); 
-            localLicenceName = (string)csContext.CsModelHelper.GetValueTyped(csContext, checkForCsConverter: true, "string", LicenceNameAsString); 
-            localCsConceptCode = (string)csContext.CsModelHelper.GetValueTyped(csContext, checkForCsConverter: true, "string", CsConceptCodeAsString); 
+            localId = (Guid)csContext.CsModelHelper.GetValueTyped(csContext, true, "Guid", IdAsString); 
+            localCode = (CsLongString)csContext.CsModelHelper.GetValueTyped(csContext, true, "CsLongString", CodeAsString); 
+            localIntegrationCode = (CsLongString)csContext.CsModelHelper.GetValueTyped(csContext, true, "CsLongString", IntegrationCodeAsString); 
+            localLicenceName = (string)csContext.CsModelHelper.GetValueTyped(csContext, true, "string", LicenceNameAsString); 
+            localCsConceptCode = (string)csContext.CsModelHelper.GetValueTyped(csContext, true, "string", CsConceptCodeAsString); 
 
-            localPersistenceCsDatabaseEnum = (CsEnums.CsDatabaseEnum)csContext.CsModelHelper.GetValueTyped(csContext, checkForCsConverter: true, "CsEnums.CsDatabaseEnum", PersistenceCsDatabaseEnumAsString); 
-            localTrialLicenceNoOfDays = (int)csContext.CsModelHelper.GetValueTyped(csContext, checkForCsConverter: true, "int", TrialLicenceNoOfDaysAsString); 
-            localIsActive = (bool)csContext.CsModelHelper.GetValueTyped(csContext, checkForCsConverter: true, "bool", IsActiveAsString); 
-            localIsDefaultLicence = (bool)csContext.CsModelHelper.GetValueTyped(csContext, checkForCsConverter: true, "bool", IsDefaultLicenceAsString); 
-            localIsTrialLicence = (bool)csContext.CsModelHelper.GetValueTyped(csContext, checkForCsConverter: true, "bool", IsTrialLicenceAsString); 
-            localCreationDateTimeUtc = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, checkForCsConverter: true, "DateTime", CreationDateTimeUtcAsString); 
+            localPersistenceCsDatabaseEnum = (CsEnums.CsDatabaseEnum)csContext.CsModelHelper.GetValueTyped(csContext, true, "CsEnums.CsDatabaseEnum", PersistenceCsDatabaseEnumAsString); 
+            localTrialLicenceNoOfDays = (int)csContext.CsModelHelper.GetValueTyped(csContext, true, "int", TrialLicenceNoOfDaysAsString); 
+            localIsActive = (bool)csContext.CsModelHelper.GetValueTyped(csContext, true, "bool", IsActiveAsString); 
+            localIsDefaultLicence = (bool)csContext.CsModelHelper.GetValueTyped(csContext, true, "bool", IsDefaultLicenceAsString); 
+            localIsTrialLicence = (bool)csContext.CsModelHelper.GetValueTyped(csContext, true, "bool", IsTrialLicenceAsString); 
+            localCreationDateTimeUtc = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, true, "DateTime", CreationDateTimeUtcAsString); 
 
-            localLastModifiedDateTimeUtc = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, checkForCsConverter: true, "DateTime", LastModifiedDateTimeUtcAsString);
+            localLastModifiedDateTimeUtc = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, true, "DateTime", LastModifiedDateTimeUtcAsString);
 
 
             Guid localCsConceptIdCsConceptGuid = Guid.Empty;
@@ -449,18 +445,11 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
 
         /// <summary>
-        /// Loads the concept by the stored id and caches it on the model. An empty or unknown id
-        /// leaves the property as whatever the concept manager returns.
+        /// Loads the concept by the stored id and caches it on the model (SelectedCsConceptAsync).
         /// </summary>
         public async Task<CsConcept> UpdateAndGetSelected_CsConceptId_CsConceptAsync(ICsContext csContext, ICsLicence csModelT)
         {
-            using (var genericCsConceptCsActionManagerT = csContext.CsModelHelper.GetNewCsConceptCsActionManagerT(CastCsActionManagerT))
-            {
-                csModelT.Selected_CsConceptId_CsConcept = await genericCsConceptCsActionManagerT.GetModelTAsync(csContext,
-                    csModelT.CsConceptId,
-                    disableSearchForChildItems: false); // Default.
-                return csModelT.Selected_CsConceptId_CsConcept;
-            }
+            return (CsConcept)await csModelT.SelectedCsConceptAsync(csContext, null);
         }
 
 

@@ -3,6 +3,7 @@ using talretra.cs.core.net.Interfaces;
 using talretra.cs.core.net.Models;
 using talretra.cs.core.net.Models.Helper;
 using talretra.cs.core.net.Types;
+using static talretra.cs.core.net.Enums.CsEnums;
 
 namespace talretra.cs.core.net.CsActionManagerTShared {
 
@@ -298,10 +299,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared {
                     case nameof(CsMenu.PersistenceCsDatabaseEnum):
                         localPersistenceCsDatabaseEnum = (CsDatabaseEnum)csDataImportTableRowField.GetValueTyped(csContext, true, "CsEnums.CsDatabaseEnum");
                         break;
-                    case nameof(CsMenu.CsConceptCode):
+                    case "CsConceptCode":
                         CsConceptCodeAsString = (string)csDataImportTableRowField.GetValueTyped(csContext, true, "string");
                         break;
-                    case nameof(CsMenu.AccessCsConceptCode):
+                    case "AccessCsConceptCode":
                         localAccessCsConceptCode = (string)csDataImportTableRowField.GetValueTyped(csContext, true, "string");
                         break;
                     case nameof(CsMenu.MenuName):

@@ -183,7 +183,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         bool isNew = string.IsNullOrWhiteSpace(IsNewAsString) ? true : Convert.ToBoolean(IsNewAsString);
         if (string.IsNullOrWhiteSpace(IsNewAsString))
         {
-            csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, throwExceptionIfMissing: false);
+            csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
             // A record found by code but still carrying an empty Id counts as new, so it is added
             // rather than updated.
             isNew = csModel == null || csModel.Id == System.Guid.Empty;
@@ -271,7 +271,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         bool isNew = IsNew.HasValue ? IsNew.GetValueOrDefault() : true;
         if (!IsNew.HasValue)
         {
-            csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, (string)Code, throwExceptionIfMissing: false);
+            csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, (string)Code, false);
             // A record found by code but with an empty Id is treated as new, so it is added rather
             // than updated.
             isNew = csModel == null || csModel.Id == System.Guid.Empty;
@@ -424,63 +424,63 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 case "Id":
                 // Each cast assumes GetValueTyped returns the named type. A boxed value of any
                 // other type makes the cast throw InvalidCastException.
-                localId = (System.Guid)tempCsDataImportTableRowField.GetValueTyped(csContext, verboseOrQuiet: true, "Guid");  
+                localId = (System.Guid)tempCsDataImportTableRowField.GetValueTyped(csContext, true, "Guid");  
                 break;
 
                 case "Code":
-                localCode = (Types.CsLongString)tempCsDataImportTableRowField.GetValueTyped(csContext, verboseOrQuiet: true, "CsLongString");  
+                localCode = (Types.CsLongString)tempCsDataImportTableRowField.GetValueTyped(csContext, true, "CsLongString");  
                 break;
 
                 case "IntegrationCode":
-                localIntegrationCode = (Types.CsLongString)tempCsDataImportTableRowField.GetValueTyped(csContext, verboseOrQuiet: true, "CsLongString");  
+                localIntegrationCode = (Types.CsLongString)tempCsDataImportTableRowField.GetValueTyped(csContext, true, "CsLongString");  
                 break;
 
                 case "PersistenceCsDatabaseEnum":
-                localPersistenceCsDatabaseEnum = (Enums.CsEnums.CsDatabaseEnum)tempCsDataImportTableRowField.GetValueTyped(csContext, verboseOrQuiet: true, "CsEnums.CsDatabaseEnum");  
+                localPersistenceCsDatabaseEnum = (Enums.CsEnums.CsDatabaseEnum)tempCsDataImportTableRowField.GetValueTyped(csContext, true, "CsEnums.CsDatabaseEnum");  
                 break;
 
                 case "CsConceptCode":
-                localCsConceptCode = (string)tempCsDataImportTableRowField.GetValueTyped(csContext, verboseOrQuiet: true, "string");  
+                localCsConceptCode = (string)tempCsDataImportTableRowField.GetValueTyped(csContext, true, "string");  
                 break;
 
                 case "CsMenuCode":
-                localCsMenuCode = (string)tempCsDataImportTableRowField.GetValueTyped(csContext, verboseOrQuiet: true, "string");  
+                localCsMenuCode = (string)tempCsDataImportTableRowField.GetValueTyped(csContext, true, "string");  
                 break;
 
                 case "CsActionEnum":
-                localCsActionEnum = (Enums.CsEnums.CsActionEnum)tempCsDataImportTableRowField.GetValueTyped(csContext, verboseOrQuiet: true, "CsEnums.CsActionEnum");  
+                localCsActionEnum = (Enums.CsEnums.CsActionEnum)tempCsDataImportTableRowField.GetValueTyped(csContext, true, "CsEnums.CsActionEnum");  
                 break;
 
                 case "CsActionCustomText":
-                localCsActionCustomText = (string)tempCsDataImportTableRowField.GetValueTyped(csContext, verboseOrQuiet: true, "string");  
+                localCsActionCustomText = (string)tempCsDataImportTableRowField.GetValueTyped(csContext, true, "string");  
                 break;
 
                 case "MenuItemIconText":
-                localMenuItemIconText = (string)tempCsDataImportTableRowField.GetValueTyped(csContext, verboseOrQuiet: true, "string");  
+                localMenuItemIconText = (string)tempCsDataImportTableRowField.GetValueTyped(csContext, true, "string");  
                 break;
 
                 case "TargetCsViewCode":
-                localTargetCsViewCode = (string)tempCsDataImportTableRowField.GetValueTyped(csContext, verboseOrQuiet: true, "string");  
+                localTargetCsViewCode = (string)tempCsDataImportTableRowField.GetValueTyped(csContext, true, "string");  
                 break;
 
                 case "TargetCsConceptCode":
-                localTargetCsConceptCode = (string)tempCsDataImportTableRowField.GetValueTyped(csContext, verboseOrQuiet: true, "string");  
+                localTargetCsConceptCode = (string)tempCsDataImportTableRowField.GetValueTyped(csContext, true, "string");  
                 break;
 
                 case "OrderBy":
-                localOrderBy = (int)tempCsDataImportTableRowField.GetValueTyped(csContext, verboseOrQuiet: true, "int");  
+                localOrderBy = (int)tempCsDataImportTableRowField.GetValueTyped(csContext, true, "int");  
                 break;
 
                 case "IsTargetNew":
-                localIsTargetNew = (bool)tempCsDataImportTableRowField.GetValueTyped(csContext, verboseOrQuiet: true, "bool");  
+                localIsTargetNew = (bool)tempCsDataImportTableRowField.GetValueTyped(csContext, true, "bool");  
                 break;
 
                 case "CreationDateTimeUtc":
-                localCreationDateTimeUtc = (DateTime)tempCsDataImportTableRowField.GetValueTyped(csContext, verboseOrQuiet: true, "DateTime");  
+                localCreationDateTimeUtc = (DateTime)tempCsDataImportTableRowField.GetValueTyped(csContext, true, "DateTime");  
                 break;
 
                 case "LastModifiedDateTimeUtc":
-                localLastModifiedDateTimeUtc = (DateTime)tempCsDataImportTableRowField.GetValueTyped(csContext, verboseOrQuiet: true, "DateTime");  
+                localLastModifiedDateTimeUtc = (DateTime)tempCsDataImportTableRowField.GetValueTyped(csContext, true, "DateTime");  
                 break;
             }
         }
@@ -629,37 +629,37 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         var populateCsMenuItem = csModel as Interfaces.ICsMenuItem;
 
         //values are converted one-by-one since most get populated into null non-string reference fields
-        localId = (System.Guid)csContext.CsModelHelper.GetValueTyped(csContext, verboseOrQuiet: true, "Guid", IdAsString);
+        localId = (System.Guid)csContext.CsModelHelper.GetValueTyped(csContext, true, "Guid", IdAsString);
 
         // Each cast assumes GetValueTyped returns a boxed value of exactly the named type. A
         // mismatch throws InvalidCastException.
-        localCode = (Types.CsLongString)csContext.CsModelHelper.GetValueTyped(csContext, verboseOrQuiet: true, "CsLongString", CodeAsString);
+        localCode = (Types.CsLongString)csContext.CsModelHelper.GetValueTyped(csContext, true, "CsLongString", CodeAsString);
 
-        localIntegrationCode = (Types.CsLongString)csContext.CsModelHelper.GetValueTyped(csContext, verboseOrQuiet: true, "CsLongString", IntegrationCodeAsString);
+        localIntegrationCode = (Types.CsLongString)csContext.CsModelHelper.GetValueTyped(csContext, true, "CsLongString", IntegrationCodeAsString);
 
-        localPersistenceCsDatabaseEnum = (Enums.CsEnums.CsDatabaseEnum)csContext.CsModelHelper.GetValueTyped(csContext, verboseOrQuiet: true, "CsEnums.CsDatabaseEnum", PersistenceCsDatabaseEnumAsString);
+        localPersistenceCsDatabaseEnum = (Enums.CsEnums.CsDatabaseEnum)csContext.CsModelHelper.GetValueTyped(csContext, true, "CsEnums.CsDatabaseEnum", PersistenceCsDatabaseEnumAsString);
 
-        localCsConceptCode = (string)csContext.CsModelHelper.GetValueTyped(csContext, verboseOrQuiet: true, "string", CsConceptCodeAsString);
+        localCsConceptCode = (string)csContext.CsModelHelper.GetValueTyped(csContext, true, "string", CsConceptCodeAsString);
 
-        localCsMenuCode = (string)csContext.CsModelHelper.GetValueTyped(csContext, verboseOrQuiet: true, "string", CsMenuCodeAsString);
+        localCsMenuCode = (string)csContext.CsModelHelper.GetValueTyped(csContext, true, "string", CsMenuCodeAsString);
 
-        localCsActionEnum = (Enums.CsEnums.CsActionEnum)csContext.CsModelHelper.GetValueTyped(csContext, verboseOrQuiet: true, "CsEnums.CsActionEnum", CsActionEnumAsString);
+        localCsActionEnum = (Enums.CsEnums.CsActionEnum)csContext.CsModelHelper.GetValueTyped(csContext, true, "CsEnums.CsActionEnum", CsActionEnumAsString);
 
-        localCsActionCustomText = (string)csContext.CsModelHelper.GetValueTyped(csContext, verboseOrQuiet: true, "string", CsActionCustomTextAsString);
+        localCsActionCustomText = (string)csContext.CsModelHelper.GetValueTyped(csContext, true, "string", CsActionCustomTextAsString);
 
-        localMenuItemIconText = (string)csContext.CsModelHelper.GetValueTyped(csContext, verboseOrQuiet: true, "string", MenuItemIconTextAsString);
+        localMenuItemIconText = (string)csContext.CsModelHelper.GetValueTyped(csContext, true, "string", MenuItemIconTextAsString);
 
-        localTargetCsViewCode = (string)csContext.CsModelHelper.GetValueTyped(csContext, verboseOrQuiet: true, "string", TargetCsViewCodeAsString);
+        localTargetCsViewCode = (string)csContext.CsModelHelper.GetValueTyped(csContext, true, "string", TargetCsViewCodeAsString);
 
-        localTargetCsConceptCode = (string)csContext.CsModelHelper.GetValueTyped(csContext, verboseOrQuiet: true, "string", TargetCsConceptCodeAsString);
+        localTargetCsConceptCode = (string)csContext.CsModelHelper.GetValueTyped(csContext, true, "string", TargetCsConceptCodeAsString);
 
-        localOrderBy = (int)csContext.CsModelHelper.GetValueTyped(csContext, verboseOrQuiet: true, "int", OrderByAsString);
+        localOrderBy = (int)csContext.CsModelHelper.GetValueTyped(csContext, true, "int", OrderByAsString);
 
-        localIsTargetNew = (bool)csContext.CsModelHelper.GetValueTyped(csContext, verboseOrQuiet: true, "bool", IsTargetNewAsString);
+        localIsTargetNew = (bool)csContext.CsModelHelper.GetValueTyped(csContext, true, "bool", IsTargetNewAsString);
 
-        localCreationDateTimeUtc = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, verboseOrQuiet: true, "DateTime", CreationDateTimeUtcAsString);
+        localCreationDateTimeUtc = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, true, "DateTime", CreationDateTimeUtcAsString);
 
-        localLastModifiedDateTimeUtc = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, verboseOrQuiet: true, "DateTime", LastModifiedDateTimeUtcAsString);
+        localLastModifiedDateTimeUtc = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, true, "DateTime", LastModifiedDateTimeUtcAsString);
 
         System.Guid localCsConceptId = System.Guid.Empty;
         // The lookup is skipped only when the parsed Code equals the concept code and the default

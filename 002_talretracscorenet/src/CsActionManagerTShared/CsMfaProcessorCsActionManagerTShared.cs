@@ -344,45 +344,45 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                         // GetValueTyped returns object, and the cast unboxes it. The converted
                         // value must be exactly of the named type, or an InvalidCastException is
                         // thrown.
-                        localId = (Guid)rowField.GetValueTyped(csContext, includeMetadata: true, "Guid");
+                        localId = (Guid)rowField.GetValueTyped(csContext, true, "Guid");
                         break;
                     case "Code":
-                        localCode = (CsLongString)rowField.GetValueTyped(csContext, includeMetadata: true, "CsLongString");
+                        localCode = (CsLongString)rowField.GetValueTyped(csContext, true, "CsLongString");
                         break;
                     case "IntegrationCode":
-                        localIntegrationCode = (CsLongString)rowField.GetValueTyped(csContext, includeMetadata: true, "CsLongString");
+                        localIntegrationCode = (CsLongString)rowField.GetValueTyped(csContext, true, "CsLongString");
                         break;
                     case "CsConceptCode":
                         // The concept is read as a code, not an Id, and is resolved to an Id in
                         // step 4.
-                        CsConceptCode = (string)rowField.GetValueTyped(csContext, includeMetadata: true, "string");
+                        CsConceptCode = (string)rowField.GetValueTyped(csContext, true, "string");
                         break;
                     case "PersistenceCsDatabaseEnum":
-                        localPersistenceCsDatabaseEnum = (CsEnums.CsDatabaseEnum)rowField.GetValueTyped(csContext, includeMetadata: true, "CsEnums.CsDatabaseEnum");
+                        localPersistenceCsDatabaseEnum = (CsEnums.CsDatabaseEnum)rowField.GetValueTyped(csContext, true, "CsEnums.CsDatabaseEnum");
                         break;
                     case "CsMfaTypeEnum":
-                        localCsMfaTypeEnum = (CsEnums.CsMfaTypeEnum)rowField.GetValueTyped(csContext, includeMetadata: true, "CsEnums.CsMfaTypeEnum");
+                        localCsMfaTypeEnum = (CsEnums.CsMfaTypeEnum)rowField.GetValueTyped(csContext, true, "CsEnums.CsMfaTypeEnum");
                         break;
                     case "CallerCsConceptCode":
-                        localCallerCsConceptCode = (string)rowField.GetValueTyped(csContext, includeMetadata: true, "string");
+                        localCallerCsConceptCode = (string)rowField.GetValueTyped(csContext, true, "string");
                         break;
                     case "CallerCsViewNavigationRequestCode":
-                        localCallerCsViewNavigationRequestCode = (string)rowField.GetValueTyped(csContext, includeMetadata: true, "string");
+                        localCallerCsViewNavigationRequestCode = (string)rowField.GetValueTyped(csContext, true, "string");
                         break;
                     case "CallerItemId":
-                        localCallerItemId = (Guid)rowField.GetValueTyped(csContext, includeMetadata: true, "Guid");
+                        localCallerItemId = (Guid)rowField.GetValueTyped(csContext, true, "Guid");
                         break;
                     case "Result":
-                        localResult = (CsLongString)rowField.GetValueTyped(csContext, includeMetadata: true, "CsLongString");
+                        localResult = (CsLongString)rowField.GetValueTyped(csContext, true, "CsLongString");
                         break;
                     case "IsProcessed":
-                        localIsProcessed = (bool)rowField.GetValueTyped(csContext, includeMetadata: true, "bool");
+                        localIsProcessed = (bool)rowField.GetValueTyped(csContext, true, "bool");
                         break;
                     case "LastModifiedDateTimeUtc":
-                        localLastModifiedDateTimeUtc = (DateTime)rowField.GetValueTyped(csContext, includeMetadata: true, "DateTime");
+                        localLastModifiedDateTimeUtc = (DateTime)rowField.GetValueTyped(csContext, true, "DateTime");
                         break;
                     case "CreationDateTimeUtc":
-                        localCreationDateTimeUtc = (DateTime)rowField.GetValueTyped(csContext, includeMetadata: true, "DateTime");
+                        localCreationDateTimeUtc = (DateTime)rowField.GetValueTyped(csContext, true, "DateTime");
                         break;
                     default:
                         break;
@@ -509,20 +509,20 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             //
             // Step 3: Populate all of the local variables with the values provided
             //
-            localId = (Guid)csContext.CsModelHelper.GetValueTyped(csContext, includeMetadata: true, "Guid", IdAsString);
-            localCode = (CsLongString)csContext.CsModelHelper.GetValueTyped(csContext, includeMetadata: true, "CsLongString", CodeAsString);
-            localIntegrationCode = (CsLongString)csContext.CsModelHelper.GetValueTyped(csContext, includeMetadata: true, "CsLongString", IntegrationCodeAsString);
+            localId = (Guid)csContext.CsModelHelper.GetValueTyped(csContext, true, "Guid", IdAsString);
+            localCode = (CsLongString)csContext.CsModelHelper.GetValueTyped(csContext, true, "CsLongString", CodeAsString);
+            localIntegrationCode = (CsLongString)csContext.CsModelHelper.GetValueTyped(csContext, true, "CsLongString", IntegrationCodeAsString);
             // The concept codes stay text here and are turned into Ids in step 4.
-            CsConceptCode = (string)csContext.CsModelHelper.GetValueTyped(csContext, includeMetadata: true, "string", CsConceptCodeAsString);
-            localPersistenceCsDatabaseEnum = (CsEnums.CsDatabaseEnum)csContext.CsModelHelper.GetValueTyped(csContext, includeMetadata: true, "CsEnums.CsDatabaseEnum", PersistenceCsDatabaseEnumAsString);
-            localCsMfaTypeEnum = (CsEnums.CsMfaTypeEnum)csContext.CsModelHelper.GetValueTyped(csContext, includeMetadata: true, "CsEnums.CsMfaTypeEnum", CsMfaTypeEnumAsString);
-            localCallerCsConceptCode = (string)csContext.CsModelHelper.GetValueTyped(csContext, includeMetadata: true, "string", CallerCsConceptCodeAsString);
-            localCallerCsViewNavigationRequestCode = (string)csContext.CsModelHelper.GetValueTyped(csContext, includeMetadata: true, "string", CallerCsViewNavigationRequestCodeAsString);
-            localCallerItemId = (Guid)csContext.CsModelHelper.GetValueTyped(csContext, includeMetadata: true, "Guid", CallerItemIdAsString);
-            localResult = (CsLongString)csContext.CsModelHelper.GetValueTyped(csContext, includeMetadata: true, "CsLongString", ResultAsString);
-            localIsProcessed = (bool)csContext.CsModelHelper.GetValueTyped(csContext, includeMetadata: true, "bool", IsProcessedAsString);
-            localLastModifiedDateTimeUtc = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, includeMetadata: true, "DateTime", LastModifiedDateTimeUtcAsString);
-            localCreationDateTimeUtc = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, includeMetadata: true, "DateTime", CreationDateTimeUtcAsString);
+            CsConceptCode = (string)csContext.CsModelHelper.GetValueTyped(csContext, true, "string", CsConceptCodeAsString);
+            localPersistenceCsDatabaseEnum = (CsEnums.CsDatabaseEnum)csContext.CsModelHelper.GetValueTyped(csContext, true, "CsEnums.CsDatabaseEnum", PersistenceCsDatabaseEnumAsString);
+            localCsMfaTypeEnum = (CsEnums.CsMfaTypeEnum)csContext.CsModelHelper.GetValueTyped(csContext, true, "CsEnums.CsMfaTypeEnum", CsMfaTypeEnumAsString);
+            localCallerCsConceptCode = (string)csContext.CsModelHelper.GetValueTyped(csContext, true, "string", CallerCsConceptCodeAsString);
+            localCallerCsViewNavigationRequestCode = (string)csContext.CsModelHelper.GetValueTyped(csContext, true, "string", CallerCsViewNavigationRequestCodeAsString);
+            localCallerItemId = (Guid)csContext.CsModelHelper.GetValueTyped(csContext, true, "Guid", CallerItemIdAsString);
+            localResult = (CsLongString)csContext.CsModelHelper.GetValueTyped(csContext, true, "CsLongString", ResultAsString);
+            localIsProcessed = (bool)csContext.CsModelHelper.GetValueTyped(csContext, true, "bool", IsProcessedAsString);
+            localLastModifiedDateTimeUtc = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, true, "DateTime", LastModifiedDateTimeUtcAsString);
+            localCreationDateTimeUtc = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, true, "DateTime", CreationDateTimeUtcAsString);
 
             //
             // Step 4: Set the value of the relationship Id fields using the appropriate CsCodeCsAction methods.

@@ -3,7 +3,6 @@ using talretra.cs.core.net.Interfaces;
 using System.Threading.Tasks;
 using talretra.cs.core.net.Models.Helper;
 using System;
-using talretra.cs.core.net.CsActionManagerT;
 using talretra.cs.core.net.Helpers;
 using CsEnums = talretra.cs.core.net.Enums.CsEnums;
 using talretra.cs.core.net.Types;
@@ -57,7 +56,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         {
             //CsUser
             using var csUserCsActionManagerT = csContext.CsModelHelper.GetNewCsUserCsActionManagerT(CastCsActionManagerT);
-            var loggedInCsUser = await csUserCsActionManagerT.GetLoggedInCsUserAsync(csContext);
+            var loggedInCsUser = await csUserCsActionManagerT.GetLoggedInCsUserAsync(csContext, false);
             // Stays Guid.Empty when no user is signed in or the user has no id. The user-specific
             // queries then match exactly the same rows as the no-user ones.
             var loggedInCsUserId = Guid.Empty;
@@ -678,14 +677,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
         public async Task<CsConcept> UpdateAndGetSelected_CsConceptId_CsConceptAsync(ICsContext csContext, ICsRole csModelT)
         {
-            using var genericCsConceptCsActionManagerT = csContext.CsModelHelper.GetNewCsConceptCsActionManagerT(CastCsActionManagerT);
-
-
-            // Loads by CsConceptId with getAll false. The result is stored on the model and also
-            // returned, so both stay in step.
-            csModelT.Selected_CsConceptId_CsConcept = await genericCsConceptCsActionManagerT.GetModelTAsync(csContext, csModelT.CsConceptId, getAll: false);
-
-            return csModelT.Selected_CsConceptId_CsConcept;
+            // Loads by CsConceptId. The result is stored on the model and also returned, so both
+            // stay in step.
+            return (CsConcept)await csModelT.SelectedCsConceptAsync(csContext, null);
         }
 
         public async Task<CsWks> UpdateAndGetSelected_CsWksId_CsWksAsync(ICsContext csContext, ICsRole csModelT)
@@ -693,29 +687,19 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             using var genericCsWksCsActionManagerT = csContext.CsModelHelper.GetNewCsWksCsActionManagerT(CastCsActionManagerT);
 
 
-            csModelT.Selected_CsWksId_CsWks = await genericCsWksCsActionManagerT.GetModelTAsync(csContext, csModelT.CsWksId, getAll: false);
+            csModelT.Selected_CsWksId_CsWks = await genericCsWksCsActionManagerT.GetModelTAsync(csContext, csModelT.CsWksId, false);
 
             return csModelT.Selected_CsWksId_CsWks;
         }
 
         public async Task<CsRoleType> UpdateAndGetSelected_CsRoleTypeId_CsRoleTypeAsync(ICsContext csContext, ICsRole csModelT)
         {
-            using var genericCsRoleTypeCsActionManagerT = csContext.CsModelHelper.GetNewCsRoleTypeCsActionManagerT(CastCsActionManagerT);
-
-
-            csModelT.Selected_CsRoleTypeId_CsRoleType = await genericCsRoleTypeCsActionManagerT.GetModelTAsync(csContext, csModelT.CsRoleTypeId, getAll: false);
-
-            return csModelT.Selected_CsRoleTypeId_CsRoleType;
+            return (CsRoleType)await csModelT.Selected_CsRoleTypeId_CsRoleTypeAsync(csContext, null);
         }
 
         public async Task<CsRole> UpdateAndGetSelected_ParentCsRoleId_CsRoleAsync(ICsContext csContext, ICsRole csModelT)
         {
-            using var genericCsRoleCsActionManagerT = csContext.CsModelHelper.GetNewCsRoleCsActionManagerT(CastCsActionManagerT);
-
-
-            csModelT.Selected_ParentCsRoleId_CsRole = await genericCsRoleCsActionManagerT.GetModelTAsync(csContext, csModelT.ParentCsRoleId, getAll: false);
-
-            return csModelT.Selected_ParentCsRoleId_CsRole;
+            return (CsRole)await csModelT.Selected_ParentCsRoleId_CsRoleAsync(csContext, null);
         }
 
 

@@ -6,15 +6,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
 	using GalaSoft.MvvmLight.Messaging;
 
-	using global::talretra.cs.core.net.CsApp;
-	using global::talretra.cs.core.net.CsDb;
-	using global::talretra.cs.core.net.CsData;
-	using global::talretra.cs.core.net.CsLog;
 
-	using global::talretra.cs.core.net.CsManager;
-	using global::talretra.cs.core.net.CsMsg;
-	using global::talretra.cs.core.net.CsSettings;
-	using global::talretra.cs.core.net.CsUtils;
 	using global::talretra.cs.core.net.Enums;
 	using global::talretra.cs.core.net.Extensions;
 
@@ -627,47 +619,27 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 		/// </summary>
 		public async Task<CsConcept> UpdateAndGetSelected_CsConceptId_CsConceptAsync(ICsContext csContext, ICsRoleCsConceptCsAction csModelT)
 		{
-			using (var genericCsConceptCsActionManagerT = csContext.CsModelHelper.GetNewCsConceptCsActionManagerT(this.CastCsActionManagerT))
-			{
-				csModelT.Selected_CsConceptId_CsConcept = await genericCsConceptCsActionManagerT.GetModelTAsync(csContext, csModelT.CsConceptId, false);
-				return csModelT.Selected_CsConceptId_CsConcept;
-			}
+			return (CsConcept)await csModelT.SelectedCsConceptAsync(csContext, null);
 		}
 
 		public async Task<CsRole> UpdateAndGetSelected_CsRoleId_CsRoleAsync(ICsContext csContext, ICsRoleCsConceptCsAction csModelT)
 		{
-			using (var genericCsRoleCsActionManagerT = csContext.CsModelHelper.GetNewCsRoleCsActionManagerT(this.CastCsActionManagerT))
-			{
-				csModelT.Selected_CsRoleId_CsRole = await genericCsRoleCsActionManagerT.GetModelTAsync(csContext, csModelT.CsRoleId, false);
-				return csModelT.Selected_CsRoleId_CsRole;
-			}
+			return (CsRole)await csModelT.Selected_CsRoleId_CsRoleAsync(csContext, null);
 		}
 
 		public async Task<CsConcept> UpdateAndGetSelected_ControlCsConceptId_CsConceptAsync(ICsContext csContext, ICsRoleCsConceptCsAction csModelT)
 		{
-			using (var genericCsConceptCsActionManagerT = csContext.CsModelHelper.GetNewCsConceptCsActionManagerT(this.CastCsActionManagerT))
-			{
-				csModelT.Selected_ControlCsConceptId_CsConcept = await genericCsConceptCsActionManagerT.GetModelTAsync(csContext, csModelT.ControlCsConceptId, false);
-				return csModelT.Selected_ControlCsConceptId_CsConcept;
-			}
+			return (CsConcept)await csModelT.Selected_ControlCsConceptId_CsConceptAsync(csContext, null);
 		}
 
 		public async Task<CsConceptAspect> UpdateAndGetSelected_ControlCsConceptAspectId_CsConceptAspectAsync(ICsContext csContext, ICsRoleCsConceptCsAction csModelT)
 		{
-			using (var genericCsConceptAspectCsActionManagerT = csContext.CsModelHelper.GetNewCsConceptAspectCsActionManagerT(this.CastCsActionManagerT))
-			{
-				csModelT.Selected_ControlCsConceptAspectId_CsConceptAspect = await genericCsConceptAspectCsActionManagerT.GetModelTAsync(csContext, csModelT.ControlCsConceptAspectId, false);
-				return csModelT.Selected_ControlCsConceptAspectId_CsConceptAspect;
-			}
+			return (CsConceptAspect)await csModelT.Selected_ControlCsConceptAspectId_CsConceptAspectAsync(csContext, null);
 		}
 
 		public async Task<CsAction> UpdateAndGetSelected_ControlCsActionId_CsActionAsync(ICsContext csContext, ICsRoleCsConceptCsAction csModelT)
 		{
-			using (var genericCsActionCsActionManagerT = csContext.CsModelHelper.GetNewCsActionCsActionManagerT(this.CastCsActionManagerT))
-			{
-				csModelT.Selected_ControlCsActionId_CsAction = await genericCsActionCsActionManagerT.GetModelTAsync(csContext, csModelT.ControlCsActionId, false);
-				return csModelT.Selected_ControlCsActionId_CsAction;
-			}
+			return (CsAction)await csModelT.Selected_ControlCsActionId_CsActionAsync(csContext, null);
 		}
 
 		/// <summary>

@@ -6,7 +6,6 @@ using System;
 using System.Threading.Tasks;
 using talretra.cs.core.net.Interfaces;
 using talretra.cs.core.net.Helpers;
-using talretra.cs.core.net.Js;
 using Newtonsoft.Json.Linq;
 using talretra.cs.core.net.Extensions;
 using talretra.cs.core.net.Models.Helper;
@@ -646,31 +645,19 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         public async Task<CsConcept> UpdateAndGetSelected_CsConceptId_CsConceptAsync(ICsContext csContext, ICsRoleMember csModelT)
         {
           
-          using (ICsConceptCsActionManagerT genericCsConceptCsActionManagerT = csContext.CsModelHelper.GetNewCsConceptCsActionManagerT(CastCsActionManagerT))
-            {
-                // The result of the lookup is stored on the model and also returned, so callers
-                // and bindings see the same instance.
-                csModelT.Selected_CsConceptId_CsConcept = await genericCsConceptCsActionManagerT.GetModelTAsync(csContext, csModelT.CsConceptId, false);
-                return csModelT.Selected_CsConceptId_CsConcept;
-            }
+            // The result of the lookup is stored on the model and also returned, so callers
+            // and bindings see the same instance.
+            return (CsConcept)await csModelT.SelectedCsConceptAsync(csContext, null);
         }        
         public async Task<CsRole> UpdateAndGetSelected_CsRoleId_CsRoleAsync(ICsContext csContext, ICsRoleMember csModelT)
         {
           
-          using (ICsRoleCsActionManagerT genericCsRoleCsActionManagerT = csContext.CsModelHelper.GetNewCsRoleCsActionManagerT(CastCsActionManagerT))
-            {
-                csModelT.Selected_CsRoleId_CsRole = await genericCsRoleCsActionManagerT.GetModelTAsync(csContext, csModelT.CsRoleId, false);
-                return csModelT.Selected_CsRoleId_CsRole;
-            }
+            return (CsRole)await csModelT.Selected_CsRoleId_CsRoleAsync(csContext, null);
         }        
         public async Task<CsUser> UpdateAndGetSelected_MemberCsUserId_CsUserAsync(ICsContext csContext, ICsRoleMember csModelT)
         {
           
-          using (ICsUserCsActionManagerT genericCsUserCsActionManagerT = csContext.CsModelHelper.GetNewCsUserCsActionManagerT(CastCsActionManagerT))
-            {
-                csModelT.Selected_MemberCsUserId_CsUser = await genericCsUserCsActionManagerT.GetModelTAsync(csContext, csModelT.MemberCsUserId, false);
-                return csModelT.Selected_MemberCsUserId_CsUser;
-            }
+            return (CsUser)await csModelT.Selected_MemberCsUserId_CsUserAsync(csContext, null);
         }        
 
         #endregion

@@ -406,16 +406,12 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         }
 
         /// <summary>
-        /// Loads the concept referenced by CsConceptId into Selected_CsConceptId_CsConcept and
-        /// returns it. The concept manager is disposed when the method exits.
+        /// Loads the concept referenced by CsConceptId into the model's selected concept
+        /// (SelectedCsConceptAsync) and returns it.
         /// </summary>
         public async Task<CsConcept> UpdateAndGetSelected_CsConceptId_CsConceptAsync(ICsContext csContext, ICsRoleType csModelT)
         {
-            using var genericCsConceptCsActionManagerT = csContext.CsModelHelper.GetNewCsConceptCsActionManagerT(CastCsActionManagerT);
-            var csModelTEntityFrameworkModel = csModelT;
-
-            csModelTEntityFrameworkModel.Selected_CsConceptId_CsConcept = await genericCsConceptCsActionManagerT.GetModelTAsync(csContext, csModelT.CsConceptId, false);
-            return csModelT.Selected_CsConceptId_CsConcept;
+            return (CsConcept)await csModelT.SelectedCsConceptAsync(csContext, null);
         }
 
         /// <summary>

@@ -2,12 +2,10 @@ using System;
 using System.Collections.Generic;
 using Newtonsoft. Json;
 using talretra.cs.core.net.Enums;
-using talretra.cs.core.net.Enums.CsEnums;
+using static talretra.cs.core.net.Enums.CsEnums;
 using talretra.cs.core.net.Models;
 using talretra.cs.core.net.Models.Helper;
-using talretra.cs.core.net.Models.Helper.CsModelAspect;
 using talretra.cs.core.net.Types;
-using talretra.cs.core.net.Functions;
 using System.Threading.Tasks;
 using talretra.cs.core.net.Interfaces;
 

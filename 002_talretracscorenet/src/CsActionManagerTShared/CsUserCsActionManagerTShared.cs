@@ -66,7 +66,7 @@ public class CsUserCsActionManagerTShared : CsActionManagerTSharedBase<CsUser>
         CsLogHelper.Log(CsEnums.CsLogTypeEnum.WARNING, csContext.IsDebugging, ClassName,nameof(AddUpdateMfaUserInCsAsync),
             "CALLING: var existingCsUser = (ICsUser) await csContext.CsModelHelper.CsUserCsDataManagerT.GetModelAsync");
         // The Id lookup comes first because the Id stays stable when the email address changes.
-        var existingCsUser = await CastCsActionManagerT.GetModelTAsync(csContext, mfaCsUser.Id);
+        var existingCsUser = await CastCsActionManagerT.GetModelTAsync(csContext, mfaCsUser.Id, false);
         CsLogHelper.Log(CsEnums.CsLogTypeEnum.WARNING, csContext.IsDebugging, ClassName,nameof(AddUpdateMfaUserInCsAsync),
             "CALLED: var existingCsUser = (ICsUser) await csContext.CsModelHelper.CsUserCsActionManagerT.GetModelTAsync");
 
@@ -188,7 +188,7 @@ public class CsUserCsActionManagerTShared : CsActionManagerTSharedBase<CsUser>
             .AddCsDataQueryAspect(new CsDataQueryAspect(aspectType, "currentModel", "*", aspectNameType,
                 comparisonOperator, valueType)).AddCsDataQueryAspect(new CsDataQueryAspect(aspectType2,
                 "currentModel", nameof(CsUser.Code), aspectNameType2,
-                comparisonOperator, valueType, clauseValueObject: "LoggedOutCsUser"));
+                comparisonOperator, valueType, value: "LoggedOutCsUser"));
         // Returns null when nothing matches or the result is not a CsUser.
         return (await CastCsActionManagerT.GetModelByCsDataQueryAsync(csContext, csDataQuery)) as CsUser;
     }
@@ -217,7 +217,7 @@ public class CsUserCsActionManagerTShared : CsActionManagerTSharedBase<CsUser>
             .AddCsDataQueryAspect(new CsDataQueryAspect(aspectType, "currentModel", "*", aspectNameType,
                 comparisonOperator, valueType)).AddCsDataQueryAspect(new CsDataQueryAspect(aspectType2,
                 "currentModel", nameof(CsUser.EmailAddress), aspectNameType2,
-                comparisonOperator, valueType, clauseValueObject: emailAddress));
+                comparisonOperator, valueType, value: emailAddress));
         return (await CastCsActionManagerT.GetModelByCsDataQueryAsync(csContext, csDataQuery)) as CsUser;
     }
 
@@ -242,7 +242,7 @@ public class CsUserCsActionManagerTShared : CsActionManagerTSharedBase<CsUser>
                 // to the response; otherwise it is fetched explicitly.
                 if (initSelectedAndUiProperties)
                 {
-                    loggedInCsUser = csUserLoginResponse.Selected_CsUserId_CsUser;
+                    loggedInCsUser = (CsUser)await csUserLoginResponse.Selected_CsUserId_CsUserAsync(csContext, null);
                 }
                 else
                 {
@@ -397,7 +397,7 @@ public class CsUserCsActionManagerTShared : CsActionManagerTSharedBase<CsUser>
         // Skip check on EntityService initiated updates as csModel should exist
         if (isNew == null)
         {
-            csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, code);
+            csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, code, false);
             // A lookup that returns a model with an empty Id counts the same as no model at all,
             // so the record is added rather than updated.
             isNew = csModel == null || csModel.Id == Guid.Empty;
@@ -510,7 +510,7 @@ public class CsUserCsActionManagerTShared : CsActionManagerTSharedBase<CsUser>
         {
             // Lookup by Code, not by Id, decides whether the record already exists when IsNew is
             // not given.
-            csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, (string) Code);
+            csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, (string) Code, false);
             // A found model with an empty Id is treated as absent, so the record is added.
             isNew = csModel == null || csModel.Id == Guid.Empty;
         }
@@ -1063,15 +1063,12 @@ public class CsUserCsActionManagerTShared : CsActionManagerTSharedBase<CsUser>
         var genericCsConceptCsActionManager = csContext.CsModelHelper.GetNewCsConceptCsActionManagerT(CastCsActionManagerT);
         try
         {
-            csModelT.Selected_CsConceptId_CsConcept =
-                await genericCsConceptCsActionManager.GetModelTAsync(csContext, csModelT.CsConceptId, false);
+            return (CsConcept)await csModelT.SelectedCsConceptAsync(csContext, null);
         }
         finally
         {
             genericCsConceptCsActionManager?.Dispose();
         }
-
-        return csModelT.Selected_CsConceptId_CsConcept;
     }
 
     public async Task<CsUserType> UpdateAndGetSelected_CsUserTypeId_CsUserTypeAsync(ICsContext csContext, ICsUser csModelT)
@@ -1079,15 +1076,12 @@ public class CsUserCsActionManagerTShared : CsActionManagerTSharedBase<CsUser>
         var genericCsUserTypeCsActionManager = csContext.CsModelHelper.GetNewCsUserTypeCsActionManagerT(CastCsActionManagerT);
         try
         {
-            csModelT.Selected_CsUserTypeId_CsUserType =
-                await genericCsUserTypeCsActionManager.GetModelTAsync(csContext, csModelT.CsUserTypeId, false);
+            return (CsUserType)await csModelT.Selected_CsUserTypeId_CsUserTypeAsync(csContext, null);
         }
         finally
         {
             genericCsUserTypeCsActionManager?.Dispose();
         }
-
-        return csModelT.Selected_CsUserTypeId_CsUserType;
     }
 
     public async Task<CsUserRegistrationRequest> UpdateAndGetSelected_CsUserRegistrationRequestId_CsUserRegistrationRequestAsync(ICsContext csContext, ICsUser csModelT)
@@ -1111,15 +1105,12 @@ public class CsUserCsActionManagerTShared : CsActionManagerTSharedBase<CsUser>
         var genericCsLanguageCsActionManager = csContext.CsModelHelper.GetNewCsLanguageCsActionManagerT(CastCsActionManagerT);
         try
         {
-            csModelT.Selected_CsLanguageId_CsLanguage =
-                await genericCsLanguageCsActionManager.GetModelTAsync(csContext, csModelT.CsLanguageId, false);
+            return (CsLanguage)await csModelT.Selected_CsLanguageId_CsLanguageAsync(csContext, null);
         }
         finally
         {
             genericCsLanguageCsActionManager?.Dispose();
         }
-
-        return csModelT.Selected_CsLanguageId_CsLanguage;
     }
 
     public async Task<CsTimeZone> UpdateAndGetSelected_CsTimeZoneId_CsTimeZoneAsync(ICsContext csContext, ICsUser csModelT)

@@ -57,7 +57,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         /// </summary>
         public async Task<CsUserDevice> GetNewTAsync(ICsContext csContext, ICsModel parentCsModel, bool createCsDeviceDataRecords, DateTime? utcNow, Guid CsUserId, Guid CsDeviceId, bool IsBlocked, CsLongString? Code = null, CsLongString? IntegrationCode = null, Guid? Id = null, Guid? CsConceptId = null, CsEnums.CsDatabaseEnum? PersistenceCsDatabaseEnum = null, DateTime? CreationDateTimeUtc = null, DateTime? LastModifiedDateTimeUtc = null, String? BlockedReason = null, Guid? BlockedByCsUserId = null)
         {
-            var csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsUserDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id: Id, Code: Code, utcNow: utcNow);
+            var csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsUserDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, id: Id, code: Code, utcNow: utcNow);
             csModel.CsUserId = CsUserId;
             csModel.CsDeviceId = CsDeviceId;
             csModel.IsBlocked = IsBlocked;
@@ -109,7 +109,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 // A new record is created with the supplied Id and Code before the string values
                 // are applied. The record is therefore identified before the link codes are
                 // resolved.
-                csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsUserDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id: Id, Code: Code, utcNow: utcNow);
+                csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsUserDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, id: Id, code: Code, utcNow: utcNow);
             }
 
             // Every field is overwritten from the strings, including Id and Code, also on an
@@ -155,7 +155,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
             if ((bool)IsNew)
             {
-                csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsUserDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id: Id, Code: Code, utcNow: utcNow);
+                csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsUserDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, id: Id, code: Code, utcNow: utcNow);
             }
 
             // Each related code is resolved to an Id before any property is assigned. The record
@@ -483,8 +483,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             {
                 // Stores the lookup result on the record as well as returning it, so later reads
                 // of the selected property see the refreshed value.
-                csModelT.Selected_CsConceptId_CsConcept = await genericCsConceptCsActionManagerT.GetModelTAsync(csContext, csModelT.CsConceptId, false);
-                return csModelT.Selected_CsConceptId_CsConcept;
+                return (CsConcept)await csModelT.SelectedCsConceptAsync(csContext, null);
             }
         }
 
@@ -496,8 +495,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         {
             using (ICsUserCsActionManagerT genericCsUserCsActionManagerT = csContext.CsModelHelper.GetNewCsUserCsActionManagerT(CastCsActionManagerT))
             {
-                csModelT.Selected_CsUserId_CsUser = await genericCsUserCsActionManagerT.GetModelTAsync(csContext, csModelT.CsUserId, false);
-                return csModelT.Selected_CsUserId_CsUser;
+                return (CsUser)await csModelT.Selected_CsUserId_CsUserAsync(csContext, null);
             }
         }
 
@@ -509,8 +507,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         {
             using (ICsDeviceCsActionManagerT genericCsDeviceCsActionManagerT = csContext.CsModelHelper.GetNewCsDeviceCsActionManagerT(CastCsActionManagerT))
             {
-                csModelT.Selected_CsDeviceId_CsDevice = await genericCsDeviceCsActionManagerT.GetModelTAsync(csContext, csModelT.CsDeviceId, false);
-                return csModelT.Selected_CsDeviceId_CsDevice;
+                return (CsDevice)await csModelT.Selected_CsDeviceId_CsDeviceAsync(csContext, null);
             }
         }
 
@@ -522,8 +519,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         {
             using (ICsUserCsActionManagerT genericCsUserCsActionManagerT = csContext.CsModelHelper.GetNewCsUserCsActionManagerT(CastCsActionManagerT))
             {
-                csModelT.Selected_BlockedByCsUserId_CsUser = await genericCsUserCsActionManagerT.GetModelTAsync(csContext, csModelT.BlockedByCsUserId, false);
-                return csModelT.Selected_BlockedByCsUserId_CsUser;
+                return (CsUser)await csModelT.Selected_BlockedByCsUserId_CsUserAsync(csContext, null);
             }
         }
 

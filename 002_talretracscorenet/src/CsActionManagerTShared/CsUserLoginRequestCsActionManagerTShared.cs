@@ -34,7 +34,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 			// for each call.
 			using (ICsDataRegionCsActionManagerT csDataRegionCsActionManagerT = csContext.CsModelHelper.GetNewCsDataRegionCsActionManagerT(CastCsActionManagerT))
 			{
-				var csDataRegion = await csDataRegionCsActionManagerT.GetModelTByCodeAsync(csContext, csContext.CsDataRegionCodeEnum.ToString());
+				var csDataRegion = await csDataRegionCsActionManagerT.GetModelTByCodeAsync(csContext, csContext.CsDataRegionCodeEnum.ToString(), false);
 
 				// If the region for the context's region code is missing or has an empty Id,
 				// CsDataRegionId is left unchanged. If it is still Guid.Empty,
@@ -211,7 +211,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
 			if (!IsNew.HasValue)
 			{
-				csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code);
+				csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
 				// A record found by code counts as existing only if its Id is not Guid.Empty.
 				isNew = csModel == null || csModel.Id == Guid.Empty;
 			}
@@ -277,7 +277,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
 			if (!IsNew.HasValue)
 			{
-				csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, (string)Code);
+				csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, (string)Code, false);
 				isNew = csModel == null || csModel.Id == Guid.Empty;
 			}
 
@@ -580,8 +580,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 			{
 				// The loaded concept is stored on the model and also returned. It reflects
 				// CsConceptId at the time of the call.
-				csModelT.Selected_CsConceptId_CsConcept = await genericCsConceptCsActionManagerT.GetModelTAsync(csContext, csModelT.CsConceptId);
-				return csModelT.Selected_CsConceptId_CsConcept;
+				return (CsConcept)await csModelT.SelectedCsConceptAsync(csContext, null);
 			}
 		}
 
@@ -591,8 +590,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 			{
 				// The loaded region is stored on the model and also returned. It reflects
 				// CsDataRegionId at the time of the call.
-				csModelT.Selected_CsDataRegionId_CsDataRegion = await genericCsDataRegionCsActionManagerT.GetModelTAsync(csContext, csModelT.CsDataRegionId);
-				return csModelT.Selected_CsDataRegionId_CsDataRegion;
+				return (CsDataRegion)await csModelT.Selected_CsDataRegionId_CsDataRegionAsync(csContext, null);
 			}
 		}
 

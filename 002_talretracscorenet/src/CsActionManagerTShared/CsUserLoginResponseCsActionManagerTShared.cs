@@ -117,7 +117,7 @@ return Task.FromResult(((CsUserLoginResponse)csModel).Id.ToString());
             {
                 // With no explicit flag, the record is looked up by Code to decide whether it
                 // already exists.
-                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code);
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
                 // A missing record, or one whose Id is empty, counts as new.
                 isNew = csModel == null || csModel.Id == Guid.Empty;
             }
@@ -149,7 +149,7 @@ return Task.FromResult(((CsUserLoginResponse)csModel).Id.ToString());
             var isNew = IsNew ?? true;
             if (IsNew == null)
             {
-                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code);
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
                 isNew = csModel == null || csModel.Id == Guid.Empty;
             }
             if (isNew) { csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsUserLoginResponse.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow); }
@@ -473,29 +473,25 @@ var localLastModifiedDateTimeUtc = DateTime.MinValue;
 			using var genericCsUserLoginRequestCsActionManagerT = csContext.CsModelHelper.GetNewCsUserLoginRequestCsActionManagerT(CastCsActionManagerT);
 			// The fetched record, whatever GetModelTAsync returns for this Id, is both stored on
 			// the model and returned to the caller.
-			csModelT.Selected_CsUserLoginRequestId_CsUserLoginRequest = await genericCsUserLoginRequestCsActionManagerT.GetModelTAsync(csContext, csModelT.CsUserLoginRequestId);
-			return csModelT.Selected_CsUserLoginRequestId_CsUserLoginRequest;
+			return (CsUserLoginRequest)await csModelT.Selected_CsUserLoginRequestId_CsUserLoginRequestAsync(csContext, null);
 		}
 
 		public async Task<CsConcept> UpdateAndGetSelected_CsConceptId_CsConceptAsync(ICsContext csContext, ICsUserLoginResponse csModelT)
 		{
 			using var genericCsConceptCsActionManagerT = csContext.CsModelHelper.GetNewCsConceptCsActionManagerT(CastCsActionManagerT);
-			csModelT.Selected_CsConceptId_CsConcept = await genericCsConceptCsActionManagerT.GetModelTAsync(csContext, csModelT.CsConceptId);
-			return csModelT.Selected_CsConceptId_CsConcept;
+			return (CsConcept)await csModelT.SelectedCsConceptAsync(csContext, null);
 		}
 
 		public async Task<CsDataRegion> UpdateAndGetSelected_CsDataRegionId_CsDataRegionAsync(ICsContext csContext, ICsUserLoginResponse csModelT)
 		{
 			using var genericCsDataRegionCsActionManagerT = csContext.CsModelHelper.GetNewCsDataRegionCsActionManagerT(CastCsActionManagerT);
-			csModelT.Selected_CsDataRegionId_CsDataRegion = await genericCsDataRegionCsActionManagerT.GetModelTAsync(csContext, csModelT.CsDataRegionId);
-			return csModelT.Selected_CsDataRegionId_CsDataRegion;
+			return (CsDataRegion)await csModelT.Selected_CsDataRegionId_CsDataRegionAsync(csContext, null);
 		}
 
 		public async Task<CsUser> UpdateAndGetSelected_CsUserId_CsUserAsync(ICsContext csContext, ICsUserLoginResponse csModelT)
 		{
 			using var genericCsUserCsActionManagerT = csContext.CsModelHelper.GetNewCsUserCsActionManagerT(CastCsActionManagerT);
-			csModelT.Selected_CsUserId_CsUser = await genericCsUserCsActionManagerT.GetModelTAsync(csContext, csModelT.CsUserId);
-			return csModelT.Selected_CsUserId_CsUser;
+			return (CsUser)await csModelT.Selected_CsUserId_CsUserAsync(csContext, null);
 		}
 
 #pragma warning restore 1591

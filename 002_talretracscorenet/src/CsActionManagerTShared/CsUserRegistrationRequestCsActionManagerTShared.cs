@@ -135,7 +135,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 			await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync
 			(
 				csContext: csContext,
-				targetPersistenceCsDatabaseEnum: Models.CsUserRegistrationRequest.StaticDefaultTargetPersistenceCsDatabaseEnum,
+				persistenceCsDatabaseEnum: Models.CsUserRegistrationRequest.StaticDefaultTargetPersistenceCsDatabaseEnum,
 				parentCsModel: parentCsModel,
 				id: Id,
 				code: (string)Code,
@@ -168,7 +168,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 		await CastCsActionManagerT.ApplyDefaultsAsync
 		( 
 			csContext: csContext, 
-			targetPersistenceCsDatabaseEnum: Models.CsUserRegistrationRequest.StaticDefaultTargetPersistenceCsDatabaseEnum, 
+			persistenceCsDatabaseEnum: Models.CsUserRegistrationRequest.StaticDefaultTargetPersistenceCsDatabaseEnum, 
 			csModel: csModel, 
 			code: (string)Code,
 			parentCsModel: parentCsModel,
@@ -262,9 +262,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 		// caller that passes "false" skips it, so csModel stays null until it is populated.
 		if (isNewAsNullable == null)
 		{	
-			// createContextModelPersistenceDependencies is false here because this lookup only
+			// initSelectedAndUiProperties is false here because this lookup only
 			// decides between add and update.
-			csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, createContextModelPersistenceDependencies: false);
+			csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
 
 			// A match with an empty Id counts as new, the same as no match at all. A blank Code
 			// therefore normally leads to an add.
@@ -280,7 +280,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 				await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync
 				(
 					csContext: csContext, 
-					targetPersistenceCsDatabaseEnum: Models.CsUserRegistrationRequest.StaticDefaultTargetPersistenceCsDatabaseEnum, 
+					persistenceCsDatabaseEnum: Models.CsUserRegistrationRequest.StaticDefaultTargetPersistenceCsDatabaseEnum, 
 					parentCsModel: parentCsModel,
 					id: Id, 
 					code: Code,
@@ -376,7 +376,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 		if (IsNew == null)
 		{	
 			// The cast turns the CsLongString Code into a string for the lookup.
-			csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, (string)Code, createContextModelPersistenceDependencies: false);
+			csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, (string)Code, false);
 
 			// A missing model, or one with an empty Id, makes this an add rather than an update.
 			isNew = ((csModel == null) || (csModel.Id == System.Guid.Empty));
@@ -389,7 +389,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 				await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync
 				(
 					csContext: csContext, 
-					targetPersistenceCsDatabaseEnum: Models.CsUserRegistrationRequest.StaticDefaultTargetPersistenceCsDatabaseEnum, 
+					persistenceCsDatabaseEnum: Models.CsUserRegistrationRequest.StaticDefaultTargetPersistenceCsDatabaseEnum, 
 					parentCsModel: parentCsModel,
 					id: Id, 
 					code: (string)Code,
@@ -545,70 +545,70 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 				case "Id":
 					// GetValueTyped converts the raw field value according to the type name given.
 					// The cast must match that name, or the unboxing throws InvalidCastException.
-					localId = (System.Guid)csDataImportTableRowField.GetValueTyped(csContext, createContextModelPersistenceDependencies: true, valueTypeNameAsString: "Guid");
+					localId = (System.Guid)csDataImportTableRowField.GetValueTyped(csContext, true, "Guid");
 					break;
 
 				case "Code":
-					localCode = (Types.CsLongString)csDataImportTableRowField.GetValueTyped(csContext, createContextModelPersistenceDependencies: true, valueTypeNameAsString: "CsLongString");
+					localCode = (Types.CsLongString)csDataImportTableRowField.GetValueTyped(csContext, true, "CsLongString");
 					break;
 
 				case "IntegrationCode":
-					localIntegrationCode = (Types.CsLongString)csDataImportTableRowField.GetValueTyped(csContext, createContextModelPersistenceDependencies: true, valueTypeNameAsString: "CsLongString");
+					localIntegrationCode = (Types.CsLongString)csDataImportTableRowField.GetValueTyped(csContext, true, "CsLongString");
 					break;
 
 				case "CsConceptCode":
 					// Related records arrive as codes rather than ids. They are resolved to ids
 					// only after every field has been read, so field order in the row does not
 					// matter.
-					localCsConceptCode = (string)csDataImportTableRowField.GetValueTyped(csContext, createContextModelPersistenceDependencies: true, valueTypeNameAsString: "string");
+					localCsConceptCode = (string)csDataImportTableRowField.GetValueTyped(csContext, true, "string");
 					break;
 
 				case "PersistenceCsDatabaseEnum":
 					// The type name "CsEnums.CsDatabaseEnum" must match the name GetValueTyped
 					// expects for this enum.
-					localPersistenceCsDatabaseEnum = (Enums.CsEnums.CsDatabaseEnum)csDataImportTableRowField.GetValueTyped(csContext, createContextModelPersistenceDependencies: true, valueTypeNameAsString: "CsEnums.CsDatabaseEnum");
+					localPersistenceCsDatabaseEnum = (Enums.CsEnums.CsDatabaseEnum)csDataImportTableRowField.GetValueTyped(csContext, true, "CsEnums.CsDatabaseEnum");
 					break;
 
 				case "CsDataRegionCode":
-					localCsDataRegionCode = (string)csDataImportTableRowField.GetValueTyped(csContext, createContextModelPersistenceDependencies: true, valueTypeNameAsString: "string");
+					localCsDataRegionCode = (string)csDataImportTableRowField.GetValueTyped(csContext, true, "string");
 					break;
 
 				case "WorkspaceName":
-					localWorkspaceName = (string)csDataImportTableRowField.GetValueTyped(csContext, createContextModelPersistenceDependencies: true, valueTypeNameAsString: "string");
+					localWorkspaceName = (string)csDataImportTableRowField.GetValueTyped(csContext, true, "string");
 					break;
 
 				case "FirstName":
-					localFirstName = (string)csDataImportTableRowField.GetValueTyped(csContext, createContextModelPersistenceDependencies: true, valueTypeNameAsString: "string");
+					localFirstName = (string)csDataImportTableRowField.GetValueTyped(csContext, true, "string");
 					break;
 
 				case "LastName":
-					localLastName = (string)csDataImportTableRowField.GetValueTyped(csContext, createContextModelPersistenceDependencies: true, valueTypeNameAsString: "string");
+					localLastName = (string)csDataImportTableRowField.GetValueTyped(csContext, true, "string");
 					break;
 
 				case "EmailAddress":
-					localEmailAddress = (string)csDataImportTableRowField.GetValueTyped(csContext, createContextModelPersistenceDependencies: true, valueTypeNameAsString: "string");
+					localEmailAddress = (string)csDataImportTableRowField.GetValueTyped(csContext, true, "string");
 					break;
 
 				case "Password":
 					// Password and PasswordConfirm are copied exactly as the row supplies them. No
 					// comparison between the two is made here.
-					localPassword = (string)csDataImportTableRowField.GetValueTyped(csContext, createContextModelPersistenceDependencies: true, valueTypeNameAsString: "string");
+					localPassword = (string)csDataImportTableRowField.GetValueTyped(csContext, true, "string");
 					break;
 
 				case "PasswordConfirm":
-					localPasswordConfirm = (string)csDataImportTableRowField.GetValueTyped(csContext, createContextModelPersistenceDependencies: true, valueTypeNameAsString: "string");
+					localPasswordConfirm = (string)csDataImportTableRowField.GetValueTyped(csContext, true, "string");
 					break;
 
 				case "CsLanguageCode":
-					localCsLanguageCode = (string)csDataImportTableRowField.GetValueTyped(csContext, createContextModelPersistenceDependencies: true, valueTypeNameAsString: "string");
+					localCsLanguageCode = (string)csDataImportTableRowField.GetValueTyped(csContext, true, "string");
 					break;
 
 				case "CreationDateTimeUtc":
-					localCreationDateTimeUtc = (DateTime)csDataImportTableRowField.GetValueTyped(csContext, createContextModelPersistenceDependencies: true, valueTypeNameAsString: "DateTime");
+					localCreationDateTimeUtc = (DateTime)csDataImportTableRowField.GetValueTyped(csContext, true, "DateTime");
 					break;
 
 				case "LastModifiedDateTimeUtc":
-					localLastModifiedDateTimeUtc = (DateTime)csDataImportTableRowField.GetValueTyped(csContext, createContextModelPersistenceDependencies: true, valueTypeNameAsString: "DateTime");
+					localLastModifiedDateTimeUtc = (DateTime)csDataImportTableRowField.GetValueTyped(csContext, true, "DateTime");
 					break;
 			}
 		}
@@ -814,28 +814,28 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 		var populateCsUserRegistrationRequest = csModel as Interfaces.ICsUserRegistrationRequest;
 
 		// Populate from the supplied values first.
-		localId = (System.Guid)csContext.CsModelHelper.GetValueTyped(csContext, createContextModelPersistenceDependencies: true, valueTypeNameAsString: "Guid", IdAsString);
+		localId = (System.Guid)csContext.CsModelHelper.GetValueTyped(csContext, true, "Guid", IdAsString);
 		// Each string goes through CsModelHelper.GetValueTyped with an explicit type name. The
 		// cast on the left must agree with that name. How empty strings convert depends on
 		// GetValueTyped.
-		localCode = (Types.CsLongString)csContext.CsModelHelper.GetValueTyped(csContext, createContextModelPersistenceDependencies: true, valueTypeNameAsString: "CsLongString", CodeAsString);
-		localIntegrationCode = (Types.CsLongString)csContext.CsModelHelper.GetValueTyped(csContext, createContextModelPersistenceDependencies: true, valueTypeNameAsString: "CsLongString", IntegrationCodeAsString);
-		localCsConceptCode = (string)csContext.CsModelHelper.GetValueTyped(csContext, createContextModelPersistenceDependencies: true, valueTypeNameAsString: "string", CsConceptCodeAsString);
+		localCode = (Types.CsLongString)csContext.CsModelHelper.GetValueTyped(csContext, true, "CsLongString", CodeAsString);
+		localIntegrationCode = (Types.CsLongString)csContext.CsModelHelper.GetValueTyped(csContext, true, "CsLongString", IntegrationCodeAsString);
+		localCsConceptCode = (string)csContext.CsModelHelper.GetValueTyped(csContext, true, "string", CsConceptCodeAsString);
 		// The enum is parsed through the same helper. The type name string has to match the one
 		// used for data-import rows.
-		localPersistenceCsDatabaseEnum = (Enums.CsEnums.CsDatabaseEnum)csContext.CsModelHelper.GetValueTyped(csContext, createContextModelPersistenceDependencies: true, valueTypeNameAsString: "CsEnums.CsDatabaseEnum", PersistenceCsDatabaseEnumAsString);
-		localCsDataRegionCode = (string)csContext.CsModelHelper.GetValueTyped(csContext, createContextModelPersistenceDependencies: true, valueTypeNameAsString: "string", CsDataRegionCodeAsString);
-		localWorkspaceName = (string)csContext.CsModelHelper.GetValueTyped(csContext, createContextModelPersistenceDependencies: true, valueTypeNameAsString: "string", WorkspaceNameAsString);
-		localFirstName = (string)csContext.CsModelHelper.GetValueTyped(csContext, createContextModelPersistenceDependencies: true, valueTypeNameAsString: "string", FirstNameAsString);
-		localLastName = (string)csContext.CsModelHelper.GetValueTyped(csContext, createContextModelPersistenceDependencies: true, valueTypeNameAsString: "string", LastNameAsString);
-		localEmailAddress = (string)csContext.CsModelHelper.GetValueTyped(csContext, createContextModelPersistenceDependencies: true, valueTypeNameAsString: "string", EmailAddressAsString);
-		localPassword = (string)csContext.CsModelHelper.GetValueTyped(csContext, createContextModelPersistenceDependencies: true, valueTypeNameAsString: "string", PasswordAsString);
-		localPasswordConfirm = (string)csContext.CsModelHelper.GetValueTyped(csContext, createContextModelPersistenceDependencies: true, valueTypeNameAsString: "string", PasswordConfirmAsString);
-		localCsLanguageCode = (string)csContext.CsModelHelper.GetValueTyped(csContext, createContextModelPersistenceDependencies: true, valueTypeNameAsString: "string", CsLanguageCodeAsString);
+		localPersistenceCsDatabaseEnum = (Enums.CsEnums.CsDatabaseEnum)csContext.CsModelHelper.GetValueTyped(csContext, true, "CsEnums.CsDatabaseEnum", PersistenceCsDatabaseEnumAsString);
+		localCsDataRegionCode = (string)csContext.CsModelHelper.GetValueTyped(csContext, true, "string", CsDataRegionCodeAsString);
+		localWorkspaceName = (string)csContext.CsModelHelper.GetValueTyped(csContext, true, "string", WorkspaceNameAsString);
+		localFirstName = (string)csContext.CsModelHelper.GetValueTyped(csContext, true, "string", FirstNameAsString);
+		localLastName = (string)csContext.CsModelHelper.GetValueTyped(csContext, true, "string", LastNameAsString);
+		localEmailAddress = (string)csContext.CsModelHelper.GetValueTyped(csContext, true, "string", EmailAddressAsString);
+		localPassword = (string)csContext.CsModelHelper.GetValueTyped(csContext, true, "string", PasswordAsString);
+		localPasswordConfirm = (string)csContext.CsModelHelper.GetValueTyped(csContext, true, "string", PasswordConfirmAsString);
+		localCsLanguageCode = (string)csContext.CsModelHelper.GetValueTyped(csContext, true, "string", CsLanguageCodeAsString);
 		// Both timestamps are parsed from text by the helper, so their format is whatever
 		// GetValueTyped accepts for "DateTime".
-		localCreationDateTimeUtc = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, createContextModelPersistenceDependencies: true, valueTypeNameAsString: "DateTime", CreationDateTimeUtcAsString);
-		localLastModifiedDateTimeUtc = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, createContextModelPersistenceDependencies: true, valueTypeNameAsString: "DateTime", LastModifiedDateTimeUtcAsString);
+		localCreationDateTimeUtc = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, true, "DateTime", CreationDateTimeUtcAsString);
+		localLastModifiedDateTimeUtc = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, true, "DateTime", LastModifiedDateTimeUtcAsString);
 
 		// x.CsConceptId => CsConceptCode
 		System.Guid localCsConceptId = System.Guid.Empty;
@@ -968,9 +968,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 			// A fresh fetch by CsConceptId replaces any earlier Selected_ value. The returned
 			// value is cast to Models.CsConcept, so a result of another runtime type would throw
 			// InvalidCastException.
-			csModelT.Selected_CsConceptId_CsConcept = await genericCsConceptCsActionManagerT.GetModelTAsync(csContext, csModelT.CsConceptId, createContextModelPersistenceDependencies: false);
 
-			return (Models.CsConcept) csModelT.Selected_CsConceptId_CsConcept;
+			return (Models.CsConcept)await csModelT.SelectedCsConceptAsync(csContext, null);
 		}
 	}
 
@@ -987,9 +986,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 		{
 			// This refreshes the region selection from CsDataRegionId in the same way, through a
 			// disposable action manager.
-			csModelT.Selected_CsDataRegionId_CsDataRegion = await genericCsDataRegionCsActionManagerT.GetModelTAsync(csContext, csModelT.CsDataRegionId, createContextModelPersistenceDependencies: false);
 
-			return (Models.CsDataRegion) csModelT.Selected_CsDataRegionId_CsDataRegion;
+			return (Models.CsDataRegion)await csModelT.Selected_CsDataRegionId_CsDataRegionAsync(csContext, null);
 		}
 	}
 
@@ -1005,9 +1003,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 		using (Interfaces.ICsLanguageCsActionManagerT genericCsLanguageCsActionManagerT = csContext.CsModelHelper.GetNewCsLanguageCsActionManagerT(CastCsActionManagerT))
 		{
 			// This refreshes the language selection from CsLanguageId in the same way.
-			csModelT.Selected_CsLanguageId_CsLanguage = await genericCsLanguageCsActionManagerT.GetModelTAsync(csContext, csModelT.CsLanguageId, createContextModelPersistenceDependencies: false);
 
-			return (Models.CsLanguage) csModelT.Selected_CsLanguageId_CsLanguage;
+			return (Models.CsLanguage)await csModelT.Selected_CsLanguageId_CsLanguageAsync(csContext, null);
 		}
 	}
 

@@ -2,7 +2,6 @@ using System;
 using System.Net.Http;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
-using talretra.cs.shared.net.Extensions;
 using talretra.cs.core.net.Interfaces;
 using talretra.cs.core.net.Types;
 using talretra.cs.core.net.Enums;
@@ -113,7 +112,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             var isNew = isNewAsBool ?? true;
             if (isNewAsBool == null)
             {
-                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code);
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
                 // A lookup that returns nothing, or a record whose Id is Guid.Empty, counts as
                 // new. An existing record is updated in place rather than duplicated.
                 isNew = csModel == null || csModel.Id == Guid.Empty;
@@ -158,7 +157,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             {
                 // If IsNew is false, csModel stays null here, because neither this lookup nor the
                 // creation below runs.
-                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code);
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
                 isNew = csModel == null || csModel.Id == Guid.Empty;
             }
 
@@ -534,8 +533,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             {
                 // The selected object is replaced with whatever the lookup returns, including null
                 // when no record matches.
-                csModelT.Selected_CsUserRegistrationRequestId_CsUserRegistrationRequest = await genericCsUserRegistrationRequestCsActionManagerT.GetModelTAsync(csContext, csModelT.CsUserRegistrationRequestId);
-                return csModelT.Selected_CsUserRegistrationRequestId_CsUserRegistrationRequest;
+                return (CsUserRegistrationRequest)await csModelT.Selected_CsUserRegistrationRequestId_CsUserRegistrationRequestAsync(csContext, null);
             }
         }
 
@@ -547,8 +545,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         {
             using (var genericCsConceptCsActionManagerT = csContext.CsModelHelper.GetNewCsConceptCsActionManagerT(CastCsActionManagerT))
             {
-                csModelT.Selected_CsConceptId_CsConcept = await genericCsConceptCsActionManagerT.GetModelTAsync(csContext, csModelT.CsConceptId);
-                return csModelT.Selected_CsConceptId_CsConcept;
+                return (CsConcept)await csModelT.SelectedCsConceptAsync(csContext, null);
             }
         }
 
@@ -560,8 +557,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         {
             using (var genericCsValidationResultCsActionManagerT = csContext.CsModelHelper.GetNewCsValidationResultCsActionManagerT(CastCsActionManagerT))
             {
-                csModelT.Selected_CsDeviceCsValidationResultId_CsValidationResult = await genericCsValidationResultCsActionManagerT.GetModelTAsync(csContext, csModelT.CsDeviceCsValidationResultId);
-                return csModelT.Selected_CsDeviceCsValidationResultId_CsValidationResult;
+                return (CsValidationResult)await csModelT.Selected_CsDeviceCsValidationResultId_CsValidationResultAsync(csContext, null);
             }
         }
 
@@ -573,8 +569,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         {
             using (var genericCsUserCsActionManagerT = csContext.CsModelHelper.GetNewCsUserCsActionManagerT(CastCsActionManagerT))
             {
-                csModelT.Selected_RegistrationCsUserId_CsUser = await genericCsUserCsActionManagerT.GetModelTAsync(csContext, csModelT.RegistrationCsUserId);
-                return csModelT.Selected_RegistrationCsUserId_CsUser;
+                return (CsUser)await csModelT.Selected_RegistrationCsUserId_CsUserAsync(csContext, null);
             }
         }
 

@@ -146,7 +146,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             {
                 csModel = await CastCsActionManagerT.GetModelTByCodeAsync(
                     csContext,
-                    Code);
+                    Code, false);
                 // A found record whose Id is Guid.Empty is treated the same as no match, so it is
                 // inserted rather than updated.
                 isNew = (csModel == null || csModel.Id == System.Guid.Empty);
@@ -244,7 +244,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             {
                 csModel = await CastCsActionManagerT.GetModelTByCodeAsync(
                     csContext,
-                    Code);
+                    Code, false);
                 // As in the string overload, a match with an empty Id is treated as not found.
                 isNew = (csModel == null || csModel.Id == System.Guid.Empty);
             }
@@ -352,51 +352,51 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                         // another runtime type throws InvalidCastException, and for value types a
                         // null throws NullReferenceException.
                         localId = (System.Guid)csDataImportTableRowField.GetValueTyped(
-                            csContext, inheritedType: true, "Guid");
+                            csContext, true, "Guid");
                         break;
                     case nameof(CsValidationResult.Code):
                         localCode = (CsLongString)csDataImportTableRowField.GetValueTyped(
-                            csContext, inheritedType: true, "CsLongString");
+                            csContext, true, "CsLongString");
                         break;
                     case nameof(CsValidationResult.IntegrationCode):
                         localIntegrationCode = (CsLongString)csDataImportTableRowField.GetValueTyped(
-                            csContext, inheritedType: true, "CsLongString");
+                            csContext, true, "CsLongString");
                         break;
-                    case nameof(CsValidationResult.ValidatingCsConceptCode):
+                    case "ValidatingCsConceptCode":
                         localValidatingCsConceptCode = (string)csDataImportTableRowField.GetValueTyped(
-                            csContext, inheritedType: true, "string");
+                            csContext, true, "string");
                         break;
-                    case nameof(CsValidationResult.CsConceptCode):
+                    case "CsConceptCode":
                         localCsConceptCode = (string)csDataImportTableRowField.GetValueTyped(
-                            csContext, inheritedType: true, "string");
+                            csContext, true, "string");
                         break;
                     case nameof(CsValidationResult.PersistenceCsDatabaseEnum):
                         localPersistenceCsDatabaseEnum = (CsEnums.CsDatabaseEnum)csDataImportTableRowField.GetValueTyped(
-                            csContext, inheritedType: true, "CsEnums.CsDatabaseEnum");
+                            csContext, true, "CsEnums.CsDatabaseEnum");
                         break;
                     case nameof(CsValidationResult.ResultMessage):
                         localResultMessage = (string)csDataImportTableRowField.GetValueTyped(
-                            csContext, inheritedType: true, "string");
+                            csContext, true, "string");
                         break;
                     case nameof(CsValidationResult.ValidatingId):
                         localValidatingId = (System.Guid)csDataImportTableRowField.GetValueTyped(
-                            csContext, inheritedType: true, "Guid");
+                            csContext, true, "Guid");
                         break;
                     case nameof(CsValidationResult.IsCompleted):
                         localIsCompleted = (bool)csDataImportTableRowField.GetValueTyped(
-                            csContext, inheritedType: true, "bool");
+                            csContext, true, "bool");
                         break;
                     case nameof(CsValidationResult.ResultIsSuccessful):
                         localResultIsSuccessful = (bool)csDataImportTableRowField.GetValueTyped(
-                            csContext, inheritedType: true, "bool");
+                            csContext, true, "bool");
                         break;
                     case nameof(CsValidationResult.CreationDateTimeUtc):
                         localCreationDateTimeUtc = (DateTime)csDataImportTableRowField.GetValueTyped(
-                            csContext, inheritedType: true, "DateTime");
+                            csContext, true, "DateTime");
                         break;
                     case nameof(CsValidationResult.LastModifiedDateTimeUtc):
                         localLastModifiedDateTimeUtc = (DateTime)csDataImportTableRowField.GetValueTyped(
-                            csContext, inheritedType: true, "DateTime");
+                            csContext, true, "DateTime");
                         break;
                 }
             }
@@ -512,53 +512,53 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             // Start all DataProperties and StandardProperties assignment/defaulting
 
             localId = (Guid)csContext.CsModelHelper.GetValueTyped(
-                csContext, inheritedType: true, "Guid", 
+                csContext, true, "Guid", 
                 IdAsString);
 
             // Each string is converted by the shared CsModelHelper. The cast assumes it returns
             // exactly the named type, and for value types a null result throws on unboxing.
             localCode = (CsLongString)csContext.CsModelHelper.GetValueTyped(
-                csContext, inheritedType: true, "CsLongString", 
+                csContext, true, "CsLongString", 
                 CodeAsString);
 
             localIntegrationCode = (CsLongString)csContext.CsModelHelper.GetValueTyped(
-                csContext, inheritedType: true, "CsLongString", 
+                csContext, true, "CsLongString", 
                 IntegrationCodeAsString);
 
             localValidatingCsConceptCode = (string)csContext.CsModelHelper.GetValueTyped(
-                csContext, inheritedType: true, "string", 
+                csContext, true, "string", 
                 ValidatingCsConceptCodeAsString);
 
             localCsConceptCode = (string)csContext.CsModelHelper.GetValueTyped(
-                csContext, inheritedType: true, "string", 
+                csContext, true, "string", 
                 CsConceptCodeAsString);
 
             localPersistenceCsDatabaseEnum = (CsEnums.CsDatabaseEnum)csContext.CsModelHelper.GetValueTyped(
-                csContext, inheritedType: true, "CsEnums.CsDatabaseEnum", 
+                csContext, true, "CsEnums.CsDatabaseEnum", 
                 PersistenceCsDatabaseEnumAsString);
 
             localResultMessage = (string)csContext.CsModelHelper.GetValueTyped(
-                csContext, inheritedType: true, "string", 
+                csContext, true, "string", 
                 ResultMessageAsString);
 
             localValidatingId = (Guid)csContext.CsModelHelper.GetValueTyped(
-                csContext, inheritedType: true, "Guid", 
+                csContext, true, "Guid", 
                 ValidatingIdAsString);
 
             localIsCompleted = (bool)csContext.CsModelHelper.GetValueTyped(
-                csContext, inheritedType: true, "bool", 
+                csContext, true, "bool", 
                 IsCompletedAsString);
 
             localResultIsSuccessful = (bool)csContext.CsModelHelper.GetValueTyped(
-                csContext, inheritedType: true, "bool", 
+                csContext, true, "bool", 
                 ResultIsSuccessfulAsString);
 
             localCreationDateTimeUtc = (DateTime)csContext.CsModelHelper.GetValueTyped(
-                csContext, inheritedType: true, "DateTime", 
+                csContext, true, "DateTime", 
                 CreationDateTimeUtcAsString);
 
             localLastModifiedDateTimeUtc = (DateTime)csContext.CsModelHelper.GetValueTyped(
-                csContext, inheritedType: true, "DateTime", 
+                csContext, true, "DateTime", 
                 LastModifiedDateTimeUtcAsString);
 
             // Start Foreign Keys logic, extra fields and assignment, not directly in CsDataModel
@@ -662,10 +662,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             { 
                 // The loaded concept is cached on the model and also returned, so callers can use
                 // either.
-                csModelT.Selected_ValidatingCsConceptId_CsConcept = 
-                    await genericCsConceptCsActionManagerT.GetModelTAsync(
-                        csContext, csModelT.ValidatingCsConceptId); // just by the ValidatingCsConceptId
-                return csModelT.Selected_ValidatingCsConceptId_CsConcept;
+                return (CsConcept)await csModelT.Selected_ValidatingCsConceptId_CsConceptAsync(csContext, null); // just by the ValidatingCsConceptId
             }
         }
 
@@ -677,10 +674,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             using (var genericCsConceptCsActionManagerT = csContext.CsModelHelper.GetNewCsConceptCsActionManagerT(CastCsActionManagerT))
             { 
                 // As above, only CsConceptId is used to load this concept.
-                csModelT.Selected_CsConceptId_CsConcept = 
-                    await genericCsConceptCsActionManagerT.GetModelTAsync(
-                        csContext, csModelT.CsConceptId); // just by the CsConceptId
-                return csModelT.Selected_CsConceptId_CsConcept;
+                return (CsConcept)await csModelT.SelectedCsConceptAsync(csContext, null); // just by the CsConceptId
             }
         }
 

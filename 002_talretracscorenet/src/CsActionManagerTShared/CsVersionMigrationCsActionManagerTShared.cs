@@ -595,9 +595,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             ICsContext csContext, ICsVersionMigration csModelT)
         {
             using (var genericCsConceptCsActionManagerT = csContext.CsModelHelper.GetNewCsConceptCsActionManagerT(CastCsActionManagerT))
-                return csModelT.Selected_CsConceptId_CsConcept = await genericCsConceptCsActionManagerT.GetModelTAsync(
-                    csContext,
-                    csModelT.CsConceptId, false);
+                return (CsConcept)await csModelT.SelectedCsConceptAsync(csContext, null);
         }
 
         // Validation methods

@@ -6,7 +6,6 @@ using System.Linq;
 using talretra.cs.core.net.Interfaces;
 using talretra.cs.core.net.Models;
 using talretra.cs.core.net.Types;
-using talretra.cs.core.net.Helper;
 using talretra.cs.core.net.Models.Helper;
 using talretra.cs.core.net.Enums;
 using Newtonsoft.Json;
@@ -182,7 +181,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             { 
                 // cannot update an item by code that doesnt exist
                 
-                csModel = await this.CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code); 
+                csModel = await this.CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false); 
                 
                 // an incremental save is possible if the client can become aware of the codes/Id combo as an update, by way of alternate messages. 
                 isNew = (csModel == null || csModel.Id == Guid.Empty); 
@@ -288,7 +287,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             var isNew = (IsNew == null ? true : IsNew);
             if (IsNew == null)
                 {
-                    csModel = await this.CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code);
+                    csModel = await this.CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
                     // A missing record, or one found with an empty Id, is treated as new.
                     isNew = (csModel == null || csModel.Id == Guid.Empty);
                 }
@@ -646,9 +645,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         {
             using (var genericCsConceptCsActionManagerT = csContext.CsModelHelper.GetNewCsConceptCsActionManagerT(CastCsActionManagerT)) {
                 // The selected concept is loaded by Id and stored on the model, then returned.
-                csModelT.Selected_CsConceptId_CsConcept = await genericCsConceptCsActionManagerT.GetModelTAsync(csContext, csModelT.CsConceptId);
 
-                return csModelT.Selected_CsConceptId_CsConcept;
+                return (CsConcept)await csModelT.SelectedCsConceptAsync(csContext, null);
             }
         }
         
@@ -657,9 +655,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         public async Task<CsConcept> UpdateAndGetSelected_PrimaryCsConceptId_CsConceptAsync(ICsContext csContext, ICsView csModelT)  // TAsync
         {
             using (var genericCsConceptCsActionManagerT = csContext.CsModelHelper.GetNewCsConceptCsActionManagerT(CastCsActionManagerT)) {
-                csModelT.Selected_PrimaryCsConceptId_CsConcept = await genericCsConceptCsActionManagerT.GetModelTAsync(csContext, csModelT.PrimaryCsConceptId);
 
-                return csModelT.Selected_PrimaryCsConceptId_CsConcept;
+                return (CsConcept)await csModelT.Selected_PrimaryCsConceptId_CsConceptAsync(csContext, null);
             }
         }
 

@@ -8,9 +8,6 @@ using talretra.cs.core.net.Interfaces;
 using talretra.cs.core.net.Models;
 using talretra.cs.core.net.Models.Helper;
 using talretra.cs.core.net.Types;
-using CsConceptCsActionManagerTShared;
-using CsViewCsActionManagerTShared;
-using NetStandardParsingExtensions.DateTimeParsing;
 using static talretra.cs.core.net.Enums.CsEnums;
 
 //NullGuard
@@ -464,55 +461,55 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                         // The type names passed as strings must match what GetValueTyped
                         // understands. The casts assume it returns that exact boxed type and would
                         // throw an InvalidCastException otherwise.
-                        localId = (Guid)csField.GetValueTyped(csContext, supportDisplayFormattedText: true, "Guid");
+                        localId = (Guid)csField.GetValueTyped(csContext, true, "Guid");
                         break;
                     case "Code":
-                        localCode = (CsLongString)csField.GetValueTyped(csContext, supportDisplayFormattedText: true, "CsLongString");
+                        localCode = (CsLongString)csField.GetValueTyped(csContext, true, "CsLongString");
                         break;
                     case "IntegrationCode":
-                        localIntegrationCode = (CsLongString)csField.GetValueTyped(csContext, supportDisplayFormattedText: true, "CsLongString");
+                        localIntegrationCode = (CsLongString)csField.GetValueTyped(csContext, true, "CsLongString");
                         break;
                     case "PersistenceCsDatabaseEnum":
-                        localPersistenceCsDatabaseEnum = (CsDatabaseEnum)csField.GetValueTyped(csContext, supportDisplayFormattedText: true, "CsEnums.CsDatabaseEnum"); 
+                        localPersistenceCsDatabaseEnum = (CsDatabaseEnum)csField.GetValueTyped(csContext, true, "CsEnums.CsDatabaseEnum"); 
                         break;
                     case "CsConceptCode":
-                        localCsConceptCode = (string)csField.GetValueTyped(csContext, supportDisplayFormattedText: true, "string");
+                        localCsConceptCode = (string)csField.GetValueTyped(csContext, true, "string");
                         break;
                     case "CsActionEnum":
-                        localCsActionEnum = (CsEnums.CsActionEnum)csField.GetValueTyped(csContext, supportDisplayFormattedText: true, "CsEnums.CsActionEnum");
+                        localCsActionEnum = (CsEnums.CsActionEnum)csField.GetValueTyped(csContext, true, "CsEnums.CsActionEnum");
                         break;
                     case "CsActionCustomText":
-                        localCsActionCustomText = (string)csField.GetValueTyped(csContext, supportDisplayFormattedText: true, "string");
+                        localCsActionCustomText = (string)csField.GetValueTyped(csContext, true, "string");
                         break;
                     case "FallbackCsActionEnum":
-                        localFallbackCsActionEnum = (CsEnums.CsActionEnum)csField.GetValueTyped(csContext, supportDisplayFormattedText: true, "CsEnums.CsActionEnum");
+                        localFallbackCsActionEnum = (CsEnums.CsActionEnum)csField.GetValueTyped(csContext, true, "CsEnums.CsActionEnum");
                         break;
                     case "FallbackCsActionCustomEnum":
-                        localFallbackCsActionCustomEnum = (CsEnums.CsActionEnum)csField.GetValueTyped(csContext, supportDisplayFormattedText: true, "CsEnums.CsActionEnum");
+                        localFallbackCsActionCustomEnum = (CsEnums.CsActionEnum)csField.GetValueTyped(csContext, true, "CsEnums.CsActionEnum");
                         break;
                     case "ItemCsViewCode":
-                        localItemCsViewCode = (string)csField.GetValueTyped(csContext, supportDisplayFormattedText: true, "string");
+                        localItemCsViewCode = (string)csField.GetValueTyped(csContext, true, "string");
                         break;
                     case "ParentCsViewNavigationRequestCode":
-                        localParentCsViewNavigationRequestCode = (string)csField.GetValueTyped(csContext, supportDisplayFormattedText: true, "string");
+                        localParentCsViewNavigationRequestCode = (string)csField.GetValueTyped(csContext, true, "string");
                         break;
                     case "ItemCsConceptCode":
-                        localItemCsConceptCode = (string)csField.GetValueTyped(csContext, supportDisplayFormattedText: true, "string");
+                        localItemCsConceptCode = (string)csField.GetValueTyped(csContext, true, "string");
                         break;
                     case "ItemId":
-                        localItemId = (Guid)csField.GetValueTyped(csContext, supportDisplayFormattedText: true, "Guid");
+                        localItemId = (Guid)csField.GetValueTyped(csContext, true, "Guid");
                         break;
                     case "IsItemNew":
-                        localIsItemNew = (bool)csField.GetValueTyped(csContext, supportDisplayFormattedText: true, "bool");
+                        localIsItemNew = (bool)csField.GetValueTyped(csContext, true, "bool");
                         break;
                     case "IsCsActionEnumReplayable":
-                        localIsCsActionEnumReplayable = (bool)csField.GetValueTyped(csContext, supportDisplayFormattedText: true, "bool");
+                        localIsCsActionEnumReplayable = (bool)csField.GetValueTyped(csContext, true, "bool");
                         break;
                     case "CreationDateTimeUtc":
-                        localCreationDateTimeUtc = (DateTime)csField.GetValueTyped(csContext, supportDisplayFormattedText: true, "DateTime");
+                        localCreationDateTimeUtc = (DateTime)csField.GetValueTyped(csContext, true, "DateTime");
                         break;
                     case "LastModifiedDateTimeUtc":
-                        localLastModifiedDateTimeUtc = (DateTime)csField.GetValueTyped(csContext, supportDisplayFormattedText: true, "DateTime");
+                        localLastModifiedDateTimeUtc = (DateTime)csField.GetValueTyped(csContext, true, "DateTime");
                         break;
                     }
             }
@@ -625,23 +622,23 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             // import-row path, so both paths parse values the same way. Unlike the row path, every
             // field is assigned here, so how a blank string becomes a value is decided by
             // GetValueTyped.
-            localId = (Guid)csContext.CsModelHelper.GetValueTyped(csContext, supportDisplayFormattedText: true, "Guid", IdAsString);
-            localCode = (CsLongString)csContext.CsModelHelper.GetValueTyped(csContext, supportDisplayFormattedText: true, "CsLongString", CodeAsString);
-            localIntegrationCode = (CsLongString)csContext.CsModelHelper.GetValueTyped(csContext, supportDisplayFormattedText: true, "CsLongString", IntegrationCodeAsString);
-            localPersistenceCsDatabaseEnum = (CsDatabaseEnum)csContext.CsModelHelper.GetValueTyped(csContext, supportDisplayFormattedText: true, "CsEnums.CsDatabaseEnum", PersistenceCsDatabaseEnumAsString);
-            localCsConceptCode = (string)csContext.CsModelHelper.GetValueTyped(csContext, supportDisplayFormattedText: true, "string", CsConceptCodeAsString);
-            localCsActionEnum = (CsEnums.CsActionEnum)csContext.CsModelHelper.GetValueTyped(csContext, supportDisplayFormattedText: true, "CsEnums.CsActionEnum", CsActionEnumAsString);
-            localCsActionCustomText = (string)csContext.CsModelHelper.GetValueTyped(csContext, supportDisplayFormattedText: true, "string", CsActionCustomTextAsString);
-            localFallbackCsActionEnum = (CsEnums.CsActionEnum)csContext.CsModelHelper.GetValueTyped(csContext, supportDisplayFormattedText: true, "CsEnums.CsActionEnum", FallbackCsActionEnumAsString);
-            localFallbackCsActionCustomEnum = (CsEnums.CsActionEnum)csContext.CsModelHelper.GetValueTyped(csContext, supportDisplayFormattedText: true, "CsEnums.CsActionEnum", FallbackCsActionCustomEnumAsString);
-            localItemCsViewCode = (string)csContext.CsModelHelper.GetValueTyped(csContext, supportDisplayFormattedText: true, "string", ItemCsViewCodeAsString);
-            localParentCsViewNavigationRequestCode = (string)csContext.CsModelHelper.GetValueTyped(csContext, supportDisplayFormattedText: true, "string", ParentCsViewNavigationRequestCodeAsString);
-            localItemCsConceptCode = (string)csContext.CsModelHelper.GetValueTyped(csContext, supportDisplayFormattedText: true, "string", ItemCsConceptCodeAsString);
-            localItemId = (Guid)csContext.CsModelHelper.GetValueTyped(csContext, supportDisplayFormattedText: true, "Guid", ItemIdAsString);
-            localIsItemNew = (bool)csContext.CsModelHelper.GetValueTyped(csContext, supportDisplayFormattedText: true, "bool", IsItemNewAsString);
-            localIsCsActionEnumReplayable = (bool)csContext.CsModelHelper.GetValueTyped(csContext, supportDisplayFormattedText: true, "bool", IsCsActionEnumReplayableAsString);
-            localCreationDateTimeUtc = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, supportDisplayFormattedText: true, "DateTime", CreationDateTimeUtcAsString);
-            localLastModifiedDateTimeUtc = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, supportDisplayFormattedText: true, "DateTime", LastModifiedDateTimeUtcAsString);
+            localId = (Guid)csContext.CsModelHelper.GetValueTyped(csContext, true, "Guid", IdAsString);
+            localCode = (CsLongString)csContext.CsModelHelper.GetValueTyped(csContext, true, "CsLongString", CodeAsString);
+            localIntegrationCode = (CsLongString)csContext.CsModelHelper.GetValueTyped(csContext, true, "CsLongString", IntegrationCodeAsString);
+            localPersistenceCsDatabaseEnum = (CsDatabaseEnum)csContext.CsModelHelper.GetValueTyped(csContext, true, "CsEnums.CsDatabaseEnum", PersistenceCsDatabaseEnumAsString);
+            localCsConceptCode = (string)csContext.CsModelHelper.GetValueTyped(csContext, true, "string", CsConceptCodeAsString);
+            localCsActionEnum = (CsEnums.CsActionEnum)csContext.CsModelHelper.GetValueTyped(csContext, true, "CsEnums.CsActionEnum", CsActionEnumAsString);
+            localCsActionCustomText = (string)csContext.CsModelHelper.GetValueTyped(csContext, true, "string", CsActionCustomTextAsString);
+            localFallbackCsActionEnum = (CsEnums.CsActionEnum)csContext.CsModelHelper.GetValueTyped(csContext, true, "CsEnums.CsActionEnum", FallbackCsActionEnumAsString);
+            localFallbackCsActionCustomEnum = (CsEnums.CsActionEnum)csContext.CsModelHelper.GetValueTyped(csContext, true, "CsEnums.CsActionEnum", FallbackCsActionCustomEnumAsString);
+            localItemCsViewCode = (string)csContext.CsModelHelper.GetValueTyped(csContext, true, "string", ItemCsViewCodeAsString);
+            localParentCsViewNavigationRequestCode = (string)csContext.CsModelHelper.GetValueTyped(csContext, true, "string", ParentCsViewNavigationRequestCodeAsString);
+            localItemCsConceptCode = (string)csContext.CsModelHelper.GetValueTyped(csContext, true, "string", ItemCsConceptCodeAsString);
+            localItemId = (Guid)csContext.CsModelHelper.GetValueTyped(csContext, true, "Guid", ItemIdAsString);
+            localIsItemNew = (bool)csContext.CsModelHelper.GetValueTyped(csContext, true, "bool", IsItemNewAsString);
+            localIsCsActionEnumReplayable = (bool)csContext.CsModelHelper.GetValueTyped(csContext, true, "bool", IsCsActionEnumReplayableAsString);
+            localCreationDateTimeUtc = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, true, "DateTime", CreationDateTimeUtcAsString);
+            localLastModifiedDateTimeUtc = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, true, "DateTime", LastModifiedDateTimeUtcAsString);
             
             Guid localCsConceptId = Guid.Empty;
             // This is the same self-reference rule as the import-row path. A Code equal to the

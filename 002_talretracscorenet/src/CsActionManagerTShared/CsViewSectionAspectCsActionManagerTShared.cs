@@ -270,7 +270,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             // csModel null until the populate step receives it.
             if (isNewParsed == null)
             {
-                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code);
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
                 // A code that finds nothing, or finds a model whose Id is empty, is treated as a
                 // new record.
                 isNew = csModel == null || csModel.Id == Guid.Empty;
@@ -284,8 +284,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                         csContext,
                         CsViewSectionAspect.StaticDefaultTargetPersistenceCsDatabaseEnum, 
                         parentCsModel,
-                        Id_: Id,
-                        Code_: Code,
+                        id: Id,
+                        code: Code,
                         utcNow: utcNow
                         );
             }
@@ -367,7 +367,7 @@ IdAsString
             {
                 // The lookup uses Code, so two records sharing a code resolve to whichever one
                 // GetModelTByCodeAsync returns.
-                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code);
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
                 isNew = csModel == null || csModel.Id == Guid.Empty;
             }
 
@@ -378,8 +378,8 @@ IdAsString
                         csContext,
                         CsViewSectionAspect.StaticDefaultTargetPersistenceCsDatabaseEnum, 
                         parentCsModel,
-                        Id_: Id,
-                        Code_: Code,
+                        id: Id,
+                        code: Code,
                         utcNow: utcNow
                         );
             }
@@ -789,31 +789,26 @@ IdAsString
 
             // The selected concept is replaced by whatever GetModelTAsync returns for the current
             // Id, which may be null for an empty or unknown Id.
-            csModelT.Selected_CsConceptId_CsConcept = await genericCsConceptCsActionManagerT.GetModelTAsync(csContext, csModelT.CsConceptId);
 
-            return csModelT.Selected_CsConceptId_CsConcept;
+            return (CsConcept)await csModelT.SelectedCsConceptAsync(csContext, null);
         }
         public async Task<CsViewSection> UpdateAndGetSelected_CsViewSectionId_CsViewSectionAsync(ICsContext csContext, ICsViewSectionAspect csModelT)
         {
             using var genericCsViewSectionCsActionManagerT = csContext.CsModelHelper.GetNewCsViewSectionCsActionManagerT(CastCsActionManagerT);
 
-            csModelT.Selected_CsViewSectionId_CsViewSection = await genericCsViewSectionCsActionManagerT.GetModelTAsync(csContext, csModelT.CsViewSectionId);
-
-            return csModelT.Selected_CsViewSectionId_CsViewSection;
+            return (CsViewSection)await csModelT.Selected_CsViewSectionId_CsViewSectionAsync(csContext, null);
         }
         public async Task<CsConceptAspect> UpdateAndGetSelected_AppViewSectionCsConceptAspectId_CsConceptAspectAsync(ICsContext csContext, ICsViewSectionAspect csModelT)
         {
             using var genericCsConceptAspectCsActionManagerT = csContext.CsModelHelper.GetNewCsConceptAspectCsActionManagerT(CastCsActionManagerT);
 
-            csModelT.Selected_AppViewSectionCsConceptAspectId_CsConceptAspect = await genericCsConceptAspectCsActionManagerT.GetModelTAsync(csContext, csModelT.AppViewSectionCsConceptAspectId);
-
-            return csModelT.Selected_AppViewSectionCsConceptAspectId_CsConceptAspect;
+            return (CsConceptAspect)await csModelT.Selected_AppViewSectionCsConceptAspectId_CsConceptAspectAsync(csContext, null);
         }
         public async Task<CsAction> UpdateAndGetSelected_CsActionId_CsActionAsync(ICsContext csContext, ICsViewSectionAspect csModelT)
         {
             using var genericCsActionCsActionManagerT = csContext.CsModelHelper.GetNewCsActionCsActionManagerT(CastCsActionManagerT);
 
-            csModelT.Selected_CsActionId_CsAction = await genericCsActionCsActionManagerT.GetModelTAsync(csContext, csModelT.CsActionId);
+            csModelT.Selected_CsActionId_CsAction = await genericCsActionCsActionManagerT.GetModelTAsync(csContext, csModelT.CsActionId, false);
 
             return csModelT.Selected_CsActionId_CsAction;
         }

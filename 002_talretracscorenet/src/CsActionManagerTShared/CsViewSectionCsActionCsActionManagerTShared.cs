@@ -4,10 +4,9 @@ using talretra.cs.core.net.Helpers;
 using talretra.cs.core.net.Interfaces;
 using talretra.cs.core.net.Models;
 using talretra.cs.core.net.Models.Helper;
-using talretra.cs.core.net.Models.ServiceResults;
 using talretra.cs.core.net.Types;
 using Newtonsoft.Json;
-using static talretra.cs.core.net.CsSingletons;
+using static talretra.cs.core.net.Enums.CsEnums;
 
 namespace talretra.cs.core.net.CsActionManagerTShared {
     /// <summary>
@@ -61,7 +60,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared {
                 // A separate action manager is created for the lookup and disposed straight after
                 // it.
                 using (var localCsActionIdCsActionCsActionManagerT = csContext.CsModelHelper.GetNewCsActionCsActionManagerT(CastCsActionManagerT)) {
-                    uilistname = (await localCsActionIdCsActionCsActionManagerT.GetModelTAsync(csContext, csAppViewCsViewSection.CsActionId)).ActionName;
+                    uilistname = (await localCsActionIdCsActionCsActionManagerT.GetModelTAsync(csContext, csAppViewCsViewSection.CsActionId, false)).ActionName;
                 }
             }
 
@@ -278,7 +277,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared {
             // Id. Text that Convert.ToBoolean cannot read throws a FormatException before anything
             // is stored.
             if (isNewBooleanFromString != true) {
-                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, code);
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, code, false);
                 isNew = csModel == null || csModel.Id == Guid.Empty;
             }
 
@@ -387,7 +386,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared {
             // Same rule as the string overload. A null or false IsNew looks the record up by Code,
             // and only an explicit true skips the lookup and forces an add.
             if (IsNew != true) {
-                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, (string)Code);
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, (string)Code, false);
                 isNew = csModel == null || csModel.Id == Guid.Empty;
             }
 
@@ -510,13 +509,13 @@ namespace talretra.cs.core.net.CsActionManagerTShared {
                     case nameof(ICsViewSectionCsAction.PersistenceCsDatabaseEnum):
                         localPersistenceCsDatabaseEnum = (CsEnums.CsDatabaseEnum)csDataImportTableRowField.GetValueTyped(csContext, true, "CsEnums.CsDatabaseEnum");
                         break;
-                    case nameof(ICsViewSectionCsAction.CsConceptCode):
+                    case "CsConceptCode":
                         localCsConceptCode = (string)csDataImportTableRowField.GetValueTyped(csContext, true, "string");
                         break;
-                    case nameof(ICsViewSectionCsAction.CsViewSectionCode):
+                    case "CsViewSectionCode":
                         localCsViewSectionCode = (string)csDataImportTableRowField.GetValueTyped(csContext, true, "string");
                         break;
-                    case nameof(ICsViewSectionCsAction.CsActionCode):
+                    case "CsActionCode":
                         localCsActionCode = (string)csDataImportTableRowField.GetValueTyped(csContext, true, "string");
                         break;
                     case nameof(ICsViewSectionCsAction.OverridedCsActionName):
@@ -525,7 +524,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared {
                     case nameof(ICsViewSectionCsAction.CreationDateTimeUtc):
                         localCreationDateTimeUtc = (DateTime)csDataImportTableRowField.GetValueTyped(csContext, true, "DateTime");
                         break;
-                    case nameof(ICsViewSectionCsAction.RestrictForCsActionCode):
+                    case "RestrictForCsActionCode":
                         localRestrictForCsActionCode = (string)csDataImportTableRowField.GetValueTyped(csContext, true, "string");
                         break;
                     case nameof(ICsViewSectionCsAction.AppViewSectionCsActionOrder):
@@ -747,26 +746,22 @@ namespace talretra.cs.core.net.CsActionManagerTShared {
             using var csConceptCsConceptCsActionManagerT = csContext.CsModelHelper.GetNewCsConceptCsActionManagerT(CastCsActionManagerT);
             // The loaded concept is stored on the model and also returned, so callers can use
             // either.
-            csModelT.Selected_CsConceptId_CsConcept = await csConceptCsConceptCsActionManagerT.GetModelTAsync(csContext, csModelT.CsConceptId);
-            return csModelT.Selected_CsConceptId_CsConcept;
+            return (CsConcept)await csModelT.SelectedCsConceptAsync(csContext, null);
         }
 
         public async Task<CsViewSection> UpdateAndGetSelected_CsViewSectionId_CsViewSectionAsync(ICsContext csContext, ICsViewSectionCsAction csModelT) {
             using var csViewSectionCsViewSectionCsActionManagerT = csContext.CsModelHelper.GetNewCsViewSectionCsActionManagerT(CastCsActionManagerT);
-            csModelT.Selected_CsViewSectionId_CsViewSection = await csViewSectionCsViewSectionCsActionManagerT.GetModelTAsync(csContext, csModelT.CsViewSectionId);
-            return csModelT.Selected_CsViewSectionId_CsViewSection;
+            return (CsViewSection)await csModelT.Selected_CsViewSectionId_CsViewSectionAsync(csContext, null);
         }
 
         public async Task<CsAction> UpdateAndGetSelected_CsActionId_CsActionAsync(ICsContext csContext, ICsViewSectionCsAction csModelT) {
             using var csActionCsActionCsActionManagerT = csContext.CsModelHelper.GetNewCsActionCsActionManagerT(CastCsActionManagerT);
-            csModelT.Selected_CsActionId_CsAction = await csActionCsActionCsActionManagerT.GetModelTAsync(csContext, csModelT.CsActionId);
-            return csModelT.Selected_CsActionId_CsAction;
+            return (CsAction)await csModelT.Selected_CsActionId_CsActionAsync(csContext, null);
         }
 
         public async Task<CsAction> UpdateAndGetSelected_RestrictForCsActionId_CsActionAsync(ICsContext csContext, ICsViewSectionCsAction csModelT) {
             using var csActionCsActionCsActionManagerT = csContext.CsModelHelper.GetNewCsActionCsActionManagerT(CastCsActionManagerT);
-            csModelT.Selected_RestrictForCsActionId_CsAction = await csActionCsActionCsActionManagerT.GetModelTAsync(csContext, csModelT.RestrictForCsActionId);
-            return csModelT.Selected_RestrictForCsActionId_CsAction;
+            return (CsAction)await csModelT.Selected_RestrictForCsActionId_CsActionAsync(csContext, null);
         }
 
 

@@ -53,7 +53,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         /// </summary>
         public override Task<string> GetUiListNameAsync(ICsContext csContext, ICsModel csModel)
         {
-            return Task.FromResult(((CsViewSection)csModel).ViewSectionName);
+            return Task.FromResult(((CsViewSection)csModel).AppViewSectionName);
         }
 
         /// <summary>
@@ -67,8 +67,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             // combined in the one query.
             ICsDataQuery csDataQuery = new CsDataQuery(CsEnums.CsDataQueryTypeEnum.Select, initSelectedAndUiProperties)
                 .AddCsDataQueryAspect(new CsDataQueryAspect(CsEnums.CsDataQueryAspectTypeEnum.Select, "currentModel", "*"))
-                .AddCsDataQueryAspect(new CsDataQueryAspect(CsEnums.CsDataQueryAspectTypeEnum.Where, "currentModel", nameof(CsViewSection.CsViewId), value: csViewId))
-                .AddCsDataQueryAspect(new CsDataQueryAspect(CsEnums.CsDataQueryAspectTypeEnum.Where, "currentModel", nameof(CsViewSection.IsActive), value: true))
+                .AddCsDataQueryAspect(new CsDataQueryAspect(CsEnums.CsDataQueryAspectTypeEnum.Where, "currentModel", nameof(CsViewSection.CsViewId), aspectValue: csViewId))
+                .AddCsDataQueryAspect(new CsDataQueryAspect(CsEnums.CsDataQueryAspectTypeEnum.Where, "currentModel", nameof(CsViewSection.IsActive), aspectValue: true))
                 ;
 
             var modelKeyAndModelTDictionary = await CastCsActionManagerT.GetModelsTByCsDataQueryAsync(csContext, csDataQuery);
@@ -92,8 +92,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
             ICsDataQuery csDataQuery = new CsDataQuery(CsEnums.CsDataQueryTypeEnum.Select, initSelectedAndUiProperties)
                 .AddCsDataQueryAspect(new CsDataQueryAspect(CsEnums.CsDataQueryAspectTypeEnum.Select, "currentModel", "*"))
-                .AddCsDataQueryAspect(new CsDataQueryAspect(CsEnums.CsDataQueryAspectTypeEnum.Where, "currentModel", nameof(CsViewSection.CsViewId), value: csViewId))
-                .AddCsDataQueryAspect(new CsDataQueryAspect(CsEnums.CsDataQueryAspectTypeEnum.Where, "currentModel", nameof(CsViewSection.CsViewSectionCsConceptId), value: appViewSectionCsConceptId))
+                .AddCsDataQueryAspect(new CsDataQueryAspect(CsEnums.CsDataQueryAspectTypeEnum.Where, "currentModel", nameof(CsViewSection.CsViewId), aspectValue: csViewId))
+                .AddCsDataQueryAspect(new CsDataQueryAspect(CsEnums.CsDataQueryAspectTypeEnum.Where, "currentModel", nameof(CsViewSection.AppViewSectionCsConceptId), aspectValue: appViewSectionCsConceptId))
                 ;
 
             // Returns a single model for the pair. What happens with no match or with several
@@ -139,7 +139,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             var csModel =  await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsViewSection.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
             csModel.CsViewId = CsViewId;
             csModel.CsViewSectionTypeEnum = CsViewSectionTypeEnum;
-            csModel.CsViewSectionCsConceptId = CsViewSectionCsConceptId;
+            csModel.AppViewSectionCsConceptId = CsViewSectionCsConceptId;
             csModel.ViewSectionOrder = ViewSectionOrder;
             csModel.IsActive = IsActive;
             csModel.IsMultiSelectionEnabled = IsMultiSelectionEnabled;
@@ -152,8 +152,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             csModel.LastModifiedDateTimeUtc = LastModifiedDateTimeUtc ?? DateTime.MinValue;
             csModel.LayoutCsViewSectionRelationTClassName = LayoutCsViewSectionRelationTClassName ?? string.Empty;
             csModel.FilterCsDataManagerCsDataQueryKey = FilterCsDataManagerCsDataQueryKey ?? string.Empty;
-            csModel.ViewSectionName = ViewSectionName ?? string.Empty;
-            csModel.FilterCsViewSectionCsConceptAspectId = FilterCsViewSectionCsConceptAspectId ?? Guid.Empty;
+            csModel.AppViewSectionName = ViewSectionName ?? string.Empty;
+            csModel.FilterAppViewSectionCsConceptAspect = FilterCsViewSectionCsConceptAspectId ?? Guid.Empty;
             // Defaults run after the explicit values. A CsView parent with an Id overrides the
             // CsViewId argument.
             await CastCsActionManagerT.ApplyDefaultsAsync(csContext, CsViewSection.StaticDefaultTargetPersistenceCsDatabaseEnum, csModel, Code, parentCsModel, utcNow);
@@ -299,11 +299,11 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             csModel.PersistenceCsDatabaseEnum = PersistenceCsDatabaseEnum;
             csModel.CsConceptId = CsConceptId;
             csModel.CsViewSectionTypeEnum = CsViewSectionTypeEnum;
-            csModel.CsViewSectionCsConceptId = CsViewSectionCsConceptId;
+            csModel.AppViewSectionCsConceptId = CsViewSectionCsConceptId;
             csModel.LayoutCsViewSectionRelationTClassName = LayoutCsViewSectionRelationTClassName;
-            csModel.FilterCsViewSectionCsConceptAspectId = FilterCsViewSectionCsConceptAspectId;
+            csModel.FilterAppViewSectionCsConceptAspect = FilterCsViewSectionCsConceptAspectId;
             csModel.FilterCsDataManagerCsDataQueryKey = FilterCsDataManagerCsDataQueryKey;
-            csModel.ViewSectionName = ViewSectionName;
+            csModel.AppViewSectionName = ViewSectionName;
             csModel.ViewSectionOrder = ViewSectionOrder;
             csModel.IsActive = IsActive;
             csModel.IsMultiSelectionEnabled = IsMultiSelectionEnabled;
@@ -513,11 +513,11 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             populateCsViewSection.PersistenceCsDatabaseEnum = localPersistenceCsDatabaseEnum;
             populateCsViewSection.CsConceptId = localCsConceptId;
             populateCsViewSection.CsViewSectionTypeEnum = localCsViewSectionTypeEnum;
-            populateCsViewSection.CsViewSectionCsConceptId = localCsViewSectionCsConceptId;
+            populateCsViewSection.AppViewSectionCsConceptId = localCsViewSectionCsConceptId;
             populateCsViewSection.LayoutCsViewSectionRelationTClassName = localLayoutCsViewSectionRelationTClassName;
-            populateCsViewSection.FilterCsViewSectionCsConceptAspectId = localFilterCsViewSectionCsConceptAspectId;
+            populateCsViewSection.FilterAppViewSectionCsConceptAspect = localFilterCsViewSectionCsConceptAspectId;
             populateCsViewSection.FilterCsDataManagerCsDataQueryKey = localFilterCsDataManagerCsDataQueryKey;
-            populateCsViewSection.ViewSectionName = localViewSectionName;
+            populateCsViewSection.AppViewSectionName = localViewSectionName;
             populateCsViewSection.ViewSectionOrder = localViewSectionOrder;
             populateCsViewSection.IsActive = localIsActive;
             populateCsViewSection.IsMultiSelectionEnabled = localIsMultiSelectionEnabled;
@@ -662,11 +662,11 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             populateCsViewSection.PersistenceCsDatabaseEnum = localPersistenceCsDatabaseEnum;
             populateCsViewSection.CsConceptId = localCsConceptId;
             populateCsViewSection.CsViewSectionTypeEnum = localCsViewSectionTypeEnum;
-            populateCsViewSection.CsViewSectionCsConceptId = localCsViewSectionCsConceptId;
+            populateCsViewSection.AppViewSectionCsConceptId = localCsViewSectionCsConceptId;
             populateCsViewSection.LayoutCsViewSectionRelationTClassName = localLayoutCsViewSectionRelationTClassName;
-            populateCsViewSection.FilterCsViewSectionCsConceptAspectId = localFilterCsViewSectionCsConceptAspectId;
+            populateCsViewSection.FilterAppViewSectionCsConceptAspect = localFilterCsViewSectionCsConceptAspectId;
             populateCsViewSection.FilterCsDataManagerCsDataQueryKey = localFilterCsDataManagerCsDataQueryKey;
-            populateCsViewSection.ViewSectionName = localViewSectionName;
+            populateCsViewSection.AppViewSectionName = localViewSectionName;
             populateCsViewSection.ViewSectionOrder = localViewSectionOrder;
             populateCsViewSection.IsActive = localIsActive;
             populateCsViewSection.IsMultiSelectionEnabled = localIsMultiSelectionEnabled;
@@ -705,8 +705,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             {
                 // An empty id is passed through unchanged. The result for a missing record depends
                 // on GetModelTAsync.
-                csModelT.Selected_CsViewId_CsView = await genericCsViewCsActionManagerT.GetModelTAsync(csContext, csModelT.CsViewId, false);
-                return csModelT.Selected_CsViewId_CsView;
+                return (CsView)await csModelT.Selected_CsViewId_CsViewAsync(csContext, null);
             }
         }
         #endregion
@@ -717,8 +716,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 			using (var genericCsConceptCsActionManagerT = csContext.CsModelHelper.GetNewCsConceptCsActionManagerT(CastCsActionManagerT))
             {
                 // The loaded concept is stored on the model and also returned.
-                csModelT.Selected_CsConceptId_CsConcept = await genericCsConceptCsActionManagerT.GetModelTAsync(csContext, csModelT.CsConceptId, false);
-                return csModelT.Selected_CsConceptId_CsConcept;
+                return (CsConcept)await csModelT.SelectedCsConceptAsync(csContext, null);
             }
         }
         #endregion
@@ -728,9 +726,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         {
 			using (var genericCsConceptCsActionManagerT = csContext.CsModelHelper.GetNewCsConceptCsActionManagerT(CastCsActionManagerT))
             {
-                // Uses CsViewSectionCsConceptId, which is distinct from CsConceptId above.
-                csModelT.Selected_CsViewSectionCsConceptId_CsConcept = await genericCsConceptCsActionManagerT.GetModelTAsync(csContext, csModelT.CsViewSectionCsConceptId, false);
-                return csModelT.Selected_CsViewSectionCsConceptId_CsConcept;
+                // Uses AppViewSectionCsConceptId, which is distinct from CsConceptId above.
+                return (CsConcept)await csModelT.Selected_AppViewSectionCsConceptId_CsConceptAsync(csContext, null);
             }
         }
         #endregion
@@ -742,8 +739,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             {
                 // An empty filter id is still looked up. The filter aspect is optional in
                 // validation.
-                csModelT.Selected_FilterCsViewSectionCsConceptAspectId_CsConceptAspect = await genericCsConceptAspectCsActionManagerT.GetModelTAsync(csContext, csModelT.FilterCsViewSectionCsConceptAspectId, false);
-                return csModelT.Selected_FilterCsViewSectionCsConceptAspectId_CsConceptAspect;
+                return (CsConceptAspect)await csModelT.Selected_FilterAppViewSectionCsConceptAspect_CsConceptAspectAsync(csContext, null);
             }
         }
 
@@ -794,7 +790,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 {
                     // Only the section concept is required here; CsConceptId and the filter aspect
                     // may stay empty.
-                    if (cs.CsViewSectionCsConceptId.Equals(Guid.Empty))
+                    if (cs.AppViewSectionCsConceptId.Equals(Guid.Empty))
                     {
                         csValidationResult.ResultMessage = "Concept Not Specified!";
                         csValidationResult.ResultIsSuccessful = false;
@@ -846,7 +842,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
                 if(csValidationResult.ResultIsSuccessful)
                 {
-                    if ((cs.ViewSectionName ?? string.Empty).ToString().Length < 0)
+                    if ((cs.AppViewSectionName ?? string.Empty).ToString().Length < 0)
                     {
                         csValidationResult.ResultMessage = "Section Name Does not meet minimum number of characters!";
                         csValidationResult.ResultIsSuccessful = false;
@@ -856,7 +852,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
                 if(csValidationResult.ResultIsSuccessful)
                 {
-                    if ((cs.ViewSectionName ?? string.Empty).ToString().Length > 255)
+                    if ((cs.AppViewSectionName ?? string.Empty).ToString().Length > 255)
                     {
                         csValidationResult.ResultMessage = "Section Name exceeds the maximum number of characters allowed!";
                         csValidationResult.ResultIsSuccessful = false;
@@ -910,7 +906,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
                 if(csValidationResult.ResultIsSuccessful)
                 {
-                    if (cs.CsViewSectionCsConceptId.ToString().Length < 1)
+                    if (cs.AppViewSectionCsConceptId.ToString().Length < 1)
                     {
                         csValidationResult.ResultMessage = "Concept Does not meet minimum number of characters!";
                         csValidationResult.ResultIsSuccessful = false;
@@ -920,7 +916,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
                 if(csValidationResult.ResultIsSuccessful)
                 {
-                    if (cs.CsViewSectionCsConceptId.ToString().Length > 36)
+                    if (cs.AppViewSectionCsConceptId.ToString().Length > 36)
                     {
                         csValidationResult.ResultMessage = "Concept exceeds the maximum number of characters allowed!";
                         csValidationResult.ResultIsSuccessful = false;
@@ -930,7 +926,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
                 if(csValidationResult.ResultIsSuccessful)
                 {
-                    if (cs.FilterCsViewSectionCsConceptAspectId.ToString().Length < 0)
+                    if (cs.FilterAppViewSectionCsConceptAspect.ToString().Length < 0)
                     {
                         csValidationResult.ResultMessage = "Filter Concept Aspect Does not meet minimum number of characters!";
                         csValidationResult.ResultIsSuccessful = false;
@@ -940,7 +936,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
                 if(csValidationResult.ResultIsSuccessful)
                 {
-                    if (cs.FilterCsViewSectionCsConceptAspectId.ToString().Length > 36)
+                    if (cs.FilterAppViewSectionCsConceptAspect.ToString().Length > 36)
                     {
                         csValidationResult.ResultMessage = "Filter Concept Aspect exceeds the maximum number of characters allowed!";
                         csValidationResult.ResultIsSuccessful = false;

@@ -8,7 +8,6 @@ using talretra.cs.core.net.Types;
 using talretra.cs.core.net.Enums;
 using GalaSoft.MvvmLight.Command;
 using Newtonsoft.Json;
-using DateTimeHelper = talretra.cs.shared.net.Helpers.DateTimeHelper;
 
 namespace talretra.cs.core.net.CsActionManagerTShared
 {
@@ -344,7 +343,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                     continue;
                 }
 
-                if (fieldNameAsString == nameof(CsWarmer.CsConceptCode))
+                if (fieldNameAsString == "CsConceptCode")
                 {
                     localCsConceptCode = (string)csDataImportTableRowField.GetValueTyped(csContext, true, "string");
                     continue;
@@ -505,11 +504,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             {
                 // The concept is loaded by the stored concept Id and cached on the model; the
                 // returned value is whatever the lookup gives for that Id.
-                csModelT.Selected_CsConceptId_CsConcept = await localCsConceptIdCsConceptCsActionManagerT.GetModelTAsync(
-                    csContext
-                    , csModelT.CsConceptId
-                    , false);
-                return csModelT.Selected_CsConceptId_CsConcept;
+                return (CsConcept)await csModelT.SelectedCsConceptAsync(csContext, null);
             }
         }
 

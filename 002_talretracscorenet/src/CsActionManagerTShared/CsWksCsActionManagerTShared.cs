@@ -5,15 +5,10 @@ using Newtonsoft.Json;
 using talretra.cs.core.net.Enums;
 using talretra.cs.core.net.Helpers;
 using talretra.cs.core.net.Models;
-using talretra.cs.core.net.Models.Axiom;
 using talretra.cs.core.net.Models.Helper;
 using talretra.cs.core.net.Types;
-using talretra.cs.core.net.Validation;
 using talretra.cs.core.net.Interfaces;
 using talretra.cs.core.net.CsActionManagerTShared;
-using talretra.cs.core.net.Enums.Generated;
-using talretra.cs.core.net.Models.Generated;
-using talretra.cs.core.net.CsActionManagerT;
 using Newtonsoft.Json.Linq;
 
 namespace talretra.cs.core.net.CsActionManagerTShared
@@ -48,7 +43,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         {
             // The ENTERED and EXITING markers are written at WARNING level together with
             // csContext.IsDebugging. Changing the level changes where these traces appear.
-            CsLogHelper.Log(CsEnums.CsLogTypeEnum.WARNING, csContext.IsDebugging,ClassName, nameof(GetModelTByCsDataRegionIdAndIsDefaultForDataRegionAsync), "ENTERED", null, false);
+            CsLogHelper.Log(CsEnums.CsLogTypeEnum.WARNING, csContext.IsDebugging,ClassName, nameof(GetModelTByCsDataRegionIdAndIsDefaultForDataRegionAsync), "ENTERED", null);
 
             //** Get The Query
             ICsDataQuery csDataQuery = new CsDataQuery(CsEnums.CsDataQueryTypeEnum.Select, initSelectedAndUiProperties)
@@ -64,7 +59,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             // one of them comes back.
             CsWks csModelT = await ((ICsActionManagerT<CsWks>)CastCsActionManagerT).GetModelTByCsDataQueryAsync(csContext, csDataQuery);
 
-            CsLogHelper.Log(CsEnums.CsLogTypeEnum.WARNING, csContext.IsDebugging, ClassName, nameof(GetModelTByCsDataRegionIdAndIsDefaultForDataRegionAsync), "EXITING", null, false);
+            CsLogHelper.Log(CsEnums.CsLogTypeEnum.WARNING, csContext.IsDebugging, ClassName, nameof(GetModelTByCsDataRegionIdAndIsDefaultForDataRegionAsync), "EXITING", null);
 
             // This may be null when no workspace matches the region and flag pair. Callers must
             // check before use.

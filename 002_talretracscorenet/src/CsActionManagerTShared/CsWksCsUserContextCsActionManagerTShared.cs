@@ -1,5 +1,5 @@
 using talretra.cs.core.net.Enums;
-using talretra.cs.core.net.Enums.CsEnums;
+using static talretra.cs.core.net.Enums.CsEnums;
 using talretra.cs.core.net.Helpers;
 using talretra.cs.core.net.Interfaces;
 using talretra.cs.core.net.Models;
@@ -141,7 +141,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         public async Task<ICsWksCsUserContext> GetModelTByCsContextAsync(ICsContext csContext, bool initSelectedAndUiProperties) 
         {
             // Loads by the context id stored on the logged-in context, not by workspace and user.
-            var csWksCsUserContext = await CastCsActionManagerT.GetModelTAsync(csContext, csContext.LoggedInCsWksCsUserContextId, initSelectedAndUiProperties);
+            var csWksCsUserContext = await CastCsActionManagerT.GetModelTAsync(csContext, csContext.CsWorkspaceCsUserContextId, initSelectedAndUiProperties);
 
             CsLogHelper.Log(CsLogTypeEnum.WARNING, csContext.IsDebugging, ClassName, "GetModelTByCsContextAsync", "EXITING");
 

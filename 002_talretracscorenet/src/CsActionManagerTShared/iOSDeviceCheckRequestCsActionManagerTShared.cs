@@ -8,8 +8,6 @@ namespace talretra.cs.core.net.CsActionManagerTShared
     using System;
     using System.Collections.Generic;
     using Newtonsoft.Json;
-    using talretra.cs.shared.net.PropertyChanged;
-    using talretra.cs.shared.net.Helpers;
     using System.Linq;
     using System.Threading.Tasks;
 
@@ -79,7 +77,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             // when the one found has an empty Id.
             if(string.IsNullOrWhiteSpace(IsNewAsString))
             {
-                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code);
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
                 isNew = (csModel == null || csModel.Id == Guid.Empty);
             }
 
@@ -132,7 +130,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             // explicit value skips the lookup entirely.
             if(!IsNew.HasValue)
             {
-                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code);
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
                 isNew = (csModel == null || csModel.Id == Guid.Empty);
             }
 
@@ -324,7 +322,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         {
             using (var genericCsConceptCsActionManagerT = csContext.CsModelHelper.GetNewCsConceptCsActionManagerT(CastCsActionManagerT))
             {
-                ((IiOSDeviceCheckRequest)csModelT).Selected_CsConceptId_CsConcept = await genericCsConceptCsActionManagerT.GetModelTAsync(csContext, csModelT.CsConceptId);
+                ((IiOSDeviceCheckRequest)csModelT).Selected_CsConceptId_CsConcept = await genericCsConceptCsActionManagerT.GetModelTAsync(csContext, csModelT.CsConceptId, false);
 
                 return csModelT.Selected_CsConceptId_CsConcept;
             }

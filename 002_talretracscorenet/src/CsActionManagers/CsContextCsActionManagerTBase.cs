@@ -1,4 +1,4 @@
-using talretra.cs.core.net.Enums.CsEnums;
+using static talretra.cs.core.net.Enums.CsEnums;
 using talretra.cs.core.net.Exceptions;
 using talretra.cs.core.net.Helpers;
 using talretra.cs.core.net.Interfaces;
@@ -174,18 +174,18 @@ namespace talretra.cs.core.net.CsActionManagers
                     ICsCryptionProvider csCryptionProvider = SimpleIoc.Default.GetInstanceWithoutCaching<ICsCryptionProvider>();
 
                     CsCryptedFile csCryptedFile =
-                        CsSerializationHelper.SharedInstance.DeSerializeObject<CsCryptedFile>(false, csContextKeyEncryptedString);
+                        CsSerializationHelper.SharedInstance.DeSerializeObject<CsCryptedFile>(csContextKeyEncryptedString);
                     // An encrypted payload that does not parse into a valid wrapper is rejected
                     // instead of being tried as plain.
                     if (CsCryptedFile.IsValid(csCryptedFile))
                     {
-                        CsCryptableFile csCryptableFile = await csCryptionProvider.DecryptAsync(false, csCryptedFile);
+                        CsDecryptedData csCryptableFile = await csCryptionProvider.DecryptAsync(null, csCryptedFile);
                         string tStringFromCryptFile = csCryptableFile.GetDataArrayAsString();
 
                         // The decrypted data is itself a serialized string, so it is deserialized
                         // a second time to get the raw key.
                         csContextKey =
-                            CsSerializationHelper.SharedInstance.DeSerializeObject<string>(false, tStringFromCryptFile);
+                            CsSerializationHelper.SharedInstance.DeSerializeObject<string>(tStringFromCryptFile);
                     }
                     else
                     {
@@ -197,10 +197,9 @@ namespace talretra.cs.core.net.CsActionManagers
                 {
                     // Without encryption the key is nested as serialized text inside StringData,
                     // so two deserializations are needed here as well.
-                    CsRegularFile csRegularFile = CsSerializationHelper.SharedInstance.DeSerializeObject<CsRegularFile>(
-                        false, csContextKeyEncryptedString);
+                    CsRegularFile csRegularFile = CsSerializationHelper.SharedInstance.DeSerializeObject<CsRegularFile>(csContextKeyEncryptedString);
                     csContextKey =
-                        CsSerializationHelper.SharedInstance.DeSerializeObject<string>(false, csRegularFile.StringData);
+                        CsSerializationHelper.SharedInstance.DeSerializeObject<string>(csRegularFile.StringData);
                 }
             }
 

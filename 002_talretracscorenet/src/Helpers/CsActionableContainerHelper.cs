@@ -43,12 +43,12 @@ public class CsActionableContainerHelper
     {
         CsLogHelper.Log(CsEnums.CsLogTypeEnum.WARNING, csContext.IsDebugging,
             ClassName, "ProcessNextCsActionContainerAsync",
-            "ENTERED", null, false);
+            "ENTERED", null);
 
 
         CsLogHelper.Log(CsEnums.CsLogTypeEnum.WARNING, csContext.IsDebugging,
             ClassName, "ProcessNextCsActionContainerAsync",
-            "CALLING: await CheckIfAppUpToDateAsync", null, false);
+            "CALLING: await CheckIfAppUpToDateAsync", null);
 
         // The version check runs before every action, so a required upgrade takes priority over
         // queued work.
@@ -56,12 +56,12 @@ public class CsActionableContainerHelper
 
         CsLogHelper.Log(CsEnums.CsLogTypeEnum.WARNING, csContext.IsDebugging,
             ClassName, "ProcessNextCsActionContainerAsync",
-            "CALLED: await CheckIfAppUpToDateAsync", null, false);
+            "CALLED: await CheckIfAppUpToDateAsync", null);
 
 
         if (csContext.ForceUpgrade)
         {
-            await csContext.CsClientConfiguration.CsAppHelper.GotoForceUpgradeViewAsync(csContext);
+            await csContext.CsClientConfiguration.CsAppHelper.GotoForceUpgradePageAsync(csContext);
             return true;
         }
 
@@ -69,8 +69,7 @@ public class CsActionableContainerHelper
         {
             CsLogHelper.Log(CsEnums.CsLogTypeEnum.WARNING, csContext.IsDebugging,
                 ClassName, "ProcessNextCsActionContainerAsync",
-                "Can't ProcessNextCsActionContainerAsync because NextCsActionContainer is NULL! so EXITING!", null,
-                false);
+                "Can't ProcessNextCsActionContainerAsync because NextCsActionContainer is NULL! so EXITING!", null);
             return true;
         }
 
@@ -80,7 +79,7 @@ public class CsActionableContainerHelper
         {
             CsLogHelper.Log(CsEnums.CsLogTypeEnum.WARNING, csContext.IsDebugging,
                 ClassName, "ProcessNextCsActionContainerAsync",
-                "EXITING because IsProcessingNextCsActionContainer is TRUE", null, false);
+                "EXITING because IsProcessingNextCsActionContainer is TRUE", null);
             return false;
         }
 
@@ -92,7 +91,7 @@ public class CsActionableContainerHelper
 
             CsLogHelper.Log(CsEnums.CsLogTypeEnum.WARNING, csContext.IsDebugging,
                 ClassName, "ProcessNextCsActionContainerAsync",
-                "CALLING: this.NextCsActionContainer = null;", null, false);
+                "CALLING: this.NextCsActionContainer = null;", null);
 
             // The slot is cleared before the action runs, so the action can queue a new container
             // without it being wiped afterwards.
@@ -100,35 +99,35 @@ public class CsActionableContainerHelper
 
             CsLogHelper.Log(CsEnums.CsLogTypeEnum.WARNING, csContext.IsDebugging,
                 ClassName, "ProcessNextCsActionContainerAsync",
-                "CALLED: this.NextCsActionContainer = null;", null, false);
+                "CALLED: this.NextCsActionContainer = null;", null);
 
 
             CsLogHelper.Log(CsEnums.CsLogTypeEnum.WARNING, csContext.IsDebugging,
                 ClassName, "ProcessNextCsActionContainerAsync",
-                "CALLING: await PerformActionAsync", null, false);
+                "CALLING: await PerformActionAsync", null);
 
             await csActionableContainer.PerformActionAsync(csContext, csActionContainer);
 
             CsLogHelper.Log(CsEnums.CsLogTypeEnum.WARNING, csContext.IsDebugging,
                 ClassName, "ProcessNextCsActionContainerAsync",
-                "CALLED: await PerformActionAsync", null, false);
+                "CALLED: await PerformActionAsync", null);
 
 
             CsLogHelper.Log(CsEnums.CsLogTypeEnum.WARNING, csContext.IsDebugging,
                 ClassName, "ProcessNextCsActionContainerAsync",
-                "CALLING: StateHasChanged();", null, false);
+                "CALLING: StateHasChanged();", null);
 
             // Runs even if the action queued further work. That work is not processed here.
             await csActionableContainer.RunStateHasChangedAsync();
 
             CsLogHelper.Log(CsEnums.CsLogTypeEnum.WARNING, csContext.IsDebugging,
                 ClassName, "ProcessNextCsActionContainerAsync",
-                "CALLED: StateHasChanged();", null, false);
+                "CALLED: StateHasChanged();", null);
 
 
             CsLogHelper.Log(CsEnums.CsLogTypeEnum.WARNING, csContext.IsDebugging,
                 ClassName, "ProcessNextCsActionContainerAsync",
-                "SUCCESSFUL", null, false);
+                "SUCCESSFUL", null);
         }
         finally
         {
@@ -138,7 +137,7 @@ public class CsActionableContainerHelper
 
             CsLogHelper.Log(CsEnums.CsLogTypeEnum.WARNING, csContext.IsDebugging,
                 ClassName, "ProcessNextCsActionContainerAsync",
-                "EXITED", null, false);
+                "EXITED", null);
         }
 
         return true;

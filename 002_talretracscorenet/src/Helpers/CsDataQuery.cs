@@ -38,6 +38,11 @@ namespace talretra.cs.core.net.Helpers
             private set;
         }
 
+        public bool InitSelectedAndUiProperties
+        {
+            get;
+            private set;
+        }
 
 
         #endregion // Public Properties
@@ -60,7 +65,32 @@ namespace talretra.cs.core.net.Helpers
             Validate();
         }
 
+        /// <summary>
+        /// Builder form: aspects and joins are added afterwards through AddCsDataQueryAspect and
+        /// AddCsDataQueryJoin, so this form does not validate. Lists left null start empty.
+        /// </summary>
+        public CsDataQuery(CsEnums.CsDataQueryTypeEnum queryType, bool initSelectedAndUiProperties = false, List<ICsDataQueryAspect> csDataQueryAspects = null, List<ICsDataQueryJoin> csDataQueryJoins = null, List<ICsDataQueryOrderByAspect> csDataQueryOrderByAspects = null)
+        {
+            QueryType = queryType;
+            InitSelectedAndUiProperties = initSelectedAndUiProperties;
+            CsDataQueryAspects = csDataQueryAspects ?? new List<ICsDataQueryAspect>();
+            CsDataQueryJoins = csDataQueryJoins ?? new List<ICsDataQueryJoin>();
+            CsDataQueryOrderByAspects = csDataQueryOrderByAspects ?? new List<ICsDataQueryOrderByAspect>();
+        }
+
         #endregion // Constructors
+
+        public ICsDataQuery AddCsDataQueryAspect(ICsDataQueryAspect csDataQueryAspect)
+        {
+            CsDataQueryAspects.Add(csDataQueryAspect);
+            return this;
+        }
+
+        public ICsDataQuery AddCsDataQueryJoin(ICsDataQueryJoin csDataQueryJoin)
+        {
+            CsDataQueryJoins.Add(csDataQueryJoin);
+            return this;
+        }
 
         #region Private Methods
 

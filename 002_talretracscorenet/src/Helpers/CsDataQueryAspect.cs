@@ -63,6 +63,33 @@ namespace talretra.cs.core.net.Helpers
             private set;
         }
 
+        public CsEnums.CsDataQueryAspectNameTypeEnum AspectNameType
+        {
+            get;
+            private set;
+        }
+
+        /// <summary>
+        /// How this clause joins the one before it (AND or OR), and the two flags the caller passes
+        /// with it.
+        /// </summary>
+        public CsEnums.CsDataQueryClauseAppenderEnum ClauseAppender
+        {
+            get;
+            private set;
+        }
+
+        public bool RemoveAllLeadingTrailingAppenders
+        {
+            get;
+            private set;
+        }
+
+        public bool RemoveAllLeadingTrailingParenthesis
+        {
+            get;
+            private set;
+        }
 
 
         #endregion // Public Properties
@@ -85,6 +112,18 @@ namespace talretra.cs.core.net.Helpers
             // that only one of them is set.
             FieldValue = aspectValue;
             FieldValues = aspectValues;
+        }
+
+        /// <summary>
+        /// The form that also names the kind of aspect name and how the clause is appended.
+        /// </summary>
+        public CsDataQueryAspect(CsEnums.CsDataQueryAspectTypeEnum csDataQueryAspectTypeEnum, string csEntityNameOrAlias, string fieldName, CsEnums.CsDataQueryAspectNameTypeEnum csDataQueryAspectNameTypeEnum, CsEnums.CsDataQueryAspectComparisonOperatorEnum csDataQueryAspectComparisonOperatorEnum = CsEnums.CsDataQueryAspectComparisonOperatorEnum.None, CsEnums.CsDataQueryAspectValueTypeEnum csDataQueryAspectValueTypeEnum = CsEnums.CsDataQueryAspectValueTypeEnum.LiteralValue, string valuePreFix = null, object value = null, List<object> values = null, CsEnums.CsDataQueryClauseAppenderEnum csDataQueryClauseAppenderEnum = CsEnums.CsDataQueryClauseAppenderEnum.AND, bool removeAllLeadingTrailingAppenders = false, bool removeAllLeadingTrailingParenthesis = false)
+            : this(csDataQueryAspectTypeEnum, csEntityNameOrAlias, fieldName, csDataQueryAspectComparisonOperatorEnum, csDataQueryAspectValueTypeEnum, valuePreFix, value, values)
+        {
+            AspectNameType = csDataQueryAspectNameTypeEnum;
+            ClauseAppender = csDataQueryClauseAppenderEnum;
+            RemoveAllLeadingTrailingAppenders = removeAllLeadingTrailingAppenders;
+            RemoveAllLeadingTrailingParenthesis = removeAllLeadingTrailingParenthesis;
         }
 
         #endregion // Constructors

@@ -49,16 +49,25 @@ namespace talretra.cs.core.net.Helpers
         /// The constructor performs no checks of its own. The checks happen when the join is passed
         /// into a CsDataQuery.
         /// </summary>
-        public CsDataQueryJoin(CsEnums.CsDataQueryJoinTypeEnum joinType, CsEnums.CsDatabaseEnum tableCsDatabaseEnum, string tableName, string tableAlias, List<ICsDataQueryAspect> joinCsDataQueryAspects)
+        public CsDataQueryJoin(CsEnums.CsDataQueryJoinTypeEnum joinType, CsEnums.CsDatabaseEnum tableCsDatabaseEnum, string tableName, string tableAlias, List<ICsDataQueryAspect> joinCsDataQueryAspects = null)
         {
             JoinType = joinType;
             TableCsDatabaseEnum = tableCsDatabaseEnum;
             TableAlias = tableAlias;
             TableName = tableName;
-            JoinCsDataQueryAspects = joinCsDataQueryAspects;
+            JoinCsDataQueryAspects = joinCsDataQueryAspects ?? new List<ICsDataQueryAspect>();
         }
 
         #endregion // Constructors
+
+        /// <summary>
+        /// Adds a join condition and returns this join, so conditions can be chained.
+        /// </summary>
+        public CsDataQueryJoin AddCsDataQueryAspect(ICsDataQueryAspect csDataQueryAspect)
+        {
+            JoinCsDataQueryAspects.Add(csDataQueryAspect);
+            return this;
+        }
 
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Net.Http;
+using System.Net.Http.Headers;
 using System.Threading.Tasks;
 using ModernHttpClient;
 using GalaSoft.MvvmLight.Ioc;
@@ -79,6 +80,29 @@ namespace talretra.cs.core.net.Helpers
             CsLogHelper.Log(CsEnums.CsLogTypeEnum.INFO, csContext.IsDebugging, ClassName, "GetHttpRequestMessage", "GOT httpClientProvider from IoC", null);
 
             return await httpClientProvider.GetHttpRequestMessageAsync(csContext, csServerConfiguration, persistenceCsDatabaseEnum, csEnvironmentCodeEnum, csDataRegionCodeEnum, httpClient, httpMethod, requestUri, allowCors);
+        }
+
+        /// <summary>
+        /// Adds the headers every request carries: the infrastructure provider's API key (when it
+        /// names a header) and the server configuration's custom headers.
+        /// </summary>
+        public static Task AddDefaultHeadersAsync(this HttpRequestHeaders httpRequestHeaders, ICsContext csContext, ICsServerConfiguration csServerConfiguration, CsEnums.CsDatabaseEnum persistenceCsDatabaseEnum, CsEnums.CsEnvironmentCodeEnum csEnvironmentCodeEnum, CsEnums.CsDataRegionCodeEnum csDataRegionCodeEnum, string baseAddress)
+        {
+            var csInfrastructureProvider = csServerConfiguration.CsInfrastructureProvider;
+            if (!string.IsNullOrEmpty(csInfrastructureProvider.ApiKeyHeader))
+            {
+                httpRequestHeaders.Add(csInfrastructureProvider.ApiKeyHeader, csInfrastructureProvider.ApiKeyValue);
+            }
+
+            if (csServerConfiguration.CustomHeaders != null)
+            {
+                foreach (var customHeader in csServerConfiguration.CustomHeaders)
+                {
+                    httpRequestHeaders.Add(customHeader.Name, customHeader.Value?.ToString());
+                }
+            }
+
+            return Task.CompletedTask;
         }
 
     }

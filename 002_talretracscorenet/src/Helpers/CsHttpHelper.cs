@@ -22,16 +22,16 @@ public static class CsHttpHelper
 
         switch (csHttpMethodEnum)
         {
-            case CsEnums.CsHttpMethodEnum.Get:
+            case CsEnums.CsHttpMethodEnum.GET:
                 result = HttpMethod.Get;
                 break;
-            case CsEnums.CsHttpMethodEnum.Post:
+            case CsEnums.CsHttpMethodEnum.POST:
                 result = HttpMethod.Post;
                 break;
-            case CsEnums.CsHttpMethodEnum.Put:
+            case CsEnums.CsHttpMethodEnum.PUT:
                 result = HttpMethod.Put;
                 break;
-            case CsEnums.CsHttpMethodEnum.Delete:
+            case CsEnums.CsHttpMethodEnum.DELETE:
                 result = HttpMethod.Delete;
                 break;
             default:

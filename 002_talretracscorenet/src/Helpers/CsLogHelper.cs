@@ -5,7 +5,7 @@ using talretra.cs.core.net.Enums;
 namespace talretra.cs.core.net.Helpers
 {
     /// <summary>
-    /// Writes log messages to the console, and only when isDebugging is true.
+    /// Writes log messages to the console, and only when debug is true.
     /// </summary>
     public static class CsLogHelper
     {
@@ -24,16 +24,16 @@ namespace talretra.cs.core.net.Helpers
         #region Public Methods
 
         /// <summary>
-        /// When isDebugging is false the method returns without building anything, so calls cost
+        /// When debug is false the method returns without building anything, so calls cost
         /// little outside debugging.
         /// </summary>
-        public static void Log(CsEnums.CsLogTypeEnum csLogTypeEnum, bool isDebugging, string className, string methodName, string message = null, Exception exception = null)
+        public static void Log(CsEnums.CsLogTypeEnum logType, bool debug, string className, string method, string message = null, Exception exception = null)
         {
-            if (isDebugging)
+            if (debug)
             {
                 string messageTemplate = null;
 
-                switch (csLogTypeEnum)
+                switch (logType)
                 {
                     case CsEnums.CsLogTypeEnum.INFO:
                         {
@@ -62,9 +62,9 @@ namespace talretra.cs.core.net.Helpers
                     // from slightly different moments.
                     messageTemplate = messageTemplate.Replace("{DateTime.UtcNow}", DateTime.UtcNow.ToLongDateString() + " " + DateTime.UtcNow.ToLongTimeString());
 
-                    // A null methodName or message is shown as a marker text instead of being left
+                    // A null method or message is shown as a marker text instead of being left
                     // blank.
-                    messageTemplate = messageTemplate.Replace("{methodName}", (methodName == null ? "--NO methodName specified--" : methodName));
+                    messageTemplate = messageTemplate.Replace("{methodName}", (method == null ? "--NO methodName specified--" : method));
 
                     messageTemplate = messageTemplate.Replace("{message}", (message == null ? "--NO message specified--" : message));
 

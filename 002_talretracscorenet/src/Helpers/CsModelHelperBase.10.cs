@@ -388,7 +388,7 @@ namespace talretra.cs.core.net.Helpers
             csModel.IsRegularRole = IsRegularRole;
             csModel.IsSuperAdminRole = IsSuperAdminRole;
             csModel.IsSupervisorRole = IsSupervisorRole;
-            csModel.IsUISelectable = IsUISelectable;
+            csModel.IsUiSelectable = IsUISelectable;
             csModel.CreationDateTimeUTC = CreationDateTimeUTC;
             csModel.LastModifiedDateTimeUTC = LastModifiedDateTimeUTC;
             // Flagged before the save.

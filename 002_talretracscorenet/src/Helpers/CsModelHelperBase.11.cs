@@ -1,27 +1,15 @@
-using talretra.cs.core.net.DataManager.Interfaces;
 using talretra.cs.core.net.Enums;
 using talretra.cs.core.net.Interfaces;
 using talretra.cs.core.net.Models;
 using talretra.cs.core.net.Services;
-using talretra.cs.core.net.Validation.Custom.Services;
 using System;
 using System.Threading.Tasks;
-using talretra.cs.core.net.Configuration;
 using static talretra.cs.core.net.Enums.CsEnums;
-using talretra.cs.core.net.Helpers.Interfaces;
 
 namespace talretra.cs.core.net.Helpers
 {
     public abstract partial class CsModelHelperBase : ICsModelHelper
     {
-        public ICsDataManagerT<CsConcept> CsConceptDataManager { get; }
-        public ICsDataManagerT<CsAction> CsActionDataManager { get; }
-        public ICsDataManagerT<CsConceptAspect> CsConceptAspectDataManager { get; }
-        public ICsDataManagerT<CsUser> CsUserDataManager { get; }
-        public ICsDataManagerT<CsRole> CsRoleDataManager { get; }
-        public ICsDataManagerT<CsRoleMember> CsRoleMemberDataManager { get; }
-        public ICsDataManagerT<CsRoleCsConceptCsAction> CsRoleCsConceptCsActionDataManager { get; }
-
         /// <summary>
         /// Adds a role membership or updates the one whose Code matches, resolving the concept,
         /// role and member user from their codes. The lookup always uses the class's default target

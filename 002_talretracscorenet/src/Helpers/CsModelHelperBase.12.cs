@@ -1,14 +1,6 @@
-using talretra.cs.core.net.Db;
-using talretra.cs.core.net.Db.Attributes;
-using talretra.cs.core.net.Db.Exceptions;
-using talretra.cs.core.net.Db.Extensions;
-using talretra.cs.core.net.Db.PersistenceConnectionWrappers;
 using talretra.cs.core.net.Enums;
 using talretra.cs.core.net.Extensions;
 using talretra.cs.core.net.Interfaces;
-using talretra.cs.core.net.Interfaces.Context;
-using talretra.cs.core.net.Interfaces.Messages;
-using talretra.cs.core.net.Messages;
 using talretra.cs.core.net.Models;
 using System;
 using System.Collections.Concurrent;

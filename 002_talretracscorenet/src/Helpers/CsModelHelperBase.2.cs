@@ -5,7 +5,6 @@ using static talretra.cs.core.net.Enums.CsEnums;
 using GalaSoft.MvvmLight.Ioc;
 using talretra.cs.core.net.Interfaces;
 using System.Linq;
-using talretra.cs.core.net.DataManagers;
 
 namespace talretra.cs.core.net.Helpers
 {
@@ -162,6 +161,47 @@ namespace talretra.cs.core.net.Helpers
         public ICsDataManagerT<CsRole> CsRoleDataManager => SimpleIoc.Default.GetInstance<ICsDataManagerT<CsRole>>();
         public ICsDataManagerT<CsRoleMember> CsRoleMemberDataManager => SimpleIoc.Default.GetInstance<ICsDataManagerT<CsRoleMember>>();
         public ICsDataManagerT<CsRoleCsConceptCsAction> CsRoleCsConceptCsActionDataManager => SimpleIoc.Default.GetInstance<ICsDataManagerT<CsRoleCsConceptCsAction>>();
+        #endregion
+
+        #region Concrete Model Action Manager
+        /// <summary>
+        /// Each factory resolves the caller's registered action manager from SimpleIoc.Default, the
+        /// same way as the data managers above, and ties it to the calling manager through WithT.
+        /// </summary>
+        public ICsActionCsActionManagerT GetNewCsActionCsActionManagerT(ICsActionManager callingCsActionManager) => SimpleIoc.Default.GetInstance<ICsActionCsActionManagerT>().WithT(callingCsActionManager);
+        public ICsAppCsActionManagerT GetNewCsAppCsActionManagerT(ICsActionManager callingCsActionManager) => SimpleIoc.Default.GetInstance<ICsAppCsActionManagerT>().WithT(callingCsActionManager);
+        public ICsConceptAspectCsActionManagerT GetNewCsConceptAspectCsActionManagerT(ICsActionManager callingCsActionManager) => SimpleIoc.Default.GetInstance<ICsConceptAspectCsActionManagerT>().WithT(callingCsActionManager);
+        public ICsConceptAspectTypeCsActionManagerT GetNewCsConceptAspectTypeCsActionManagerT(ICsActionManager callingCsActionManager) => SimpleIoc.Default.GetInstance<ICsConceptAspectTypeCsActionManagerT>().WithT(callingCsActionManager);
+        public ICsConceptCsActionManagerT GetNewCsConceptCsActionManagerT(ICsActionManager callingCsActionManager) => SimpleIoc.Default.GetInstance<ICsConceptCsActionManagerT>().WithT(callingCsActionManager);
+        public ICsDataRegionCsActionManagerT GetNewCsDataRegionCsActionManagerT(ICsActionManager callingCsActionManager) => SimpleIoc.Default.GetInstance<ICsDataRegionCsActionManagerT>().WithT(callingCsActionManager);
+        public ICsDataSourceProviderTypeCsActionManagerT GetNewCsDataSourceProviderTypeCsActionManagerT(ICsActionManager callingCsActionManager) => SimpleIoc.Default.GetInstance<ICsDataSourceProviderTypeCsActionManagerT>().WithT(callingCsActionManager);
+        public ICsDeviceCsActionManagerT GetNewCsDeviceCsActionManagerT(ICsActionManager callingCsActionManager) => SimpleIoc.Default.GetInstance<ICsDeviceCsActionManagerT>().WithT(callingCsActionManager);
+        public ICsDeviceDataAddCsActionManagerT GetNewCsDeviceDataAddCsActionManagerT(ICsActionManager callingCsActionManager) => SimpleIoc.Default.GetInstance<ICsDeviceDataAddCsActionManagerT>().WithT(callingCsActionManager);
+        public ICsDeviceDataChangeCsActionManagerT GetNewCsDeviceDataChangeCsActionManagerT(ICsActionManager callingCsActionManager) => SimpleIoc.Default.GetInstance<ICsDeviceDataChangeCsActionManagerT>().WithT(callingCsActionManager);
+        public ICsDeviceDataDeleteCsActionManagerT GetNewCsDeviceDataDeleteCsActionManagerT(ICsActionManager callingCsActionManager) => SimpleIoc.Default.GetInstance<ICsDeviceDataDeleteCsActionManagerT>().WithT(callingCsActionManager);
+        public ICsDeviceDataSyncRequestCsActionManagerT GetNewCsDeviceDataSyncRequestCsActionManagerT(ICsActionManager callingCsActionManager) => SimpleIoc.Default.GetInstance<ICsDeviceDataSyncRequestCsActionManagerT>().WithT(callingCsActionManager);
+        public ICsDevicePlatformCsActionManagerT GetNewCsDevicePlatformCsActionManagerT(ICsActionManager callingCsActionManager) => SimpleIoc.Default.GetInstance<ICsDevicePlatformCsActionManagerT>().WithT(callingCsActionManager);
+        public ICsDevicePlatformTypeCsActionManagerT GetNewCsDevicePlatformTypeCsActionManagerT(ICsActionManager callingCsActionManager) => SimpleIoc.Default.GetInstance<ICsDevicePlatformTypeCsActionManagerT>().WithT(callingCsActionManager);
+        public ICsLanguageCsActionManagerT GetNewCsLanguageCsActionManagerT(ICsActionManager callingCsActionManager) => SimpleIoc.Default.GetInstance<ICsLanguageCsActionManagerT>().WithT(callingCsActionManager);
+        public ICsMenuCsActionManagerT GetNewCsMenuCsActionManagerT(ICsActionManager callingCsActionManager) => SimpleIoc.Default.GetInstance<ICsMenuCsActionManagerT>().WithT(callingCsActionManager);
+        public ICsMfaProcessorCsActionManagerT GetNewCsMfaProcessorCsActionManagerT(ICsActionManager callingCsActionManager) => SimpleIoc.Default.GetInstance<ICsMfaProcessorCsActionManagerT>().WithT(callingCsActionManager);
+        public ICsRoleCsActionManagerT GetNewCsRoleCsActionManagerT(ICsActionManager callingCsActionManager) => SimpleIoc.Default.GetInstance<ICsRoleCsActionManagerT>().WithT(callingCsActionManager);
+        public ICsRoleCsConceptCsActionCsActionManagerT GetNewCsRoleCsConceptCsActionCsActionManagerT(ICsActionManager callingCsActionManager) => SimpleIoc.Default.GetInstance<ICsRoleCsConceptCsActionCsActionManagerT>().WithT(callingCsActionManager);
+        public ICsRoleMemberCsActionManagerT GetNewCsRoleMemberCsActionManagerT(ICsActionManager callingCsActionManager) => SimpleIoc.Default.GetInstance<ICsRoleMemberCsActionManagerT>().WithT(callingCsActionManager);
+        public ICsRoleTypeCsActionManagerT GetNewCsRoleTypeCsActionManagerT(ICsActionManager callingCsActionManager) => SimpleIoc.Default.GetInstance<ICsRoleTypeCsActionManagerT>().WithT(callingCsActionManager);
+        public ICsTimeZoneCsActionManagerT GetNewCsTimeZoneCsActionManagerT(ICsActionManager callingCsActionManager) => SimpleIoc.Default.GetInstance<ICsTimeZoneCsActionManagerT>().WithT(callingCsActionManager);
+        public ICsUserCsActionManagerT GetNewCsUserCsActionManagerT(ICsActionManager callingCsActionManager) => SimpleIoc.Default.GetInstance<ICsUserCsActionManagerT>().WithT(callingCsActionManager);
+        public ICsUserLoginRequestCsActionManagerT GetNewCsUserLoginRequestCsActionManagerT(ICsActionManager callingCsActionManager) => SimpleIoc.Default.GetInstance<ICsUserLoginRequestCsActionManagerT>().WithT(callingCsActionManager);
+        public ICsUserLoginResponseCsActionManagerT GetNewCsUserLoginResponseCsActionManagerT(ICsActionManager callingCsActionManager) => SimpleIoc.Default.GetInstance<ICsUserLoginResponseCsActionManagerT>().WithT(callingCsActionManager);
+        public ICsUserRegistrationRequestCsActionManagerT GetNewCsUserRegistrationRequestCsActionManagerT(ICsActionManager callingCsActionManager) => SimpleIoc.Default.GetInstance<ICsUserRegistrationRequestCsActionManagerT>().WithT(callingCsActionManager);
+        public ICsUserTypeCsActionManagerT GetNewCsUserTypeCsActionManagerT(ICsActionManager callingCsActionManager) => SimpleIoc.Default.GetInstance<ICsUserTypeCsActionManagerT>().WithT(callingCsActionManager);
+        public ICsValidationResultCsActionManagerT GetNewCsValidationResultCsActionManagerT(ICsActionManager callingCsActionManager) => SimpleIoc.Default.GetInstance<ICsValidationResultCsActionManagerT>().WithT(callingCsActionManager);
+        public ICsViewCsActionManagerT GetNewCsViewCsActionManagerT(ICsActionManager callingCsActionManager) => SimpleIoc.Default.GetInstance<ICsViewCsActionManagerT>().WithT(callingCsActionManager);
+        public ICsViewNavigationRequestCsActionManagerT GetNewCsViewNavigationRequestCsActionManagerT(ICsActionManager callingCsActionManager) => SimpleIoc.Default.GetInstance<ICsViewNavigationRequestCsActionManagerT>().WithT(callingCsActionManager);
+        public ICsViewSectionCsActionManagerT GetNewCsViewSectionCsActionManagerT(ICsActionManager callingCsActionManager) => SimpleIoc.Default.GetInstance<ICsViewSectionCsActionManagerT>().WithT(callingCsActionManager);
+        public ICsWksCsActionManagerT GetNewCsWksCsActionManagerT(ICsActionManager callingCsActionManager) => SimpleIoc.Default.GetInstance<ICsWksCsActionManagerT>().WithT(callingCsActionManager);
+        public ICsWksCsUserContextCsActionManagerT GetNewCsWksCsUserContextCsActionManagerT(ICsActionManager callingCsActionManager) => SimpleIoc.Default.GetInstance<ICsWksCsUserContextCsActionManagerT>().WithT(callingCsActionManager);
+        public IiOSDeviceCheckRequestCsActionManagerT GetNewiOSDeviceCheckRequestCsActionManagerT(ICsActionManager callingCsActionManager) => SimpleIoc.Default.GetInstance<IiOSDeviceCheckRequestCsActionManagerT>().WithT(callingCsActionManager);
         #endregion
     }
 }

@@ -88,9 +88,7 @@ namespace talretra.cs.core.net.Helpers
 			}
 			else
 			{
-				// Unlike the add path, this passes ignoreRelatedModels false explicitly, so
-				// related models are updated together with this record.
-				await CsConceptAspectTypeDataManager.UpdateModelAsync(csContext, CsConceptAspectType.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, csModel, createCsDeviceDataRecords, false, ignoreRelatedModels: false /*All must be updated*/);
+				await CsConceptAspectTypeDataManager.UpdateModelAsync(csContext, CsConceptAspectType.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, csModel, createCsDeviceDataRecords, false);
 			}
 			return csModel;
 		}
@@ -144,7 +142,7 @@ namespace talretra.cs.core.net.Helpers
 			}
 			else
 			{
-				await CsPlatformTypeDataManager.UpdateModelAsync(csContext, CsPlatformType.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, csModel, createCsDeviceDataRecords, false, ignoreRelatedModels: false /*All must be updated*/);
+				await CsPlatformTypeDataManager.UpdateModelAsync(csContext, CsPlatformType.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, csModel, createCsDeviceDataRecords, false);
 			}
 			return csModel;
 		}
@@ -196,7 +194,7 @@ namespace talretra.cs.core.net.Helpers
 			}
 			else
 			{
-				await CsDataRegionDataManager.UpdateModelAsync(csContext, CsDataRegion.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, csModel, createCsDeviceDataRecords, false, ignoreRelatedModels: false /*All must be updated*/);
+				await CsDataRegionDataManager.UpdateModelAsync(csContext, CsDataRegion.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, csModel, createCsDeviceDataRecords, false);
 			}
 			return csModel;
 		}
@@ -246,7 +244,7 @@ namespace talretra.cs.core.net.Helpers
 			}
 			else
 			{
-				await CsVersionMigrationDataManager.UpdateModelAsync(csContext, CsVersionMigration.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, csModel, createCsDeviceDataRecords, false, ignoreRelatedModels: false /*All must be updated*/);
+				await CsVersionMigrationDataManager.UpdateModelAsync(csContext, CsVersionMigration.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, csModel, createCsDeviceDataRecords, false);
 			}
 			return csModel;
 		}
@@ -302,7 +300,7 @@ namespace talretra.cs.core.net.Helpers
 			}
 			else
 			{
-				await CsPlatformDataManager.UpdateModelAsync(csContext, CsPlatform.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, csModel, createCsDeviceDataRecords, false, ignoreRelatedModels: false /*All must be updated*/);
+				await CsPlatformDataManager.UpdateModelAsync(csContext, CsPlatform.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, csModel, createCsDeviceDataRecords, false);
 			}
 			return csModel;
 		}
@@ -391,7 +389,7 @@ namespace talretra.cs.core.net.Helpers
 			}
 			else
 			{
-				await CsConceptAspectDataManager.UpdateModelAsync(csContext, CsConceptAspect.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, csModel, createCsDeviceDataRecords, false, ignoreRelatedModels: false /*All must be updated*/);
+				await CsConceptAspectDataManager.UpdateModelAsync(csContext, CsConceptAspect.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, csModel, createCsDeviceDataRecords, false);
 			}
 			return csModel;
 		}

@@ -85,7 +85,7 @@ namespace talretra.cs.core.net.Helpers
         }
 
         public async Task<T> GetNewAsync<T>(ICsContext csContext, CsEnums.CsDatabaseEnum persistenceCsDatabaseEnum, ICsModel parentCsModel,
-            ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer, Guid? id = null, String code = null)
+            ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer, Guid? Id = null, String Code = null)
         {
             T model = SimpleIoc.Default.GetInstanceWithoutCaching<T>();
 
@@ -97,7 +97,7 @@ namespace talretra.cs.core.net.Helpers
                 throw new CsBreakoutException("T does not conform to the ICsModel interface");
             }
 
-            csModel.Id = id == null ? Guid.NewGuid() : (Guid)id;
+            csModel.Id = Id == null ? Guid.NewGuid() : (Guid)Id;
             csModel.IsNew = true;
 
             if (csModel.CsConceptId.Equals(Guid.Empty))
@@ -109,7 +109,7 @@ namespace talretra.cs.core.net.Helpers
                 }
             }
 
-            await this.ApplyDefaultsAsync<T>(csContext, persistenceCsDatabaseEnum, csModel, existingCsPersistenceConnectionWrappersContainer, code, parentCsModel);
+            await this.ApplyDefaultsAsync<T>(csContext, persistenceCsDatabaseEnum, csModel, existingCsPersistenceConnectionWrappersContainer, Code, parentCsModel);
 
             return model;
         }
@@ -144,7 +144,7 @@ namespace talretra.cs.core.net.Helpers
 
                 // An existing database choice on the model is kept. Only None is replaced by the
                 // requested target.
-                if (csModel.PersistenceCsDatabaseEnum == CsEnums.CsDatabaseEnum.None)
+                if (csModel.PersistenceCsDatabaseEnum == CsEnums.CsDatabaseEnum.Empty)
                 {
                     csModel.PersistenceCsDatabaseEnum = persistenceCsDatabaseEnum;
                 }
@@ -311,6 +311,8 @@ namespace talretra.cs.core.net.Helpers
             csModel.LastModifiedDateTimeUTC = DateTime.UtcNow;
         }
 
+        public Task IndicateModificationAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer, ICsModel csModel) => IndicateModificationAsync<ICsModel>(csContext, existingCsPersistenceConnectionWrappersContainer, csModel);
+
         public async Task<ICsDeviceDataAdd> ConvertCsModelToCsDeviceDataAddAsync(ICsContext csContext, CsEnums.CsDatabaseEnum targetCsDatabaseEnum,
             ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer, ICsModel csModel)
         {
@@ -439,7 +441,7 @@ namespace talretra.cs.core.net.Helpers
         }
 
         /// <summary>
-        /// Converts imported text by declared type name; names must match these case labels
+        /// Converts imported text by declared type name; names (a leading "CsEnums." aside) must match these case labels
         /// exactly. TryParse failures are ignored and the type's default is returned, such as 0,
         /// false, DateTime.MinValue or the enum value 0. Number and date parsing uses the current
         /// culture.
@@ -448,7 +450,7 @@ namespace talretra.cs.core.net.Helpers
         {
             Object oValue = null;
 
-            switch (fieldDataTypeAsString)
+            switch (fieldDataTypeAsString?.Replace("CsEnums.", string.Empty))
             {
                 case "CsActionEnum":
                     Enum.TryParse(fieldValueAsString, out CsEnums.CsActionEnum valueCsActionEnum);
@@ -609,7 +611,7 @@ namespace talretra.cs.core.net.Helpers
             ICsDataManagerT<T> dataManager = SimpleIoc.Default.GetInstance<ICsDataManagerT<T>>();
             // Selects rows matching the given aspects only. Any match, including the model's own
             // stored row if the aspects select it, reports a violation.
-            CsDataQuery csDataQuery = new CsDataQuery(dataQueryTypeCsEnum: CsEnums.CsDataQueryTypeEnum.Select, csDataQueryAspects, csDataQuerySorts: null, csDataQueryGroupBYs: null);
+            CsDataQuery csDataQuery = new CsDataQuery(CsEnums.CsDataQueryTypeEnum.Select, csDataQueryAspects);
             List<T> queryResults = await dataManager.GetModelsByCsDataQueryAsync(csContext, persistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, csDataQuery);
             // A null result from the data manager counts as no violation.
             return (queryResults != null && queryResults.Any()) ? true : false;

@@ -65,7 +65,7 @@ namespace talretra.cs.core.net.Helpers
 
                 if (csServerConfiguration.IsAdditionalEncryptionEnabled)
                 {
-                    CsEncryptedData decryptedCsEncryptedData = await csContext.CsCryptionProvider.DecryptAsync(
+                    CsDecryptedData decryptedCsEncryptedData = await csContext.CsCryptionProvider.DecryptAsync(
                                                                                                                     csContext
                                                                                                                     , csRestString
                                                                                                                     );
@@ -124,7 +124,7 @@ namespace talretra.cs.core.net.Helpers
 
                 if (csServerConfiguration.IsAdditionalEncryptionEnabled)
                 {
-                    CsEncryptedData decryptedCsEncryptedData = await csContext.CsCryptionProvider.DecryptAsync(
+                    CsDecryptedData decryptedCsEncryptedData = await csContext.CsCryptionProvider.DecryptAsync(
                                                                                                                     csContext
                                                                                                                     , csRestString
                                                                                                                     );
@@ -166,7 +166,7 @@ namespace talretra.cs.core.net.Helpers
         public async Task<CsRestString> DecryptResponseStringAndReturnCsRestStringAsync(
                                                   ICsContext csContext
                                                   , ICsServerConfiguration csServerConfiguration
-                                                  , string responseString)
+                                                  , string encryptedString)
         {
             CsRestString result;
             try
@@ -174,9 +174,9 @@ namespace talretra.cs.core.net.Helpers
                 CsLogHelper.Log(CsLogTypeEnum.INFO, csContext.IsDebugging, ClassName, $"DecryptResponseStringAndReturnCsRestStringAsync", "ENTERED");
                 if (csServerConfiguration.IsAdditionalEncryptionEnabled)
                 {
-                    CsEncryptedData decryptedCsEncryptedData = await csServerConfiguration.CsCryptionProvider.DecryptAsync(
+                    CsDecryptedData decryptedCsEncryptedData = await csServerConfiguration.CsCryptionProvider.DecryptAsync(
                                                                                                                                 csContext
-                                                                                                                                , responseString
+                                                                                                                                , encryptedString
                                                                                                                                 );
                     result = JsonConvert.DeserializeObject<CsRestString>(
                                                                                 decryptedCsEncryptedData.GetDataArrayAsString(),
@@ -185,7 +185,7 @@ namespace talretra.cs.core.net.Helpers
                 else
                 {
                     result = JsonConvert.DeserializeObject<CsRestString>(
-                                                                                responseString,
+                                                                                encryptedString,
                                                                                 CsJsonSerializerSettings.SharedInstance);
                 }               
                 CsLogHelper.Log(CsLogTypeEnum.INFO, csContext.IsDebugging, ClassName, $"DecryptResponseStringAndReturnCsRestStringAsync", "SUCCESSFUL");

@@ -1,8 +1,7 @@
 using talretra.cs.core.net.Enums;
-using talretra.cs.core.net.Enums.CSEnums;
+using static talretra.cs.core.net.Enums.CsEnums;
 using talretra.cs.core.net.Helpers;
 using talretra.cs.core.net.Interfaces;
-using talretra.cs.core.net.Interfaces.Helpers;
 using talretra.cs.core.net.Models;
 using System;
 using System.Collections.Generic;
@@ -11,17 +10,17 @@ namespace talretra.cs.core.net.Helpers
 {
     public class CsRoleHelper
     {
-        private static CsRoleHelper _SharedCSRoleHelper;
+        private static CsRoleHelper _SharedCsRoleHelper;
         public static CsRoleHelper SharedInstance
         {
             get
             {
-                if (_SharedCSRoleHelper == null)
+                if (_SharedCsRoleHelper == null)
                 {
-                    _SharedCSRoleHelper = new CsRoleHelper();
+                    _SharedCsRoleHelper = new CsRoleHelper();
                 }
 
-                return _SharedCSRoleHelper;
+                return _SharedCsRoleHelper;
             }
         }
 
@@ -32,136 +31,136 @@ namespace talretra.cs.core.net.Helpers
         /// user with the aspect, the user without the aspect, Guid.Empty as the member with the
         /// aspect, and Guid.Empty without the aspect. All four queries run on every call.
         /// </summary>
-        public bool HasCSRolePermission(ICSContext csContext, ICSPersistenceConnectionWrappersContainer existingCSPersistenceConnectionWrappersContainer, ICSConcept csConcept, ICSConceptAspect csConceptAspect, CSActionEnum csActionEnum, string overridedCSActionName)
+        public async Task<bool> HasCsRolePermissionAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer, ICsConcept csConcept, ICsConceptAspect csConceptAspect, CsActionEnum csActionEnum, string overridedCsActionName)
         {
-            ICSUser loggedInUserAsCSUser = csContext.GetLoggedInCSUser(existingCSPersistenceConnectionWrappersContainer);
+            ICsUser loggedInUserAsCsUser = await csContext.GetLoggedInCsUserAsync(existingCsPersistenceConnectionWrappersContainer);
             // With no logged-in user, the id stays Guid.Empty, so the first two lookups match the
             // same members as the last two.
-            Guid loggedInCSUserId = Guid.Empty;
+            Guid loggedInCsUserId = Guid.Empty;
 
-            if (csContext.CSModelHelper.IsModelNotNullAndIdNotEmpty(loggedInUserAsCSUser))
+            if (csContext.CsModelHelper.IsModelNotNullAndIdNotEmpty(loggedInUserAsCsUser))
             {
-                loggedInCSUserId = loggedInUserAsCSUser.Id;
+                loggedInCsUserId = loggedInUserAsCsUser.Id;
             }
 
-            Boolean hasAccessGranted1 = QueryCSRolePermission(csContext, existingCSPersistenceConnectionWrappersContainer, csConcept, csConceptAspect, csActionEnum, overridedCSActionName, loggedInCSUserId, true);
-            Boolean hasAccessGranted2 = QueryCSRolePermission(csContext, existingCSPersistenceConnectionWrappersContainer, csConcept, null, csActionEnum, overridedCSActionName, loggedInCSUserId, true);
-            Boolean hasAccessGranted3 = QueryCSRolePermission(csContext, existingCSPersistenceConnectionWrappersContainer, csConcept, csConceptAspect, csActionEnum, overridedCSActionName, Guid.Empty, true);
-            Boolean hasAccessGranted4 = QueryCSRolePermission(csContext, existingCSPersistenceConnectionWrappersContainer, csConcept, null, csActionEnum, overridedCSActionName, Guid.Empty, true);
+            Boolean hasAccessGranted1 = await QueryCsRolePermissionAsync(csContext, existingCsPersistenceConnectionWrappersContainer, csConcept, csConceptAspect, csActionEnum, overridedCsActionName, loggedInCsUserId, true);
+            Boolean hasAccessGranted2 = await QueryCsRolePermissionAsync(csContext, existingCsPersistenceConnectionWrappersContainer, csConcept, null, csActionEnum, overridedCsActionName, loggedInCsUserId, true);
+            Boolean hasAccessGranted3 = await QueryCsRolePermissionAsync(csContext, existingCsPersistenceConnectionWrappersContainer, csConcept, csConceptAspect, csActionEnum, overridedCsActionName, Guid.Empty, true);
+            Boolean hasAccessGranted4 = await QueryCsRolePermissionAsync(csContext, existingCsPersistenceConnectionWrappersContainer, csConcept, null, csActionEnum, overridedCsActionName, Guid.Empty, true);
 
             return hasAccessGranted1 || hasAccessGranted2 || hasAccessGranted3 || hasAccessGranted4;
         }
 
         /// <summary>
-        /// Selects CSRoleCSConceptCSAction rows whose role has the given user as a member, whose
+        /// Selects CsRoleCsConceptCsAction rows whose role has the given user as a member, whose
         /// action code matches the enum, and whose concept, grant flag and overridden action name
         /// match the request.
         /// </summary>
-        private bool QueryCSRolePermission(ICSContext csContext, ICSPersistenceConnectionWrappersContainer existingCSPersistenceConnectionWrappersContainer, ICSConcept csConcept, ICSConceptAspect csConceptAspect, CSActionEnum csActionEnum, string overridedCSActionName, Guid csUserId, Boolean isAccessGranted)
+        private async Task<bool> QueryCsRolePermissionAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer, ICsConcept csConcept, ICsConceptAspect csConceptAspect, CsActionEnum csActionEnum, string overridedCsActionName, Guid csUserId, Boolean isAccessGranted)
         {
-            List<CSRoleCSConceptCSAction> results = null;
+            List<CsRoleCsConceptCsAction> results = null;
 
-            CSDataQueryTypeEnum dataQueryTypeEnum = CSDataQueryTypeEnum.Select;
-            List<ICSDataQueryJoin> joins = new List<ICSDataQueryJoin>();//joins
+            CsDataQueryTypeEnum dataQueryTypeEnum = CsDataQueryTypeEnum.Select;
+            List<ICsDataQueryJoin> joins = new List<ICsDataQueryJoin>();//joins
             {
-                //join CSRoleMember csRoleMember on currentModel.CSRoleId = csRoleMember.CSRoleId
+                //join CsRoleMember csRoleMember on currentModel.CsRoleId = csRoleMember.CsRoleId
                 String csRoleMemberJoinAlias = "csRoleMember";
-                List<ICSDataQueryAspect> csRoleMemberJoinAspects = new List<ICSDataQueryAspect>();
-                csRoleMemberJoinAspects.Add(new CSDataQueryAspect(
-                        cSDataQueryAspectTypeEnum: CSDataQueryAspectTypeEnum.Join,
-                        sourceIdentifier: "currentModel",
-                        sourceFieldName: "CSRoleId",
-                        cSDataQueryAspectComparisonOperatorEnum: CSDataQueryAspectComparisonOperatorEnum.Equals,
-                        targetValueTypeEnum: CSDataQueryAspectValueTypeEnum.QueryField,
-                        targetValueIdentifier: csRoleMemberJoinAlias,
-                        targetFieldName: "CSRoleId",
-                        targetFieldNameType: null
+                List<ICsDataQueryAspect> csRoleMemberJoinAspects = new List<ICsDataQueryAspect>();
+                csRoleMemberJoinAspects.Add(new CsDataQueryAspect(
+                        aspectType: CsDataQueryAspectTypeEnum.Join,
+                        aspectNamePreFix: "currentModel",
+                        aspectName: "CsRoleId",
+                        aspectComparisonOperator: CsDataQueryAspectComparisonOperatorEnum.Equals,
+                        aspectValueType: CsDataQueryAspectValueTypeEnum.QueryField,
+                        aspectValuePreFix: csRoleMemberJoinAlias,
+                        aspectValue: "CsRoleId",
+                        aspectValues: null
                         )
                 );
                 // The user filter sits in the join condition, so only role members with exactly
                 // this user id join. Rows for roles without such a member drop out of the inner
                 // join.
-                csRoleMemberJoinAspects.Add(new CSDataQueryAspect(
-                        cSDataQueryAspectTypeEnum: CSDataQueryAspectTypeEnum.Join,
-                        sourceIdentifier: csRoleMemberJoinAlias,
-                        sourceFieldName: "MemberCSUserId",
-                        cSDataQueryAspectComparisonOperatorEnum: CSDataQueryAspectComparisonOperatorEnum.Equals,
-                        targetValueTypeEnum: CSDataQueryAspectValueTypeEnum.LiteralValue,
-                        targetValueIdentifier: null,
-                        targetFieldName: csUserId,
-                        targetFieldNameType: null
+                csRoleMemberJoinAspects.Add(new CsDataQueryAspect(
+                        aspectType: CsDataQueryAspectTypeEnum.Join,
+                        aspectNamePreFix: csRoleMemberJoinAlias,
+                        aspectName: "MemberCsUserId",
+                        aspectComparisonOperator: CsDataQueryAspectComparisonOperatorEnum.Equals,
+                        aspectValueType: CsDataQueryAspectValueTypeEnum.LiteralValue,
+                        aspectValuePreFix: null,
+                        aspectValue: csUserId,
+                        aspectValues: null
                         )
                 );
-                joins.Add(new CSDataQueryJoin(cSDataQueryJoinTypeEnum: CSDataQueryJoinTypeEnum.Inner, CSRoleMember.DefaultTargetPersistenceCSDatabaseEnum, "CSRoleMember", csRoleMemberJoinAlias, csRoleMemberJoinAspects));
+                joins.Add(new CsDataQueryJoin(CsDataQueryJoinTypeEnum.Inner, CsRoleMember.StaticDefaultTargetPersistenceCsDatabaseEnum, "CsRoleMember", csRoleMemberJoinAlias, csRoleMemberJoinAspects));
             }
 
             {
-                //join CSAction csAction on csAction.Id = currentModel.ControlCSActionId
+                //join CsAction csAction on csAction.Id = currentModel.ControlCsActionId
                 String csActionJoinAlias = "csAction";
-                List<ICSDataQueryAspect> joinCSActionAspects = new List<ICSDataQueryAspect>();
+                List<ICsDataQueryAspect> joinCsActionAspects = new List<ICsDataQueryAspect>();
                 // The action is matched by Code against the enum member name. Renaming an enum
-                // member stops it matching existing CSAction rows.
-                joinCSActionAspects.Add(new CSDataQueryAspect(
-                        cSDataQueryAspectTypeEnum: CSDataQueryAspectTypeEnum.Join,
-                        sourceIdentifier: csActionJoinAlias,
-                        sourceFieldName: "Code",
-                        cSDataQueryAspectComparisonOperatorEnum: CSDataQueryAspectComparisonOperatorEnum.Equals,
-                        targetValueTypeEnum: CSDataQueryAspectValueTypeEnum.LiteralValue,
-                        targetValueIdentifier: null,
-                        targetFieldName: csActionEnum.ToString(),
-                        targetFieldNameType: null
+                // member stops it matching existing CsAction rows.
+                joinCsActionAspects.Add(new CsDataQueryAspect(
+                        aspectType: CsDataQueryAspectTypeEnum.Join,
+                        aspectNamePreFix: csActionJoinAlias,
+                        aspectName: "Code",
+                        aspectComparisonOperator: CsDataQueryAspectComparisonOperatorEnum.Equals,
+                        aspectValueType: CsDataQueryAspectValueTypeEnum.LiteralValue,
+                        aspectValuePreFix: null,
+                        aspectValue: csActionEnum.ToString(),
+                        aspectValues: null
                         )
                 );
-                joinCSActionAspects.Add(new CSDataQueryAspect(
-                cSDataQueryAspectTypeEnum: CSDataQueryAspectTypeEnum.Join,
-                sourceIdentifier: "currentModel",
-                sourceFieldName: "ControlCSActionId",
-                cSDataQueryAspectComparisonOperatorEnum: CSDataQueryAspectComparisonOperatorEnum.Equals,
-                targetValueTypeEnum: CSDataQueryAspectValueTypeEnum.QueryField,
-                targetValueIdentifier: csActionJoinAlias,
-                targetFieldName: "Id",
-                targetFieldNameType: null
+                joinCsActionAspects.Add(new CsDataQueryAspect(
+                aspectType: CsDataQueryAspectTypeEnum.Join,
+                aspectNamePreFix: "currentModel",
+                aspectName: "ControlCsActionId",
+                aspectComparisonOperator: CsDataQueryAspectComparisonOperatorEnum.Equals,
+                aspectValueType: CsDataQueryAspectValueTypeEnum.QueryField,
+                aspectValuePreFix: csActionJoinAlias,
+                aspectValue: "Id",
+                aspectValues: null
                 )
         );
-                joins.Add(new CSDataQueryJoin(cSDataQueryJoinTypeEnum: CSDataQueryJoinTypeEnum.Inner, CSAction.DefaultTargetPersistenceCSDatabaseEnum, "CSAction", csActionJoinAlias, joinCSActionAspects));
+                joins.Add(new CsDataQueryJoin(CsDataQueryJoinTypeEnum.Inner, CsAction.StaticDefaultTargetPersistenceCsDatabaseEnum, "CsAction", csActionJoinAlias, joinCsActionAspects));
             }
 
-            List<ICSDataQueryAspect> csDataQueryAspects = new List<ICSDataQueryAspect>();//where
+            List<ICsDataQueryAspect> csDataQueryAspects = new List<ICsDataQueryAspect>();//where
             {
-                csDataQueryAspects.Add(new CSDataQueryAspect(cSDataQueryAspectTypeEnum: CSDataQueryAspectTypeEnum.Select, sourceIdentifier: "currentModel", sourceFieldName: "*", cSDataQueryAspectComparisonOperatorEnum: CSDataQueryAspectComparisonOperatorEnum.None, CSDataQueryAspectValueTypeEnum.LiteralValue, null, null));
+                csDataQueryAspects.Add(new CsDataQueryAspect(aspectType: CsDataQueryAspectTypeEnum.Select, aspectNamePreFix: "currentModel", aspectName: "*", aspectComparisonOperator: CsDataQueryAspectComparisonOperatorEnum.None, CsDataQueryAspectValueTypeEnum.LiteralValue, null, null));
 
                 // When the context is limited to one role, only that role's rows can grant access.
-                if (csContext.RestrictToSpecificCSRole != null)
+                if (csContext.RestrictToSpecificCsRole != null)
                 {
-                    //csRoleCSConceptCSAction.CSRoleId = the specific specified role
-                    csDataQueryAspects.Add(new CSDataQueryAspect(cSDataQueryAspectTypeEnum: CSDataQueryAspectTypeEnum.Where, sourceIdentifier: "currentModel", sourceFieldName: "CSRoleId", cSDataQueryAspectComparisonOperatorEnum: CSDataQueryAspectComparisonOperatorEnum.Equals, targetValueTypeEnum: CSDataQueryAspectValueTypeEnum.LiteralValue, null, targetFieldName: csContext.RestrictToSpecificCSRole.Id, null));
+                    //csRoleCsConceptCsAction.CsRoleId = the specific specified role
+                    csDataQueryAspects.Add(new CsDataQueryAspect(aspectType: CsDataQueryAspectTypeEnum.Where, aspectNamePreFix: "currentModel", aspectName: "CsRoleId", aspectComparisonOperator: CsDataQueryAspectComparisonOperatorEnum.Equals, aspectValueType: CsDataQueryAspectValueTypeEnum.LiteralValue, null, aspectValue: csContext.RestrictToSpecificCsRole.Id, null));
                 }
 
-                //csRoleCSConceptCSAction.ControlCSConceptId = the requested concept.id
-                csDataQueryAspects.Add(new CSDataQueryAspect(cSDataQueryAspectTypeEnum: CSDataQueryAspectTypeEnum.Where, sourceIdentifier: "currentModel", sourceFieldName: "ControlCSConceptId", cSDataQueryAspectComparisonOperatorEnum: CSDataQueryAspectComparisonOperatorEnum.Equals, targetValueTypeEnum: CSDataQueryAspectValueTypeEnum.LiteralValue, null, targetFieldName: csConcept.Id, null));
+                //csRoleCsConceptCsAction.ControlCsConceptId = the requested concept.id
+                csDataQueryAspects.Add(new CsDataQueryAspect(aspectType: CsDataQueryAspectTypeEnum.Where, aspectNamePreFix: "currentModel", aspectName: "ControlCsConceptId", aspectComparisonOperator: CsDataQueryAspectComparisonOperatorEnum.Equals, aspectValueType: CsDataQueryAspectValueTypeEnum.LiteralValue, null, aspectValue: csConcept.Id, null));
 
-                //csRoleCSConceptCSAction.IsAccessGranted = requested IsAccessGranted
-                csDataQueryAspects.Add(new CSDataQueryAspect(cSDataQueryAspectTypeEnum: CSDataQueryAspectTypeEnum.Where, sourceIdentifier: "currentModel", sourceFieldName: "IsAccessGranted", cSDataQueryAspectComparisonOperatorEnum: CSDataQueryAspectComparisonOperatorEnum.Equals, targetValueTypeEnum: CSDataQueryAspectValueTypeEnum.LiteralValue, null, targetFieldName: isAccessGranted, null));
+                //csRoleCsConceptCsAction.IsAccessGranted = requested IsAccessGranted
+                csDataQueryAspects.Add(new CsDataQueryAspect(aspectType: CsDataQueryAspectTypeEnum.Where, aspectNamePreFix: "currentModel", aspectName: "IsAccessGranted", aspectComparisonOperator: CsDataQueryAspectComparisonOperatorEnum.Equals, aspectValueType: CsDataQueryAspectValueTypeEnum.LiteralValue, null, aspectValue: isAccessGranted, null));
 
-                //The "ControlOverridedCSActionName" may be null or an actual value
-                csDataQueryAspects.Add(new CSDataQueryAspect(cSDataQueryAspectTypeEnum: CSDataQueryAspectTypeEnum.Where, sourceIdentifier: "currentModel", sourceFieldName: "ControlOverridedCSActionName", cSDataQueryAspectComparisonOperatorEnum: CSDataQueryAspectComparisonOperatorEnum.Equals, targetValueTypeEnum: CSDataQueryAspectValueTypeEnum.LiteralValue, null, targetFieldName: overridedCSActionName, null));
+                //The "ControlOverridedCsActionName" may be null or an actual value
+                csDataQueryAspects.Add(new CsDataQueryAspect(aspectType: CsDataQueryAspectTypeEnum.Where, aspectNamePreFix: "currentModel", aspectName: "ControlOverridedCsActionName", aspectComparisonOperator: CsDataQueryAspectComparisonOperatorEnum.Equals, aspectValueType: CsDataQueryAspectValueTypeEnum.LiteralValue, null, aspectValue: overridedCsActionName, null));
 
 
             }
 
-            List<ICSDataQueryOrderByAspect> orderByAspects = new List<ICSDataQueryOrderByAspect>();
+            List<ICsDataQueryOrderByAspect> orderByAspects = new List<ICsDataQueryOrderByAspect>();
 
-            CSDataQuery searchCSDataQuery = new CSDataQuery(cSDataQueryTypeEnum: dataQueryTypeEnum,
-               cSDataQueryAspects: csDataQueryAspects,
-               joins: joins,
-               orderByAspects: orderByAspects
+            CsDataQuery searchCsDataQuery = new CsDataQuery(queryType: dataQueryTypeEnum,
+               csDataQueryAspects: csDataQueryAspects,
+               csDataQueryJoins: joins,
+               csDataQueryOrderByAspects: orderByAspects
                );
 
-            results = (List<CSRoleCSConceptCSAction>)csContext.CSModelHelper.CSRoleCSConceptCSActionDataManager.GetModelsByCSDataQuery(
+            results = await csContext.CsModelHelper.CsRoleCsConceptCsActionDataManager.GetModelsByCsDataQueryAsync(
                                        csContext: csContext,
-                                       searchCSDatabaseEnum: CSRoleCSConceptCSAction.DefaultTargetPersistenceCSDatabaseEnum,
-                                       existingCSPersistenceConnectionWrappersContainer: existingCSPersistenceConnectionWrappersContainer,
-                                       csDataQuery: searchCSDataQuery
+                                       persistenceCsDatabaseEnum: CsRoleCsConceptCsAction.StaticDefaultTargetPersistenceCsDatabaseEnum,
+                                       existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer,
+                                       csDataQuery: searchCsDataQuery
                                        );
 
             // A null result is treated as no permission.

@@ -1,7 +1,6 @@
 using talretra.cs.core.net.Enums;
 using talretra.cs.core.net.Models;
 using talretra.cs.core.net.Models.Helper;
-using talretra.cs.core.net.Service;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -35,7 +34,7 @@ namespace talretra.cs.core.net.Helpers
 
             try
             {
-                return JsonConvert.SerializeObject(serializableObject, new CSJsonSerializerSettings());                
+                return JsonConvert.SerializeObject(serializableObject, CsJsonSerializerSettings.SharedInstance);                
             }
             catch (Exception ex)
             {
@@ -54,10 +53,10 @@ namespace talretra.cs.core.net.Helpers
                 return Activator.CreateInstance<T>();
             }
 
-            T t = Activator.CreateInstance<T>();
+            T t = default(T);
             try
             {
-                t = JsonConvert.DeserializeObject<T>(data, new CSJsonSerializerSettings());
+                t = JsonConvert.DeserializeObject<T>(data, CsJsonSerializerSettings.SharedInstance);
             }
             catch (Exception ex)
             {

@@ -8,20 +8,20 @@ namespace talretra.cs.core.net.Helpers
     /// Always reports location as supported and available, and always returns the same fixed
     /// coordinates. No device or permission is ever consulted.
     /// </summary>
-    public class MockLocationHelper : ICSLocationHelper
+    public class MockLocationHelper : ICsLocationHelper
     {
         public bool IsLocationSupported => true;
         
-        public async Task<bool> IsLocationAvailableAsync(ICSContext csContext)
+        public async Task<bool> IsLocationAvailableAsync(ICsContext csContext)
         {
             return true;
         }
 
-        public async Task<CSLocation> ObtainLocationAsync(ICSContext csContext)
+        public async Task<CsLocation> ObtainLocationAsync(ICsContext csContext)
         {
             // A new object is built on each call, so a caller changing the result does not alter
             // later results.
-            var csLocation = new CSLocation
+            var csLocation = new CsLocation
             {
                 Latitude = -33.865984,
                 Longitude = 18.601715
@@ -33,7 +33,7 @@ namespace talretra.cs.core.net.Helpers
         /// <summary>
         /// Same result as ObtainLocationAsync, with no cached or last-known value.
         /// </summary>
-        public async Task<CSLocation> CurrentLocationAsync(ICSContext csContext)
+        public async Task<CsLocation> CurrentLocationAsync(ICsContext csContext)
         {
             return await ObtainLocationAsync(csContext);
         }

@@ -34,13 +34,13 @@ public interface ICsActionManagerT<T> : ICsActionManager, IDisposable
     /// <summary>
     /// Do not call this to update models, use AddModelAsync() or UpdateModelAsync() instead.
     /// </summary>
-    Task<T> GetModelTAsync(ICsContext csContext, Guid id, bool initSelectedAndUiProperties);
+    Task<T> GetModelTAsync(ICsContext csContext, Guid id, bool initSelectedAndUiProperties = false);
     Task<T> GetModelTAsync(ICsContext csContext, CsDatabaseEnum persistenceCsDatabaseEnum, Guid id, bool initSelectedAndUiProperties);
 
     /// <summary>
     /// Do not call this to update models, use AddModelAsync() or UpdateModelAsync() instead.
     /// </summary>
-    Task<T> GetModelTByCodeAsync(ICsContext csContext, string code, bool initSelectedAndUiProperties);
+    Task<T> GetModelTByCodeAsync(ICsContext csContext, string code, bool initSelectedAndUiProperties = false);
     Task<T> GetModelTByCodeAsync(ICsContext csContext, CsDatabaseEnum persistenceCsDatabaseEnum,
         string code, bool initSelectedAndUiProperties);
 

@@ -17,6 +17,10 @@ namespace talretra.cs.core.net.Interfaces
 
         CsActionContainer CurrentCsActionContainer { get; }
 
+        CsActionContainer NextCsActionContainer { get; set; }
+
+        bool IsProcessingNextCsActionContainer { get; set; }
+
         bool IsActionsVisible { get; }
 
         Task InitAsync(ICsContext csContext);
@@ -24,5 +28,7 @@ namespace talretra.cs.core.net.Interfaces
         Task<List<CsActionContainer>> GetCsActionContainersAsync(ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer);
 
         void PerformPlatformContainerSetups();
+
+        Task RunStateHasChangedAsync();
     }
 }

@@ -8,6 +8,7 @@ namespace talretra.cs.core.net.Interfaces
     /// </summary>
     public interface ICsApp : ICsModelT<ICsApp>
     {
+        Models.CsLanguage Selected_BaseCsLanguageId_CsLanguage { get; set; }
         string AppName { get; set; }
 
         Guid BaseCsLanguageId { get; set; }

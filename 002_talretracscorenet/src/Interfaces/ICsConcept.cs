@@ -1,11 +1,8 @@
 using System;
 using talretra.cs.core.net.Models.Helper;
 using System.Threading.Tasks;
-using talretra.cs.core.net.Models.Data;
 using talretra.cs.core.net.Helpers;
-using talretra.cs.core.net.Implementations;
 using Newtonsoft.Json;
-using talretra.cs.core.net.Helpers.StrongConceptProperty;
 using static talretra.cs.core.net.Enums.CsEnums;
 
 namespace talretra.cs.core.net.Interfaces
@@ -16,6 +13,7 @@ namespace talretra.cs.core.net.Interfaces
     /// </summary>
     public interface ICsConcept: ICsModelT<ICsConcept>, ICsModel
     {
+        Models.CsConcept Selected_ParentCsConceptId_CsConcept { get; set; }
         /// <summary>
         /// Database that models of this concept target when a caller gives none.
         /// </summary>

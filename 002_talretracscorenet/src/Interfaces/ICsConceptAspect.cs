@@ -1,11 +1,8 @@
 using System;
 using talretra.cs.core.net.Models.Helper;
 using System.Threading.Tasks;
-using talretra.cs.core.net.Models.Data;
 using talretra.cs.core.net.Helpers;
-using talretra.cs.core.net.Implementations;
 using Newtonsoft.Json;
-using talretra.cs.core.net.Helpers.StrongConceptProperty;
 using static talretra.cs.core.net.Enums.CsEnums;
 
 namespace talretra.cs.core.net.Interfaces
@@ -16,6 +13,10 @@ namespace talretra.cs.core.net.Interfaces
     /// </summary>
     public interface ICsConceptAspect : ICsModelT<ICsConceptAspect>, ICsModel
     {
+        Models.CsConcept Selected_RelatedCsConceptId_CsConcept { get; set; }
+        Models.CsConceptAspect Selected_RelatedCsConceptAspectId_CsConceptAspect { get; set; }
+        Models.CsConcept Selected_ParentCsConceptId_CsConcept { get; set; }
+        Models.CsConceptAspectType Selected_CsConceptAspectTypeId_CsConceptAspectType { get; set; }
         Guid ParentCsConceptId { get; set; }
         /// <summary>
         /// Links to the aspect type that decides how values are shown and checked.
@@ -50,6 +51,7 @@ namespace talretra.cs.core.net.Interfaces
         /// </summary>
         int MinValueLength { get; set; }
         int MaxValueLength { get; set; }
+        bool IsNullValueAllowed { get; set; }
         bool IsAspectInstructionsShownByDefault { get; set; }
         string AspectHelpText { get; set; }
         string AspectInstructions { get; set; }

@@ -1,11 +1,8 @@
 using System;
 using talretra.cs.core.net.Models.Helper;
 using System.Threading.Tasks;
-using talretra.cs.core.net.Models.Data;
 using talretra.cs.core.net.Helpers;
-using talretra.cs.core.net.Implementations;
 using Newtonsoft.Json;
-using talretra.cs.core.net.Helpers.StrongConceptProperty;
 using static talretra.cs.core.net.Enums.CsEnums;
 
 namespace talretra.cs.core.net.Interfaces

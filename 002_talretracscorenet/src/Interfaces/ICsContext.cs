@@ -92,6 +92,27 @@ namespace talretra.cs.core.net.Interfaces
         bool IsSdk { get; set; }
 
         /// <summary>
+        /// The signed-in user and workspace as the caller's context sets them.
+        /// </summary>
+        [JsonIgnore]
+        Guid LoggedInCsUserId { get; }
+        [JsonIgnore]
+        Guid LoggedInCsWksId { get; }
+        [JsonIgnore]
+        bool LoggedInCsWksIsDefaultForDataRegion { get; }
+
+        /// <summary>
+        /// Set by the context action manager when the context is created or taken from the cache.
+        /// </summary>
+        [JsonIgnore]
+        ICsCustomProperties CsCustomProperties { get; set; }
+        [JsonIgnore]
+        string OriginUrlCors { get; set; }
+
+        ICsHttpClientProvider CsHttpClientProvider { get; }
+        ICsActionManagerHelper CsActionManagerHelper { get; }
+
+        /// <summary>
         /// A shared connection, together with the auto-transaction switch, lets several operations
         /// run on one persistence connection.
         /// </summary>

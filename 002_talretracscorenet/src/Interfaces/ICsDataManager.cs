@@ -1,5 +1,4 @@
 using talretra.cs.core.net.Enums;
-using talretra.cs.core.net.Models.Data;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;

@@ -13,5 +13,12 @@ namespace talretra.cs.core.net.Interfaces
         List<ICsDataQueryAspect> CsDataQueryAspects { get; }
         List<ICsDataQueryJoin> CsDataQueryJoins { get; }
         List<ICsDataQueryOrderByAspect> CsDataQueryOrderByAspects { get; }
+        bool InitSelectedAndUiProperties { get; }
+
+        /// <summary>
+        /// Each adds to its list and returns the query, so a query can be built in one chain.
+        /// </summary>
+        ICsDataQuery AddCsDataQueryAspect(ICsDataQueryAspect csDataQueryAspect);
+        ICsDataQuery AddCsDataQueryJoin(ICsDataQueryJoin csDataQueryJoin);
     }
 }

@@ -4,6 +4,7 @@ namespace talretra.cs.core.net.Interfaces
 {
     public interface ICsDataSourceProvider : ICsModelT<ICsDataSourceProvider>
     {
+        Models.CsDataSourceProviderType Selected_CsDataSourceProviderTypeId_CsDataSourceProviderType { get; set; }
         /// <summary>
         /// Holds the Id of the provider type; the loader below resolves it to the full type record.
         /// </summary>

@@ -2,7 +2,13 @@ namespace talretra.cs.core.net.Interfaces
 {
     public interface ICsDevice : ICsModelT<ICsDevice>
     {
+        Models.CsUser Selected_BlockedByCsUserId_CsUser { get; set; }
         Guid CsPlatformId { get; set; }
+        /// <summary>
+        /// CsPlatformId under the CsDevicePlatform name the action managers use.
+        /// </summary>
+        Guid CsDevicePlatformId { get; set; }
+        Models.CsDevicePlatform Selected_CsDevicePlatformId_CsDevicePlatform { get; set; }
 
         string DeviceName { get; set; }
         string OperatingSystemName { get; set; }

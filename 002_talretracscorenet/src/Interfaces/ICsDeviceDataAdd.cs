@@ -5,6 +5,7 @@ namespace talretra.cs.core.net.Interfaces
 {
    public interface ICsDeviceDataAdd : ICsModelT<ICsDeviceDataAdd>, ICsDeviceDataSyncableModel, ICsAppModelT<ICsDeviceDataAdd>
    {
+		Models.CsConcept Selected_AddedCsConceptId_CsConcept { get; set; }
 
 		
 		/// <summary>

@@ -5,6 +5,7 @@ namespace talretra.cs.core.net.Interfaces
 {
    public interface ICsDeviceDataChange : ICsModelT<ICsDeviceDataChange>, ICsDeviceDataSyncableModel, ICsAppModelT<ICsDeviceDataChange>
    {
+      Models.CsConcept Selected_ChangedCsConceptId_CsConcept { get; set; }
 
       /// <summary>
       /// ChangedId is the Id of the changed record, and ChangedCsConceptId names its concept.

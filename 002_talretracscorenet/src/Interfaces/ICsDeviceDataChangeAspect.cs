@@ -5,6 +5,10 @@ namespace talretra.cs.core.net.Interfaces
 {
    public interface ICsDeviceDataChangeAspect: ICsModelT<ICsDeviceDataChangeAspect>, ICsDeviceDataSyncableModel, ICsAppModelT<ICsDeviceDataChangeAspect>
    {
+      Models.CsDeviceDataChange Selected_LastCsDeviceDataChangeId_CsDeviceDataChange { get; set; }
+      Models.CsDeviceDataChange Selected_CsDeviceDataChangeId_CsDeviceDataChange { get; set; }
+      Models.CsConcept Selected_ChangedCsConceptId_CsConcept { get; set; }
+      Models.CsConceptAspect Selected_ChangedAspectId_CsConceptAspect { get; set; }
 
       /// <summary>
       /// Ties this aspect-level change to its parent change record, which must exist for the link

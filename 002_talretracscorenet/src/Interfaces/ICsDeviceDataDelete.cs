@@ -5,6 +5,7 @@ namespace talretra.cs.core.net.Interfaces
 {
    public interface ICsDeviceDataDelete: ICsModelT<ICsDeviceDataDelete>, ICsDeviceDataSyncableModel, ICsAppModelT<ICsDeviceDataDelete>
    {
+      Models.CsConcept Selected_DeletedCsConceptId_CsConcept { get; set; }
       
       Guid DeletedId { get; set; }
       Guid DeletedCsConceptId { get; set; }

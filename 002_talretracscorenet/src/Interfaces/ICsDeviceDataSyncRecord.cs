@@ -8,6 +8,8 @@ namespace talretra.cs.core.net.Interfaces
    /// </summary>
    public interface ICsDeviceDataSyncRecord: ICsDatabaseEnumReTargetable
    {
+      Models.CsUser Selected_FilterCsUserId_CsUser { get; set; }
+      Models.CsDevice Selected_CsDeviceId_CsDevice { get; set; }
       talretra.cs.core.net.Enums.CsEnums.CsDeviceDataSyncDirectionEnum CsDeviceDataSyncDirectionEnum { get; set; }
       Guid CsDeviceId { get; set; }
       /// <summary>
@@ -15,6 +17,11 @@ namespace talretra.cs.core.net.Interfaces
       /// </summary>
       Guid? FilterCsWorkspaceId { get; set; }
       Guid? FilterCsUserId { get; set; }
+      /// <summary>
+      /// FilterCsWorkspaceId under the short Wks name the action managers use.
+      /// </summary>
+      Guid FilterCsWksId { get; set; }
+      Models.CsWks Selected_FilterCsWksId_CsWks { get; set; }
       Guid CreationCsDeviceCsValidationResultId { get; set; }
       Guid LastModifiedCsDeviceCsValidationResultId { get; set; }
 

@@ -7,6 +7,7 @@ namespace talretra.cs.core.net.Interfaces
    /// </summary>
    public interface ICsDeviceDataSyncRequest : ICsModelT<ICsDeviceDataSyncRequest>, ICsDeviceDataSyncRecord, ICsAppModelT<ICsDeviceDataSyncRequest>
    {
+		Models.CsConcept Selected_CsDeviceDataSyncRequestCsConceptId_CsConcept { get; set; }
 		
 		Guid CsDeviceDataSyncRequestCsConceptId { get; set; }
 

@@ -10,6 +10,7 @@ namespace talretra.cs.core.net.Interfaces
    /// </summary>
    public interface ICsDeviceDataSyncResponse : ICsModelT<ICsDeviceDataSyncResponse>, ICsDeviceDataSyncRecord, ICsAppModelT<ICsDeviceDataSyncResponse>
    {
+		Models.CsDeviceDataSyncRequest Selected_CsDeviceDataSyncRequestId_CsDeviceDataSyncRequest { get; set; }
 		[ServerIgnoreForPersistence]
 		[ClientIgnoreForPersistence]
 		List<talretra.cs.core.net.Models.CsDeviceDataSyncResponseItem> CsDeviceDataSyncResponseItems { get; set; }

@@ -7,6 +7,8 @@ namespace talretra.cs.core.net.Interfaces
    /// </summary>
    public interface ICsDeviceDataSyncResponseItem : ICsModelT<ICsDeviceDataSyncResponseItem>, ICsDeviceDataSyncRecord, ICsAppModelT<ICsDeviceDataSyncResponseItem>
    {
+		Models.CsConcept Selected_ItemCsConceptId_CsConcept { get; set; }
+		Models.CsDeviceDataSyncRequest Selected_CsDeviceDataSyncResponseId_CsDeviceDataSyncRequest { get; set; }
 		/// <summary>
 		/// IsDeliveredToClient records whether this item has reached the client.
 		/// </summary>

@@ -23,5 +23,13 @@ namespace talretra.cs.core.net.Interfaces
         Task SaveFileOfTAsync<T>(ICsContext csContext, string path, string fileName, T toSave);
         Task<T> GetSavedFileOfTAsync<T>(ICsContext csContext, string path, string fileName);
         Task DeleteFileOfTAsync<T>(ICsContext csContext, string path, string fileName);
+        /// <summary>
+        /// Context-free forms for the stored context key, which is read and written before any
+        /// context exists.
+        /// </summary>
+        string GetRootPath(string csSystemCode, bool isDebugging, talretra.cs.core.net.Enums.CsEnums.CsEnvironmentCodeEnum csEnvironmentCodeEnum);
+        Task<bool> CheckFileExistsAsync(string csSystemCode, bool isDebugging, string path, string fileName, ICsCustomProperties csCustomProperties);
+        Task SaveFileOfTAsync<T>(string csSystemCode, bool isDebugging, string path, string fileName, T toSave, ICsCustomProperties csCustomProperties);
+        Task<T> GetSavedFileOfTAsync<T>(string csSystemCode, bool isDebugging, string path, string fileName, ICsCustomProperties csCustomProperties);
     }
 }

@@ -1,5 +1,4 @@
 using talretra.cs.shared.net.Attributes;
-using talretra.cs.shared.net.Models;
 using talretra.cs.core.net.Models;
 using talretra.cs.core.net.Types;
 

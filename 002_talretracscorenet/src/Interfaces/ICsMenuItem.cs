@@ -1,6 +1,5 @@
 using talretra.cs.core.net.Enums;
 using talretra.cs.shared.net.Attributes;
-using talretra.cs.shared.net.Models;
 using talretra.cs.core.net.Models;
 using talretra.cs.core.net.Types;
 

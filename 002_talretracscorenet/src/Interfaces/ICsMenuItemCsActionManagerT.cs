@@ -1,7 +1,6 @@
 using talretra.cs.core.net.Enums;
 using talretra.cs.core.net.Models;
 using talretra.cs.core.net.Types;
-using talretra.cs.shared.net.Models;
 
 namespace talretra.cs.core.net.Interfaces
 {

@@ -1,3 +1,7 @@
+using talretra.cs.core.net.Enums;
+using talretra.cs.core.net.Types;
+using talretra.cs.shared.net.Attributes;
+
 namespace talretra.cs.core.net.Interfaces;
 
 /// <summary>

@@ -1,3 +1,6 @@
+using talretra.cs.core.net.Enums;
+using talretra.cs.core.net.Types;
+
 namespace talretra.cs.core.net.Interfaces;
 
 /// <summary>

@@ -96,6 +96,26 @@ namespace talretra.cs.core.net.Interfaces
         string UiTitle { get; set; }
 
         /// <summary>
+        /// Name of the model's runtime class.
+        /// </summary>
+        [JsonIgnore, ServerIgnoreForPersistence, ClientIgnoreForPersistence]
+        string ClassName { get; }
+
+        /// <summary>
+        /// List display fields, filled by the action manager's UpdateUiPropertiesAsync.
+        /// </summary>
+        [JsonIgnore, ServerIgnoreForPersistence, ClientIgnoreForPersistence]
+        string UiListName { get; set; }
+        [JsonIgnore, ServerIgnoreForPersistence, ClientIgnoreForPersistence]
+        string UiListGroupName { get; set; }
+        [JsonIgnore, ServerIgnoreForPersistence, ClientIgnoreForPersistence]
+        string UiListImageUrl { get; set; }
+        [JsonIgnore, ServerIgnoreForPersistence, ClientIgnoreForPersistence]
+        string UiListHeading { get; set; }
+        [JsonIgnore, ServerIgnoreForPersistence, ClientIgnoreForPersistence]
+        string UiListDescription { get; set; }
+
+        /// <summary>
         /// UTC.
         /// </summary>
         DateTime CreationDateTimeUTC { get; set; }
@@ -104,6 +124,14 @@ namespace talretra.cs.core.net.Interfaces
         /// UTC.
         /// </summary>
         DateTime LastModifiedDateTimeUTC { get; set; }
+
+        /// <summary>
+        /// CreationDateTimeUTC and LastModifiedDateTimeUTC under the names the action managers use.
+        /// </summary>
+        [JsonIgnore, ServerIgnoreForPersistence, ClientIgnoreForPersistence]
+        DateTime CreationDateTimeUtc { get; set; }
+        [JsonIgnore, ServerIgnoreForPersistence, ClientIgnoreForPersistence]
+        DateTime LastModifiedDateTimeUtc { get; set; }
         /// <summary>
         /// Raised when a property changes, for UI binding.
         /// </summary>
@@ -125,6 +153,11 @@ namespace talretra.cs.core.net.Interfaces
         Task<string> GetUiListNameAsync(ICsContext csContext,ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer);
         Task<string> GetUiListDescriptionAsync(ICsContext csContext,ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer);
         Task<ICsConcept> SelectedCsConceptAsync(ICsContext csContext,ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer);
+        /// <summary>
+        /// The concept the action managers load for CsConceptId; the same cache SelectedCsConceptAsync reads.
+        /// </summary>
+        [ServerIgnoreForPersistence,ClientIgnoreForPersistence]
+        Models.CsConcept Selected_CsConceptId_CsConcept { get; set; }
 
         Task<ICsValidationResult> SelectedCreationCsDeviceCsValidationResultAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer);
 

@@ -71,6 +71,44 @@ namespace talretra.cs.core.net.Interfaces
         ICsDataManagerT<CsRoleMember> CsRoleMemberDataManager { get; }
         ICsDataManagerT<CsRoleCsConceptCsAction> CsRoleCsConceptCsActionDataManager { get; }
         /// <summary>
+        /// One factory per action manager kind: hands back the caller's registered manager of that kind,
+        /// tied to the calling manager through WithT.
+        /// </summary>
+        ICsActionCsActionManagerT GetNewCsActionCsActionManagerT(ICsActionManager callingCsActionManager);
+        ICsAppCsActionManagerT GetNewCsAppCsActionManagerT(ICsActionManager callingCsActionManager);
+        ICsConceptAspectCsActionManagerT GetNewCsConceptAspectCsActionManagerT(ICsActionManager callingCsActionManager);
+        ICsConceptAspectTypeCsActionManagerT GetNewCsConceptAspectTypeCsActionManagerT(ICsActionManager callingCsActionManager);
+        ICsConceptCsActionManagerT GetNewCsConceptCsActionManagerT(ICsActionManager callingCsActionManager);
+        ICsDataRegionCsActionManagerT GetNewCsDataRegionCsActionManagerT(ICsActionManager callingCsActionManager);
+        ICsDataSourceProviderTypeCsActionManagerT GetNewCsDataSourceProviderTypeCsActionManagerT(ICsActionManager callingCsActionManager);
+        ICsDeviceCsActionManagerT GetNewCsDeviceCsActionManagerT(ICsActionManager callingCsActionManager);
+        ICsDeviceDataAddCsActionManagerT GetNewCsDeviceDataAddCsActionManagerT(ICsActionManager callingCsActionManager);
+        ICsDeviceDataChangeCsActionManagerT GetNewCsDeviceDataChangeCsActionManagerT(ICsActionManager callingCsActionManager);
+        ICsDeviceDataDeleteCsActionManagerT GetNewCsDeviceDataDeleteCsActionManagerT(ICsActionManager callingCsActionManager);
+        ICsDeviceDataSyncRequestCsActionManagerT GetNewCsDeviceDataSyncRequestCsActionManagerT(ICsActionManager callingCsActionManager);
+        ICsDevicePlatformCsActionManagerT GetNewCsDevicePlatformCsActionManagerT(ICsActionManager callingCsActionManager);
+        ICsDevicePlatformTypeCsActionManagerT GetNewCsDevicePlatformTypeCsActionManagerT(ICsActionManager callingCsActionManager);
+        ICsLanguageCsActionManagerT GetNewCsLanguageCsActionManagerT(ICsActionManager callingCsActionManager);
+        ICsMenuCsActionManagerT GetNewCsMenuCsActionManagerT(ICsActionManager callingCsActionManager);
+        ICsMfaProcessorCsActionManagerT GetNewCsMfaProcessorCsActionManagerT(ICsActionManager callingCsActionManager);
+        ICsRoleCsActionManagerT GetNewCsRoleCsActionManagerT(ICsActionManager callingCsActionManager);
+        ICsRoleCsConceptCsActionCsActionManagerT GetNewCsRoleCsConceptCsActionCsActionManagerT(ICsActionManager callingCsActionManager);
+        ICsRoleMemberCsActionManagerT GetNewCsRoleMemberCsActionManagerT(ICsActionManager callingCsActionManager);
+        ICsRoleTypeCsActionManagerT GetNewCsRoleTypeCsActionManagerT(ICsActionManager callingCsActionManager);
+        ICsTimeZoneCsActionManagerT GetNewCsTimeZoneCsActionManagerT(ICsActionManager callingCsActionManager);
+        ICsUserCsActionManagerT GetNewCsUserCsActionManagerT(ICsActionManager callingCsActionManager);
+        ICsUserLoginRequestCsActionManagerT GetNewCsUserLoginRequestCsActionManagerT(ICsActionManager callingCsActionManager);
+        ICsUserLoginResponseCsActionManagerT GetNewCsUserLoginResponseCsActionManagerT(ICsActionManager callingCsActionManager);
+        ICsUserRegistrationRequestCsActionManagerT GetNewCsUserRegistrationRequestCsActionManagerT(ICsActionManager callingCsActionManager);
+        ICsUserTypeCsActionManagerT GetNewCsUserTypeCsActionManagerT(ICsActionManager callingCsActionManager);
+        ICsValidationResultCsActionManagerT GetNewCsValidationResultCsActionManagerT(ICsActionManager callingCsActionManager);
+        ICsViewCsActionManagerT GetNewCsViewCsActionManagerT(ICsActionManager callingCsActionManager);
+        ICsViewNavigationRequestCsActionManagerT GetNewCsViewNavigationRequestCsActionManagerT(ICsActionManager callingCsActionManager);
+        ICsViewSectionCsActionManagerT GetNewCsViewSectionCsActionManagerT(ICsActionManager callingCsActionManager);
+        ICsWksCsActionManagerT GetNewCsWksCsActionManagerT(ICsActionManager callingCsActionManager);
+        ICsWksCsUserContextCsActionManagerT GetNewCsWksCsUserContextCsActionManagerT(ICsActionManager callingCsActionManager);
+        IiOSDeviceCheckRequestCsActionManagerT GetNewiOSDeviceCheckRequestCsActionManagerT(ICsActionManager callingCsActionManager);
+        /// <summary>
         /// Takes the target database and an existing container. The returned bool reports the
         /// outcome and is not an exception, so callers must check it.
         /// </summary>
@@ -100,7 +138,7 @@ namespace talretra.cs.core.net.Interfaces
         /// Both id and code are optional. Passing null leaves them to the implementation's
         /// defaults. parentCsModel is required by position but is typed as a plain model.
         /// </summary>
-        Task<T> GetNewAsync<T>(ICsContext csContext, CsEnums.CsDatabaseEnum persistenceCsDatabaseEnum, ICsModel parentCsModel, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer, Guid? id = null, string code = null);
+        Task<T> GetNewAsync<T>(ICsContext csContext, CsEnums.CsDatabaseEnum persistenceCsDatabaseEnum, ICsModel parentCsModel, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer, Guid? Id = null, string Code = null);
         /// <summary>
         /// Same inputs as GetNewAsync. The result is wrapped as ICsModelT&lt;T&gt; instead of being
         /// returned as a bare T.
@@ -110,6 +148,7 @@ namespace talretra.cs.core.net.Interfaces
         /// This method takes no database enum, unlike ApplyDefaultsAsync and GetNewAsync.
         /// </summary>
         Task IndicateModificationAsync<T>(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer, ICsModel csModel);
+        Task IndicateModificationAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer, ICsModel csModel);
         /// <summary>
         /// The order of the optional parameters differs from GetNewAsync. Here code comes before
         /// parentCsModel, and both default to null. Positional callers must not assume the two

@@ -10,6 +10,11 @@ namespace talretra.cs.core.net.Interfaces
     public interface ICsRole : ICsModelT<ICsRole>, ICsAppModelT<ICsRole>
     {
         public Guid CsWorkspaceId { get; set; }
+        /// <summary>
+        /// CsWorkspaceId under the short Wks name the action managers use.
+        /// </summary>
+        public Guid CsWksId { get; set; }
+        public Models.CsWks Selected_CsWksId_CsWks { get; set; }
         public Guid CsRoleTypeId { get; set; }
         /// <summary>
         /// Null marks a top-level role.
@@ -17,6 +22,7 @@ namespace talretra.cs.core.net.Interfaces
         public Guid? ParentCsRoleId { get; set; }
         public string RoleName { get; set; }
         public bool IsActive { get; set; }
+        public bool IsUiSelectable { get; set; }
 
         Task<ICsWorkspace> Selected_CsWorkspaceId_CsWorkspaceAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer);
         Task<ICsRoleType> Selected_CsRoleTypeId_CsRoleTypeAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer);

@@ -16,6 +16,7 @@ namespace talretra.cs.core.net.Interfaces
         /// </summary>
         public Guid? MemberCsUserId { get; set; }
         public bool IsAccessGranted { get; set; }
+        public string SearchMemberCsUserEmailAddress { get; set; }
 
         Task<ICsRole> Selected_CsRoleId_CsRoleAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer);
         Task<ICsUser> Selected_MemberCsUserId_CsUserAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer);

@@ -18,7 +18,7 @@ namespace talretra.cs.core.net.Interfaces
         /// <summary>
         /// Controls whether this role type is offered for users to pick in the UI.
         /// </summary>
-        public bool IsUISelectable { get; set; }
+        public bool IsUiSelectable { get; set; }
 
         /// <summary>
         /// Every flag comes in as text and is parsed when the record is filled.

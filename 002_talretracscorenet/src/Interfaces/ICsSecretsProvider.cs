@@ -1,3 +1,5 @@
+using talretra.cs.core.net.Enums;
+
 namespace talretra.cs.core.net.Interfaces;
 
 /// <summary>

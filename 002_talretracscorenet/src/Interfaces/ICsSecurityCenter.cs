@@ -1,3 +1,5 @@
+using talretra.cs.shared.net.Attributes;
+
 namespace talretra.cs.core.net.Interfaces;
 
 /// <summary>

@@ -1,9 +1,6 @@
 using talretra.cs.core.net.Enums;
 using talretra.cs.core.net.Models.Helper;
-using shim=talretra.cs.core.net.Models.Helper.CsShim;
-using talretra.cs.core.net.Types.Helper;
 using System.Threading.Tasks;
-using talretra.cs.shared.net.Enums;
 
 namespace talretra.cs.core.net.Interfaces
 {

@@ -1,7 +1,6 @@
 using talretra.cs.core.net.Helpers;
 using talretra.cs.core.net.Models;
 using talretra.cs.core.net.Types;
-using shim = talretra.cs.core.net.Models.Helper.CsShim;
 using talretra.cs.shared.net.Attributes;
 
 namespace talretra.cs.core.net.Interfaces

@@ -1,5 +1,6 @@
 using System;
 using System.Threading.Tasks;
+using talretra.cs.core.net.Models;
 using talretra.cs.core.net.Models.Helper;
 using Newtonsoft.Json;
 
@@ -34,6 +35,10 @@ namespace talretra.cs.core.net.Interfaces
         /// and not locked out.
         /// </summary>
         public bool IsBlocked { get; set; }
+        public Guid CsTimeZoneId { get; set; }
+        public Guid CsUserRegistrationRequestId { get; set; }
+        CsTimeZone Selected_CsTimeZoneId_CsTimeZone { get; set; }
+        CsUserRegistrationRequest Selected_CsUserRegistrationRequestId_CsUserRegistrationRequest { get; set; }
 
         Task<ICsUserType> Selected_CsUserTypeId_CsUserTypeAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer);
         /// <summary>

@@ -3,7 +3,6 @@ using talretra.cs.core.net.Models;
 using System;
 using System.Threading.Tasks;
 using kr=talretra.cs.core.net.Enums.CsEnums.CsDatabaseEnum;
-using talretra.cs.shared.net.Models;
 using csWksCsUserContext=talretra.cs.core.net.Models.CsWksCsUserContext;
 using csActionContainer=talretra.cs.core.net.Models.Helper.CsActionContainer;
 using talretra.cs.core.net.Enums;

@@ -4,7 +4,6 @@ using talretra.cs.core.net.Models.Helper;
 using System;
 using System.Threading.Tasks;
 using kr=talretra.cs.core.net.Enums.CsEnums.CsDatabaseEnum;
-using talretra.cs.core.net.Types.Helper;
 
 namespace talretra.cs.core.net.Interfaces
 {

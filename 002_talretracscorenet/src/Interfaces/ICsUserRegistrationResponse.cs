@@ -1,5 +1,4 @@
 using talretra.cs.core.net.Enums;
-using talretra.cs.core.net.Interfaces.FilteredDataProvider;
 using talretra.cs.core.net.Models.Helper;
 using System;
 using System.Threading.Tasks;

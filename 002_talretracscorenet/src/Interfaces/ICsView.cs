@@ -1,5 +1,4 @@
 using talretra.cs.core.net.Enums;
-using talretra.cs.core.net.Interfaces.FilteredDataProvider;
 using talretra.cs.core.net.Models.Helper;
 using System;
 using System.Threading.Tasks;
@@ -24,6 +23,15 @@ namespace talretra.cs.core.net.Interfaces
         /// Marks the view shown first in the app.
         /// </summary>
         bool IsInitialView { get; set; }
+        CsEnums.CsUiMaxWidthEnum CsUiMaxWidthEnum { get; set; }
+        bool IsPreGeneratedView { get; set; }
+        bool IsDynamicView { get; set; }
+        bool IsPostLoginView { get; set; }
+        bool IsAppBarAvailable { get; set; }
+        bool IsAppMenuAvailable { get; set; }
+        bool IsLoginRequiredToAccess { get; set; }
+        bool IsActive { get; set; }
+        string AppViewBackgroundImageUrl { get; set; }
 
         /// <summary>
         /// The primary concept is passed by code; an empty code leaves the view unbound.

@@ -1,4 +1,3 @@
-using talretra.cs.core.net.Classes;
 using talretra.cs.core.net.Enums;
 using talretra.cs.core.net.Models;
 using talretra.cs.core.net.Types;

@@ -1,5 +1,4 @@
 using talretra.cs.core.net.Enums;
-using talretra.cs.core.net.Interfaces.FilteredDataProvider;
 using talretra.cs.core.net.Models.Helper;
 using System;
 using System.Threading.Tasks;
@@ -26,6 +25,11 @@ namespace talretra.cs.core.net.Interfaces
         Task<ICsConceptAspect> Selected_FilterAppViewSectionCsConceptAspect_CsConceptAspectAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer);
 
         string AppViewSectionName { get; set; }
+        int ViewSectionOrder { get; set; }
+        bool IsActive { get; set; }
+        bool IsMultiSelectionEnabled { get; set; }
+        string LayoutCsViewSectionRelationTClassName { get; set; }
+        string FilterCsDataManagerCsDataQueryKey { get; set; }
 
         /// <summary>
         /// The view, concept and filter aspect are all passed by code strings.

@@ -1,5 +1,5 @@
 using talretra.cs.core.net.Enums;
-using talretra.cs.core.net.Interfaces.FilteredDataProvider;
+using talretra.cs.core.net.Models;
 using talretra.cs.core.net.Models.Helper;
 using System;
 using System.Threading.Tasks;
@@ -21,6 +21,14 @@ namespace talretra.cs.core.net.Interfaces
         /// Sort position of the field among the section's aspects.
         /// </summary>
         int AppViewSectionAspectOrder { get; set; }
+        Guid CsActionId { get; set; }
+        bool IsShownOnView { get; set; }
+        bool IsShownOnRelationView { get; set; }
+        bool IsCsActionButtonVisible { get; set; }
+        int AppViewSectionAspectColumnNo { get; set; }
+        bool IsActive { get; set; }
+        string OverridedCsActionName { get; set; }
+        CsAction Selected_CsActionId_CsAction { get; set; }
 
         /// <summary>
         /// The order arrives as a string and is parsed during population.

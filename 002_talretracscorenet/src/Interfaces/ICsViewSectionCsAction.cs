@@ -1,5 +1,4 @@
 using talretra.cs.core.net.Enums;
-using talretra.cs.core.net.Interfaces.FilteredDataProvider;
 using talretra.cs.core.net.Models.Helper;
 using System;
 using System.Threading.Tasks;
@@ -29,6 +28,7 @@ namespace talretra.cs.core.net.Interfaces
         /// Text shown in place of the action's own name, when it is set.
         /// </summary>
         string OverridedCsActionName { get; set; }
+        bool IsActive { get; set; }
 
         /// <summary>
         /// The parameter order differs from the property order here, so pass arguments by name.

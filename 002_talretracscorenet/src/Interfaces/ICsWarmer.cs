@@ -8,6 +8,7 @@ namespace talretra.cs.core.net.Interfaces
     /// </summary>
     public interface ICsWarmer : ICsModelT<ICsWarmer>, ICsModel
     {
+        string WarmerName { get; set; }
         Task PopulateFromStringValuesAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer, DateTime utcNow, string IsNewAsString, string IdAsString = "", string CodeAsString = "", string IntegrationCodeAsString = "", string CsConceptCodeAsString = "", string PersistenceCsDatabaseEnumAsString = "", string CreationDateTimeUTCAsString = "", string LastModifiedDateTimeUTCAsString = "");
     }
 }

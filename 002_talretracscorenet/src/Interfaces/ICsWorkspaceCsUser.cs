@@ -1,6 +1,5 @@
 using talretra.cs.core.net.Attributes;
 using talretra.cs.core.net.Enums;
-using talretra.cs.core.net.Interfaces.FilteredDataProvider;
 using talretra.cs.core.net.Models.Helper;
 using Newtonsoft.Json;
 using System;

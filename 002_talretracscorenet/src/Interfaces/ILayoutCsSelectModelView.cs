@@ -1,8 +1,6 @@
 using talretra.cs.core.net.Enums;
 using talretra.cs.core.net.Models;
 using talretra.cs.core.net.Models.Helper;
-using talretra.cs.core.net.Models.Results;
-using talretra.cs.core.net.Providers.Persistence;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 

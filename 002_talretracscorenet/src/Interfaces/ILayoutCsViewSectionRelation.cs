@@ -3,12 +3,12 @@ namespace talretra.cs.core.net.Interfaces
     /// <summary>
     /// Section showing models related to a parent model.
     /// </summary>
-    public interface ILayoutCsViewSectionRelation : ICSActionableContainer, ICSActionable
+    public interface ILayoutCsViewSectionRelation : ICsActionableContainer, ICsActionable
     {
-        ICSMultipleViewModel CSViewModel { get; }
+        ICsMultipleViewModel CsViewModel { get; }
         /// <summary>
         /// Parent model whose related models are shown.
         /// </summary>
-        ICSModel ParentCSModel { get; set; }
+        ICsModel ParentCsModel { get; set; }
     }
 }

@@ -1,4 +1,3 @@
-using talretra.cs.core.net.Providers.Persistence;
 
 namespace talretra.cs.core.net.Interfaces
 {

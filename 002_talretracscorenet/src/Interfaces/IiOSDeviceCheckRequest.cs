@@ -1,7 +1,6 @@
 using talretra.cs.core.net.Enums;
 using talretra.cs.core.net.Models;
 using talretra.cs.core.net.Providers;
-using talretra.cs.core.net.Providers.Persistence;
 using talretra.cs.shared.net.Attributes;
 
 namespace talretra.cs.core.net.Interfaces

@@ -1,9 +1,7 @@
 using talretra.cs.core.net.Enums;
 using talretra.cs.core.net.Models;
 using talretra.cs.core.net.Models.Helper;
-using talretra.cs.core.net.Providers.Persistence;
 using talretra.cs.core.net.Types;
-using talretra.cs.shared.net.Enums;
 using Microsoft.VisualBasic;
 using System;
 using System.Threading.Tasks;

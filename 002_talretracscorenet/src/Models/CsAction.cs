@@ -3,8 +3,6 @@ using System.ComponentModel.DataAnnotations;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using FluentValidation.Results;
-using talretra.cs.core.net.CRUDQueries;
-using talretra.cs.core.net.Models.ValidatingT;
 using talretra.cs.core.net.Interfaces;
 using talretra.cs.core.net.Models.Helper;
 using talretra.cs.core.net.Helpers;
@@ -12,18 +10,10 @@ using talretra.cs.core.net.Enums;
 using static talretra.cs.core.net.Enums.CsEnums;
 using talretra.cs.core.net.Extensions;
 using talretra.cs.core.net.Attributes;
-using talretra.cs.core.net.CRUDQueries.HandlingT;
-using talretra.cs.core.net.CRUDQueries.HandlingT.CommandT;
-using talretra.cs.core.net.CRUDQueries.HandlingT.QueryT;
-using ModernHttpClient;
-using Microsoft.Extensions.DependencyInjection;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Linq.Expressions;
-using MediatR;
 using GalaSoft.MvvmLight.Messaging;
-using talretra.cs.core.net.Delegates;
-using talretra.cs.core.net.Models.Interfaces;
 #nullable enable
 namespace talretra.cs.core.net.Models
 {
@@ -156,7 +146,7 @@ namespace talretra.cs.core.net.Models
 
             var localActionName = string.Empty;
             var localCsConceptCode = string.Empty;
-            var localPersistenceCsDatabaseEnum = CsDatabaseEnum.EMPTY ;
+            var localPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty ;
             var localActionIconName = string.Empty;
             var localIsUIReadonly = false ;
             var localIsPopupRequired = false ;
@@ -172,50 +162,50 @@ namespace talretra.cs.core.net.Models
                 switch (localCsDataImportTableRowField.FieldNameAsString)
                 {
                     case "Id":
-                        // Each read passes throwExceptionIfTypeMismatch: true, so a value of the
+                        // Each read passes throwErrorOnMissingType: true, so a value of the
                         // wrong type stops the whole import instead of being skipped.
-                        localId = (Guid)localCsDataImportTableRowField.GetValueTyped(csContext: csContext, throwExceptionIfTypeMismatch: true, returnTypeAsString: "Guid");
+                        localId = (Guid)localCsDataImportTableRowField.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "Guid");
                         break;
                     case "Code":
-                        localCode = (String)localCsDataImportTableRowField.GetValueTyped(csContext: csContext, throwExceptionIfTypeMismatch: true, returnTypeAsString: "string");
+                        localCode = (String)localCsDataImportTableRowField.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string");
                         break;
                     case "IntegrationCode":
-                        localIntegrationCode = (String)localCsDataImportTableRowField.GetValueTyped(csContext: csContext, throwExceptionIfTypeMismatch: true, returnTypeAsString: "string");
+                        localIntegrationCode = (String)localCsDataImportTableRowField.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string");
                         break;
 
                     case "ActionName":
-                        localActionName = (String)localCsDataImportTableRowField.GetValueTyped(csContext: csContext, throwExceptionIfTypeMismatch: true, returnTypeAsString: "string");
+                        localActionName = (String)localCsDataImportTableRowField.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string");
                         break;
 
                     // The row carries the concept's code, not its Id. The code is turned into an
                     // Id after the loop.
                     case "CsConceptCode":
-                        localCsConceptCode = (String)localCsDataImportTableRowField.GetValueTyped(csContext: csContext, throwExceptionIfTypeMismatch: true, returnTypeAsString: "string");
+                        localCsConceptCode = (String)localCsDataImportTableRowField.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string");
                         break;
 
                     case "PersistenceCsDatabaseEnum":
-                        localPersistenceCsDatabaseEnum =  (CsDatabaseEnum)localCsDataImportTableRowField.GetValueTyped(csContext: csContext, throwExceptionIfTypeMismatch: true, returnTypeAsString: "CsDatabaseEnum");
+                        localPersistenceCsDatabaseEnum =  (CsDatabaseEnum)localCsDataImportTableRowField.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "CsDatabaseEnum");
                         break;
                     case "ActionIconName":
-                        localActionIconName = (String)localCsDataImportTableRowField.GetValueTyped(csContext: csContext, throwExceptionIfTypeMismatch: true, returnTypeAsString: "string");
+                        localActionIconName = (String)localCsDataImportTableRowField.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string");
                         break;
 
                     case "IsUIReadonly":
-                        localIsUIReadonly = (Boolean)localCsDataImportTableRowField.GetValueTyped(csContext: csContext, throwExceptionIfTypeMismatch: true, returnTypeAsString: "bool");
+                        localIsUIReadonly = (Boolean)localCsDataImportTableRowField.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "bool");
                         break;
 
                     case "IsPopupRequired":
-                        localIsPopupRequired = (Boolean)localCsDataImportTableRowField.GetValueTyped(csContext: csContext, throwExceptionIfTypeMismatch: true, returnTypeAsString: "bool");
+                        localIsPopupRequired = (Boolean)localCsDataImportTableRowField.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "bool");
                         break;
 
                     case "IsActive":
-                        localIsActive = (Boolean)localCsDataImportTableRowField.GetValueTyped(csContext: csContext, throwExceptionIfTypeMismatch: true, returnTypeAsString: "bool");
+                        localIsActive = (Boolean)localCsDataImportTableRowField.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "bool");
                         break;
                     case "CreationDateTimeUTC":
-                        localCreationDateTimeUTC = (DateTime)localCsDataImportTableRowField.GetValueTyped(csContext: csContext, throwExceptionIfTypeMismatch: true, returnTypeAsString: "DateTime");
+                        localCreationDateTimeUTC = (DateTime)localCsDataImportTableRowField.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "DateTime");
                         break;
                     case "LastModifiedDateTimeUTC":
-                        localLastModifiedDateTimeUTC = (DateTime)localCsDataImportTableRowField.GetValueTyped(csContext: csContext, throwExceptionIfTypeMismatch: true, returnTypeAsString: "DateTime");
+                        localLastModifiedDateTimeUTC = (DateTime)localCsDataImportTableRowField.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "DateTime");
                         break;
                     // Fields this model does not know are ignored, so an import file may contain
                     // extra columns.
@@ -254,7 +244,7 @@ namespace talretra.cs.core.net.Models
 
                         this.ActionName=localActionName;
                         this.CsConceptId=localCsConceptId;
-                        // PersistenceCsDatabaseEnum keeps CsDatabaseEnum.EMPTY when the row does
+                        // PersistenceCsDatabaseEnum keeps CsDatabaseEnum.Empty when the row does
                         // not supply it. It is separate from the default target returned above.
                         this.PersistenceCsDatabaseEnum=localPersistenceCsDatabaseEnum;
                         this.ActionIconName=localActionIconName;
@@ -285,7 +275,7 @@ namespace talretra.cs.core.net.Models
 
             var localActionName = string.Empty;
             var localCsConceptCode = string.Empty;
-            var localPersistenceCsDatabaseEnum = CsDatabaseEnum.EMPTY ;
+            var localPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty ;
             var localActionIconName = string.Empty;
             var localIsUIReadonly = false ;
             var localIsPopupRequired = false ;
@@ -295,20 +285,20 @@ namespace talretra.cs.core.net.Models
 
 
                           // Each string is converted by the model helper with
-                          // throwExceptionIfTypeMismatch: true. A string that does not parse as
+                          // throwErrorOnMissingType: true. A string that does not parse as
                           // the requested type stops the method before any property changes.
-                          localId =  (Guid)      csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwExceptionIfTypeMismatch: true, returnTypeAsString: "Guid", valueAsString: IdAsString) ;
-               localCode = (String)   csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwExceptionIfTypeMismatch: true, returnTypeAsString: "string", valueAsString: CodeAsString) ;
-               localIntegrationCode = (String)   csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwExceptionIfTypeMismatch: true, returnTypeAsString: "string", valueAsString: IntegrationCodeAsString) ;
-                localActionName = (String)        csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwExceptionIfTypeMismatch: true, returnTypeAsString: "string", valueAsString: ActionNameAsString)     ;
-                localCsConceptCode = (String)        csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwExceptionIfTypeMismatch: true, returnTypeAsString: "string", valueAsString: CsConceptCodeAsString)     ;
-                localPersistenceCsDatabaseEnum =  (CsDatabaseEnum)        csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwExceptionIfTypeMismatch: true, returnTypeAsString: "CsDatabaseEnum", valueAsString: PersistenceCsDatabaseEnumAsString)    ;
-                localActionIconName = (String)        csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwExceptionIfTypeMismatch: true, returnTypeAsString: "string", valueAsString: ActionIconNameAsString)     ;
-                localIsUIReadonly = (Boolean)        csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwExceptionIfTypeMismatch: true, returnTypeAsString: "bool", valueAsString: IsUIReadonlyAsString)     ;
-                localIsPopupRequired = (Boolean)        csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwExceptionIfTypeMismatch: true, returnTypeAsString: "bool", valueAsString: IsPopupRequiredAsString)     ;
-                localIsActive = (Boolean)        csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwExceptionIfTypeMismatch: true, returnTypeAsString: "bool", valueAsString: IsActiveAsString)     ;
-                localCreationDateTimeUTC = (DateTime)        csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwExceptionIfTypeMismatch: true, returnTypeAsString: "DateTime", valueAsString: CreationDateTimeUTCAsString)     ;
-                localLastModifiedDateTimeUTC = (DateTime)        csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwExceptionIfTypeMismatch: true, returnTypeAsString: "DateTime", valueAsString: LastModifiedDateTimeUTCAsString)     ;
+                          localId =  (Guid)      csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "Guid", fieldValueAsString: IdAsString) ;
+               localCode = (String)   csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string", fieldValueAsString: CodeAsString) ;
+               localIntegrationCode = (String)   csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string", fieldValueAsString: IntegrationCodeAsString) ;
+                localActionName = (String)        csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string", fieldValueAsString: ActionNameAsString)     ;
+                localCsConceptCode = (String)        csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string", fieldValueAsString: CsConceptCodeAsString)     ;
+                localPersistenceCsDatabaseEnum =  (CsDatabaseEnum)        csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "CsDatabaseEnum", fieldValueAsString: PersistenceCsDatabaseEnumAsString)    ;
+                localActionIconName = (String)        csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string", fieldValueAsString: ActionIconNameAsString)     ;
+                localIsUIReadonly = (Boolean)        csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "bool", fieldValueAsString: IsUIReadonlyAsString)     ;
+                localIsPopupRequired = (Boolean)        csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "bool", fieldValueAsString: IsPopupRequiredAsString)     ;
+                localIsActive = (Boolean)        csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "bool", fieldValueAsString: IsActiveAsString)     ;
+                localCreationDateTimeUTC = (DateTime)        csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "DateTime", fieldValueAsString: CreationDateTimeUTCAsString)     ;
+                localLastModifiedDateTimeUTC = (DateTime)        csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "DateTime", fieldValueAsString: LastModifiedDateTimeUTCAsString)     ;
 
 
 

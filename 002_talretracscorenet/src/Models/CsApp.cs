@@ -3,8 +3,6 @@ using System.ComponentModel.DataAnnotations;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using FluentValidation.Results;
-using talretra.cs.core.net.CRUDQueries;
-using talretra.cs.core.net.Models.ValidatingT;
 using talretra.cs.core.net.Interfaces;
 using talretra.cs.core.net.Models.Helper;
 using talretra.cs.core.net.Helpers;
@@ -12,18 +10,10 @@ using talretra.cs.core.net.Enums;
 using static talretra.cs.core.net.Enums.CsEnums;
 using talretra.cs.core.net.Extensions;
 using talretra.cs.core.net.Attributes;
-using talretra.cs.core.net.CRUDQueries.HandlingT;
-using talretra.cs.core.net.CRUDQueries.HandlingT.CommandT;
-using talretra.cs.core.net.CRUDQueries.HandlingT.QueryT;
-using ModernHttpClient;
-using Microsoft.Extensions.DependencyInjection;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Linq.Expressions;
-using MediatR;
 using GalaSoft.MvvmLight.Messaging;
-using talretra.cs.core.net.Delegates;
-using talretra.cs.core.net.Models.Interfaces;
 #nullable enable
 namespace talretra.cs.core.net.Models
 {
@@ -41,6 +31,8 @@ namespace talretra.cs.core.net.Models
         /// Selected_BaseCsLanguageId_CsLanguageAsync and is not tied to the property setter.
         /// </summary>
         private talretra.cs.core.net.Interfaces.ICsLanguage _Selected_BaseCsLanguageId_CsLanguage;
+        [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+        public CsLanguage Selected_BaseCsLanguageId_CsLanguage { get => _Selected_BaseCsLanguageId_CsLanguage as CsLanguage; set => _Selected_BaseCsLanguageId_CsLanguage = value; }
 
         #endregion
 
@@ -173,7 +165,7 @@ namespace talretra.cs.core.net.Models
         /// </summary>
         public async Task<talretra.cs.core.net.Interfaces.ICsLanguage>  Selected_BaseCsLanguageId_CsLanguageAsync(ICsContext csContext , ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer)
         {
-            _Selected_BaseCsLanguageId_CsLanguage = (talretra.cs.core.net.Interfaces.ICsLanguage)await  csContext.CsModelHelper.UpdateSelectedPropertyAsync<CsLanguage>( csContext: csContext  ,persistenceCsDatabaseEnum: CsLanguage.StaticDefaultTargetPersistenceCsDatabaseEnum , existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer , currentSelectedCsModel: _Selected_BaseCsLanguageId_CsLanguage , targetCsModelId:  BaseCsLanguageId);
+            _Selected_BaseCsLanguageId_CsLanguage = (talretra.cs.core.net.Interfaces.ICsLanguage)await  csContext.CsModelHelper.UpdateSelectedPropertyAsync<CsLanguage>( csContext: csContext  ,persistenceCsDatabaseEnum: CsLanguage.StaticDefaultTargetPersistenceCsDatabaseEnum , existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer , csModel: _Selected_BaseCsLanguageId_CsLanguage , value:  BaseCsLanguageId);
             return _Selected_BaseCsLanguageId_CsLanguage;
 
         }
@@ -191,7 +183,7 @@ namespace talretra.cs.core.net.Models
 
             var localAppName = string.Empty;
             var localCsConceptCode = string.Empty;
-            var localPersistenceCsDatabaseEnum = CsDatabaseEnum.EMPTY ;
+            var localPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty ;
             // The row names the base language by code. An absent field leaves an empty code, and
             // an empty code still goes through the lookup below.
             var localBaseCsLanguageCode = string.Empty;
@@ -209,49 +201,49 @@ namespace talretra.cs.core.net.Models
                 switch (localCsDataImportTableRowField.FieldNameAsString)
                 {
                     case "Id":
-                        localId = (Guid)localCsDataImportTableRowField.GetValueTyped(csContext: csContext, throwExceptionIfTypeMismatch: true, returnTypeAsString: "Guid");
+                        localId = (Guid)localCsDataImportTableRowField.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "Guid");
                         break;
                     case "Code":
-                        localCode = (String)localCsDataImportTableRowField.GetValueTyped(csContext: csContext, throwExceptionIfTypeMismatch: true, returnTypeAsString: "string");
+                        localCode = (String)localCsDataImportTableRowField.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string");
                         break;
                     case "IntegrationCode":
-                        localIntegrationCode = (String)localCsDataImportTableRowField.GetValueTyped(csContext: csContext, throwExceptionIfTypeMismatch: true, returnTypeAsString: "string");
+                        localIntegrationCode = (String)localCsDataImportTableRowField.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string");
                         break;
 
                     case "AppName":
-                        localAppName = (String)localCsDataImportTableRowField.GetValueTyped(csContext: csContext, throwExceptionIfTypeMismatch: true, returnTypeAsString: "string");
+                        localAppName = (String)localCsDataImportTableRowField.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string");
                         break;
 
                     case "CsConceptCode":
-                        localCsConceptCode = (String)localCsDataImportTableRowField.GetValueTyped(csContext: csContext, throwExceptionIfTypeMismatch: true, returnTypeAsString: "string");
+                        localCsConceptCode = (String)localCsDataImportTableRowField.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string");
                         break;
 
                     case "PersistenceCsDatabaseEnum":
-                        localPersistenceCsDatabaseEnum =  (CsDatabaseEnum)localCsDataImportTableRowField.GetValueTyped(csContext: csContext, throwExceptionIfTypeMismatch: true, returnTypeAsString: "CsDatabaseEnum");
+                        localPersistenceCsDatabaseEnum =  (CsDatabaseEnum)localCsDataImportTableRowField.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "CsDatabaseEnum");
                         break;
                     case "BaseCsLanguageCode":
-                        localBaseCsLanguageCode = (String)localCsDataImportTableRowField.GetValueTyped(csContext: csContext, throwExceptionIfTypeMismatch: true, returnTypeAsString: "string");
+                        localBaseCsLanguageCode = (String)localCsDataImportTableRowField.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string");
                         break;
                     case "VersionName":
-                        localVersionName = (String)localCsDataImportTableRowField.GetValueTyped(csContext: csContext, throwExceptionIfTypeMismatch: true, returnTypeAsString: "string");
+                        localVersionName = (String)localCsDataImportTableRowField.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string");
                         break;
                     case "VersionNumber":
                         // The value must already be a decimal. Because mismatches throw, a value
                         // of another numeric type fails here instead of being converted.
-                        localVersionNumber = (decimal)localCsDataImportTableRowField.GetValueTyped(csContext: csContext, throwExceptionIfTypeMismatch: true, returnTypeAsString: "decimal");
+                        localVersionNumber = (decimal)localCsDataImportTableRowField.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "decimal");
                         break;
                     case "IsAppOfflineModeAllowed":
-                        localIsAppOfflineModeAllowed = (Boolean)localCsDataImportTableRowField.GetValueTyped(csContext: csContext, throwExceptionIfTypeMismatch: true, returnTypeAsString: "bool");
+                        localIsAppOfflineModeAllowed = (Boolean)localCsDataImportTableRowField.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "bool");
                         break;
 
                     case "IsAppActive":
-                        localIsAppActive = (Boolean)localCsDataImportTableRowField.GetValueTyped(csContext: csContext, throwExceptionIfTypeMismatch: true, returnTypeAsString: "bool");
+                        localIsAppActive = (Boolean)localCsDataImportTableRowField.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "bool");
                         break;
                     case "CreationDateTimeUTC":
-                        localCreationDateTimeUTC = (DateTime)localCsDataImportTableRowField.GetValueTyped(csContext: csContext, throwExceptionIfTypeMismatch: true, returnTypeAsString: "DateTime");
+                        localCreationDateTimeUTC = (DateTime)localCsDataImportTableRowField.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "DateTime");
                         break;
                     case "LastModifiedDateTimeUTC":
-                        localLastModifiedDateTimeUTC = (DateTime)localCsDataImportTableRowField.GetValueTyped(csContext: csContext, throwExceptionIfTypeMismatch: true, returnTypeAsString: "DateTime");
+                        localLastModifiedDateTimeUTC = (DateTime)localCsDataImportTableRowField.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "DateTime");
                         break;
                     // Unknown columns are skipped.
                     default:
@@ -339,7 +331,7 @@ namespace talretra.cs.core.net.Models
 
             var localAppName = string.Empty;
             var localCsConceptCode = string.Empty;
-            var localPersistenceCsDatabaseEnum = CsDatabaseEnum.EMPTY ;
+            var localPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty ;
             // Starting values exist only for the no-throw path. Each one is replaced by the
             // conversion below.
             var localBaseCsLanguageCode = string.Empty;
@@ -350,21 +342,21 @@ namespace talretra.cs.core.net.Models
             var localLastModifiedDateTimeUTC = DateTime.MinValue ;
 
 
-                          localId =  (Guid)      csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwExceptionIfTypeMismatch: true, returnTypeAsString: "Guid", valueAsString: IdAsString) ;
-               localCode = (String)   csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwExceptionIfTypeMismatch: true, returnTypeAsString: "string", valueAsString: CodeAsString) ;
-               localIntegrationCode = (String)   csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwExceptionIfTypeMismatch: true, returnTypeAsString: "string", valueAsString: IntegrationCodeAsString) ;
-                localAppName = (String)        csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwExceptionIfTypeMismatch: true, returnTypeAsString: "string", valueAsString: AppNameAsString)     ;
-                localCsConceptCode = (String)        csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwExceptionIfTypeMismatch: true, returnTypeAsString: "string", valueAsString: CsConceptCodeAsString)     ;
-                localPersistenceCsDatabaseEnum =  (CsDatabaseEnum)        csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwExceptionIfTypeMismatch: true, returnTypeAsString: "CsDatabaseEnum", valueAsString: PersistenceCsDatabaseEnumAsString)    ;
-                localBaseCsLanguageCode = (String)        csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwExceptionIfTypeMismatch: true, returnTypeAsString: "string", valueAsString: BaseCsLanguageCodeAsString)     ;
-                localVersionName = (String)        csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwExceptionIfTypeMismatch: true, returnTypeAsString: "string", valueAsString: VersionNameAsString)     ;
+                          localId =  (Guid)      csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "Guid", fieldValueAsString: IdAsString) ;
+               localCode = (String)   csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string", fieldValueAsString: CodeAsString) ;
+               localIntegrationCode = (String)   csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string", fieldValueAsString: IntegrationCodeAsString) ;
+                localAppName = (String)        csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string", fieldValueAsString: AppNameAsString)     ;
+                localCsConceptCode = (String)        csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string", fieldValueAsString: CsConceptCodeAsString)     ;
+                localPersistenceCsDatabaseEnum =  (CsDatabaseEnum)        csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "CsDatabaseEnum", fieldValueAsString: PersistenceCsDatabaseEnumAsString)    ;
+                localBaseCsLanguageCode = (String)        csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string", fieldValueAsString: BaseCsLanguageCodeAsString)     ;
+                localVersionName = (String)        csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string", fieldValueAsString: VersionNameAsString)     ;
                // Declared here rather than with the other locals, with the same effect. A string
                // that is not a valid decimal throws before any property changes.
-               var localVersionNumber = (decimal)   csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwExceptionIfTypeMismatch: true, returnTypeAsString: "decimal", valueAsString: VersionNumberAsString) ;
-                localIsAppOfflineModeAllowed = (Boolean)        csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwExceptionIfTypeMismatch: true, returnTypeAsString: "bool", valueAsString: IsAppOfflineModeAllowedAsString)     ;
-                localIsAppActive = (Boolean)        csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwExceptionIfTypeMismatch: true, returnTypeAsString: "bool", valueAsString: IsAppActiveAsString)     ;
-                localCreationDateTimeUTC = (DateTime)        csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwExceptionIfTypeMismatch: true, returnTypeAsString: "DateTime", valueAsString: CreationDateTimeUTCAsString)     ;
-                localLastModifiedDateTimeUTC = (DateTime)        csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwExceptionIfTypeMismatch: true, returnTypeAsString: "DateTime", valueAsString: LastModifiedDateTimeUTCAsString)     ;
+               var localVersionNumber = (decimal)   csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "decimal", fieldValueAsString: VersionNumberAsString) ;
+                localIsAppOfflineModeAllowed = (Boolean)        csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "bool", fieldValueAsString: IsAppOfflineModeAllowedAsString)     ;
+                localIsAppActive = (Boolean)        csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "bool", fieldValueAsString: IsAppActiveAsString)     ;
+                localCreationDateTimeUTC = (DateTime)        csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "DateTime", fieldValueAsString: CreationDateTimeUTCAsString)     ;
+                localLastModifiedDateTimeUTC = (DateTime)        csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "DateTime", fieldValueAsString: LastModifiedDateTimeUTCAsString)     ;
 
 
 

@@ -2,8 +2,6 @@ using System;
 using System.ComponentModel.DataAnnotations;
 using System.Threading.Tasks;
 using FluentValidation.Results;
-using talretra.cs.core.net.CRUDQueries;
-using talretra.cs.core.net.Models.ValidatingT;
 using talretra.cs.core.net.Interfaces;
 using talretra.cs.core.net.Models.Helper;
 using talretra.cs.core.net.Helpers;
@@ -11,18 +9,10 @@ using talretra.cs.core.net.Enums;
 using static talretra.cs.core.net.Enums.CsEnums;
 using talretra.cs.core.net.Extensions;
 using talretra.cs.core.net.Attributes;
-using talretra.cs.core.net.CRUDQueries.HandlingT;
-using talretra.cs.core.net.CRUDQueries.HandlingT.CommandT;
-using talretra.cs.core.net.CRUDQueries.HandlingT.QueryT;
-using ModernHttpClient;
-using Microsoft.Extensions.DependencyInjection;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Linq.Expressions;
-using MediatR;
 using GalaSoft.MvvmLight.Messaging;
-using talretra.cs.core.net.Delegates;
-using talretra.cs.core.net.Models.Interfaces;
 #nullable enable
 namespace talretra.cs.core.net.Models
 {

@@ -1,5 +1,4 @@
 using talretra.cs.core.net.Attributes;
-using talretra.cs.core.net.Globals;
 using talretra.cs.core.net.Interfaces;
 using talretra.cs.core.net.Models.Helper;
 using System;

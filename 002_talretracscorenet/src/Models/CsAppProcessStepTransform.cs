@@ -1,7 +1,6 @@
 using talretra.cs.core.net.Attributes;
 using talretra.cs.core.net.Enums;
 using talretra.cs.core.net.Exceptions;
-using talretra.cs.core.net.Globals;
 using talretra.cs.core.net.Interfaces;
 using talretra.cs.core.net.Models.Helper;
 using System;

@@ -1,4 +1,3 @@
-using talretra.cs.core.net.Globals;
 using talretra.cs.core.net.Interfaces;
 using talretra.cs.core.net.Models.Helper;
 using System.Runtime.CompilerServices;

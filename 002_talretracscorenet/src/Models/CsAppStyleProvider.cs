@@ -4,7 +4,6 @@ using talretra.cs.core.net.Enums;
 using talretra.cs.core.net.Extensions;
 using talretra.cs.core.net.Interfaces;
 using talretra.cs.core.net.Models;
-using talretra.cs.core.net.Models.Base;
 using talretra.cs.core.net.Models.Helper;
 
 namespace talretra.cs.core.net.Models
@@ -97,7 +96,7 @@ namespace talretra.cs.core.net.Models
             var localCode                       = String.Empty;
             var localIntegrationCode            = String.Empty;
             var localCsConceptCode              = String.Empty;
-            var localPersistenceCsDatabaseEnum  = CsEnums.CsDatabaseEnum.EMPTY;
+            var localPersistenceCsDatabaseEnum  = CsEnums.CsDatabaseEnum.Empty;
             var localAppStyleProviderClassName  = String.Empty;
             var localAppStyleProviderName       = String.Empty;
             var localIsActive                   = false;
@@ -124,7 +123,7 @@ namespace talretra.cs.core.net.Models
                     case nameof(IntegrationCode):
                         localIntegrationCode = (string)csDataImportTableRowField.GetValueTyped(csContext, true, "string");
                         break;
-                    case nameof(CsConceptCode):
+                    case "CsConceptCode":
                         localCsConceptCode = (string)csDataImportTableRowField.GetValueTyped(csContext, true, "string");
                         break;
                     case nameof(PersistenceCsDatabaseEnum):
@@ -210,7 +209,7 @@ namespace talretra.cs.core.net.Models
             var localCode                       = String.Empty;
             var localIntegrationCode            = String.Empty;
             var localCsConceptCode              = String.Empty;
-            var localPersistenceCsDatabaseEnum  = CsEnums.CsDatabaseEnum.EMPTY;
+            var localPersistenceCsDatabaseEnum  = CsEnums.CsDatabaseEnum.Empty;
             var localAppStyleProviderClassName  = String.Empty;
             var localAppStyleProviderName       = String.Empty;
             var localIsActive                   = false;

@@ -71,6 +71,13 @@ public class CsCodes
     /// IsAccessGranted, so rows of this entity carry a grant flag per role, concept and action.
     /// </summary>
     public static readonly string CsRoleCsConceptCsAction = "CsRoleCsConceptCsAction";
+    public static readonly string CsDevicePlatformType = "CsDevicePlatformType";
+    public static readonly string CsDevicePlatform = "CsDevicePlatform";
+    public static readonly string CsWks = "CsWks";
+    public static readonly string CsMenu = "CsMenu";
+    public static readonly string CsViewNavigationRequest = "CsViewNavigationRequest";
+    public static readonly string CsTimeZone = "CsTimeZone";
+    public static readonly string iOSDeviceCheckRequest = "iOSDeviceCheckRequest";
     
     /// <summary>
     /// Field display kind keys. Most kinds come in pairs: an editable key and the same key ending

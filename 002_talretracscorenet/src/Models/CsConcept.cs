@@ -36,6 +36,8 @@ namespace talretra.cs.core.net.Models {
         private string _ModelBaseInterfaceExpression;
         private string _ModelBaseClassExpression;
         private ICsConcept _Selected_ParentCsConceptId_CsConcept;
+        [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+        public CsConcept Selected_ParentCsConceptId_CsConcept { get => _Selected_ParentCsConceptId_CsConcept as CsConcept; set => _Selected_ParentCsConceptId_CsConcept = value; }
 
         /// <summary>
         /// Contains no await and finishes synchronously. The list label is the concept name alone,
@@ -132,7 +134,7 @@ namespace talretra.cs.core.net.Models {
         /// <summary>
         /// Fills every property from one import row. A field missing from the row does not keep the
         /// old value: it is overwritten with the default set below (Guid.Empty,
-        /// CsDatabaseEnum.EMPTY, false or DateTime.MinValue).
+        /// CsDatabaseEnum.Empty, false or DateTime.MinValue).
         /// </summary>
         public override async Task PopulateFromCsDataImportTableRowAsync(
             ICsContext csContext,
@@ -145,8 +147,8 @@ namespace talretra.cs.core.net.Models {
             string? localCode = string.Empty;
             string? localIntegrationCode = string.Empty;
             string? localCsConceptCode = string.Empty;
-            CsDatabaseEnum localDefaultTargetPersistenceCsDatabaseEnum = CsDatabaseEnum.EMPTY;
-            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.EMPTY;
+            CsDatabaseEnum localDefaultTargetPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty;
+            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty;
             string? localParentCsConceptCode = string.Empty;
             string? localConceptName = string.Empty;
             string? localConceptMultipleName = string.Empty;
@@ -330,8 +332,8 @@ namespace talretra.cs.core.net.Models {
             string? localCode = string.Empty;
             string? localIntegrationCode = string.Empty;
             string? localCsConceptCode = string.Empty;
-            CsDatabaseEnum localDefaultTargetPersistenceCsDatabaseEnum = CsDatabaseEnum.EMPTY;
-            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.EMPTY;
+            CsDatabaseEnum localDefaultTargetPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty;
+            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty;
             string? localParentCsConceptCode = string.Empty;
             string? localConceptName = string.Empty;
             string? localConceptMultipleName = string.Empty;

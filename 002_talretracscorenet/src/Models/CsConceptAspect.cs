@@ -206,6 +206,13 @@ namespace talretra.cs.core.net.Models
             set => SetProperty(ref _MaxValueLength, value);
         }
 
+        private bool _IsNullValueAllowed;
+        public bool IsNullValueAllowed
+        {
+            get => _IsNullValueAllowed;
+            set => SetProperty(ref _IsNullValueAllowed, value);
+        }
+
         public bool IsAspectInstructionsShownByDefault
         {
             get => _IsAspectInstructionsShownByDefault;
@@ -266,9 +273,17 @@ namespace talretra.cs.core.net.Models
         /// matching Selected_...Async methods and are never serialized here.
         /// </summary>
         private ICsConcept _Selected_ParentCsConceptId_CsConcept;
+        [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+        public CsConcept Selected_ParentCsConceptId_CsConcept { get => _Selected_ParentCsConceptId_CsConcept as CsConcept; set => _Selected_ParentCsConceptId_CsConcept = value; }
         private ICsConceptAspectType _Selected_CsConceptAspectTypeId_CsConceptAspectType;
+        [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+        public CsConceptAspectType Selected_CsConceptAspectTypeId_CsConceptAspectType { get => _Selected_CsConceptAspectTypeId_CsConceptAspectType as CsConceptAspectType; set => _Selected_CsConceptAspectTypeId_CsConceptAspectType = value; }
         private ICsConceptAspect _Selected_RelatedCsConceptAspectId_CsConceptAspect;
+        [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+        public CsConceptAspect Selected_RelatedCsConceptAspectId_CsConceptAspect { get => _Selected_RelatedCsConceptAspectId_CsConceptAspect as CsConceptAspect; set => _Selected_RelatedCsConceptAspectId_CsConceptAspect = value; }
         private ICsConcept _Selected_RelatedCsConceptId_CsConcept;
+        [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+        public CsConcept Selected_RelatedCsConceptId_CsConcept { get => _Selected_RelatedCsConceptId_CsConcept as CsConcept; set => _Selected_RelatedCsConceptId_CsConcept = value; }
         #endregion
         #endregion
         #region Constructors
@@ -333,7 +348,7 @@ namespace talretra.cs.core.net.Models
             string localCode = string.Empty;
             string localIntegrationCode = string.Empty;
             string localCsConceptCode = string.Empty;
-            CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.EMPTY;
+            CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.Empty;
             string localParentCsConceptCode = string.Empty;
             string localCsConceptAspectTypeCode = string.Empty;
             string localAspectName = string.Empty;
@@ -367,7 +382,7 @@ namespace talretra.cs.core.net.Models
             #endregion
             // Fields are matched by exact, case-sensitive name. A field with an unknown name is
             // ignored. A field that is missing keeps its local default: Guid.Empty, an empty
-            // string, 0, false, DateTime.MinValue, or CsDatabaseEnum.EMPTY. If a row holds the
+            // string, 0, false, DateTime.MinValue, or CsDatabaseEnum.Empty. If a row holds the
             // same name twice, the last one wins.
             foreach (var csDataImportTableRowField in csDataImportTableRow.Fields)
             {
@@ -493,7 +508,7 @@ namespace talretra.cs.core.net.Models
             IntegrationCode = localIntegrationCode;
             CsConceptId = localCsConceptId;
             // The persistence database is taken from the row. Missing input leaves it as
-            // CsDatabaseEnum.EMPTY; it is not derived from
+            // CsDatabaseEnum.Empty; it is not derived from
             // GetDefaultTargetPersistenceCsDatabaseEnum.
             PersistenceCsDatabaseEnum = localPersistenceCsDatabaseEnum;
             ParentCsConceptId = localParentCsConceptId;
@@ -543,7 +558,7 @@ namespace talretra.cs.core.net.Models
             string localCode = string.Empty;
             string localIntegrationCode = string.Empty;
             string localCsConceptCode = string.Empty;
-            CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.EMPTY;
+            CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.Empty;
             string localParentCsConceptCode = string.Empty;
             string localCsConceptAspectTypeCode = string.Empty;
             string localAspectName = string.Empty;

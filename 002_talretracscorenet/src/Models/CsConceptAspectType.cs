@@ -3,7 +3,7 @@ using talretra.cs.core.net.Enums;
 using talretra.cs.core.net.Models;
 using talretra.cs.core.net.Models.Helper;
 using Newtonsoft.Json;
-using talretra.cs.core.net.Enums.CsEnums;
+using static talretra.cs.core.net.Enums.CsEnums;
 
 namespace talretra.cs.core.net.Models
 {
@@ -582,7 +582,7 @@ namespace talretra.cs.core.net.Models
         {
             // These starting values are what a property ends up with when its column is absent
             // from the row. Every property is overwritten below, so a missing column resets it to
-            // Guid.Empty, an empty string, CsDatabaseEnum.EMPTY, 0, false or DateTime.MinValue
+            // Guid.Empty, an empty string, CsDatabaseEnum.Empty, 0, false or DateTime.MinValue
             // rather than keeping its earlier value.
             System.Guid localId = System.Guid.Empty;
             string localCode = string.Empty;
@@ -591,7 +591,7 @@ namespace talretra.cs.core.net.Models
             string localCsConceptCode = string.Empty;
             // A row without a PersistenceCsDatabaseEnum column leaves EMPTY here, not the class
             // default of Cs.
-            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.EMPTY;
+            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty;
             string localAspectTypeUIClassName = string.Empty;
             string localDefaultValueMask = string.Empty;
             // A missing DefaultValuePrecision column yields a precision of 0.
@@ -883,7 +883,7 @@ namespace talretra.cs.core.net.Models
             string localIntegrationCode = string.Empty;
             string localAspectTypeName = string.Empty;
             string localCsConceptCode = string.Empty;
-            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.EMPTY;
+            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty;
             string localAspectTypeUIClassName = string.Empty;
             string localDefaultValueMask = string.Empty;
             float localDefaultValuePrecision = 0F;

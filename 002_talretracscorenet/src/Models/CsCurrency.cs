@@ -120,7 +120,7 @@ namespace talretra.cs.core.net.Models
       string localIntegrationCode = string.Empty;
       string localCsConceptCode = string.Empty;
       string localCurrencyName = string.Empty;
-      CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.EMPTY;
+      CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.Empty;
       string localCurrencySymbol = string.Empty;
       bool localIsActive = false;
       DateTime localCreationDateTimeUTC = DateTime.MinValue;
@@ -134,15 +134,15 @@ namespace talretra.cs.core.net.Models
         // without error.
         switch (newField.FieldNameAsString)
         {
-          case nameof(CsModelBaseAbstract.Id):
+          case nameof(CsModelBase.Id):
             localId = (Guid) newField.GetValueTyped(csContext, true, "Guid");
             break;
 
-          case nameof(CsModelBaseAbstract.Code):
+          case nameof(CsModelBase.Code):
             localCode = (string) newField.GetValueTyped(csContext, true, "string");
             break;
 
-          case nameof(CsModelBaseAbstract.IntegrationCode):
+          case nameof(CsModelBase.IntegrationCode):
             localIntegrationCode = (string) newField.GetValueTyped(csContext, true, "string");
             break;
 
@@ -156,7 +156,7 @@ namespace talretra.cs.core.net.Models
             localCurrencyName = (string) newField.GetValueTyped(csContext, true, "string");
             break;
 
-          case nameof(CsModelBaseAbstract.PersistenceCsDatabaseEnum):
+          case nameof(CsModelBase.PersistenceCsDatabaseEnum):
             localPersistenceCsDatabaseEnum = (CsEnums.CsDatabaseEnum) newField.GetValueTyped(csContext, true, "CsDatabaseEnum");
             break;
 
@@ -168,11 +168,11 @@ namespace talretra.cs.core.net.Models
             localIsActive = (bool) newField.GetValueTyped(csContext, true, "bool");
             break;
 
-          case nameof(CsModelBaseAbstract.CreationDateTimeUTC):
+          case nameof(CsModelBase.CreationDateTimeUTC):
             localCreationDateTimeUTC = (DateTime) newField.GetValueTyped(csContext, true, "DateTime");
             break;
 
-          case nameof(CsModelBaseAbstract.LastModifiedDateTimeUTC):
+          case nameof(CsModelBase.LastModifiedDateTimeUTC):
             localLastModifiedDateTimeUTC = (DateTime) newField.GetValueTyped(csContext, true, "DateTime");
             break;
         }
@@ -220,7 +220,7 @@ namespace talretra.cs.core.net.Models
       string localIntegrationCode = string.Empty;
       string localCsConceptCode = string.Empty;
       string localCurrencyName = string.Empty;
-      CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.EMPTY;
+      CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.Empty;
       string localCurrencySymbol = string.Empty;
       bool localIsActive = false;
       DateTime localCreationDateTimeUTC = DateTime.MinValue;

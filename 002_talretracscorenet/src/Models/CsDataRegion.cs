@@ -140,7 +140,7 @@ namespace talretra.cs.core.net.Models
       string localIntegrationCode = string.Empty;
       string localCsConceptCode = string.Empty;
       string localDataRegionName = string.Empty;
-      CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.EMPTY;
+      CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.Empty;
       string localDataRegionBaseUrl = string.Empty;
       bool localIsActive = false;
       bool localIsOnlyForDebug = false;
@@ -153,15 +153,15 @@ namespace talretra.cs.core.net.Models
         // Names not listed, including any that differ only in case, are skipped without error.
         switch (newField.FieldNameAsString)
         {
-          case nameof(CsModelBaseAbstract.Id):
+          case nameof(CsModelBase.Id):
             localId = (Guid) newField.GetValueTyped(csContext, true, "Guid");
             break;
 
-          case nameof(CsModelBaseAbstract.Code):
+          case nameof(CsModelBase.Code):
             localCode = (string) newField.GetValueTyped(csContext, true, "string");
             break;
 
-          case nameof(CsModelBaseAbstract.IntegrationCode):
+          case nameof(CsModelBase.IntegrationCode):
             localIntegrationCode = (string) newField.GetValueTyped(csContext, true, "string");
             break;
 
@@ -174,7 +174,7 @@ namespace talretra.cs.core.net.Models
             localDataRegionName = (string) newField.GetValueTyped(csContext, true, "string");
             break;
 
-          case nameof(CsModelBaseAbstract.PersistenceCsDatabaseEnum):
+          case nameof(CsModelBase.PersistenceCsDatabaseEnum):
             localPersistenceCsDatabaseEnum = (CsEnums.CsDatabaseEnum) newField.GetValueTyped(csContext, true, "CsDatabaseEnum");
             break;
 
@@ -189,11 +189,11 @@ namespace talretra.cs.core.net.Models
           case nameof(ICsDataRegion.IsOnlyForDebug):
             localIsOnlyForDebug = (bool) newField.GetValueTyped(csContext, true, "bool");
             break;
-          case nameof(CsModelBaseAbstract.CreationDateTimeUTC):
+          case nameof(CsModelBase.CreationDateTimeUTC):
             localCreationDateTimeUTC = (DateTime) newField.GetValueTyped(csContext, true, "DateTime");
             break;
 
-          case nameof(CsModelBaseAbstract.LastModifiedDateTimeUTC):
+          case nameof(CsModelBase.LastModifiedDateTimeUTC):
             localLastModifiedDateTimeUTC = (DateTime) newField.GetValueTyped(csContext, true, "DateTime");
             break;
         }
@@ -243,7 +243,7 @@ namespace talretra.cs.core.net.Models
       string localIntegrationCode = string.Empty;
       string localCsConceptCode = string.Empty;
       string localDataRegionName = string.Empty;
-      CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.EMPTY;
+      CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.Empty;
       string localDataRegionBaseUrl = string.Empty;
       bool localIsActive = false;
       bool localIsOnlyForDebug = false;

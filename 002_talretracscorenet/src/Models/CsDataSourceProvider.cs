@@ -1,7 +1,6 @@
 using talretra.cs.core.net.Enums;
 using static talretra.cs.core.net.Enums.CsEnums;
 using talretra.cs.core.net.Interfaces;
-using talretra.cs.core.net.Main.Support.v0030_LowLevel_;
 using talretra.cs.core.net.Models.Helper;
 using talretra.cs.core.net.Types;
 
@@ -150,6 +149,8 @@ namespace talretra.cs.core.net.Models
         /// back to the helper on every access so the helper can reuse it or replace it.
         /// </summary>
         private ICsDataSourceProviderType _Selected_CsDataSourceProviderTypeId_CsDataSourceProviderType;
+        [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+        public CsDataSourceProviderType Selected_CsDataSourceProviderTypeId_CsDataSourceProviderType { get => _Selected_CsDataSourceProviderTypeId_CsDataSourceProviderType as CsDataSourceProviderType; set => _Selected_CsDataSourceProviderTypeId_CsDataSourceProviderType = value; }
         #endregion
 
 
@@ -220,7 +221,7 @@ namespace talretra.cs.core.net.Models
         /// <summary>
         /// This fills the record from one import row. Fields are matched by name, and names that
         /// match no case are ignored. A column missing from the row leaves its local value at the
-        /// default: Guid.Empty, an empty string, CsDatabaseEnum.EMPTY, false or DateTime.MinValue.
+        /// default: Guid.Empty, an empty string, CsDatabaseEnum.Empty, false or DateTime.MinValue.
         /// All properties are assigned after the lookups, so every property is overwritten,
         /// including those whose column was absent.
         /// </summary>
@@ -238,7 +239,7 @@ namespace talretra.cs.core.net.Models
             var localIntegrationCode = String.Empty;
             var localCsConceptCode = String.Empty;
             var localCsDataSourceProviderTypeCode = String.Empty;
-            var localPersistenceCsDatabaseEnum = CsDatabaseEnum.EMPTY;
+            var localPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty;
             var localConfigurationFileName = String.Empty;
             var localDataSourceProviderClassName = String.Empty;
             var localDataSourceProviderName = String.Empty;
@@ -263,7 +264,7 @@ namespace talretra.cs.core.net.Models
                     case nameof(Id):
                         localId = (Guid)csDataImportTableRowField.GetValueTyped(
                                 csContext
-                                , trimWhiteSpace: true
+                                , throwErrorOnMissingType: true
                                 , "Guid"
                                 );
                         break;
@@ -272,7 +273,7 @@ namespace talretra.cs.core.net.Models
 
                         localCode = (string)csDataImportTableRowField.GetValueTyped(
                                 csContext
-                                , trimWhiteSpace: true
+                                , throwErrorOnMissingType: true
                                 , "string"
                                 );
                         break;
@@ -280,15 +281,15 @@ namespace talretra.cs.core.net.Models
                     case nameof(IntegrationCode):
                         localIntegrationCode = (string)csDataImportTableRowField.GetValueTyped(
                                 csContext
-                                , trimWhiteSpace: true
+                                , throwErrorOnMissingType: true
                                 , "string"
                                 );
                         break;
 
-                    case nameof(CsConceptCode):
+                    case "CsConceptCode":
                         localCsConceptCode = (string)csDataImportTableRowField.GetValueTyped(
                                 csContext
-                                , trimWhiteSpace: true
+                                , throwErrorOnMissingType: true
                                 , "string"
                                 );
                         break;
@@ -299,7 +300,7 @@ namespace talretra.cs.core.net.Models
                     case "CsDataSourceProviderTypeCode":
                         localCsDataSourceProviderTypeCode = (string)csDataImportTableRowField.GetValueTyped(
                                 csContext
-                                , trimWhiteSpace: true
+                                , throwErrorOnMissingType: true
                                 , "string"
                                 );
                         break;
@@ -307,7 +308,7 @@ namespace talretra.cs.core.net.Models
                     case nameof(PersistenceCsDatabaseEnum):
                         localPersistenceCsDatabaseEnum = (CsDatabaseEnum)csDataImportTableRowField.GetValueTyped(
                                 csContext
-                                , trimWhiteSpace: true
+                                , throwErrorOnMissingType: true
                                 , "CsDatabaseEnum"
                                 );
                         break;
@@ -315,7 +316,7 @@ namespace talretra.cs.core.net.Models
                     case nameof(ConfigurationFileName):
                         localConfigurationFileName = (string)csDataImportTableRowField.GetValueTyped(
                                 csContext
-                                , trimWhiteSpace: true
+                                , throwErrorOnMissingType: true
                                 , "string"
                                 );
                         break;
@@ -323,7 +324,7 @@ namespace talretra.cs.core.net.Models
                     case nameof(DataSourceProviderClassName):
                         localDataSourceProviderClassName = (string)csDataImportTableRowField.GetValueTyped(
                                 csContext
-                                , trimWhiteSpace: true
+                                , throwErrorOnMissingType: true
                                 , "string"
                                 );
                         break;
@@ -331,7 +332,7 @@ namespace talretra.cs.core.net.Models
                     case nameof(DataSourceProviderName):
                         localDataSourceProviderName = (string)csDataImportTableRowField.GetValueTyped(
                                 csContext
-                                , trimWhiteSpace: true
+                                , throwErrorOnMissingType: true
                                 , "string"
                                 );
                         break;
@@ -341,7 +342,7 @@ namespace talretra.cs.core.net.Models
                     case nameof(IsPartOfCs):
                         localIsPartOfCs = (bool)csDataImportTableRowField.GetValueTyped(
                                 csContext
-                                , trimWhiteSpace: true
+                                , throwErrorOnMissingType: true
                                 , "bool"
                                 );
                         break;
@@ -350,7 +351,7 @@ namespace talretra.cs.core.net.Models
 
                         localIsAppOfflineModeAllowed = (bool)csDataImportTableRowField.GetValueTyped(
                                 csContext
-                                , trimWhiteSpace: true
+                                , throwErrorOnMissingType: true
                                 , "bool"
                                 );
                         break;
@@ -358,7 +359,7 @@ namespace talretra.cs.core.net.Models
                     case nameof(IsDefault):
                         localIsDefault = (bool)csDataImportTableRowField.GetValueTyped(
                                 csContext
-                                , trimWhiteSpace: true
+                                , throwErrorOnMissingType: true
                                 , "bool"
                                 );
                         break;
@@ -366,7 +367,7 @@ namespace talretra.cs.core.net.Models
                     case nameof(IsActive):
                         localIsActive = (bool)csDataImportTableRowField.GetValueTyped(
                                 csContext
-                                , trimWhiteSpace: true
+                                , throwErrorOnMissingType: true
                                 , "bool"
                                 );
                         break;
@@ -374,7 +375,7 @@ namespace talretra.cs.core.net.Models
                     case nameof(CreationDateTimeUTC):
                         localCreationDateTimeUTC = (DateTime)csDataImportTableRowField.GetValueTyped(
                                 csContext
-                                , trimWhiteSpace: true
+                                , throwErrorOnMissingType: true
                                 , "DateTime"
                                 );
                         break;
@@ -382,7 +383,7 @@ namespace talretra.cs.core.net.Models
                     case nameof(LastModifiedDateTimeUTC):
                         localLastModifiedDateTimeUTC = (DateTime)csDataImportTableRowField.GetValueTyped(
                                 csContext
-                                , trimWhiteSpace: true
+                                , throwErrorOnMissingType: true
                                 , "DateTime"
                                 );
                         break;
@@ -502,7 +503,7 @@ namespace talretra.cs.core.net.Models
             var localIntegrationCode = String.Empty;
             var localCsConceptCode = String.Empty;
             var localCsDataSourceProviderTypeCode = String.Empty;
-            var localPersistenceCsDatabaseEnum = CsDatabaseEnum.EMPTY;
+            var localPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty;
             var localConfigurationFileName = String.Empty;
             var localDataSourceProviderClassName = String.Empty;
             var localDataSourceProviderName = String.Empty;
@@ -516,27 +517,27 @@ namespace talretra.cs.core.net.Models
             // another type for a given text, the cast throws.
             localId = (Guid)csContext.CsModelHelper.GetValueTyped(
                             csContext
-                            , trimWhiteSpace: true
+                            , throwErrorOnMissingType: true
                             , "Guid"
                             , IdAsString
                             );
 
             localCode = (string)csContext.CsModelHelper.GetValueTyped(
                             csContext
-                            , trimWhiteSpace: true
+                            , throwErrorOnMissingType: true
                             , "string"
                             , CodeAsString
                             );
             localIntegrationCode = (string)csContext.CsModelHelper.GetValueTyped(
                             csContext
-                            , trimWhiteSpace: true
+                            , throwErrorOnMissingType: true
                             , "string"
                             , IntegrationCodeAsString
                             );
 
             localCsConceptCode = (string)csContext.CsModelHelper.GetValueTyped(
                             csContext
-                            , trimWhiteSpace: true
+                            , throwErrorOnMissingType: true
                             , "string"
                             , CsConceptCodeAsString
                             );
@@ -545,42 +546,42 @@ namespace talretra.cs.core.net.Models
             // below.
             localCsDataSourceProviderTypeCode = (string)csContext.CsModelHelper.GetValueTyped(
                             csContext
-                            , trimWhiteSpace: true
+                            , throwErrorOnMissingType: true
                             , "string"
                             , CsDataSourceProviderTypeCodeAsString
                             );
 
             localPersistenceCsDatabaseEnum = (CsDatabaseEnum)csContext.CsModelHelper.GetValueTyped(
                             csContext
-                            , trimWhiteSpace: true
+                            , throwErrorOnMissingType: true
                             , "CsDatabaseEnum"
                             , PersistenceCsDatabaseEnumAsString
                             );
 
             localConfigurationFileName = (string)csContext.CsModelHelper.GetValueTyped(
                             csContext
-                            , trimWhiteSpace: true
+                            , throwErrorOnMissingType: true
                             , "string"
                             , ConfigurationFileNameAsString
                             );
 
             localDataSourceProviderClassName = (string)csContext.CsModelHelper.GetValueTyped(
                             csContext
-                            , trimWhiteSpace: true
+                            , throwErrorOnMissingType: true
                             , "string"
                             , DataSourceProviderClassNameAsString
                             );
 
             localDataSourceProviderName = (string)csContext.CsModelHelper.GetValueTyped(
                             csContext
-                            , trimWhiteSpace: true
+                            , throwErrorOnMissingType: true
                             , "string"
                             , DataSourceProviderNameAsString
                             );
 
             localIsPartOfCs = (bool)csContext.CsModelHelper.GetValueTyped(
                             csContext
-                            , trimWhiteSpace: true
+                            , throwErrorOnMissingType: true
                             , "bool"
                             , IsPartOfCsAsString
                             );
@@ -588,35 +589,35 @@ namespace talretra.cs.core.net.Models
 
             localIsAppOfflineModeAllowed = (bool)csContext.CsModelHelper.GetValueTyped(
                             csContext
-                            , trimWhiteSpace: true
+                            , throwErrorOnMissingType: true
                             , "bool"
                             , IsAppOfflineModeAllowedAsString
                             );
 
             localIsDefault = (bool)csContext.CsModelHelper.GetValueTyped(
                             csContext
-                            , trimWhiteSpace: true
+                            , throwErrorOnMissingType: true
                             , "bool"
                             , IsDefaultAsString
                             );
 
             localIsActive = (bool)csContext.CsModelHelper.GetValueTyped(
                             csContext
-                            , trimWhiteSpace: true
+                            , throwErrorOnMissingType: true
                             , "bool"
                             , IsActiveAsString
                             );
 
             localCreationDateTimeUTC = (DateTime)csContext.CsModelHelper.GetValueTyped(
                             csContext
-                            , trimWhiteSpace: true
+                            , throwErrorOnMissingType: true
                             , "DateTime"
                             , CreationDateTimeUTCAsString
                             );
 
             localLastModifiedDateTimeUTC = (DateTime)csContext.CsModelHelper.GetValueTyped(
                             csContext
-                            , trimWhiteSpace: true
+                            , throwErrorOnMissingType: true
                             , "DateTime"
                             , LastModifiedDateTimeUTCAsString
                             );

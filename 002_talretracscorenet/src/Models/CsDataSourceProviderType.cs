@@ -1,7 +1,6 @@
 using talretra.cs.core.net.Enums;
 using static talretra.cs.core.net.Enums.CsEnums;
 using talretra.cs.core.net.Interfaces;
-using talretra.cs.core.net.Main.Support.v0030_LowLevel_;
 using talretra.cs.core.net.Models.Helper;
 using talretra.cs.core.net.Types;
 
@@ -164,14 +163,14 @@ namespace talretra.cs.core.net.Models
                         )
         {
             // These are the defaults for absent columns: Guid.Empty, an empty string,
-            // CsDatabaseEnum.EMPTY, false for all five flags, and DateTime.MinValue for both
+            // CsDatabaseEnum.Empty, false for all five flags, and DateTime.MinValue for both
             // timestamps.
             var localId = Guid.Empty;
             var localCode = String.Empty;
             var localIntegrationCode = String.Empty;
             var localCsConceptCode = String.Empty;
             var localDataSourceProviderTypeName = String.Empty;
-            var localPersistenceCsDatabaseEnum = CsDatabaseEnum.EMPTY;
+            var localPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty;
             var localIsActive = false;
             var localIsFileBased = false;
             var localIsRESTBased = false;
@@ -189,7 +188,7 @@ namespace talretra.cs.core.net.Models
                     case nameof(Id):
                         localId = (Guid)csDataImportTableRowField.GetValueTyped(
                                 csContext
-                                , trimWhiteSpace: true
+                                , throwErrorOnMissingType: true
                                 , "Guid"
                                 );
                         break;
@@ -198,7 +197,7 @@ namespace talretra.cs.core.net.Models
 
                         localCode = (string)csDataImportTableRowField.GetValueTyped(
                                 csContext
-                                , trimWhiteSpace: true
+                                , throwErrorOnMissingType: true
                                 , "string"
                                 );
                         break;
@@ -206,15 +205,15 @@ namespace talretra.cs.core.net.Models
                     case nameof(IntegrationCode):
                         localIntegrationCode = (string)csDataImportTableRowField.GetValueTyped(
                                 csContext
-                                , trimWhiteSpace: true
+                                , throwErrorOnMissingType: true
                                 , "string"
                                 );
                         break;
 
-                    case nameof(CsConceptCode):
+                    case "CsConceptCode":
                         localCsConceptCode = (string)csDataImportTableRowField.GetValueTyped(
                                 csContext
-                                , trimWhiteSpace: true
+                                , throwErrorOnMissingType: true
                                 , "string"
                                 );
                         break;
@@ -222,7 +221,7 @@ namespace talretra.cs.core.net.Models
                     case nameof(DataSourceProviderTypeName):
                         localDataSourceProviderTypeName = (string)csDataImportTableRowField.GetValueTyped(
                                 csContext
-                                , trimWhiteSpace: true
+                                , throwErrorOnMissingType: true
                                 , "string"
                                 );
                         break;
@@ -232,7 +231,7 @@ namespace talretra.cs.core.net.Models
                     case nameof(PersistenceCsDatabaseEnum):
                         localPersistenceCsDatabaseEnum = (CsDatabaseEnum)csDataImportTableRowField.GetValueTyped(
                                 csContext
-                                , trimWhiteSpace: true
+                                , throwErrorOnMissingType: true
                                 , "CsDatabaseEnum"
                                 );
                         break;
@@ -240,7 +239,7 @@ namespace talretra.cs.core.net.Models
                     case nameof(IsActive):
                         localIsActive = (bool)csDataImportTableRowField.GetValueTyped(
                                 csContext
-                                , trimWhiteSpace: true
+                                , throwErrorOnMissingType: true
                                 , "bool"
                                 );
                         break;
@@ -250,7 +249,7 @@ namespace talretra.cs.core.net.Models
                     case nameof(IsFileBased):
                         localIsFileBased = (bool)csDataImportTableRowField.GetValueTyped(
                                 csContext
-                                , trimWhiteSpace: true
+                                , throwErrorOnMissingType: true
                                 , "bool"
                                 );
                         break;
@@ -259,7 +258,7 @@ namespace talretra.cs.core.net.Models
 
                         localIsRESTBased = (bool)csDataImportTableRowField.GetValueTyped(
                                 csContext
-                                , trimWhiteSpace: true
+                                , throwErrorOnMissingType: true
                                 , "bool"
                                 );
                         break;
@@ -268,7 +267,7 @@ namespace talretra.cs.core.net.Models
 
                         localIsSOAPBased = (bool)csDataImportTableRowField.GetValueTyped(
                                 csContext
-                                , trimWhiteSpace: true
+                                , throwErrorOnMissingType: true
                                 , "bool"
                                 );
                         break;
@@ -276,7 +275,7 @@ namespace talretra.cs.core.net.Models
                     case nameof(IsUIBased):
                         localIsUIBased = (bool)csDataImportTableRowField.GetValueTyped(
                                 csContext
-                                , trimWhiteSpace: true
+                                , throwErrorOnMissingType: true
                                 , "bool"
                                 );
                         break;
@@ -284,7 +283,7 @@ namespace talretra.cs.core.net.Models
                     case nameof(CreationDateTimeUTC):
                         localCreationDateTimeUTC = (DateTime)csDataImportTableRowField.GetValueTyped(
                                 csContext
-                                , trimWhiteSpace: true
+                                , throwErrorOnMissingType: true
                                 , "DateTime"
                                 );
                         break;
@@ -292,7 +291,7 @@ namespace talretra.cs.core.net.Models
                     case nameof(LastModifiedDateTimeUTC):
                         localLastModifiedDateTimeUTC = (DateTime)csDataImportTableRowField.GetValueTyped(
                                 csContext
-                                , trimWhiteSpace: true
+                                , throwErrorOnMissingType: true
                                 , "DateTime"
                                 );
                         break;
@@ -378,7 +377,7 @@ namespace talretra.cs.core.net.Models
             var localIntegrationCode = String.Empty;
             var localCsConceptCode = String.Empty;
             var localDataSourceProviderTypeName = String.Empty;
-            var localPersistenceCsDatabaseEnum = CsDatabaseEnum.EMPTY;
+            var localPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty;
             var localIsActive = false;
             var localIsFileBased = false;
             var localIsRESTBased = false;
@@ -390,62 +389,62 @@ namespace talretra.cs.core.net.Models
             // and what the helper returns throws at the cast.
             localId = (Guid)csContext.CsModelHelper.GetValueTyped(
                             csContext
-                            , trimWhiteSpace: true
+                            , throwErrorOnMissingType: true
                             , "Guid"
                             , IdAsString
                             );
 
             localCode = (string)csContext.CsModelHelper.GetValueTyped(
                             csContext
-                            , trimWhiteSpace: true
+                            , throwErrorOnMissingType: true
                             , "string"
                             , CodeAsString
                             );
             localIntegrationCode = (string)csContext.CsModelHelper.GetValueTyped(
                             csContext
-                            , trimWhiteSpace: true
+                            , throwErrorOnMissingType: true
                             , "string"
                             , IntegrationCodeAsString
                             );
 
             localCsConceptCode = (string)csContext.CsModelHelper.GetValueTyped(
                             csContext
-                            , trimWhiteSpace: true
+                            , throwErrorOnMissingType: true
                             , "string"
                             , CsConceptCodeAsString
                             );
 
             localDataSourceProviderTypeName = (string)csContext.CsModelHelper.GetValueTyped(
                             csContext
-                            , trimWhiteSpace: true
+                            , throwErrorOnMissingType: true
                             , "string"
                             , DataSourceProviderTypeNameAsString
                             );
 
             localPersistenceCsDatabaseEnum = (CsDatabaseEnum)csContext.CsModelHelper.GetValueTyped(
                             csContext
-                            , trimWhiteSpace: true
+                            , throwErrorOnMissingType: true
                             , "CsDatabaseEnum"
                             , PersistenceCsDatabaseEnumAsString
                             );
 
             localIsActive = (bool)csContext.CsModelHelper.GetValueTyped(
                             csContext
-                            , trimWhiteSpace: true
+                            , throwErrorOnMissingType: true
                             , "bool"
                             , IsActiveAsString
                             );
 
             localIsFileBased = (bool)csContext.CsModelHelper.GetValueTyped(
                             csContext
-                            , trimWhiteSpace: true
+                            , throwErrorOnMissingType: true
                             , "bool"
                             , IsFileBasedAsString
                             );
 
             localIsRESTBased = (bool)csContext.CsModelHelper.GetValueTyped(
                             csContext
-                            , trimWhiteSpace: true
+                            , throwErrorOnMissingType: true
                             , "bool"
                             , IsRESTBasedAsString
                             );
@@ -453,28 +452,28 @@ namespace talretra.cs.core.net.Models
 
             localIsSOAPBased = (bool)csContext.CsModelHelper.GetValueTyped(
                             csContext
-                            , trimWhiteSpace: true
+                            , throwErrorOnMissingType: true
                             , "bool"
                             , IsSOAPBasedAsString
                             );
 
             localIsUIBased = (bool)csContext.CsModelHelper.GetValueTyped(
                             csContext
-                            , trimWhiteSpace: true
+                            , throwErrorOnMissingType: true
                             , "bool"
                             , IsUIBasedAsString
                             );
 
             localCreationDateTimeUTC = (DateTime)csContext.CsModelHelper.GetValueTyped(
                             csContext
-                            , trimWhiteSpace: true
+                            , throwErrorOnMissingType: true
                             , "DateTime"
                             , CreationDateTimeUTCAsString
                             );
 
             localLastModifiedDateTimeUTC = (DateTime)csContext.CsModelHelper.GetValueTyped(
                             csContext
-                            , trimWhiteSpace: true
+                            , throwErrorOnMissingType: true
                             , "DateTime"
                             , LastModifiedDateTimeUTCAsString
                             );

@@ -193,6 +193,15 @@ namespace talretra.cs.core.net.Models
             }
         }
 
+        /// <summary>
+        /// CsPlatformId under the CsDevicePlatform name the action managers use.
+        /// </summary>
+        [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+        public Guid CsDevicePlatformId { get => CsPlatformId; set => CsPlatformId = value; }
+
+        [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+        public CsDevicePlatform Selected_CsDevicePlatformId_CsDevicePlatform { get; set; }
+
         /// <see cref="ICsDevice.DeviceName"/>
         public string DeviceName
         {
@@ -334,6 +343,8 @@ namespace talretra.cs.core.net.Models
             return this._Selected_BlockedByCsUserId_CsUser;
         }
         private ICsUser _Selected_BlockedByCsUserId_CsUser;
+        [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+        public CsUser Selected_BlockedByCsUserId_CsUser { get => _Selected_BlockedByCsUserId_CsUser as CsUser; set => _Selected_BlockedByCsUserId_CsUser = value; }
 
         /// <see cref="CsModelBaseT{T}.PopulateFromCsDataImportTableRowAsync(ICsContext, ICsPersistenceConnectionWrappersContainer, CsDataImportTableRow)"/>
         public override async Task PopulateFromCsDataImportTableRowAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer, CsDataImportTableRow csDataImportTableRow)
@@ -346,7 +357,7 @@ namespace talretra.cs.core.net.Models
             string localIntegrationCode = string.Empty;
             string CsConceptCode = string.Empty;
             string localCsPlatformCode = string.Empty;
-            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.EMPTY;
+            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty;
             string localDeviceName = string.Empty;
             string localOperatingSystemName = string.Empty;
             string localOperatingSystemVersionNo = string.Empty;
@@ -471,7 +482,7 @@ namespace talretra.cs.core.net.Models
             string localIntegrationCode = string.Empty;
             string CsConceptCode = string.Empty;
             string localCsPlatformCode = string.Empty;
-            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.EMPTY;
+            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty;
             string localDeviceName = string.Empty;
             string localOperatingSystemName = string.Empty;
             string localOperatingSystemVersionNo = string.Empty;

@@ -1,15 +1,12 @@
 using talretra.cs.core.net.Attributes;
-using talretra.cs.core.net.DataManagers;
 using talretra.cs.core.net.Enums;
 using talretra.cs.core.net.Helpers;
 using talretra.cs.core.net.Interfaces;
 using talretra.cs.core.net.Models.Helper;
-using talretra.cs.core.net.Stores;
 using talretra.cs.core.net.Types;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using static talretra.cs.core.net.DataManagers.CsModelDataManager;
 using static talretra.cs.core.net.Enums.CsEnums;
 
 namespace talretra.cs.core.net.Models
@@ -276,6 +273,8 @@ namespace talretra.cs.core.net.Models
             return _Selected_AddedCsConceptId_CsConcept;
         }
         private ICsConcept _Selected_AddedCsConceptId_CsConcept;
+        [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+        public CsConcept Selected_AddedCsConceptId_CsConcept { get => _Selected_AddedCsConceptId_CsConcept as CsConcept; set => _Selected_AddedCsConceptId_CsConcept = value; }
         #endregion
 
         #region Other methods
@@ -291,8 +290,8 @@ namespace talretra.cs.core.net.Models
             String localCode = String.Empty;
             String localIntegrationCode = String.Empty;
             String localCsConceptCode = String.Empty;
-            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.EMPTY;
-            CsDatabaseEnum localTargetCsDatabaseEnum = CsDatabaseEnum.EMPTY;
+            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty;
+            CsDatabaseEnum localTargetCsDatabaseEnum = CsDatabaseEnum.Empty;
             String localCsDeviceCode = String.Empty;
             String localFilterCsWorkspaceCode = String.Empty;
             String localFilterCsUserCode = String.Empty;
@@ -519,8 +518,8 @@ namespace talretra.cs.core.net.Models
             String localCode = String.Empty;
             String localIntegrationCode = String.Empty;
             String localCsConceptCode = String.Empty;
-            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.EMPTY;
-            CsDatabaseEnum localTargetCsDatabaseEnum = CsDatabaseEnum.EMPTY;
+            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty;
+            CsDatabaseEnum localTargetCsDatabaseEnum = CsDatabaseEnum.Empty;
             String localCsDeviceCode = String.Empty;
             String localFilterCsWorkspaceCode = String.Empty;
             String localFilterCsUserCode = String.Empty;

@@ -4,7 +4,6 @@ using talretra.cs.core.net.Interfaces;
 using talretra.cs.core.net.Managers;
 using talretra.cs.core.net.Models.Helper;
 using talretra.cs.core.net.Types;
-using talretra.cs.core.net.Validators;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using System;
@@ -215,6 +214,8 @@ namespace talretra.cs.core.net.Models
         }
 
         private ICsConcept _Selected_ChangedCsConceptId_CsConcept;
+        [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+        public CsConcept Selected_ChangedCsConceptId_CsConcept { get => _Selected_ChangedCsConceptId_CsConcept as CsConcept; set => _Selected_ChangedCsConceptId_CsConcept = value; }
         /// <summary>
         /// The previously cached concept is passed back to the helper together with
         /// ChangedCsConceptId, and whatever the helper returns replaces the cache on every call.
@@ -253,8 +254,8 @@ namespace talretra.cs.core.net.Models
             string localCode = string.Empty;
             string localIntegrationCode = string.Empty;
             string? localCsConceptCode = string.Empty;
-            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.EMPTY;
-            CsDatabaseEnum localTargetCsDatabaseEnum = CsDatabaseEnum.EMPTY;
+            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty;
+            CsDatabaseEnum localTargetCsDatabaseEnum = CsDatabaseEnum.Empty;
             string? localCsDeviceCode = string.Empty;
             string? localFilterCsWorkspaceCode = string.Empty;
             string? localFilterCsUserCode = string.Empty;
@@ -414,8 +415,8 @@ namespace talretra.cs.core.net.Models
             string localIntegrationCode = string.Empty;
             string? localCsConceptCode = string.Empty;
 
-            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.EMPTY;
-            CsDatabaseEnum localTargetCsDatabaseEnum = CsDatabaseEnum.EMPTY;
+            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty;
+            CsDatabaseEnum localTargetCsDatabaseEnum = CsDatabaseEnum.Empty;
             string? localCsDeviceCode = string.Empty;
             string? localFilterCsWorkspaceCode = string.Empty;
             string? localFilterCsUserCode = string.Empty;

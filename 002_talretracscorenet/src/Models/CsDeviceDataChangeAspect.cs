@@ -16,7 +16,11 @@ namespace talretra.cs.core.net.Models
     public partial class CsDeviceDataChangeAspect : CsDeviceDataSyncableModelBaseT<CsDeviceDataChangeAspect>, ICsDeviceDataChangeAspect
     {
         // BEGIN Selected
+        [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+        public CsDeviceDataChange Selected_LastCsDeviceDataChangeId_CsDeviceDataChange { get; set; }
         private ICsDeviceDataChange _Selected_CsDeviceDataChangeId_CsDeviceDataChange;
+        [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+        public CsDeviceDataChange Selected_CsDeviceDataChangeId_CsDeviceDataChange { get => _Selected_CsDeviceDataChangeId_CsDeviceDataChange as CsDeviceDataChange; set => _Selected_CsDeviceDataChangeId_CsDeviceDataChange = value; }
         public async Task<ICsDeviceDataChange> Selected_CsDeviceDataChangeId_CsDeviceDataChangeAsync(ICsContext csContext,
             ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer)
         {
@@ -38,6 +42,8 @@ namespace talretra.cs.core.net.Models
         /// Selected_ChangedCsConceptId_CsConceptAsync reads or writes it.
         /// </summary>
         private ICsConcept _Selected_ChangedCsConceptId_CsConcept;
+        [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+        public CsConcept Selected_ChangedCsConceptId_CsConcept { get => _Selected_ChangedCsConceptId_CsConcept as CsConcept; set => _Selected_ChangedCsConceptId_CsConcept = value; }
         public async Task<ICsConcept> Selected_ChangedCsConceptId_CsConceptAsync(ICsContext csContext,
             ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer)
         {
@@ -57,6 +63,8 @@ namespace talretra.cs.core.net.Models
         /// reaches it through the method below.
         /// </summary>
         private ICsConceptAspect _Selected_ChangedAspectId_CsConceptAspect;
+        [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+        public CsConceptAspect Selected_ChangedAspectId_CsConceptAspect { get => _Selected_ChangedAspectId_CsConceptAspect as CsConceptAspect; set => _Selected_ChangedAspectId_CsConceptAspect = value; }
         public async Task<ICsConceptAspect> Selected_ChangedAspectId_CsConceptAspectAsync(ICsContext csContext,
             ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer)
         {
@@ -108,8 +116,7 @@ namespace talretra.cs.core.net.Models
                         AspectName = nameof(ChangedCsConceptId),
                         IsAscending = true
                     }
-                },
-                isUnique: false);
+                });
             csModelIndexs.Add(localCsModelIndex);
 
             localCsModelIndex = CsModelIndexHelper.SharedInstance.GetCsModelIndex(
@@ -131,8 +138,7 @@ namespace talretra.cs.core.net.Models
                         AspectName = nameof(IsDeleted),
                         IsAscending = false
                     }
-                },
-                isUnique: false);
+                });
             csModelIndexs.Add(localCsModelIndex);
 
             localCsModelIndex = CsModelIndexHelper.SharedInstance.GetCsModelIndex(
@@ -158,8 +164,7 @@ namespace talretra.cs.core.net.Models
                         AspectName = nameof(TargetCsDatabaseEnum),
                         IsAscending = true
                     }
-                },
-                isUnique: false);
+                });
             csModelIndexs.Add(localCsModelIndex);
 
             localCsModelIndex = CsModelIndexHelper.SharedInstance.GetCsModelIndex(
@@ -185,8 +190,7 @@ namespace talretra.cs.core.net.Models
                         AspectName = nameof(IsSyncApplied),
                         IsAscending = true
                     }
-                },
-                isUnique: false);
+                });
             csModelIndexs.Add(localCsModelIndex);
 
             return csModelIndexs;

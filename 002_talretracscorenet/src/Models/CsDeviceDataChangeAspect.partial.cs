@@ -143,8 +143,8 @@ namespace talretra.cs.core.net.Models
             var localCode = String.Empty;
             var localIntegrationCode = String.Empty;
             var localCsConceptCode = String.Empty;
-            var localPersistenceCsDatabaseEnum = CsDatabaseEnum.EMPTY;
-            var localTargetCsDatabaseEnum = CsDatabaseEnum.EMPTY;
+            var localPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty;
+            var localTargetCsDatabaseEnum = CsDatabaseEnum.Empty;
             var localCsDeviceCode = String.Empty;
             var localFilterCsWorkspaceCode = String.Empty;
             var localFilterCsUserCode = String.Empty;
@@ -175,7 +175,7 @@ namespace talretra.cs.core.net.Models
                     case nameof(IntegrationCode):
                         localIntegrationCode = (String)csDataImportTableRowField.GetValueTyped(csContext, true, "string");
                         break;
-                    case nameof(CsConceptCode):
+                    case "CsConceptCode":
                         localCsConceptCode = (String)csDataImportTableRowField.GetValueTyped(csContext, true, "string");
                         break;
                     case nameof(PersistenceCsDatabaseEnum):
@@ -184,25 +184,25 @@ namespace talretra.cs.core.net.Models
                     case nameof(TargetCsDatabaseEnum):
                         localTargetCsDatabaseEnum = (CsDatabaseEnum)csDataImportTableRowField.GetValueTyped(csContext, true, "CsDatabaseEnum");
                         break;
-                    case nameof(CsDeviceCode):
+                    case "CsDeviceCode":
                         localCsDeviceCode = (String)csDataImportTableRowField.GetValueTyped(csContext, true, "string");
                         break;
-                    case nameof(FilterCsWorkspaceCode):
+                    case "FilterCsWorkspaceCode":
                         localFilterCsWorkspaceCode = (String)csDataImportTableRowField.GetValueTyped(csContext, true, "string");
                         break;
-                    case nameof(FilterCsUserCode):
+                    case "FilterCsUserCode":
                         localFilterCsUserCode = (String)csDataImportTableRowField.GetValueTyped(csContext, true, "string");
                         break;
-                    case nameof(CsDeviceDataChangeCode):
+                    case "CsDeviceDataChangeCode":
                         localCsDeviceDataChangeCode = (String)csDataImportTableRowField.GetValueTyped(csContext, true, "string");
                         break;
                     case nameof(ChangedId):
                         localChangedId = (Guid)csDataImportTableRowField.GetValueTyped(csContext, true, "Guid");
                         break;
-                    case nameof(ChangedCsConceptCode):
+                    case "ChangedCsConceptCode":
                         localChangedCsConceptCode = (String)csDataImportTableRowField.GetValueTyped(csContext, true, "string");
                         break;
-                    case nameof(ChangedAspectCode):
+                    case "ChangedAspectCode":
                         localChangedAspectCode = (String)csDataImportTableRowField.GetValueTyped(csContext, true, "string");
                         break;
                     case nameof(ChangedOldJSON):
@@ -211,7 +211,7 @@ namespace talretra.cs.core.net.Models
                     case nameof(ChangedNewJSON):
                         localChangedNewJSON = (CsLongString)csDataImportTableRowField.GetValueTyped(csContext, true, "CsLongString");
                         break;
-                    case nameof(LastCsDeviceDataChangeCode):
+                    case "LastCsDeviceDataChangeCode":
                         localLastCsDeviceDataChangeCode = (String)csDataImportTableRowField.GetValueTyped(csContext, true, "string");
                         break;
                     case nameof(IsSyncApplied):
@@ -325,8 +325,8 @@ namespace talretra.cs.core.net.Models
             var localCode = String.Empty;
             var localIntegrationCode = String.Empty;
             var localCsConceptCode = String.Empty;
-            var localPersistenceCsDatabaseEnum = CsDatabaseEnum.EMPTY;
-            var localTargetCsDatabaseEnum = CsDatabaseEnum.EMPTY;
+            var localPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty;
+            var localTargetCsDatabaseEnum = CsDatabaseEnum.Empty;
             var localCsDeviceCode = String.Empty;
             var localFilterCsWorkspaceCode = String.Empty;
             var localFilterCsUserCode = String.Empty;

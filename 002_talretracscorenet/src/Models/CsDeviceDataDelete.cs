@@ -255,6 +255,8 @@ namespace talretra.cs.core.net.Models
         }
 
         private ICsConcept _Selected_DeletedCsConceptId_CsConcept;
+        [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+        public CsConcept Selected_DeletedCsConceptId_CsConcept { get => _Selected_DeletedCsConceptId_CsConcept as CsConcept; set => _Selected_DeletedCsConceptId_CsConcept = value; }
         public async Task<ICsConcept> Selected_DeletedCsConceptId_CsConceptAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer)
         {
             // The previously selected concept is passed in along with DeletedCsConceptId, and the
@@ -274,8 +276,8 @@ namespace talretra.cs.core.net.Models
             string localCode = string.Empty;
             string localIntegrationCode = string.Empty;
             string localCsConceptCode = string.Empty;
-            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.EMPTY;
-            CsDatabaseEnum localTargetCsDatabaseEnum = CsDatabaseEnum.EMPTY;
+            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty;
+            CsDatabaseEnum localTargetCsDatabaseEnum = CsDatabaseEnum.Empty;
             string localCsDeviceCode = string.Empty;
             string localFilterCsWorkspaceCode = string.Empty;
             string localFilterCsUserCode = string.Empty;
@@ -363,8 +365,8 @@ namespace talretra.cs.core.net.Models
             string localCode = string.Empty;
             string localIntegrationCode = string.Empty;
             string localCsConceptCode = string.Empty;
-            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.EMPTY;
-            CsDatabaseEnum localTargetCsDatabaseEnum = CsDatabaseEnum.EMPTY;
+            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty;
+            CsDatabaseEnum localTargetCsDatabaseEnum = CsDatabaseEnum.Empty;
             string localCsDeviceCode = string.Empty;
             string localFilterCsWorkspaceCode = string.Empty;
             string localFilterCsUserCode = string.Empty;

@@ -16,6 +16,8 @@ namespace talretra.cs.core.net.Models
 
         private Guid _CsDeviceDataSyncRequestCsConceptId;
         private ICsConcept _Selected_CsDeviceDataSyncRequestCsConceptId_CsConcept;
+        [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+        public CsConcept Selected_CsDeviceDataSyncRequestCsConceptId_CsConcept { get => _Selected_CsDeviceDataSyncRequestCsConceptId_CsConcept as CsConcept; set => _Selected_CsDeviceDataSyncRequestCsConceptId_CsConcept = value; }
 
         #endregion Public & Private Properties & Fields - General
 
@@ -142,7 +144,7 @@ namespace talretra.cs.core.net.Models
                         // The object's own target database must be set and must match the database
                         // being validated against, so a record cannot be checked for one store and
                         // saved into another.
-                        if (TargetCsDatabaseEnum.Equals(CsDatabaseEnum.EMPTY))
+                        if (TargetCsDatabaseEnum.Equals(CsDatabaseEnum.Empty))
                         {
                             throw new CsBreakoutException($"TargetCsDatabaseEnum must be specified!");
                         }
@@ -283,9 +285,9 @@ namespace talretra.cs.core.net.Models
             var localCode = string.Empty;
             var localIntegrationCode = string.Empty;
             var localCsConceptCode = string.Empty;
-            var localPersistenceCsDatabaseEnum = CsDatabaseEnum.EMPTY;
-            var localTargetCsDatabaseEnum = CsDatabaseEnum.EMPTY;
-            var localCsDeviceDataSyncDirectionEnum = CsDeviceDataSyncDirectionEnum.EMPTY;
+            var localPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty;
+            var localTargetCsDatabaseEnum = CsDatabaseEnum.Empty;
+            var localCsDeviceDataSyncDirectionEnum = CsDeviceDataSyncDirectionEnum.Empty;
             var localCsDeviceDataSyncRequestCsConceptCode = string.Empty;
             var localCsDeviceCode = string.Empty;
             var localFilterCsUserCode = string.Empty;
@@ -309,7 +311,7 @@ namespace talretra.cs.core.net.Models
                         localIntegrationCode = (string)csDataImportTableRowField.GetValueTyped(csContext, true, "string");
                         break;
 
-                    case nameof(CsConceptCode):
+                    case "CsConceptCode":
                         localCsConceptCode = (string)csDataImportTableRowField.GetValueTyped(csContext, true, "string");
                         break;
 
@@ -325,19 +327,19 @@ namespace talretra.cs.core.net.Models
                         localCsDeviceDataSyncDirectionEnum = (CsDeviceDataSyncDirectionEnum)csDataImportTableRowField.GetValueTyped(csContext, true, nameof(CsDeviceDataSyncDirectionEnum));
                         break;
 
-                    case nameof(CsDeviceDataSyncRequestCsConceptCode):
+                    case "CsDeviceDataSyncRequestCsConceptCode":
                         localCsDeviceDataSyncRequestCsConceptCode = (string)csDataImportTableRowField.GetValueTyped(csContext, true, "string");
                         break;
 
-                    case nameof(CsDeviceCode):
+                    case "CsDeviceCode":
                         localCsDeviceCode = (string)csDataImportTableRowField.GetValueTyped(csContext, true, "string");
                         break;
 
-                    case nameof(FilterCsUserCode):
+                    case "FilterCsUserCode":
                         localFilterCsUserCode = (string)csDataImportTableRowField.GetValueTyped(csContext, true, "string");
                         break;
 
-                    case nameof(FilterCsWorkspaceCode):
+                    case "FilterCsWorkspaceCode":
                         localFilterCsWorkspaceCode = (string)csDataImportTableRowField.GetValueTyped(csContext, true, "string");
                         break;
 
@@ -451,9 +453,9 @@ namespace talretra.cs.core.net.Models
             var localCode = string.Empty;
             var localIntegrationCode = string.Empty;
             var localCsConceptCode = string.Empty;
-            var localPersistenceCsDatabaseEnum = CsDatabaseEnum.EMPTY;
-            var localTargetCsDatabaseEnum = CsDatabaseEnum.EMPTY;
-            var localCsDeviceDataSyncDirectionEnum = CsDeviceDataSyncDirectionEnum.EMPTY;
+            var localPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty;
+            var localTargetCsDatabaseEnum = CsDatabaseEnum.Empty;
+            var localCsDeviceDataSyncDirectionEnum = CsDeviceDataSyncDirectionEnum.Empty;
             var localCsDeviceDataSyncRequestCsConceptCode = string.Empty;
             var localCsDeviceCode = string.Empty;
             var localFilterCsUserCode = string.Empty;

@@ -5,7 +5,6 @@ using talretra.cs.core.net.Exceptions;
 using talretra.cs.core.net.Models.Helper;
 using System.Collections.Generic;
 using System;
-using talretra.cs.core.net.Models.ModelManager;
 using talretra.cs.core.net.Attributes;
 using System.Threading.Tasks;
 using talretra.cs.core.net.Helpers;
@@ -116,7 +115,7 @@ public class CsDeviceDataSyncResponse
                 // The target database must be chosen before saving, and it must equal the database
                 // doing the validation. For example, a record targeting App cannot be validated
                 // against Workspace.
-                if (this.TargetCsDatabaseEnum.Equals(CsDatabaseEnum.EMPTY))
+                if (this.TargetCsDatabaseEnum.Equals(CsDatabaseEnum.Empty))
                 {
                     throw new CsBreakoutException("TargetCsDatabaseEnum must be specified!");
                 }
@@ -195,6 +194,8 @@ public class CsDeviceDataSyncResponse
 #region Foreign Keys
 
     private ICsDeviceDataSyncRequest _Selected_CsDeviceDataSyncRequestId_CsDeviceDataSyncRequest;
+    [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+    public CsDeviceDataSyncRequest Selected_CsDeviceDataSyncRequestId_CsDeviceDataSyncRequest { get => _Selected_CsDeviceDataSyncRequestId_CsDeviceDataSyncRequest as CsDeviceDataSyncRequest; set => _Selected_CsDeviceDataSyncRequestId_CsDeviceDataSyncRequest = value; }
     /// <summary>
     /// Resolves the linked request through the model helper and caches it in the backing field. The
     /// cached value and the current Id are both passed in, so the helper can decide whether a new
@@ -221,9 +222,9 @@ public class CsDeviceDataSyncResponse
         string localCsConceptCode = System.String.Empty;
         bool localIsSuccessful = false;
         int localNoOfCsDeviceDataSyncResponseItems = 0;
-        CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.EMPTY;
-        CsDatabaseEnum localTargetCsDatabaseEnum = CsDatabaseEnum.EMPTY;
-        CsDeviceDataSyncDirectionEnum localCsDeviceDataSyncDirectionEnum = CsDeviceDataSyncDirectionEnum.EMPTY;
+        CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty;
+        CsDatabaseEnum localTargetCsDatabaseEnum = CsDatabaseEnum.Empty;
+        CsDeviceDataSyncDirectionEnum localCsDeviceDataSyncDirectionEnum = CsDeviceDataSyncDirectionEnum.Empty;
         string localCsDeviceDataSyncRequestCode = System.String.Empty;
         string localCsDeviceCode = System.String.Empty;
         string localFilterCsUserCode = System.String.Empty;
@@ -362,9 +363,9 @@ string LastModifiedDateTimeUTCAsString = ""
         string localCsConceptCode = System.String.Empty;
         bool localIsSuccessful = false;
         int localNoOfCsDeviceDataSyncResponseItems = 0;
-        CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.EMPTY;
-        CsDatabaseEnum localTargetCsDatabaseEnum = CsDatabaseEnum.EMPTY;
-        CsDeviceDataSyncDirectionEnum localCsDeviceDataSyncDirectionEnum = CsDeviceDataSyncDirectionEnum.EMPTY;
+        CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty;
+        CsDatabaseEnum localTargetCsDatabaseEnum = CsDatabaseEnum.Empty;
+        CsDeviceDataSyncDirectionEnum localCsDeviceDataSyncDirectionEnum = CsDeviceDataSyncDirectionEnum.Empty;
         string localCsDeviceDataSyncRequestCode = System.String.Empty;
         string localCsDeviceCode = System.String.Empty;
         string localFilterCsUserCode = System.String.Empty;

@@ -2,19 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using talretra.cs.core.net.CsDataSpecs;
 using talretra.cs.core.net.Enums;
 using talretra.cs.core.net.Exceptions;
 using talretra.cs.core.net.Helpers;
 using talretra.cs.core.net.Interfaces;
 using talretra.cs.core.net.Models.Helper;
-using talretra.cs.core.net.Models.Helper.CsExpressionHelpers;
-using static talretra.cs.core.net.CsConstants.CsConstantsStandardAspectNames;
-using static talretra.cs.core.net.CsConstants.CsConstantsStandardConceptCodeConcepts;
-using static talretra.cs.core.net.CsConstants.CsConstantsStandardConceptCodes;
 using static talretra.cs.core.net.Enums.CsEnums;
-using CsUIEventEnum = talretra.cs.core.net.CsConstants.CsConstantsStandardConceptCodeEnums.CsCcUIEventEnumShape;
-using static talretra.cs.core.net.CsConstants.CsConstantsStandardConceptCodeEnums;
 
 namespace talretra.cs.core.net.Models
 {
@@ -114,7 +107,7 @@ namespace talretra.cs.core.net.Models
                         // For Add and Edit, each rule below throws on its first failure rather
                         // than collecting errors, so a record that breaks several rules reports
                         // only the first one.
-                        if (TargetCsDatabaseEnum.Equals(CsDatabaseEnum.EMPTY))
+                        if (TargetCsDatabaseEnum.Equals(CsDatabaseEnum.Empty))
                         {
                             throw new CsBreakoutException("TargetCsDatabaseEnum must be specified!");
                         }
@@ -203,7 +196,11 @@ namespace talretra.cs.core.net.Models
         /// These fields cache the related models returned by the Selected methods below.
         /// </summary>
         private ICsDeviceDataSyncRequest _Selected_CsDeviceDataSyncResponseId_CsDeviceDataSyncRequest;
+        [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+        public CsDeviceDataSyncRequest Selected_CsDeviceDataSyncResponseId_CsDeviceDataSyncRequest { get => _Selected_CsDeviceDataSyncResponseId_CsDeviceDataSyncRequest as CsDeviceDataSyncRequest; set => _Selected_CsDeviceDataSyncResponseId_CsDeviceDataSyncRequest = value; }
         private ICsConcept _Selected_ItemCsConceptId_CsConcept;
+        [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+        public CsConcept Selected_ItemCsConceptId_CsConcept { get => _Selected_ItemCsConceptId_CsConcept as CsConcept; set => _Selected_ItemCsConceptId_CsConcept = value; }
 
         public CsDeviceDataSyncResponseItem() : base()
         {
@@ -214,7 +211,7 @@ namespace talretra.cs.core.net.Models
         public override CsDatabaseEnum GetDefaultTargetPersistenceCsDatabaseEnum()
         {
             // This reads the instance value only; since TargetCsDatabaseEnum is compared against
-            // CsDatabaseEnum.EMPTY elsewhere, a target that was never set comes back as EMPTY
+            // CsDatabaseEnum.Empty elsewhere, a target that was never set comes back as EMPTY
             // instead of falling back to App.
             return this?.TargetCsDatabaseEnum ?? StaticDefaultTargetPersistenceCsDatabaseEnum;
         }
@@ -251,9 +248,9 @@ namespace talretra.cs.core.net.Models
             var localCsConceptCode = string.Empty;
             var localIsDeliveredToClient = false;
             var localNoOfCsDeviceDataSyncResponseItems = 0;
-            var localPersistenceCsDatabaseEnum = CsDatabaseEnum.EMPTY;
-            var localTargetCsDatabaseEnum = CsDatabaseEnum.EMPTY;
-            var localCsDeviceDataSyncDirectionEnum = CsDeviceDataSyncDirectionEnum.EMPTY;
+            var localPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty;
+            var localTargetCsDatabaseEnum = CsDatabaseEnum.Empty;
+            var localCsDeviceDataSyncDirectionEnum = CsDeviceDataSyncDirectionEnum.Empty;
             var localCsDeviceDataSyncRequestCode = string.Empty;
             var localCsDeviceCode = string.Empty;
             var localFilterCsUserCode = string.Empty;
@@ -407,9 +404,9 @@ namespace talretra.cs.core.net.Models
             var localCsConceptCode = string.Empty;
             var localIsDeliveredToClient = false;
             var localNoOfCsDeviceDataSyncResponseItems = 0;
-            var localPersistenceCsDatabaseEnum = CsDatabaseEnum.EMPTY;
-            var localTargetCsDatabaseEnum = CsDatabaseEnum.EMPTY;
-            var localCsDeviceDataSyncDirectionEnum = CsDeviceDataSyncDirectionEnum.EMPTY;
+            var localPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty;
+            var localTargetCsDatabaseEnum = CsDatabaseEnum.Empty;
+            var localCsDeviceDataSyncDirectionEnum = CsDeviceDataSyncDirectionEnum.Empty;
             var localCsDeviceDataSyncRequestCode = string.Empty;
             var localCsDeviceCode = string.Empty;
             var localFilterCsUserCode = string.Empty;

@@ -1,5 +1,5 @@
 using System;
-using talretra.cs.core.net.Enums.CsEnums;
+using static talretra.cs.core.net.Enums.CsEnums;
 using talretra.cs.core.net.Interfaces;
 using talretra.cs.shared.net.Attributes;
 

@@ -39,7 +39,7 @@ namespace talretra.cs.core.net.Models
             string localCode = String.Empty;
             string localIntegrationCode = String.Empty;
             string localCsConceptCode = String.Empty;
-            CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.EMPTY;
+            CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.Empty;
             DateTime localCreationDateTimeUTC = DateTime.MinValue;
             DateTime localLastModifiedDateTimeUTC = DateTime.MinValue;
 
@@ -108,7 +108,7 @@ namespace talretra.cs.core.net.Models
             string localCode = String.Empty;
             string localIntegrationCode = String.Empty;
             string localCsConceptCode = String.Empty;
-            CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.EMPTY;
+            CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.Empty;
             DateTime localCreationDateTimeUTC = DateTime.MinValue;
             DateTime localLastModifiedDateTimeUTC = DateTime.MinValue;
 

@@ -1,4 +1,3 @@
-using talretra.cs.core.net.Common;
 using talretra.cs.core.net.Enums;
 using talretra.cs.core.net.Interfaces;
 using talretra.cs.core.net.Models.Helper;
@@ -48,7 +47,7 @@ namespace talretra.cs.core.net.Models
             string localCode = String.Empty;
             string localIntegrationCode = String.Empty;
             string localCsConceptCode = String.Empty;
-            CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.EMPTY;
+            CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.Empty;
             DateTime localCreationDateTimeUTC = DateTime.MinValue;
             DateTime localLastModifiedDateTimeUTC = DateTime.MinValue;
 
@@ -117,7 +116,7 @@ namespace talretra.cs.core.net.Models
             string localCode = String.Empty;
             string localIntegrationCode = String.Empty;
             string localCsConceptCode = String.Empty;
-            CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.EMPTY;
+            CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.Empty;
             DateTime localCreationDateTimeUTC = DateTime.MinValue;
             DateTime localLastModifiedDateTimeUTC = DateTime.MinValue;
 

@@ -86,7 +86,7 @@ namespace talretra.cs.core.net.Models
             string localIntegrationCode = String.Empty;
             string localCsConceptCode = String.Empty;
             string localLanguageName = String.Empty;
-            CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.EMPTY;
+            CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.Empty;
             bool localIsDefaultLanguage = false;
             bool localIsRightToLeftLanguage = false;
             bool localIsActive = false;
@@ -177,7 +177,7 @@ namespace talretra.cs.core.net.Models
             string localIntegrationCode = String.Empty;
             string localCsConceptCode = String.Empty;
             string localLanguageName = String.Empty;
-            CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.EMPTY;
+            CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.Empty;
             bool localIsDefaultLanguage = false;
             bool localIsRightToLeftLanguage = false;
             bool localIsActive = false;

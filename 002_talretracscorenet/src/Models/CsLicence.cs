@@ -97,7 +97,7 @@ namespace talretra.cs.core.net.Models
             // lookup below still runs, with an empty code.
             string? localCsConceptCode = string.Empty;
             string localLicenceName = string.Empty;
-            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.EMPTY;
+            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty;
             bool localIsActive = false;
             bool localIsDefaultLicence = false;
             bool localIsTrialLicence = false;
@@ -217,7 +217,7 @@ namespace talretra.cs.core.net.Models
             string localIntegrationCode = string.Empty;
             string? localCsConceptCode = string.Empty;
             string localLicenceName = string.Empty;
-            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.EMPTY;
+            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty;
             bool localIsActive = false;
             bool localIsDefaultLicence = false;
             bool localIsTrialLicence = false;

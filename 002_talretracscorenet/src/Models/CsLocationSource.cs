@@ -88,7 +88,7 @@ namespace talretra.cs.core.net.Models
             // This starts as an empty string, so without a CsConceptCode field the lookup still
             // runs, with an empty code.
             string? localCsConceptCode = string.Empty;
-            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.EMPTY;
+            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty;
             string localSourceName = string.Empty;
             bool localIsLocationConnectionDerived = false;
             bool localIsLocationConnectionMocked = false;
@@ -197,7 +197,7 @@ namespace talretra.cs.core.net.Models
             string localCode = string.Empty;
             string localIntegrationCode = string.Empty;
             string? localCsConceptCode = string.Empty;
-            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.EMPTY;
+            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty;
             string localSourceName = string.Empty;
             bool localIsLocationConnectionDerived = false;
             bool localIsLocationConnectionMocked = false;

@@ -186,7 +186,7 @@ public class CsPlatform : CsModelBaseT<CsPlatform>, ICsPlatform
         var localIntegrationCode = string.Empty;
         var localCsConceptCode = string.Empty;
         var localCsPlatformTypeCode = string.Empty;
-        var localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.EMPTY;
+        var localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.Empty;
         var localCsPlatformImageFolder = string.Empty;
         var localCsPlatformName = string.Empty;
         var localCsPlatformVendorName = string.Empty;
@@ -303,7 +303,7 @@ public class CsPlatform : CsModelBaseT<CsPlatform>, ICsPlatform
         var localIntegrationCode = string.Empty;
         var localCsConceptCode = string.Empty;
         var localCsPlatformTypeCode = string.Empty;
-        var localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.EMPTY;
+        var localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.Empty;
         var localCsPlatformImageFolder = string.Empty;
         var localCsPlatformName = string.Empty;
         var localCsPlatformVendorName = string.Empty;

@@ -193,7 +193,7 @@ public class CsPlatformType : CsModelBaseT<CsPlatformType>, ICsPlatformType
         var localCode = string.Empty;
         var localIntegrationCode = string.Empty;
         var localCsConceptCode = string.Empty;
-        var localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.EMPTY;
+        var localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.Empty;
         var localPlatformTypeName = string.Empty;
         var localIsActive = default(bool);
         var localIsDesktop = default(bool);
@@ -307,7 +307,7 @@ public class CsPlatformType : CsModelBaseT<CsPlatformType>, ICsPlatformType
         var localCode = string.Empty;
         var localIntegrationCode = string.Empty;
         var localCsConceptCode = string.Empty;
-        var localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.EMPTY;
+        var localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.Empty;
         var localPlatformTypeName = string.Empty;
         var localIsActive = default(bool);
         var localIsDesktop = default(bool);

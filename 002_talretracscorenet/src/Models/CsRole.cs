@@ -64,6 +64,15 @@ namespace talretra.cs.core.net.Models
             }
         }
 
+        /// <summary>
+        /// CsWorkspaceId under the short Wks name the action managers use.
+        /// </summary>
+        [JsonIgnore, ServerIgnoreForPersistence, ClientIgnoreForPersistence]
+        public Guid CsWksId { get => CsWorkspaceId; set => CsWorkspaceId = value; }
+
+        [JsonIgnore, ServerIgnoreForPersistence, ClientIgnoreForPersistence]
+        public CsWks Selected_CsWksId_CsWks { get; set; }
+
         // FK Property 
         public Guid CsRoleTypeId
         {
@@ -105,6 +114,13 @@ namespace talretra.cs.core.net.Models
         {
             get => _IsActive;
             set => SetProperty(ref _IsActive, value);
+        }
+
+        private bool _IsUiSelectable;
+        public bool IsUiSelectable
+        {
+            get => _IsUiSelectable;
+            set => SetProperty(ref _IsUiSelectable, value);
         }
 
         #endregion
@@ -190,12 +206,12 @@ namespace talretra.cs.core.net.Models
         public override async Task PopulateFromCsDataImportTableRowAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer, Helper.CsDataImportTableRow csDataImportTableRow)
         {
             // Each local starts at a default so a field missing from the row leaves Guid.Empty, an
-            // empty string, false, DateTime.MinValue or CsDatabaseEnum.EMPTY on the model.
+            // empty string, false, DateTime.MinValue or CsDatabaseEnum.Empty on the model.
             Guid localId = Guid.Empty;
             string localCode = string.Empty;
             string localIntegrationCode = string.Empty;
             string localCsConceptCode = string.Empty;
-            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.EMPTY;
+            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty;
             string localCsWorkspaceCode = string.Empty;
             string localCsRoleTypeCode = string.Empty;
             // Starts as null, unlike the other codes, so a row with no ParentCsRoleCode field
@@ -306,7 +322,7 @@ namespace talretra.cs.core.net.Models
             string localCode = string.Empty;
             string localIntegrationCode = string.Empty;
             string localCsConceptCode = string.Empty;
-            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.EMPTY;
+            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty;
             string localCsWorkspaceCode = string.Empty;
             string localCsRoleTypeCode = string.Empty;
             string localRoleName = string.Empty;
@@ -500,11 +516,10 @@ namespace talretra.cs.core.net.Models
         {
             await base.ApplyCustomDefaultsAsync(csContext, existingCsPersistenceConnectionWrappersContainer, parentCsModel);
 
-            // Casts to CsRole even though the message names CsWorkspaceRole; any parent that is
-            // not a CsRole throws.
+            // Any parent that is not a CsRole throws.
             var parentObject = (parentCsModel as CsRole);
             if (parentObject == null)
-                throw new ArgumentNullException(nameof(parentCsModel), $"The {nameof(parentCsModel)} MUST be an object of type {nameof(CsWorkspaceRole)} for this class!");
+                throw new ArgumentNullException(nameof(parentCsModel), $"The {nameof(parentCsModel)} MUST be an object of type {nameof(CsRole)} for this class!");
             this.CsWorkspaceRoleId = parentObject.Id;
         }
 
@@ -566,7 +581,7 @@ namespace talretra.cs.core.net.Models
             // ArgumentNullException.
             var parentObject = (parentCsModel as CsRole);
             if (parentObject == null)
-                throw new ArgumentNullException(nameof(parentCsModel), $"The {nameof(parentCsModel)} MUST be an object of type {nameof(CsWorkspaceRole)} for this class!");
+                throw new ArgumentNullException(nameof(parentCsModel), $"The {nameof(parentCsModel)} MUST be an object of type {nameof(CsRole)} for this class!");
             this.CsRoleId = parentObject.Id;
         }
 

@@ -4,7 +4,6 @@
 
 namespace talretra.cs.core.net.Models
 {
-    using talretra.cs.core.net.Classes;
     using talretra.cs.core.net.Enums;
     using talretra.cs.core.net.Extensions;
     using talretra.cs.core.net.Interfaces;
@@ -189,7 +188,7 @@ namespace talretra.cs.core.net.Models
             string localCode = String.Empty;
             string localIntegrationCode = String.Empty;
             string localCsConceptCode = String.Empty;
-            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.EMPTY;
+            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty;
             string localCsRoleCode = null;
             string localControlCsConceptCode = null;
             string localControlCsConceptAspectCode = null;
@@ -281,7 +280,7 @@ namespace talretra.cs.core.net.Models
 
             // The change is reported once, after all properties are set, so the modification is
             // recorded against the complete new state.
-            await csContext.CsModelHelper.IndicateModificationAsync<CsRoleCsConceptCsAction>(csContext, existingCsPersistenceConnectionWrappersContainer, this, null);
+            await csContext.CsModelHelper.IndicateModificationAsync<CsRoleCsConceptCsAction>(csContext, existingCsPersistenceConnectionWrappersContainer, this);
         }
 
         /// <summary>
@@ -294,7 +293,7 @@ namespace talretra.cs.core.net.Models
             string localCode = String.Empty;
             string localIntegrationCode = String.Empty;
             string localCsConceptCode = String.Empty;
-            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.EMPTY;
+            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty;
             string localControlOverridedCsActionName = String.Empty;
             bool localIsAccessGranted = false;
             DateTime localCreationDateTimeUTC = DateTime.MinValue;
@@ -343,7 +342,7 @@ namespace talretra.cs.core.net.Models
             this.LastModifiedDateTimeUTC = localLastModifiedDateTimeUTC;
 
             // This reports the change once, after every property reflects the parsed text values.
-            await csContext.CsModelHelper.IndicateModificationAsync<CsRoleCsConceptCsAction>(csContext, existingCsPersistenceConnectionWrappersContainer, this, null);
+            await csContext.CsModelHelper.IndicateModificationAsync<CsRoleCsConceptCsAction>(csContext, existingCsPersistenceConnectionWrappersContainer, this);
         }
     }
 }

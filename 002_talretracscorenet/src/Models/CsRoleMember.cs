@@ -1,14 +1,10 @@
-using talretra.cs.core.net.Converters;
 using talretra.cs.core.net.Enums;
 using Newtonsoft.Json;
 using System;
 using talretra.cs.core.net.Interfaces;
-using talretra.cs.core.net.Factories;
 using talretra.cs.core.net.Models.Helper;
 using System.Threading.Tasks;
 using talretra.cs.core.net.Exceptions;
-using talretra.cs.core.net.Exceptions.DataObjects;
-using talretra.cs.core.net.Interfaces.Persistency.NeutralWrappers;
 using static talretra.cs.core.net.Enums.CsEnums;
 
 namespace talretra.cs.core.net.Models
@@ -43,6 +39,8 @@ namespace talretra.cs.core.net.Models
         public Guid CsRoleId { get => _CsRoleId; set => SetProperty(ref _CsRoleId, value); }
         public Guid? MemberCsUserId { get => _MemberCsUserId; set => SetProperty(ref _MemberCsUserId, value); }
         public bool IsAccessGranted { get => _IsAccessGranted; set => SetProperty(ref _IsAccessGranted, value); }
+        private string _SearchMemberCsUserEmailAddress;
+        public string SearchMemberCsUserEmailAddress { get => _SearchMemberCsUserEmailAddress; set => SetProperty(ref _SearchMemberCsUserEmailAddress, value); }
         #endregion
 
 
@@ -96,7 +94,7 @@ namespace talretra.cs.core.net.Models
 
             String localCsRoleCode = String.Empty;
 
-            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.EMPTY;
+            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty;
 
             String? localMemberCsUserCode = null;
 
@@ -201,7 +199,7 @@ namespace talretra.cs.core.net.Models
             String localIntegrationCode = String.Empty;
             String localCsConceptCode = String.Empty;
             String localCsRoleCode = String.Empty;
-            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.EMPTY;
+            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty;
             Boolean localIsAccessGranted = false;
             DateTime localCreationDateTimeUTC = DateTime.MinValue;
             DateTime localLastModifiedDateTimeUTC = DateTime.MinValue;

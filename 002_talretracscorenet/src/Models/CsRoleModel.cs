@@ -1,5 +1,4 @@
 using talretra.cs.core.net.Attributes;
-using talretra.cs.core.net.Converters;
 using talretra.cs.core.net.Enums;
 using talretra.cs.core.net.Interfaces;
 using Newtonsoft.Json;

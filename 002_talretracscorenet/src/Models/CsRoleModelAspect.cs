@@ -1,14 +1,9 @@
 using talretra.cs.core.net.Attributes;
-using talretra.cs.core.net.Converters;
 using talretra.cs.core.net.Enums;
 using talretra.cs.core.net.Exceptions;
-using talretra.cs.core.net.Exceptions.DataObjects;
 using talretra.cs.core.net.Extensions;
-using talretra.cs.core.net.Factories;
 using talretra.cs.core.net.Helpers;
 using talretra.cs.core.net.Interfaces;
-using talretra.cs.core.net.Interfaces.Managers;
-using talretra.cs.core.net.Interfaces.Persistency.NeutralWrappers;
 using Newtonsoft.Json;
 using System;
 using System.Threading.Tasks;

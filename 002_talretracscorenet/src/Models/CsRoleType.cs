@@ -4,7 +4,7 @@ using Newtonsoft.Json;
 using System.Threading.Tasks;
 
 using talretra.cs.core.net.Enums;
-using talretra.cs.core.net.Enums.CsEnums;
+using static talretra.cs.core.net.Enums.CsEnums;
 using talretra.cs.core.net.Interfaces;
 using talretra.cs.core.net.Models.Helper;
 using talretra.cs.core.net.Models;
@@ -56,7 +56,7 @@ namespace talretra.cs.core.net.Models
         public bool IsRegularRole { get { return _IsRegularRole; } set { SetProperty(ref _IsRegularRole, value); } }
         public bool IsSuperAdminRole { get { return _IsSuperAdminRole; } set { SetProperty(ref _IsSuperAdminRole, value); } }
         public bool IsSupervisorRole { get { return _IsSupervisorRole; } set { SetProperty(ref _IsSupervisorRole, value); } }
-        public bool IsUISelectable { get { return _IsUISelectable; } set { SetProperty(ref _IsUISelectable, value); } }
+        public bool IsUiSelectable { get { return _IsUISelectable; } set { SetProperty(ref _IsUISelectable, value); } }
         
         public CsRoleType () : base ()
         {
@@ -79,12 +79,12 @@ namespace talretra.cs.core.net.Models
         public override async Task PopulateFromCsDataImportTableRowAsync (ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer, CsDataImportTableRow csDataImportTableRow)
         {
             // These defaults are what an absent field becomes: Guid.Empty, empty strings, false,
-            // DateTime.MinValue and CsDatabaseEnum.EMPTY.
+            // DateTime.MinValue and CsDatabaseEnum.Empty.
             Guid localId = Guid.Empty;
             string localCode = string.Empty;
             string localIntegrationCode = string.Empty;
             string localCsConceptCode = string.Empty;
-            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.EMPTY;
+            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty;
 
             string localRoleTypeName = string.Empty;
             bool localIsAdminRole = false;
@@ -127,7 +127,7 @@ namespace talretra.cs.core.net.Models
                         break;
                     case "PersistenceCsDatabaseEnum":
                         // The enum value comes through GetValueTyped keyed by the enum type name
-                        // and is then unboxed. A missing field leaves CsDatabaseEnum.EMPTY.
+                        // and is then unboxed. A missing field leaves CsDatabaseEnum.Empty.
                         localPersistenceCsDatabaseEnum = (CsDatabaseEnum)csDataImportTableRowField.GetValueTyped(csContext, true, nameof(CsDatabaseEnum));
                         break;
                         
@@ -191,7 +191,7 @@ namespace talretra.cs.core.net.Models
             IsRegularRole = localIsRegularRole;
             IsSuperAdminRole = localIsSuperAdminRole;
             IsSupervisorRole = localIsSupervisorRole;
-            IsUISelectable = localIsUISelectable;
+            IsUiSelectable = localIsUISelectable;
             CreationDateTimeUTC = localCreationDateTimeUTC;
             LastModifiedDateTimeUTC = localLastModifiedDateTimeUTC;
 
@@ -231,7 +231,7 @@ namespace talretra.cs.core.net.Models
             string localCode = string.Empty;
             string localIntegrationCode = string.Empty;
             string localCsConceptCode = string.Empty;
-            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.EMPTY;
+            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty;
 
             string localRoleTypeName = string.Empty;
             bool localIsAdminRole = false;
@@ -287,7 +287,7 @@ namespace talretra.cs.core.net.Models
             IsRegularRole = localIsRegularRole;
             IsSuperAdminRole = localIsSuperAdminRole;
             IsSupervisorRole = localIsSupervisorRole;
-            IsUISelectable = localIsUISelectable;
+            IsUiSelectable = localIsUISelectable;
             CreationDateTimeUTC = localCreationDateTimeUTC;
             LastModifiedDateTimeUTC = localLastModifiedDateTimeUTC;
             

@@ -2,6 +2,7 @@ using System;
 using System.Threading.Tasks;
 using talretra.cs.core.net.Enums;
 using talretra.cs.core.net.Interfaces;
+using talretra.cs.shared.net.Attributes;
 
 namespace talretra.cs.core.net.Models
 {
@@ -9,8 +10,12 @@ namespace talretra.cs.core.net.Models
     /// <summary>
     /// Request holding a device token and vendor id to be checked.
     /// </summary>
-    public sealed class iOSDeviceCheckRequest : CsModelBaseT<iOSDeviceCheckRequest>
+    public sealed class iOSDeviceCheckRequest : CsModelBaseT<iOSDeviceCheckRequest>, IiOSDeviceCheckRequest
     {
+        public static CsEnums.CsDatabaseEnum StaticDefaultTargetPersistenceCsDatabaseEnum => CsEnums.CsDatabaseEnum.App;
+        public override CsEnums.CsDatabaseEnum GetDefaultTargetPersistenceCsDatabaseEnum() => StaticDefaultTargetPersistenceCsDatabaseEnum;
+        [CsServerIgnoreForPersistence, CsClientIgnoreForPersistence] public CsConcept Selected_CsConceptId_CsConcept { get; set; }
+
         #region Serialized Properties
         private string _Token;
         public string Token
@@ -25,8 +30,8 @@ namespace talretra.cs.core.net.Models
             }
         }
 
-        private Guid _VendorId;
-        public Guid VendorId
+        private string _VendorId;
+        public string VendorId
         {
             get
             {
@@ -45,8 +50,13 @@ namespace talretra.cs.core.net.Models
     /// <summary>
     /// Result of a device check, tied back to the request it answers.
     /// </summary>
-    public sealed class iOSDeviceCheckResponse : CsModelBaseT<iOSDeviceCheckResponse>
+    public sealed class iOSDeviceCheckResponse : CsModelBaseT<iOSDeviceCheckResponse>, IiOSDeviceCheckResponse
     {
+        public static CsEnums.CsDatabaseEnum StaticDefaultTargetPersistenceCsDatabaseEnum => CsEnums.CsDatabaseEnum.App;
+        public override CsEnums.CsDatabaseEnum GetDefaultTargetPersistenceCsDatabaseEnum() => StaticDefaultTargetPersistenceCsDatabaseEnum;
+        [CsServerIgnoreForPersistence, CsClientIgnoreForPersistence] public CsConcept Selected_CsConceptId_CsConcept { get; set; }
+        [CsServerIgnoreForPersistence, CsClientIgnoreForPersistence] public iOSDeviceCheckRequest Selected_iOSDeviceCheckRequestId_iOSDeviceCheckRequest { get; set; }
+
         #region Serialized Properties
         private Guid _iOSDeviceCheckRequestId;
         private bool _isValid;

@@ -2,13 +2,13 @@ using talretra.cs.core.net.Enums;
 using talretra.cs.core.net.Extensions;
 using talretra.cs.core.net.Helpers;
 using talretra.cs.core.net.Interfaces;
-using talretra.cs.core.net.Models.DataManagers;
 using talretra.cs.core.net.Models.Helper;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using static talretra.cs.core.net.Enums.CsEnums;
+using talretra.cs.shared.net.Attributes;
 
 namespace talretra.cs.core.net.Models
 {
@@ -77,6 +77,8 @@ namespace talretra.cs.core.net.Models
         private Int32 _IncorrectUserLoginCount;
         private Boolean _IsLockedOut;
         private Boolean _IsBlocked;
+        private Guid _CsTimeZoneId;
+        private Guid _CsUserRegistrationRequestId;
 
         private ICsUserType _Selected_CsUserTypeId_CsUserType;
         private ICsDevice _Selected_PrimaryCsDeviceId_CsDevice;
@@ -181,6 +183,21 @@ namespace talretra.cs.core.net.Models
             set { SetProperty(ref _IsBlocked, value); }
         }
 
+        public Guid CsTimeZoneId
+        {
+            get { return _CsTimeZoneId; }
+            set { SetProperty(ref _CsTimeZoneId, value); }
+        }
+
+        public Guid CsUserRegistrationRequestId
+        {
+            get { return _CsUserRegistrationRequestId; }
+            set { SetProperty(ref _CsUserRegistrationRequestId, value); }
+        }
+
+        [CsServerIgnoreForPersistence, CsClientIgnoreForPersistence] public CsTimeZone Selected_CsTimeZoneId_CsTimeZone { get; set; }
+        [CsServerIgnoreForPersistence, CsClientIgnoreForPersistence] public CsUserRegistrationRequest Selected_CsUserRegistrationRequestId_CsUserRegistrationRequest { get; set; }
+
         #endregion
 
         public CsUser()
@@ -268,7 +285,7 @@ namespace talretra.cs.core.net.Models
             Guid localCsConceptId;
             String localCsUserTypeCode = String.Empty;
             Guid localCsUserTypeId;
-            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.EMPTY;
+            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty;
             String localPrimaryDeviceCode = String.Empty;
             Guid localPrimaryCsDeviceId;
             String localCsUserRegistrationResponseCode = String.Empty;
@@ -293,7 +310,7 @@ namespace talretra.cs.core.net.Models
 
             // Fields are matched by name, and unknown names fall through to default and are
             // ignored. A column missing from the row leaves its local at the declared default:
-            // Guid.Empty, String.Empty, false, 0, CsDatabaseEnum.EMPTY or DateTime.MinValue. If a
+            // Guid.Empty, String.Empty, false, 0, CsDatabaseEnum.Empty or DateTime.MinValue. If a
             // field name appears twice, the last one read wins.
             foreach (CsDataImportTableRowField csDataImportTableRowField in csDataImportTableRow.Fields)
             {
@@ -432,7 +449,7 @@ namespace talretra.cs.core.net.Models
             Guid localCsConceptId;
             String localCsUserTypeCode = String.Empty;
             Guid localCsUserTypeId;
-            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.EMPTY;
+            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty;
             String localPrimaryDeviceCode = String.Empty;
             Guid localPrimaryCsDeviceId;
             String localCsUserRegistrationResponseCode = String.Empty;

@@ -245,7 +245,7 @@ public partial class CsUserDevice
         String localCode = string.Empty;
         String localIntegrationCode = string.Empty;
         String? localCsConceptCode = String.Empty;
-        CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.EMPTY;
+        CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.Empty;
         String? localCsUserCode = String.Empty;
         String? localCsDeviceCode = String.Empty;
         String localBlockedReason = string.Empty;
@@ -400,7 +400,7 @@ public partial class CsUserDevice
         String localCode = string.Empty;
         String localIntegrationCode = string.Empty;
         String? localCsConceptCode = String.Empty;
-        CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.EMPTY;
+        CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.Empty;
         String? localCsUserCode = String.Empty;
         String? localCsDeviceCode = String.Empty;
         String localBlockedReason = string.Empty;

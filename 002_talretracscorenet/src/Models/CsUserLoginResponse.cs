@@ -7,7 +7,7 @@ using GalaSoft.MvvmLight.Ioc;
 
 using talretra.cs.core.net.Exceptions;
 using talretra.cs.core.net.Interfaces;
-using talretra.cs.core.net.Enums.CsEnums;
+using static talretra.cs.core.net.Enums.CsEnums;
 using talretra.cs.core.net.Models.Helper;
 
 
@@ -227,7 +227,7 @@ public class CsUserLoginResponse : CsModelBaseT<CsUserLoginResponse>, ICsUserLog
 		string localIntegrationCode = string.Empty;
 		string localCsConceptCode = string.Empty;
 		string localCsUserLoginRequestCode = string.Empty;
-		CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.EMPTY;
+		CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty;
 		string localCsDataRegionCode = string.Empty;
 		string localCsUserCode = string.Empty;
 		bool localIsUserLoginSuccessful = default(bool);
@@ -324,7 +324,7 @@ public class CsUserLoginResponse : CsModelBaseT<CsUserLoginResponse>, ICsUserLog
 		string localIntegrationCode = string.Empty;
 		string localCsConceptCode = string.Empty;
 		string localCsUserLoginRequestCode = string.Empty;
-		CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.EMPTY;
+		CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty;
 		string localCsDataRegionCode = string.Empty;
 		string localCsUserCode = string.Empty;
 		bool localIsUserLoginSuccessful = default(bool);

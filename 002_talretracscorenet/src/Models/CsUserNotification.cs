@@ -5,7 +5,7 @@ using GalaSoft.MvvmLight.Ioc;
 
 using talretra.cs.core.net.Exceptions;
 using talretra.cs.core.net.Interfaces;
-using talretra.cs.core.net.Enums.CsEnums;
+using static talretra.cs.core.net.Enums.CsEnums;
 using Attributes;
 
 

@@ -191,13 +191,13 @@ namespace talretra.cs.core.net.Models
 
             #region Local Temporary Property Declaration
             // A field missing from the row leaves its default here: Guid.Empty, string.Empty,
-            // CsDatabaseEnum.EMPTY or DateTime.MinValue. That default then overwrites whatever the
+            // CsDatabaseEnum.Empty or DateTime.MinValue. That default then overwrites whatever the
             // record held before, so a partial row clears the other values.
             Guid localId = Guid.Empty;
             string localCode = string.Empty;
             string localIntegrationCode = string.Empty;
             string localCsConceptCode = string.Empty;
-            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.EMPTY;
+            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty;
             string localCsDataRegionCode = string.Empty;
             string localWorkspaceName = string.Empty;
             string localFirstName = string.Empty;
@@ -353,7 +353,7 @@ namespace talretra.cs.core.net.Models
             string localCode = string.Empty;
             string localIntegrationCode = string.Empty;
             string localCsConceptCode = string.Empty;
-            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.EMPTY;
+            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty;
             string localCsDataRegionCode = string.Empty;
             string localWorkspaceName = string.Empty;
             string localFirstName = string.Empty;

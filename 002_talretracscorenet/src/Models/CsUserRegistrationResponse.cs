@@ -1,4 +1,3 @@
-using talretra.cs.core.net.Classes;
 using talretra.cs.core.net.Enums;
 using talretra.cs.core.net.Interfaces;
 using talretra.cs.core.net.Models.Helper;
@@ -197,7 +196,7 @@ namespace talretra.cs.core.net.Models
             Guid localCsConceptId = Guid.Empty;
             String localCsUserRegistrationRequestCode = String.Empty;
             Guid localCsUserRegistrationRequestId = Guid.Empty;
-            CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.EMPTY;
+            CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.Empty;
             String localCsDeviceCsValidationResultCode = String.Empty;
             Guid localCsDeviceCsValidationResultId = Guid.Empty;
             String localRegistrationCsUserCode = String.Empty;
@@ -218,40 +217,40 @@ namespace talretra.cs.core.net.Models
                         // These casts unbox the returned object. GetValueTyped must return exactly
                         // the named type here, because a null or differently typed value throws at
                         // the cast.
-                        localId = (Guid)csDataImportTableRowField.GetValueTyped(csContext, force: true, forcedTypeAsString: "Guid");
+                        localId = (Guid)csDataImportTableRowField.GetValueTyped(csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "Guid");
                         break;
                     case "Code":
-                        localCode = (String)csDataImportTableRowField.GetValueTyped(csContext, force: true, forcedTypeAsString: "string");
+                        localCode = (String)csDataImportTableRowField.GetValueTyped(csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string");
                         break;
                     case "IntegrationCode":
-                        localIntegrationCode = (String)csDataImportTableRowField.GetValueTyped(csContext, force: true, forcedTypeAsString: "string");
+                        localIntegrationCode = (String)csDataImportTableRowField.GetValueTyped(csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string");
                         break;
                     case "CsConceptCode":
-                        localCsConceptCode = (String)csDataImportTableRowField.GetValueTyped(csContext, force: true, forcedTypeAsString: "string");
+                        localCsConceptCode = (String)csDataImportTableRowField.GetValueTyped(csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string");
                         break;
                     case "CsUserRegistrationRequestCode":
-                        localCsUserRegistrationRequestCode = (String)csDataImportTableRowField.GetValueTyped(csContext, force: true, forcedTypeAsString: "string");
+                        localCsUserRegistrationRequestCode = (String)csDataImportTableRowField.GetValueTyped(csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string");
                         break;
                     case "PersistenceCsDatabaseEnum":
-                        localPersistenceCsDatabaseEnum = (CsEnums.CsDatabaseEnum)csDataImportTableRowField.GetValueTyped(csContext, force: true, forcedTypeAsString: "CsDatabaseEnum");
+                        localPersistenceCsDatabaseEnum = (CsEnums.CsDatabaseEnum)csDataImportTableRowField.GetValueTyped(csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "CsDatabaseEnum");
                         break;
                     case "CsDeviceCsValidationResultCode":
-                        localCsDeviceCsValidationResultCode = (String)csDataImportTableRowField.GetValueTyped(csContext, force: true, forcedTypeAsString: "string");
+                        localCsDeviceCsValidationResultCode = (String)csDataImportTableRowField.GetValueTyped(csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string");
                         break;
                     case "RegistrationCsUserCode":
-                        localRegistrationCsUserCode = (String)csDataImportTableRowField.GetValueTyped(csContext, force: true, forcedTypeAsString: "string");
+                        localRegistrationCsUserCode = (String)csDataImportTableRowField.GetValueTyped(csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string");
                         break;
                     case "IsRegistrationSuccessful":
-                        localIsRegistrationSuccessful = (bool)csDataImportTableRowField.GetValueTyped(csContext, force: true, forcedTypeAsString: "bool");
+                        localIsRegistrationSuccessful = (bool)csDataImportTableRowField.GetValueTyped(csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "bool");
                         break;
                     case "RegistrationMessage":
-                        localRegistrationMessage = (String)csDataImportTableRowField.GetValueTyped(csContext, force: true, forcedTypeAsString: "string");
+                        localRegistrationMessage = (String)csDataImportTableRowField.GetValueTyped(csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string");
                         break;
                     case "CreationDateTimeUTC":
-                        localCreationDateTimeUTC = (DateTime)csDataImportTableRowField.GetValueTyped(csContext, force: true, forcedTypeAsString: "DateTime");
+                        localCreationDateTimeUTC = (DateTime)csDataImportTableRowField.GetValueTyped(csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "DateTime");
                         break;
                     case "LastModifiedDateTimeUTC":
-                        localLastModifiedDateTimeUTC = (DateTime)csDataImportTableRowField.GetValueTyped(csContext, force: true, forcedTypeAsString: "DateTime");
+                        localLastModifiedDateTimeUTC = (DateTime)csDataImportTableRowField.GetValueTyped(csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "DateTime");
                         break;
                 }
             }
@@ -308,7 +307,7 @@ namespace talretra.cs.core.net.Models
             Guid localCsConceptId = Guid.Empty;
             String localCsUserRegistrationRequestCode = String.Empty;
             Guid localCsUserRegistrationRequestId = Guid.Empty;
-            CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.EMPTY;
+            CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.Empty;
             String localCsDeviceCsValidationResultCode = String.Empty;
             Guid localCsDeviceCsValidationResultId = Guid.Empty;
             String localRegistrationCsUserCode = String.Empty;
@@ -323,18 +322,18 @@ namespace talretra.cs.core.net.Models
 
             // force: true with an explicit type name makes each string go through the helper's
             // conversion for that type. The unboxing casts need that exact type back.
-            localId = (Guid)csContext.CsModelHelper.GetValueTyped(csContext, force: true, forcedTypeAsString: "Guid", valueAsString: IdAsString);
-            localCode = (String)csContext.CsModelHelper.GetValueTyped(csContext, force: true, forcedTypeAsString: "string", valueAsString: CodeAsString);
-            localIntegrationCode = (String)csContext.CsModelHelper.GetValueTyped(csContext, force: true, forcedTypeAsString: "string", valueAsString: IntegrationCodeAsString);
-            localCsConceptCode = (String)csContext.CsModelHelper.GetValueTyped(csContext, force: true, forcedTypeAsString: "string", valueAsString: CsConceptCodeAsString);
-            localCsUserRegistrationRequestCode = (String)csContext.CsModelHelper.GetValueTyped(csContext, force: true, forcedTypeAsString: "string", valueAsString: CsUserRegistrationRequestCodeAsString);
-            localPersistenceCsDatabaseEnum = (CsEnums.CsDatabaseEnum)csContext.CsModelHelper.GetValueTyped(csContext, force: true, forcedTypeAsString: "CsDatabaseEnum", valueAsString: PersistenceCsDatabaseEnumAsString);
-            localCsDeviceCsValidationResultCode = (String)csContext.CsModelHelper.GetValueTyped(csContext, force: true, forcedTypeAsString: "string", valueAsString: CsDeviceCsValidationResultCodeAsString);
-            localRegistrationCsUserCode = (String)csContext.CsModelHelper.GetValueTyped(csContext, force: true, forcedTypeAsString: "string", valueAsString: RegistrationCsUserCodeAsString);
-            localIsRegistrationSuccessful = (bool)csContext.CsModelHelper.GetValueTyped(csContext, force: true, forcedTypeAsString: "bool", valueAsString: IsRegistrationSuccessfulAsString);
-            localRegistrationMessage = (String)csContext.CsModelHelper.GetValueTyped(csContext, force: true, forcedTypeAsString: "string", valueAsString: RegistrationMessageAsString);
-            localCreationDateTimeUTC = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, force: true, forcedTypeAsString: "DateTime", valueAsString: CreationDateTimeUTCAsString);
-            localLastModifiedDateTimeUTC = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, force: true, forcedTypeAsString: "DateTime", valueAsString: LastModifiedDateTimeUTCAsString);
+            localId = (Guid)csContext.CsModelHelper.GetValueTyped(csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "Guid", fieldValueAsString: IdAsString);
+            localCode = (String)csContext.CsModelHelper.GetValueTyped(csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string", fieldValueAsString: CodeAsString);
+            localIntegrationCode = (String)csContext.CsModelHelper.GetValueTyped(csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string", fieldValueAsString: IntegrationCodeAsString);
+            localCsConceptCode = (String)csContext.CsModelHelper.GetValueTyped(csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string", fieldValueAsString: CsConceptCodeAsString);
+            localCsUserRegistrationRequestCode = (String)csContext.CsModelHelper.GetValueTyped(csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string", fieldValueAsString: CsUserRegistrationRequestCodeAsString);
+            localPersistenceCsDatabaseEnum = (CsEnums.CsDatabaseEnum)csContext.CsModelHelper.GetValueTyped(csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "CsDatabaseEnum", fieldValueAsString: PersistenceCsDatabaseEnumAsString);
+            localCsDeviceCsValidationResultCode = (String)csContext.CsModelHelper.GetValueTyped(csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string", fieldValueAsString: CsDeviceCsValidationResultCodeAsString);
+            localRegistrationCsUserCode = (String)csContext.CsModelHelper.GetValueTyped(csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string", fieldValueAsString: RegistrationCsUserCodeAsString);
+            localIsRegistrationSuccessful = (bool)csContext.CsModelHelper.GetValueTyped(csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "bool", fieldValueAsString: IsRegistrationSuccessfulAsString);
+            localRegistrationMessage = (String)csContext.CsModelHelper.GetValueTyped(csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string", fieldValueAsString: RegistrationMessageAsString);
+            localCreationDateTimeUTC = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "DateTime", fieldValueAsString: CreationDateTimeUTCAsString);
+            localLastModifiedDateTimeUTC = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "DateTime", fieldValueAsString: LastModifiedDateTimeUTCAsString);
             // Now resolve any supplied Codes values AND perform any required (actual) foreign-key contraint validations...
 
             localCsConceptId = (localCsConceptCode == null) ? Guid.Empty : (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id;

@@ -1,4 +1,3 @@
-using talretra.cs.core.net.Classes;
 using talretra.cs.core.net.Enums;
 using talretra.cs.core.net.Interfaces;
 using talretra.cs.core.net.Models.Helper;
@@ -104,7 +103,7 @@ namespace talretra.cs.core.net.Models
             String localIntegrationCode = String.Empty;
             String localCsConceptCode = String.Empty;
             Guid localCsConceptId = Guid.Empty;
-            CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.EMPTY;
+            CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.Empty;
             String localUserTypeName = String.Empty;
             bool localIsSuperAdmin = false;
             bool localIsUserSelectable = false;
@@ -121,35 +120,35 @@ namespace talretra.cs.core.net.Models
                 switch (csDataImportTableRowField.FieldNameAsString)
                 {
                     case "Id":
-                        localId = (Guid)csDataImportTableRowField.GetValueTyped(csContext, force: true, forcedTypeAsString: "Guid");
+                        localId = (Guid)csDataImportTableRowField.GetValueTyped(csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "Guid");
                         break;
                     case "Code":
-                        localCode = (String)csDataImportTableRowField.GetValueTyped(csContext, force: true, forcedTypeAsString: "string");
+                        localCode = (String)csDataImportTableRowField.GetValueTyped(csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string");
                         break;
                     case "IntegrationCode":
-                        localIntegrationCode = (String)csDataImportTableRowField.GetValueTyped(csContext, force: true, forcedTypeAsString: "string");
+                        localIntegrationCode = (String)csDataImportTableRowField.GetValueTyped(csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string");
                         break;
                     case "CsConceptCode":
-                        localCsConceptCode = (String)csDataImportTableRowField.GetValueTyped(csContext, force: true, forcedTypeAsString: "string");
+                        localCsConceptCode = (String)csDataImportTableRowField.GetValueTyped(csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string");
                         break;
                     case "PersistenceCsDatabaseEnum":
-                        localPersistenceCsDatabaseEnum = (CsEnums.CsDatabaseEnum)csDataImportTableRowField.GetValueTyped(csContext, force: true, forcedTypeAsString: "CsDatabaseEnum");
+                        localPersistenceCsDatabaseEnum = (CsEnums.CsDatabaseEnum)csDataImportTableRowField.GetValueTyped(csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "CsDatabaseEnum");
                         break;
                     case "UserTypeName":
-                        localUserTypeName = (String)csDataImportTableRowField.GetValueTyped(csContext, force: true, forcedTypeAsString: "string");
+                        localUserTypeName = (String)csDataImportTableRowField.GetValueTyped(csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string");
                         break;
                     case "IsSuperAdmin":
                         // The cast to bool throws if GetValueTyped returns null or a non-bool.
-                        localIsSuperAdmin = (bool)csDataImportTableRowField.GetValueTyped(csContext, force: true, forcedTypeAsString: "bool");
+                        localIsSuperAdmin = (bool)csDataImportTableRowField.GetValueTyped(csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "bool");
                         break;
                     case "IsUserSelectable":
-                        localIsUserSelectable = (bool)csDataImportTableRowField.GetValueTyped(csContext, force: true, forcedTypeAsString: "bool");
+                        localIsUserSelectable = (bool)csDataImportTableRowField.GetValueTyped(csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "bool");
                         break;
                     case "CreationDateTimeUTC":
-                        localCreationDateTimeUTC = (DateTime)csDataImportTableRowField.GetValueTyped(csContext, force: true, forcedTypeAsString: "DateTime");
+                        localCreationDateTimeUTC = (DateTime)csDataImportTableRowField.GetValueTyped(csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "DateTime");
                         break;
                     case "LastModifiedDateTimeUTC":
-                        localLastModifiedDateTimeUTC = (DateTime)csDataImportTableRowField.GetValueTyped(csContext, force: true, forcedTypeAsString: "DateTime");
+                        localLastModifiedDateTimeUTC = (DateTime)csDataImportTableRowField.GetValueTyped(csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "DateTime");
                         break;
                 }
             }
@@ -191,7 +190,7 @@ namespace talretra.cs.core.net.Models
             String localIntegrationCode = String.Empty;
             String localCsConceptCode = String.Empty;
             Guid localCsConceptId = Guid.Empty;
-            CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.EMPTY;
+            CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.Empty;
             String localUserTypeName = String.Empty;
             bool localIsSuperAdmin = false;
             bool localIsUserSelectable = false;
@@ -203,16 +202,16 @@ namespace talretra.cs.core.net.Models
 
             // Each conversion must return exactly the type the cast names, or the cast throws
             // before any property is changed.
-            localId = (Guid)csContext.CsModelHelper.GetValueTyped(csContext, force: true, forcedTypeAsString: "Guid", valueAsString: IdAsString);
-            localCode = (String)csContext.CsModelHelper.GetValueTyped(csContext, force: true, forcedTypeAsString: "string", valueAsString: CodeAsString);
-            localIntegrationCode = (String)csContext.CsModelHelper.GetValueTyped(csContext, force: true, forcedTypeAsString: "string", valueAsString: IntegrationCodeAsString);
-            localCsConceptCode = (String)csContext.CsModelHelper.GetValueTyped(csContext, force: true, forcedTypeAsString: "string", valueAsString: CsConceptCodeAsString);
-            localPersistenceCsDatabaseEnum = (CsEnums.CsDatabaseEnum)csContext.CsModelHelper.GetValueTyped(csContext, force: true, forcedTypeAsString: "CsDatabaseEnum", valueAsString: PersistenceCsDatabaseEnumAsString);
-            localUserTypeName = (String)csContext.CsModelHelper.GetValueTyped(csContext, force: true, forcedTypeAsString: "string", valueAsString: UserTypeNameAsString);
-            localIsSuperAdmin = (bool)csContext.CsModelHelper.GetValueTyped(csContext, force: true, forcedTypeAsString: "bool", valueAsString: IsSuperAdminAsString);
-            localIsUserSelectable = (bool)csContext.CsModelHelper.GetValueTyped(csContext, force: true, forcedTypeAsString: "bool", valueAsString: IsUserSelectableAsString);
-            localCreationDateTimeUTC = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, force: true, forcedTypeAsString: "DateTime", valueAsString: CreationDateTimeUTCAsString);
-            localLastModifiedDateTimeUTC = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, force: true, forcedTypeAsString: "DateTime", valueAsString: LastModifiedDateTimeUTCAsString);
+            localId = (Guid)csContext.CsModelHelper.GetValueTyped(csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "Guid", fieldValueAsString: IdAsString);
+            localCode = (String)csContext.CsModelHelper.GetValueTyped(csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string", fieldValueAsString: CodeAsString);
+            localIntegrationCode = (String)csContext.CsModelHelper.GetValueTyped(csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string", fieldValueAsString: IntegrationCodeAsString);
+            localCsConceptCode = (String)csContext.CsModelHelper.GetValueTyped(csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string", fieldValueAsString: CsConceptCodeAsString);
+            localPersistenceCsDatabaseEnum = (CsEnums.CsDatabaseEnum)csContext.CsModelHelper.GetValueTyped(csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "CsDatabaseEnum", fieldValueAsString: PersistenceCsDatabaseEnumAsString);
+            localUserTypeName = (String)csContext.CsModelHelper.GetValueTyped(csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string", fieldValueAsString: UserTypeNameAsString);
+            localIsSuperAdmin = (bool)csContext.CsModelHelper.GetValueTyped(csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "bool", fieldValueAsString: IsSuperAdminAsString);
+            localIsUserSelectable = (bool)csContext.CsModelHelper.GetValueTyped(csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "bool", fieldValueAsString: IsUserSelectableAsString);
+            localCreationDateTimeUTC = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "DateTime", fieldValueAsString: CreationDateTimeUTCAsString);
+            localLastModifiedDateTimeUTC = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "DateTime", fieldValueAsString: LastModifiedDateTimeUTCAsString);
             // Now resolve any supplied Codes values AND perform any required (actual) foreign-key contraint validations...
 
             localCsConceptId = (localCsConceptCode == null) ? Guid.Empty : (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id;

@@ -1,11 +1,9 @@
-using talretra.cs.core.net.DataManagers;
 using talretra.cs.core.net.Enums;
 using talretra.cs.core.net.Extensions;
 using talretra.cs.core.net.Helpers;
 using talretra.cs.core.net.Interfaces;
 using talretra.cs.core.net.Managers;
 using talretra.cs.core.net.Models.Helper;
-using talretra.cs.core.net.Utilities;
 using FluentValidation;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
@@ -163,7 +161,7 @@ namespace talretra.cs.core.net.Models
             String localCode = String.Empty;
             String localIntegrationCode = String.Empty;
             String csConceptCode = String.Empty;
-            CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.EMPTY;
+            CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.Empty;
             String validatingCsConceptCode = String.Empty;
             Boolean localIsCompleted = false;
             Boolean localResultIsSuccessful = false;
@@ -180,42 +178,42 @@ namespace talretra.cs.core.net.Models
                 {
                     case "Id":
                         // GetValueTyped returns object, so each explicit cast must match the
-                        // valueTypeName string passed beside it. A mismatch throws
+                        // fieldDataTypeAsString string passed beside it. A mismatch throws
                         // InvalidCastException.
-                        localId = (Guid)fields.GetValueTyped(csContext: csContext, fieldToValueConversionCsReportNoteEnumDisabled: true, valueTypeName: "Guid");
+                        localId = (Guid)fields.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "Guid");
                         break;
                     case "Code":
-                        localCode = (String)fields.GetValueTyped(csContext: csContext, fieldToValueConversionCsReportNoteEnumDisabled: true, valueTypeName: "string");
+                        localCode = (String)fields.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string");
                         break;
                     case "IntegrationCode":
-                        localIntegrationCode = (String)fields.GetValueTyped(csContext: csContext, fieldToValueConversionCsReportNoteEnumDisabled: true, valueTypeName: "string");
+                        localIntegrationCode = (String)fields.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string");
                         break;
                     case "CsConceptCode":
-                        csConceptCode = (String)fields.GetValueTyped(csContext: csContext, fieldToValueConversionCsReportNoteEnumDisabled: true, valueTypeName: "string");
+                        csConceptCode = (String)fields.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string");
                         break;
                     case "PersistenceCsDatabaseEnum":
-                        localPersistenceCsDatabaseEnum = (CsEnums.CsDatabaseEnum)fields.GetValueTyped(csContext: csContext, fieldToValueConversionCsReportNoteEnumDisabled: true, valueTypeName: "CsDatabaseEnum");
+                        localPersistenceCsDatabaseEnum = (CsEnums.CsDatabaseEnum)fields.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "CsDatabaseEnum");
                         break;
                     case "ValidatingCsConceptCode":
-                        validatingCsConceptCode = (String)fields.GetValueTyped(csContext: csContext, fieldToValueConversionCsReportNoteEnumDisabled: true, valueTypeName: "string");
+                        validatingCsConceptCode = (String)fields.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string");
                         break;
                     case "IsCompleted":
-                        localIsCompleted = (Boolean)fields.GetValueTyped(csContext: csContext, fieldToValueConversionCsReportNoteEnumDisabled: true, valueTypeName: "bool");
+                        localIsCompleted = (Boolean)fields.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "bool");
                         break;
                     case "ResultIsSuccessful":
-                        localResultIsSuccessful = (Boolean)fields.GetValueTyped(csContext: csContext, fieldToValueConversionCsReportNoteEnumDisabled: true, valueTypeName: "bool");
+                        localResultIsSuccessful = (Boolean)fields.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "bool");
                         break;
                     case "ResultMessage":
-                        localResultMessage = (String)fields.GetValueTyped(csContext: csContext, fieldToValueConversionCsReportNoteEnumDisabled: true, valueTypeName: "string");
+                        localResultMessage = (String)fields.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string");
                         break;
                     case "ValidatingId":
-                        localValidatingId = (Guid)fields.GetValueTyped(csContext: csContext, fieldToValueConversionCsReportNoteEnumDisabled: true, valueTypeName: "Guid");
+                        localValidatingId = (Guid)fields.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "Guid");
                         break;
                     case "CreationDateTimeUTC":
-                        localCreationDateTimeUTC = (DateTime)fields.GetValueTyped(csContext: csContext, fieldToValueConversionCsReportNoteEnumDisabled: true, valueTypeName: "DateTime");
+                        localCreationDateTimeUTC = (DateTime)fields.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "DateTime");
                         break;
                     case "LastModifiedDateTimeUTC":
-                        localLastModifiedDateTimeUTC = (DateTime)fields.GetValueTyped(csContext: csContext, fieldToValueConversionCsReportNoteEnumDisabled: true, valueTypeName: "DateTime");
+                        localLastModifiedDateTimeUTC = (DateTime)fields.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "DateTime");
                         break;
                 }
             }
@@ -223,8 +221,8 @@ namespace talretra.cs.core.net.Models
             // The row carries concept codes, not ids. Each code is resolved against the database
             // that CsConcept persists to, whichever database this record targets. Both lookups run
             // before any property is set.
-            Guid localCsConceptId = csConceptCode != null ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext: csContext, targetCsDatabaseEnum: CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer, code: csConceptCode)).Id : (Guid)default;
-            Guid localValidatingCsConceptId = validatingCsConceptCode != null ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext: csContext, targetCsDatabaseEnum: CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer, code: validatingCsConceptCode)).Id : (Guid)default;
+            Guid localCsConceptId = csConceptCode != null ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext: csContext, persistenceCsDatabaseEnum: CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer, code: csConceptCode)).Id : (Guid)default;
+            Guid localValidatingCsConceptId = validatingCsConceptCode != null ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext: csContext, persistenceCsDatabaseEnum: CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer, code: validatingCsConceptCode)).Id : (Guid)default;
 
             // Assigning in one block after all parsing keeps a half-read row from reaching the
             // model's properties.
@@ -275,7 +273,7 @@ namespace talretra.cs.core.net.Models
             String localCode = String.Empty;
             String localIntegrationCode = String.Empty;
             String csConceptCode = String.Empty;
-            CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.EMPTY;
+            CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.Empty;
             String validatingCsConceptCode = String.Empty;
             Boolean localIsCompleted = false;
             Boolean localResultIsSuccessful = false;
@@ -285,24 +283,24 @@ namespace talretra.cs.core.net.Models
             DateTime localLastModifiedDateTimeUTC = DateTime.MinValue;
 
             // Each conversion names its target type explicitly. The cast on the left must stay in
-            // step with the valueTypeName string.
-            localId = (Guid)csContext.CsModelHelper.GetValueTyped(csContext: csContext, fieldToValueConversionCsReportNoteEnumDisabled: true, valueTypeName: "Guid", value: IdAsString);
-            localCode = (String)csContext.CsModelHelper.GetValueTyped(csContext: csContext, fieldToValueConversionCsReportNoteEnumDisabled: true, valueTypeName: "string", value: CodeAsString);
-            localIntegrationCode = (String)csContext.CsModelHelper.GetValueTyped(csContext: csContext, fieldToValueConversionCsReportNoteEnumDisabled: true, valueTypeName: "string", value: IntegrationCodeAsString);
-            csConceptCode = (String)csContext.CsModelHelper.GetValueTyped(csContext: csContext, fieldToValueConversionCsReportNoteEnumDisabled: true, valueTypeName: "string", value: CsConceptCodeAsString);
-            localPersistenceCsDatabaseEnum = (CsEnums.CsDatabaseEnum)csContext.CsModelHelper.GetValueTyped(csContext: csContext, fieldToValueConversionCsReportNoteEnumDisabled: true, valueTypeName: "CsDatabaseEnum", value: PersistenceCsDatabaseEnumAsString);
-            validatingCsConceptCode = (String)csContext.CsModelHelper.GetValueTyped(csContext: csContext, fieldToValueConversionCsReportNoteEnumDisabled: true, valueTypeName: "string", value: ValidatingCsConceptCodeAsString);
-            localIsCompleted = (Boolean)csContext.CsModelHelper.GetValueTyped(csContext: csContext, fieldToValueConversionCsReportNoteEnumDisabled: true, valueTypeName: "bool", value: IsCompletedAsString);
-            localResultIsSuccessful = (Boolean)csContext.CsModelHelper.GetValueTyped(csContext: csContext, fieldToValueConversionCsReportNoteEnumDisabled: true, valueTypeName: "bool", value: ResultIsSuccessfulAsString);
-            localResultMessage = (String)csContext.CsModelHelper.GetValueTyped(csContext: csContext, fieldToValueConversionCsReportNoteEnumDisabled: true, valueTypeName: "string", value: ResultMessageAsString);
-            localValidatingId = (Guid)csContext.CsModelHelper.GetValueTyped(csContext: csContext, fieldToValueConversionCsReportNoteEnumDisabled: true, valueTypeName: "Guid", value: ValidatingIdAsString);
-            localCreationDateTimeUTC = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext: csContext, fieldToValueConversionCsReportNoteEnumDisabled: true, valueTypeName: "DateTime", value: CreationDateTimeUTCAsString);
-            localLastModifiedDateTimeUTC = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext: csContext, fieldToValueConversionCsReportNoteEnumDisabled: true, valueTypeName: "DateTime", value: LastModifiedDateTimeUTCAsString);
+            // step with the fieldDataTypeAsString string.
+            localId = (Guid)csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "Guid", fieldValueAsString: IdAsString);
+            localCode = (String)csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string", fieldValueAsString: CodeAsString);
+            localIntegrationCode = (String)csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string", fieldValueAsString: IntegrationCodeAsString);
+            csConceptCode = (String)csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string", fieldValueAsString: CsConceptCodeAsString);
+            localPersistenceCsDatabaseEnum = (CsEnums.CsDatabaseEnum)csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "CsDatabaseEnum", fieldValueAsString: PersistenceCsDatabaseEnumAsString);
+            validatingCsConceptCode = (String)csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string", fieldValueAsString: ValidatingCsConceptCodeAsString);
+            localIsCompleted = (Boolean)csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "bool", fieldValueAsString: IsCompletedAsString);
+            localResultIsSuccessful = (Boolean)csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "bool", fieldValueAsString: ResultIsSuccessfulAsString);
+            localResultMessage = (String)csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string", fieldValueAsString: ResultMessageAsString);
+            localValidatingId = (Guid)csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "Guid", fieldValueAsString: ValidatingIdAsString);
+            localCreationDateTimeUTC = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "DateTime", fieldValueAsString: CreationDateTimeUTCAsString);
+            localLastModifiedDateTimeUTC = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "DateTime", fieldValueAsString: LastModifiedDateTimeUTCAsString);
 
             // Concept codes are resolved to ids only after all strings are converted. A bad value
             // therefore fails before any database lookup is made.
-            Guid localCsConceptId = csConceptCode != null ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext: csContext, targetCsDatabaseEnum: CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer, code: csConceptCode)).Id : (Guid)default;
-            Guid localValidatingCsConceptId = validatingCsConceptCode != null ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext: csContext, targetCsDatabaseEnum: CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer, code: validatingCsConceptCode)).Id : (Guid)default;
+            Guid localCsConceptId = csConceptCode != null ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext: csContext, persistenceCsDatabaseEnum: CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer, code: csConceptCode)).Id : (Guid)default;
+            Guid localValidatingCsConceptId = validatingCsConceptCode != null ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext: csContext, persistenceCsDatabaseEnum: CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer, code: validatingCsConceptCode)).Id : (Guid)default;
 
             // Properties are assigned only after conversion and lookup have both succeeded.
             Id = localId;

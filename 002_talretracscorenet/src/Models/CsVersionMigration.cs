@@ -1,11 +1,9 @@
-using talretra.cs.core.net.DataManagers;
 using talretra.cs.core.net.Enums;
 using talretra.cs.core.net.Extensions;
 using talretra.cs.core.net.Helpers;
 using talretra.cs.core.net.Interfaces;
 using talretra.cs.core.net.Managers;
 using talretra.cs.core.net.Models.Helper;
-using talretra.cs.core.net.Utilities;
 using FluentValidation;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
@@ -71,14 +69,14 @@ namespace talretra.cs.core.net.Models
             csConceptAspectIndexs_unique.Add(new CsConceptAspectIndex { AspectName = "CsSystemCode", IsAscending = true });
             // The fixed uid identifies this index definition. Changing it makes a different index
             // rather than altering the existing one.
-            csModelIndexs.Add(CsModelIndexHelper.SharedInstance.GetCsModelIndex(uid: new Guid("3FC36A34-4FA0-4D60-A824-FB06E2CFF674"), isUnique: true, CsConceptAspectIndexs: csConceptAspectIndexs_unique));
+            csModelIndexs.Add(CsModelIndexHelper.SharedInstance.GetCsModelIndex(modelIndexId: new Guid("3FC36A34-4FA0-4D60-A824-FB06E2CFF674"), isUnique: true, csConceptAspectIndexs: csConceptAspectIndexs_unique));
             // Non-unique index for finding all migrations of one system on one target database,
             // without fixing a version.
             List<CsConceptAspectIndex> csConceptAspectIndexs_specification_1 = new List<CsConceptAspectIndex>();
             csConceptAspectIndexs_specification_1.Add(new CsConceptAspectIndex { AspectName = "IsDeleted", IsAscending = true });
             csConceptAspectIndexs_specification_1.Add(new CsConceptAspectIndex { AspectName = "TargetCsDatabaseEnum", IsAscending = true });
             csConceptAspectIndexs_specification_1.Add(new CsConceptAspectIndex { AspectName = "CsSystemCode", IsAscending = true });
-            csModelIndexs.Add(CsModelIndexHelper.SharedInstance.GetCsModelIndex(uid: new Guid("355AD5D7-23A8-4517-8F16-D418EA23F1E8"), isUnique: false, CsConceptAspectIndexs: csConceptAspectIndexs_specification_1));
+            csModelIndexs.Add(CsModelIndexHelper.SharedInstance.GetCsModelIndex(modelIndexId: new Guid("355AD5D7-23A8-4517-8F16-D418EA23F1E8"), isUnique: false, csConceptAspectIndexs: csConceptAspectIndexs_specification_1));
             return csModelIndexs;
         }
 
@@ -155,10 +153,10 @@ namespace talretra.cs.core.net.Models
             String localCode = String.Empty;
             String localIntegrationCode = String.Empty;
             String csConceptCode = String.Empty;
-            CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.EMPTY;
+            CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.Empty;
             // A row without a TargetCsDatabaseEnum field leaves the target as EMPTY, and a missing
             // Version leaves 0. Both values still take part in the unique index.
-            CsEnums.CsDatabaseEnum localTargetCsDatabaseEnum = CsEnums.CsDatabaseEnum.EMPTY;
+            CsEnums.CsDatabaseEnum localTargetCsDatabaseEnum = CsEnums.CsDatabaseEnum.Empty;
             String localCsSystemCode = String.Empty;
             Double localVersion = 0;
             DateTime localCreationDateTimeUTC = DateTime.MinValue;
@@ -171,41 +169,41 @@ namespace talretra.cs.core.net.Models
                 switch (fields.FieldNameAsString)
                 {
                     case "Id":
-                        localId = (Guid)fields.GetValueTyped(csContext: csContext, fieldToValueConversionCsReportNoteEnumDisabled: true, valueTypeName: "Guid");
+                        localId = (Guid)fields.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "Guid");
                         break;
                     case "Code":
-                        localCode = (String)fields.GetValueTyped(csContext: csContext, fieldToValueConversionCsReportNoteEnumDisabled: true, valueTypeName: "string");
+                        localCode = (String)fields.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string");
                         break;
                     case "IntegrationCode":
-                        localIntegrationCode = (String)fields.GetValueTyped(csContext: csContext, fieldToValueConversionCsReportNoteEnumDisabled: true, valueTypeName: "string");
+                        localIntegrationCode = (String)fields.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string");
                         break;
                     case "CsConceptCode":
-                        csConceptCode = (String)fields.GetValueTyped(csContext: csContext, fieldToValueConversionCsReportNoteEnumDisabled: true, valueTypeName: "string");
+                        csConceptCode = (String)fields.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string");
                         break;
                     case "PersistenceCsDatabaseEnum":
-                        localPersistenceCsDatabaseEnum = (CsEnums.CsDatabaseEnum)fields.GetValueTyped(csContext: csContext, fieldToValueConversionCsReportNoteEnumDisabled: true, valueTypeName: "CsDatabaseEnum");
+                        localPersistenceCsDatabaseEnum = (CsEnums.CsDatabaseEnum)fields.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "CsDatabaseEnum");
                         break;
                     case "TargetCsDatabaseEnum":
-                        localTargetCsDatabaseEnum = (CsEnums.CsDatabaseEnum)fields.GetValueTyped(csContext: csContext, fieldToValueConversionCsReportNoteEnumDisabled: true, valueTypeName: "CsDatabaseEnum");
+                        localTargetCsDatabaseEnum = (CsEnums.CsDatabaseEnum)fields.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "CsDatabaseEnum");
                         break;
                     case "CsSystemCode":
-                        localCsSystemCode = (String)fields.GetValueTyped(csContext: csContext, fieldToValueConversionCsReportNoteEnumDisabled: true, valueTypeName: "string");
+                        localCsSystemCode = (String)fields.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string");
                         break;
                     case "Version":
-                        localVersion = (Double)fields.GetValueTyped(csContext: csContext, fieldToValueConversionCsReportNoteEnumDisabled: true, valueTypeName: "double");
+                        localVersion = (Double)fields.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "double");
                         break;
                     case "CreationDateTimeUTC":
-                        localCreationDateTimeUTC = (DateTime)fields.GetValueTyped(csContext: csContext, fieldToValueConversionCsReportNoteEnumDisabled: true, valueTypeName: "DateTime");
+                        localCreationDateTimeUTC = (DateTime)fields.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "DateTime");
                         break;
                     case "LastModifiedDateTimeUTC":
-                        localLastModifiedDateTimeUTC = (DateTime)fields.GetValueTyped(csContext: csContext, fieldToValueConversionCsReportNoteEnumDisabled: true, valueTypeName: "DateTime");
+                        localLastModifiedDateTimeUTC = (DateTime)fields.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "DateTime");
                         break;
                 }
             }
 
             // Only the concept code needs a lookup. It is resolved in the database that CsConcept
             // persists to.
-            Guid localCsConceptId = csConceptCode != null ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext: csContext, targetCsDatabaseEnum: CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer, code: csConceptCode)).Id : (Guid)default;
+            Guid localCsConceptId = csConceptCode != null ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext: csContext, persistenceCsDatabaseEnum: CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer, code: csConceptCode)).Id : (Guid)default;
 
             // Properties are assigned together after all parsing succeeds.
             Id = localId;
@@ -249,28 +247,28 @@ namespace talretra.cs.core.net.Models
             String localCode = String.Empty;
             String localIntegrationCode = String.Empty;
             String csConceptCode = String.Empty;
-            CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.EMPTY;
-            CsEnums.CsDatabaseEnum localTargetCsDatabaseEnum = CsEnums.CsDatabaseEnum.EMPTY;
+            CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.Empty;
+            CsEnums.CsDatabaseEnum localTargetCsDatabaseEnum = CsEnums.CsDatabaseEnum.Empty;
             String localCsSystemCode = String.Empty;
             Double localVersion = 0;
             DateTime localCreationDateTimeUTC = DateTime.MinValue;
             DateTime localLastModifiedDateTimeUTC = DateTime.MinValue;
 
-            localId = (Guid)csContext.CsModelHelper.GetValueTyped(csContext: csContext, fieldToValueConversionCsReportNoteEnumDisabled: true, valueTypeName: "Guid", value: IdAsString);
-            localCode = (String)csContext.CsModelHelper.GetValueTyped(csContext: csContext, fieldToValueConversionCsReportNoteEnumDisabled: true, valueTypeName: "string", value: CodeAsString);
-            localIntegrationCode = (String)csContext.CsModelHelper.GetValueTyped(csContext: csContext, fieldToValueConversionCsReportNoteEnumDisabled: true, valueTypeName: "string", value: IntegrationCodeAsString);
-            csConceptCode = (String)csContext.CsModelHelper.GetValueTyped(csContext: csContext, fieldToValueConversionCsReportNoteEnumDisabled: true, valueTypeName: "string", value: CsConceptCodeAsString);
-            localPersistenceCsDatabaseEnum = (CsEnums.CsDatabaseEnum)csContext.CsModelHelper.GetValueTyped(csContext: csContext, fieldToValueConversionCsReportNoteEnumDisabled: true, valueTypeName: "CsDatabaseEnum", value: PersistenceCsDatabaseEnumAsString);
-            localTargetCsDatabaseEnum = (CsEnums.CsDatabaseEnum)csContext.CsModelHelper.GetValueTyped(csContext: csContext, fieldToValueConversionCsReportNoteEnumDisabled: true, valueTypeName: "CsDatabaseEnum", value: TargetCsDatabaseEnumAsString);
-            localCsSystemCode = (String)csContext.CsModelHelper.GetValueTyped(csContext: csContext, fieldToValueConversionCsReportNoteEnumDisabled: true, valueTypeName: "string", value: CsSystemCodeAsString);
+            localId = (Guid)csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "Guid", fieldValueAsString: IdAsString);
+            localCode = (String)csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string", fieldValueAsString: CodeAsString);
+            localIntegrationCode = (String)csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string", fieldValueAsString: IntegrationCodeAsString);
+            csConceptCode = (String)csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string", fieldValueAsString: CsConceptCodeAsString);
+            localPersistenceCsDatabaseEnum = (CsEnums.CsDatabaseEnum)csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "CsDatabaseEnum", fieldValueAsString: PersistenceCsDatabaseEnumAsString);
+            localTargetCsDatabaseEnum = (CsEnums.CsDatabaseEnum)csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "CsDatabaseEnum", fieldValueAsString: TargetCsDatabaseEnumAsString);
+            localCsSystemCode = (String)csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string", fieldValueAsString: CsSystemCodeAsString);
             // The version text goes through the shared "double" conversion, so its accepted
             // formats are those of GetValueTyped.
-            localVersion = (Double)csContext.CsModelHelper.GetValueTyped(csContext: csContext, fieldToValueConversionCsReportNoteEnumDisabled: true, valueTypeName: "double", value: VersionAsString);
-            localCreationDateTimeUTC = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext: csContext, fieldToValueConversionCsReportNoteEnumDisabled: true, valueTypeName: "DateTime", value: CreationDateTimeUTCAsString);
-            localLastModifiedDateTimeUTC = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext: csContext, fieldToValueConversionCsReportNoteEnumDisabled: true, valueTypeName: "DateTime", value: LastModifiedDateTimeUTCAsString);
+            localVersion = (Double)csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "double", fieldValueAsString: VersionAsString);
+            localCreationDateTimeUTC = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "DateTime", fieldValueAsString: CreationDateTimeUTCAsString);
+            localLastModifiedDateTimeUTC = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "DateTime", fieldValueAsString: LastModifiedDateTimeUTCAsString);
 
             // The concept code is looked up only after every string has been converted.
-            Guid localCsConceptId = csConceptCode != null ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext: csContext, targetCsDatabaseEnum: CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer, code: csConceptCode)).Id : (Guid)default;
+            Guid localCsConceptId = csConceptCode != null ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext: csContext, persistenceCsDatabaseEnum: CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer, code: csConceptCode)).Id : (Guid)default;
 
             Id = localId;
             Code = localCode;

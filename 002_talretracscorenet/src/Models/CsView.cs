@@ -2,7 +2,6 @@ using talretra.cs.core.net.Attributes;
 using talretra.cs.core.net.Enums;
 using talretra.cs.core.net.Extensions;
 using talretra.cs.core.net.Interfaces;
-using talretra.cs.core.net.Models.DataManager;
 using talretra.cs.core.net.Models.Helper;
 using System;
 using System.Threading.Tasks;
@@ -14,7 +13,6 @@ using System.Net.Http.Headers;
 using Newtonsoft.Json.Serialization;
 using talretra.cs.core.net.Models;
 using talretra.cs.core.net.Helpers;
-using talretra.cs.core.net.Enums.ConversionsHelper;
 
 using Newtonsoft.Json.Linq;
 
@@ -176,6 +174,24 @@ namespace talretra.cs.core.net.Models
 				SetProperty(ref _IsInitialView, value);
 			}
 		}
+		CsEnums.CsUiMaxWidthEnum _CsUiMaxWidthEnum;
+		public CsEnums.CsUiMaxWidthEnum CsUiMaxWidthEnum { get { return _CsUiMaxWidthEnum; } set { SetProperty(ref _CsUiMaxWidthEnum, value); } }
+		bool _IsPreGeneratedView;
+		public bool IsPreGeneratedView { get { return _IsPreGeneratedView; } set { SetProperty(ref _IsPreGeneratedView, value); } }
+		bool _IsDynamicView;
+		public bool IsDynamicView { get { return _IsDynamicView; } set { SetProperty(ref _IsDynamicView, value); } }
+		bool _IsPostLoginView;
+		public bool IsPostLoginView { get { return _IsPostLoginView; } set { SetProperty(ref _IsPostLoginView, value); } }
+		bool _IsAppBarAvailable;
+		public bool IsAppBarAvailable { get { return _IsAppBarAvailable; } set { SetProperty(ref _IsAppBarAvailable, value); } }
+		bool _IsAppMenuAvailable;
+		public bool IsAppMenuAvailable { get { return _IsAppMenuAvailable; } set { SetProperty(ref _IsAppMenuAvailable, value); } }
+		bool _IsLoginRequiredToAccess;
+		public bool IsLoginRequiredToAccess { get { return _IsLoginRequiredToAccess; } set { SetProperty(ref _IsLoginRequiredToAccess, value); } }
+		bool _IsActive;
+		public bool IsActive { get { return _IsActive; } set { SetProperty(ref _IsActive, value); } }
+		string _AppViewBackgroundImageUrl;
+		public string AppViewBackgroundImageUrl { get { return _AppViewBackgroundImageUrl; } set { SetProperty(ref _AppViewBackgroundImageUrl, value); } }
 		
 		// END: Properties region
 
@@ -234,7 +250,7 @@ namespace talretra.cs.core.net.Models
 		string localCode = string.Empty;
 		string localIntegrationCode = string.Empty;
 		string localCsConceptCode = string.Empty;
-		CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.EMPTY;
+		CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty;
 		// This one starts as null, so a row without a PrimaryCsConceptCode column skips the
 		// concept lookup.
 		string localPrimaryCsConceptCode = null;
@@ -361,7 +377,7 @@ namespace talretra.cs.core.net.Models
 		string localCode = string.Empty;
 		string localIntegrationCode = string.Empty;
 		string localCsConceptCode = string.Empty;
-		CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.EMPTY;
+		CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty;
 		string localAppNavigationName = string.Empty;
 		string localAppViewName = string.Empty;
 		string localAppMultipleViewName = string.Empty;

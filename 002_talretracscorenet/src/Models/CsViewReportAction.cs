@@ -2,7 +2,6 @@ using talretra.cs.core.net.Attributes;
 using talretra.cs.core.net.Enums;
 using talretra.cs.core.net.Extensions;
 using talretra.cs.core.net.Interfaces;
-using talretra.cs.core.net.Models.DataManager;
 using talretra.cs.core.net.Models.Helper;
 using System;
 using System.Threading.Tasks;
@@ -13,7 +12,6 @@ using System.Net.Http.Headers;
 using Newtonsoft.Json.Serialization;
 using talretra.cs.core.net.Models;
 using talretra.cs.core.net.Helpers;
-using talretra.cs.core.net.Enums.ConversionsHelper;
 
 using Newtonsoft.Json.Linq;
 

@@ -4,10 +4,6 @@ using System;
 using System.Threading.Tasks;
 
 using talretra.cs.core.net.Attributes;
-using talretra.cs.core.net.BC;
-using talretra.cs.core.net.CsException;
-using talretra.cs.core.net.Contexts;
-using talretra.cs.core.net.Data.DataManagers;
 using talretra.cs.core.net.Enums;
 using talretra.cs.core.net.Helpers;
 using talretra.cs.core.net.Interfaces;
@@ -101,6 +97,16 @@ namespace talretra.cs.core.net.Models
             get => _AppViewSectionName;
             set => SetProperty(ref _AppViewSectionName, value);
         }
+        private int _ViewSectionOrder;
+        public int ViewSectionOrder { get => _ViewSectionOrder; set => SetProperty(ref _ViewSectionOrder, value); }
+        private bool _IsActive;
+        public bool IsActive { get => _IsActive; set => SetProperty(ref _IsActive, value); }
+        private bool _IsMultiSelectionEnabled;
+        public bool IsMultiSelectionEnabled { get => _IsMultiSelectionEnabled; set => SetProperty(ref _IsMultiSelectionEnabled, value); }
+        private string _LayoutCsViewSectionRelationTClassName;
+        public string LayoutCsViewSectionRelationTClassName { get => _LayoutCsViewSectionRelationTClassName; set => SetProperty(ref _LayoutCsViewSectionRelationTClassName, value); }
+        private string _FilterCsDataManagerCsDataQueryKey;
+        public string FilterCsDataManagerCsDataQueryKey { get => _FilterCsDataManagerCsDataQueryKey; set => SetProperty(ref _FilterCsDataManagerCsDataQueryKey, value); }
 
 
         /// <remarks>
@@ -174,8 +180,8 @@ namespace talretra.cs.core.net.Models
 
             string localCsConceptCode = string.Empty;
             string localCsViewCode = string.Empty;
-            CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.EMPTY;
-            CsEnums.CsViewSectionTypeEnum localCsViewSectionTypeEnum = CsEnums.CsViewSectionTypeEnum.EMPTY;
+            CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.Empty;
+            CsEnums.CsViewSectionTypeEnum localCsViewSectionTypeEnum = CsEnums.CsViewSectionTypeEnum.Empty;
             string localAppViewSectionCsConceptCode = string.Empty;
             string localFilterAppViewSectionCsConceptAspectCode = string.Empty;
             string localAppViewSectionName = string.Empty;
@@ -324,8 +330,8 @@ namespace talretra.cs.core.net.Models
 
             string localCsConceptCode = string.Empty;
             string localCsViewCode = string.Empty;
-            CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.EMPTY;
-            CsEnums.CsViewSectionTypeEnum localCsViewSectionTypeEnum = CsEnums.CsViewSectionTypeEnum.EMPTY;
+            CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.Empty;
+            CsEnums.CsViewSectionTypeEnum localCsViewSectionTypeEnum = CsEnums.CsViewSectionTypeEnum.Empty;
             string localAppViewSectionCsConceptCode = string.Empty;
             string localFilterAppViewSectionCsConceptAspectCode = string.Empty;
             string localAppViewSectionName = string.Empty;

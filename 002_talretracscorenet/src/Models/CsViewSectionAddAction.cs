@@ -3,10 +3,7 @@ using Newtonsoft.Json;
 using System.Threading.Tasks;
 
 using talretra.cs.core.net.Attributes;
-using talretra.cs.core.net.BC;
-using talretra.cs.core.net.Contexts;
 using talretra.cs.core.net.Enums;
-using talretra.cs.core.net.Data.DataManagers;
 using talretra.cs.core.net.Interfaces;
 using talretra.cs.core.net.Models.Helper;
 using System;

@@ -1,9 +1,9 @@
 using talretra.cs.core.net.Enums;
-using talretra.cs.core.net.EventArguments;
 using talretra.cs.core.net.Exceptions;
 using talretra.cs.core.net.Helpers;
 using talretra.cs.core.net.Interfaces;
 using talretra.cs.core.net.Models.Helper;
+using talretra.cs.shared.net.Attributes;
 using FluentValidation;
 using System;
 using System.Linq;
@@ -75,6 +75,21 @@ namespace talretra.cs.core.net.Models
             get { return _AppViewSectionAspectOrder; }
             set { SetProperty(ref _AppViewSectionAspectOrder, value); }
         }
+        private Guid _CsActionId;
+        public Guid CsActionId { get { return _CsActionId; } set { SetProperty(ref _CsActionId, value); } }
+        private bool _IsShownOnView;
+        public bool IsShownOnView { get { return _IsShownOnView; } set { SetProperty(ref _IsShownOnView, value); } }
+        private bool _IsShownOnRelationView;
+        public bool IsShownOnRelationView { get { return _IsShownOnRelationView; } set { SetProperty(ref _IsShownOnRelationView, value); } }
+        private bool _IsCsActionButtonVisible;
+        public bool IsCsActionButtonVisible { get { return _IsCsActionButtonVisible; } set { SetProperty(ref _IsCsActionButtonVisible, value); } }
+        private int _AppViewSectionAspectColumnNo;
+        public int AppViewSectionAspectColumnNo { get { return _AppViewSectionAspectColumnNo; } set { SetProperty(ref _AppViewSectionAspectColumnNo, value); } }
+        private bool _IsActive;
+        public bool IsActive { get { return _IsActive; } set { SetProperty(ref _IsActive, value); } }
+        private string _OverridedCsActionName;
+        public string OverridedCsActionName { get { return _OverridedCsActionName; } set { SetProperty(ref _OverridedCsActionName, value); } }
+        [CsServerIgnoreForPersistence, CsClientIgnoreForPersistence] public CsAction Selected_CsActionId_CsAction { get; set; }
         #endregion
 
         #region Constructor
@@ -150,7 +165,7 @@ namespace talretra.cs.core.net.Models
             String localIntegrationCode = String.Empty;
             String localCsConceptCode = String.Empty;
             String localCsViewSectionCode = String.Empty;
-            CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.EMPTY;
+            CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.Empty;
             String localAppViewSectionCsConceptAspectCode = String.Empty;
             int localAppViewSectionAspectOrder = 0;
             DateTime localCreationDateTimeUTC = DateTime.MinValue;
@@ -246,7 +261,7 @@ namespace talretra.cs.core.net.Models
             String localIntegrationCode = String.Empty;
             String localCsConceptCode = String.Empty;
             String localCsViewSectionCode = String.Empty;
-            CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.EMPTY;
+            CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.Empty;
             String localAppViewSectionCsConceptAspectCode = String.Empty;
             int localAppViewSectionAspectOrder = 0;
             DateTime localCreationDateTimeUTC = DateTime.MinValue;

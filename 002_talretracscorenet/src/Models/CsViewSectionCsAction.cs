@@ -53,6 +53,8 @@ namespace talretra.cs.core.net.Models {
         }
         public string OverridedCsActionName { get=>_OverridedCsActionName; set=>SetProperty(ref _OverridedCsActionName, value);
         }
+        public bool IsActive { get=>_IsActive; set=>SetProperty(ref _IsActive, value);
+        }
 
         public CsViewSectionCsAction() { }
 
@@ -63,6 +65,7 @@ namespace talretra.cs.core.net.Models {
         Guid _RestrictForCsActionId = default(Guid);
         int _AppViewSectionCsActionOrder = default(int);
         string _OverridedCsActionName = default(string);
+        bool _IsActive = default(bool);
 
         public override CsDatabaseEnum GetDefaultTargetPersistenceCsDatabaseEnum() {
             // A subclass that also implements ICsDeviceDataSyncRecord chooses its own database per
@@ -112,10 +115,10 @@ namespace talretra.cs.core.net.Models {
             Guid localId = Guid.Empty;
             string localCode = String.Empty;
             string localIntegrationCode = String.Empty;
-            CsEnums.CsActionHorizontalPositionEnum localCsActionHorizontalPositionEnum = CsEnums.CsActionHorizontalPositionEnum.EMPTY;
+            CsEnums.CsActionHorizontalPositionEnum localCsActionHorizontalPositionEnum = CsEnums.CsActionHorizontalPositionEnum.Empty;
             string localCsConceptCode = String.Empty;
             string localCsViewSectionCode = String.Empty;
-            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.EMPTY;
+            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty;
             string localCsActionCode = String.Empty;
             string localRestrictForCsActionCode = String.Empty;
             int localAppViewSectionCsActionOrder = 0;
@@ -207,10 +210,10 @@ namespace talretra.cs.core.net.Models {
             Guid localId = Guid.Empty;
             string localCode = String.Empty;
             string localIntegrationCode = String.Empty;
-            CsEnums.CsActionHorizontalPositionEnum localCsActionHorizontalPositionEnum = CsEnums.CsActionHorizontalPositionEnum.EMPTY;
+            CsEnums.CsActionHorizontalPositionEnum localCsActionHorizontalPositionEnum = CsEnums.CsActionHorizontalPositionEnum.Empty;
             string localCsConceptCode = String.Empty;
             string localCsViewSectionCode = String.Empty;
-            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.EMPTY;
+            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty;
             string localCsActionCode = String.Empty;
             string localRestrictForCsActionCode = String.Empty;
             int localAppViewSectionCsActionOrder = 0;

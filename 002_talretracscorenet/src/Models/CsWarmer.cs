@@ -20,6 +20,7 @@ namespace talretra.cs.core.net.Models {
         /// Neither populate method sets it.
         /// </summary>
         public string CsDatabaseEnumName { get; set; }
+        public string WarmerName { get; set; }
 
         public override async Task<string> GetUiListNameAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer) {
             // Returns null until CsDatabaseEnumName has been set.
@@ -50,7 +51,7 @@ namespace talretra.cs.core.net.Models {
             string localCode = String.Empty;
             string localIntegrationCode = String.Empty;
             string localCsConceptCode = String.Empty;
-            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.EMPTY;
+            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty;
             DateTime localCreationDateTimeUTC = DateTime.MinValue;
             DateTime localLastModifiedDateTimeUTC = DateTime.MinValue;
             {
@@ -109,7 +110,7 @@ namespace talretra.cs.core.net.Models {
             string localCode = String.Empty;
             string localIntegrationCode = String.Empty;
             string localCsConceptCode = String.Empty;
-            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.EMPTY;
+            CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty;
             DateTime localCreationDateTimeUTC = DateTime.MinValue;
             DateTime localLastModifiedDateTimeUTC = DateTime.MinValue;
             {

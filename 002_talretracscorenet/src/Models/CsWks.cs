@@ -53,9 +53,9 @@ namespace talretra.cs.core.net.Models
     {
       List<CsModelIndex> result = await base.GetCsModelIndexsAsync();
 
-      List<CsModelAspectIndex> csModelAspectIndexs = new List<CsModelAspectIndex>();
+      List<CsConceptAspectIndex> csModelAspectIndexs = new List<CsConceptAspectIndex>();
 
-      csModelAspectIndexs.Add(new CsModelAspectIndex()
+      csModelAspectIndexs.Add(new CsConceptAspectIndex()
       {
         AspectName = nameof(WorkspaceName),
 

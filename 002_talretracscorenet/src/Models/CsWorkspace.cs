@@ -265,13 +265,13 @@ namespace talretra.cs.core.net.Models
         public override async Task PopulateFromCsDataImportTableRowAsync(ICsContext csContext, Interfaces.ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer, Models.Helper.CsDataImportTableRow csDataImportTableRow)
         {
             // Each local starts at a fallback value: Guid.Empty, an empty string, false,
-            // DateTime.MinValue or CsDatabaseEnum.EMPTY. A field missing from the row leaves its
+            // DateTime.MinValue or CsDatabaseEnum.Empty. A field missing from the row leaves its
             // fallback in place, and that fallback is then written onto the model.
             Guid localId = Guid.Empty;
             string localCode = string.Empty;
             string localIntegrationCode = string.Empty;
             string localCsConceptCode = string.Empty;
-            Enums.CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = Enums.CsEnums.CsDatabaseEnum.EMPTY;
+            Enums.CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = Enums.CsEnums.CsDatabaseEnum.Empty;
             string localCsDataRegionCode = string.Empty;
             string localCompanyRegistrationNumber = string.Empty;
             string localEmailAddress = string.Empty;
@@ -418,7 +418,7 @@ namespace talretra.cs.core.net.Models
             string localCode = string.Empty;
             string localIntegrationCode = string.Empty;
             string localCsConceptCode = string.Empty;
-            Enums.CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = Enums.CsEnums.CsDatabaseEnum.EMPTY;
+            Enums.CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = Enums.CsEnums.CsDatabaseEnum.Empty;
             string localCsDataRegionCode = string.Empty;
             string localCompanyRegistrationNumber = string.Empty;
             string localEmailAddress = string.Empty;

@@ -52,7 +52,7 @@ namespace talretra.cs.core.net.Models
                         Parameter = new Helper.CsActionContainerParameter()
                         {
                             CallerModel = this,
-                            Model = await csContext.CsModelHelper.GetNewAsync<CsUserLoginRequest>(csContext: csContext, targetPersistenceCsDatabaseEnum: CsUserLoginRequest.StaticDefaultTargetPersistenceCsDatabaseEnum, myNewModelGuid: null, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer)
+                            Model = await csContext.CsModelHelper.GetNewAsync<CsUserLoginRequest>(csContext: csContext, persistenceCsDatabaseEnum: CsUserLoginRequest.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel: null, Id: null, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer)
                         },
                         GoBackAfter = false
                     });
@@ -121,7 +121,7 @@ namespace talretra.cs.core.net.Models
         /// Caches the resolved workspace user in the private field and passes the previous one back
         /// in, so a later call can reuse it while the id stays the same.
         /// </summary>
-        public async Task<ICsWorkspaceCsUser> Selected_CsWorkspaceCsUserId_CsWorkspaceCsUserAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer) => this._Selected_CsWorkspaceCsUserId_CsWorkspaceCsUser = (ICsWorkspaceCsUser)(await csContext.CsModelHelper.UpdateSelectedPropertyAsync<CsWorkspaceCsUser>(csContext: csContext, targetPersistenceCsDatabaseEnum: CsWorkspaceCsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer, origSelectedCsModel: this._Selected_CsWorkspaceCsUserId_CsWorkspaceCsUser, id: this.CsWorkspaceCsUserId));
+        public async Task<ICsWorkspaceCsUser> Selected_CsWorkspaceCsUserId_CsWorkspaceCsUserAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer) => this._Selected_CsWorkspaceCsUserId_CsWorkspaceCsUser = (ICsWorkspaceCsUser)(await csContext.CsModelHelper.UpdateSelectedPropertyAsync<CsWorkspaceCsUser>(csContext: csContext, persistenceCsDatabaseEnum: CsWorkspaceCsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer, csModel: this._Selected_CsWorkspaceCsUserId_CsWorkspaceCsUser, value: this.CsWorkspaceCsUserId));
 
         /// <summary>
         /// Fills the model from an import row. Every field starts at an empty default, so a column
@@ -134,7 +134,7 @@ namespace talretra.cs.core.net.Models
             var localCode = string.Empty;
             var localIntegrationCode = string.Empty;
             var localCsConceptCode = string.Empty;
-            var localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.EMPTY;
+            var localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.Empty;
             var localCsWorkspaceCode = string.Empty;
             var localCsWorkspaceCsUserCode = string.Empty;
             var localCreationDateTimeUTC = DateTime.MinValue;
@@ -147,31 +147,31 @@ namespace talretra.cs.core.net.Models
                 switch (csDataImportTableRowField.FieldNameAsString)
                 {
                     case "Id":
-                        localId = (Guid)csDataImportTableRowField.GetValueTyped(csContext, trueIfNotSetting: true, "Guid");
+                        localId = (Guid)csDataImportTableRowField.GetValueTyped(csContext, throwErrorOnMissingType: true, "Guid");
                         break;
                     case "Code":
-                        localCode = (string)csDataImportTableRowField.GetValueTyped(csContext, trueIfNotSetting: true, "string");
+                        localCode = (string)csDataImportTableRowField.GetValueTyped(csContext, throwErrorOnMissingType: true, "string");
                         break;
                     case "IntegrationCode":
-                        localIntegrationCode = (string)csDataImportTableRowField.GetValueTyped(csContext, trueIfNotSetting: true, "string");
+                        localIntegrationCode = (string)csDataImportTableRowField.GetValueTyped(csContext, throwErrorOnMissingType: true, "string");
                         break;
                     case "CsConceptCode":
-                        localCsConceptCode = (string)csDataImportTableRowField.GetValueTyped(csContext, trueIfNotSetting: true, "string");
+                        localCsConceptCode = (string)csDataImportTableRowField.GetValueTyped(csContext, throwErrorOnMissingType: true, "string");
                         break;
                     case "PersistenceCsDatabaseEnum":
-                        localPersistenceCsDatabaseEnum = (CsEnums.CsDatabaseEnum)csDataImportTableRowField.GetValueTyped(csContext, trueIfNotSetting: true, "CsDatabaseEnum");
+                        localPersistenceCsDatabaseEnum = (CsEnums.CsDatabaseEnum)csDataImportTableRowField.GetValueTyped(csContext, throwErrorOnMissingType: true, "CsDatabaseEnum");
                         break;
                     case "CsWorkspaceCode":
-                        localCsWorkspaceCode = (string)csDataImportTableRowField.GetValueTyped(csContext, trueIfNotSetting: true, "string");
+                        localCsWorkspaceCode = (string)csDataImportTableRowField.GetValueTyped(csContext, throwErrorOnMissingType: true, "string");
                         break;
                     case "CsWorkspaceCsUserCode":
-                        localCsWorkspaceCsUserCode = (string)csDataImportTableRowField.GetValueTyped(csContext, trueIfNotSetting: true, "string");
+                        localCsWorkspaceCsUserCode = (string)csDataImportTableRowField.GetValueTyped(csContext, throwErrorOnMissingType: true, "string");
                         break;
                     case "CreationDateTimeUTC":
-                        localCreationDateTimeUTC = (DateTime)csDataImportTableRowField.GetValueTyped(csContext, trueIfNotSetting: true, "DateTime");
+                        localCreationDateTimeUTC = (DateTime)csDataImportTableRowField.GetValueTyped(csContext, throwErrorOnMissingType: true, "DateTime");
                         break;
                     case "LastModifiedDateTimeUTC":
-                        localLastModifiedDateTimeUTC = (DateTime)csDataImportTableRowField.GetValueTyped(csContext, trueIfNotSetting: true, "DateTime");
+                        localLastModifiedDateTimeUTC = (DateTime)csDataImportTableRowField.GetValueTyped(csContext, throwErrorOnMissingType: true, "DateTime");
                         break;
                 }
             }
@@ -180,9 +180,9 @@ namespace talretra.cs.core.net.Models
             // Codes are resolved to ids only after every column has been read, so column order
             // does not matter. The null check does not skip an empty code, which still goes to a
             // lookup, and a lookup that finds nothing would fault when .Id is read.
-            var localCsConceptId = (localCsConceptCode != null) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext: csContext, targetPersistenceCsDatabaseEnum: CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer, modelCode: localCsConceptCode)).Id : Guid.Empty;
-            var localCsWorkspaceId = (localCsWorkspaceCode != null) ? (await csContext.CsModelHelper.CsWorkspaceDataManager.GetModelByCodeAsync(csContext: csContext, targetPersistenceCsDatabaseEnum: CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer, modelCode: localCsWorkspaceCode)).Id : Guid.Empty;
-            var localCsWorkspaceCsUserId = (localCsWorkspaceCsUserCode != null) ? (await csContext.CsModelHelper.CsWorkspaceCsUserDataManager.GetModelByCodeAsync(csContext: csContext, targetPersistenceCsDatabaseEnum: CsWorkspaceCsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer, modelCode: localCsWorkspaceCsUserCode)).Id : Guid.Empty;
+            var localCsConceptId = (localCsConceptCode != null) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext: csContext, persistenceCsDatabaseEnum: CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer, code: localCsConceptCode)).Id : Guid.Empty;
+            var localCsWorkspaceId = (localCsWorkspaceCode != null) ? (await csContext.CsModelHelper.CsWorkspaceDataManager.GetModelByCodeAsync(csContext: csContext, persistenceCsDatabaseEnum: CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer, code: localCsWorkspaceCode)).Id : Guid.Empty;
+            var localCsWorkspaceCsUserId = (localCsWorkspaceCsUserCode != null) ? (await csContext.CsModelHelper.CsWorkspaceCsUserDataManager.GetModelByCodeAsync(csContext: csContext, persistenceCsDatabaseEnum: CsWorkspaceCsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer, code: localCsWorkspaceCsUserCode)).Id : Guid.Empty;
 
             // All properties are assigned only after every lookup has finished, so a failed lookup
             // leaves the model as it was.
@@ -198,7 +198,7 @@ namespace talretra.cs.core.net.Models
 
             // Raised once, after every property is set, so the change is reported a single time
             // for the whole row.
-            await csContext.CsModelHelper.IndicateModificationAsync(csContext: csContext, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer, csModelBase: this);
+            await csContext.CsModelHelper.IndicateModificationAsync(csContext: csContext, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer, csModel: this);
     }
 
         /// <summary>
@@ -211,7 +211,7 @@ namespace talretra.cs.core.net.Models
             var localCode = string.Empty;
             var localIntegrationCode = string.Empty;
             var localCsConceptCode = string.Empty;
-            var localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.EMPTY;
+            var localPersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.Empty;
             var localCsWorkspaceCode = string.Empty;
             var localCsWorkspaceCsUserCode = string.Empty;
             var localCreationDateTimeUTC = DateTime.MinValue;
@@ -219,22 +219,22 @@ namespace talretra.cs.core.net.Models
 
             // A parameter left at its empty default is parsed as text like any other, so the
             // result for blank input depends on GetValueTyped.
-            localId = (Guid)csContext.CsModelHelper.GetValueTyped(csContext: csContext, trueIfNotSetting: true, type: "Guid", valueAsString: IdAsString);
-            localCode = (string)csContext.CsModelHelper.GetValueTyped(csContext: csContext, trueIfNotSetting: true, type: "string", valueAsString: CodeAsString);
-            localIntegrationCode = (string)csContext.CsModelHelper.GetValueTyped(csContext: csContext, trueIfNotSetting: true, type: "string", valueAsString: IntegrationCodeAsString);
-            localCsConceptCode = (string)csContext.CsModelHelper.GetValueTyped(csContext: csContext, trueIfNotSetting: true, type: "string", valueAsString: CsConceptCodeAsString);
-            localPersistenceCsDatabaseEnum = (CsEnums.CsDatabaseEnum)csContext.CsModelHelper.GetValueTyped(csContext: csContext, trueIfNotSetting: true, type: "CsDatabaseEnum", valueAsString: PersistenceCsDatabaseEnumAsString);
-            localCsWorkspaceCode = (string)csContext.CsModelHelper.GetValueTyped(csContext: csContext, trueIfNotSetting: true, type: "string", valueAsString: CsWorkspaceCodeAsString);
-            localCsWorkspaceCsUserCode = (string)csContext.CsModelHelper.GetValueTyped(csContext: csContext, trueIfNotSetting: true, type: "string", valueAsString: CsWorkspaceCsUserCodeAsString);
-            localCreationDateTimeUTC = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext: csContext, trueIfNotSetting: true, type: "DateTime", valueAsString: CreationDateTimeUTCAsString);
-            localLastModifiedDateTimeUTC = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext: csContext, trueIfNotSetting: true, type: "DateTime", valueAsString: LastModifiedDateTimeUTCAsString);
+            localId = (Guid)csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "Guid", fieldValueAsString: IdAsString);
+            localCode = (string)csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string", fieldValueAsString: CodeAsString);
+            localIntegrationCode = (string)csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string", fieldValueAsString: IntegrationCodeAsString);
+            localCsConceptCode = (string)csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string", fieldValueAsString: CsConceptCodeAsString);
+            localPersistenceCsDatabaseEnum = (CsEnums.CsDatabaseEnum)csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "CsDatabaseEnum", fieldValueAsString: PersistenceCsDatabaseEnumAsString);
+            localCsWorkspaceCode = (string)csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string", fieldValueAsString: CsWorkspaceCodeAsString);
+            localCsWorkspaceCsUserCode = (string)csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string", fieldValueAsString: CsWorkspaceCsUserCodeAsString);
+            localCreationDateTimeUTC = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "DateTime", fieldValueAsString: CreationDateTimeUTCAsString);
+            localLastModifiedDateTimeUTC = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "DateTime", fieldValueAsString: LastModifiedDateTimeUTCAsString);
 
 
             // Lookups run in a fixed order, concept then workspace then user, each on the shared
             // connection container.
-            var localCsConceptId = (localCsConceptCode != null) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext: csContext, targetPersistenceCsDatabaseEnum: CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer, modelCode: localCsConceptCode)).Id : Guid.Empty;
-            var localCsWorkspaceId = (localCsWorkspaceCode != null) ? (await csContext.CsModelHelper.CsWorkspaceDataManager.GetModelByCodeAsync(csContext: csContext, targetPersistenceCsDatabaseEnum: CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer, modelCode: localCsWorkspaceCode)).Id : Guid.Empty;
-            var localCsWorkspaceCsUserId = (localCsWorkspaceCsUserCode != null) ? (await csContext.CsModelHelper.CsWorkspaceCsUserDataManager.GetModelByCodeAsync(csContext: csContext, targetPersistenceCsDatabaseEnum: CsWorkspaceCsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer, modelCode: localCsWorkspaceCsUserCode)).Id : Guid.Empty;
+            var localCsConceptId = (localCsConceptCode != null) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext: csContext, persistenceCsDatabaseEnum: CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer, code: localCsConceptCode)).Id : Guid.Empty;
+            var localCsWorkspaceId = (localCsWorkspaceCode != null) ? (await csContext.CsModelHelper.CsWorkspaceDataManager.GetModelByCodeAsync(csContext: csContext, persistenceCsDatabaseEnum: CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer, code: localCsWorkspaceCode)).Id : Guid.Empty;
+            var localCsWorkspaceCsUserId = (localCsWorkspaceCsUserCode != null) ? (await csContext.CsModelHelper.CsWorkspaceCsUserDataManager.GetModelByCodeAsync(csContext: csContext, persistenceCsDatabaseEnum: CsWorkspaceCsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer, code: localCsWorkspaceCsUserCode)).Id : Guid.Empty;
 
             this.Id = localId;
             this.Code = localCode;
@@ -246,7 +246,7 @@ namespace talretra.cs.core.net.Models
         this.CreationDateTimeUTC = localCreationDateTimeUTC;
         this.LastModifiedDateTimeUTC = localLastModifiedDateTimeUTC;
 
-            await csContext.CsModelHelper.IndicateModificationAsync(csContext: csContext, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer, csModelBase: this);
+            await csContext.CsModelHelper.IndicateModificationAsync(csContext: csContext, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer, csModel: this);
     }
         #endregion
     }

@@ -46,6 +46,6 @@ namespace talretra.cs.core.net.Models
 
         // Navigation:
 
-        public async Task<CsLog> SelectedCsLogAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer) => this._csLog = (CsLog)(await csContext.CsModelHelper.UpdateSelectedPropertyAsync<CsLog>(csContext: csContext, targetPersistenceCsDatabaseEnum: CsLog.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer, origSelectedCsModel: this._csLog, id: this.CsLogId));
+        public async Task<CsLog> SelectedCsLogAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer) => this._csLog = (CsLog)(await csContext.CsModelHelper.UpdateSelectedPropertyAsync<CsLog>(csContext: csContext, persistenceCsDatabaseEnum: CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer, csModel: this._csLog, value: this.CsLogId));
     }
 }

@@ -67,12 +67,12 @@ namespace talretra.cs.core.net.Models
         }
 
         // Navigation:
-        public async Task<CsRole> SelectedCsRoleAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer) => this._CsRole = (CsRole)(await csContext.CsModelHelper.UpdateSelectedPropertyAsync<CsRole>(csContext: csContext, targetPersistenceCsDatabaseEnum: csContext.CsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer, origSelectedCsModel: this._CsRole, id: this.CsRoleId));
+        public async Task<CsRole> SelectedCsRoleAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer) => this._CsRole = (CsRole)(await csContext.CsModelHelper.UpdateSelectedPropertyAsync<CsRole>(csContext: csContext, persistenceCsDatabaseEnum: csContext.CsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer, csModel: this._CsRole, value: this.CsRoleId));
         /// <summary>
         /// Unlike the context model, both lookups use the context's current database, not the
         /// linked type's default one.
         /// </summary>
-        public async Task<CsUser> SelectedAllowCsUserAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer) => this._AllowCsUser = (CsUser)(await csContext.CsModelHelper.UpdateSelectedPropertyAsync<CsUser>(csContext: csContext, targetPersistenceCsDatabaseEnum: csContext.CsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer, origSelectedCsModel: this._AllowCsUser, id: this.AllowCsUserId));
+        public async Task<CsUser> SelectedAllowCsUserAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer) => this._AllowCsUser = (CsUser)(await csContext.CsModelHelper.UpdateSelectedPropertyAsync<CsUser>(csContext: csContext, persistenceCsDatabaseEnum: csContext.CsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer, csModel: this._AllowCsUser, value: this.AllowCsUserId));
         public async override Task<string> GetUiListNameAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer)
         {
             // With no user chosen, a translated placeholder is shown and the database is not

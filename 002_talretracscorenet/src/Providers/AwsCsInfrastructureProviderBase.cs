@@ -3,7 +3,6 @@ using talretra.cs.core.net.Extensions;
 using talretra.cs.core.net.Interfaces;
 using talretra.cs.core.net.ApiServers;
 using talretra.cs.core.net.Helpers;
-using talretra.cs.core.net.ApiServers.Aws;
 using GalaSoft.MvvmLight.Ioc;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;

@@ -4,8 +4,8 @@ using talretra.cs.core.net.Enums;
 using talretra.cs.core.net.Extensions;
 using talretra.cs.core.net.Helpers;
 using talretra.cs.core.net.Interfaces;
-using talretra.cs.core.net.Models.Core;
 using talretra.cs.core.net.Models.Helper;
+using GalaSoft.MvvmLight.Ioc;
 
 namespace talretra.cs.core.net.Providers
 {
@@ -65,7 +65,7 @@ namespace talretra.cs.core.net.Providers
                 }
                 else
                 {
-                    string json = CsSerializationHelper.SharedInstance.SerializeObject(csContext, toSave);
+                    string json = CsSerializationHelper.SharedInstance.SerializeObject(toSave);
                     
                     var regularFile = new CsRegularFile
                     {
@@ -119,7 +119,7 @@ namespace talretra.cs.core.net.Providers
                         // deserializing.
                         string combined = csDecryptedData.GetDataArrayAsString();
                     
-                        result = CsSerializationHelper.SharedInstance.DeSerializeObject<T>(csContext, combined);
+                        result = CsSerializationHelper.SharedInstance.DeSerializeObject<T>(combined);
                     }
                 }
                 else
@@ -128,7 +128,7 @@ namespace talretra.cs.core.net.Providers
                     // catch below deletes and rethrows. This differs from the encrypted path,
                     // which returns default(T).
                     var regularFile = await csContext.CsFilePersistenceProvider.GetObjectFromFileAsync<CsRegularFile>(csContext, path, fileName);
-                    result = CsSerializationHelper.SharedInstance.DeSerializeObject<T>(csContext, regularFile.StringData);
+                    result = CsSerializationHelper.SharedInstance.DeSerializeObject<T>(regularFile.StringData);
                 }
                 
                 CsLogHelper.Log(CsEnums.CsLogTypeEnum.INFO, csContext.IsDebugging, ClassName, "GetSavedFileOfTAsync", "SUCCESSFUL");
@@ -163,6 +163,53 @@ namespace talretra.cs.core.net.Providers
 
         
         
+        /// <summary>
+        /// The context-free forms serve the stored context key, which is read and written before
+        /// any context exists. The file is encrypted when an ICsCryptionProvider is registered, the
+        /// same rule CsContextCsActionManagerTBase reads a key given as bytes by.
+        /// </summary>
+        public abstract string GetRootPath(string csSystemCode, bool isDebugging, CsEnums.CsEnvironmentCodeEnum csEnvironmentCodeEnum);
+
+        public Task<bool> CheckFileExistsAsync(string csSystemCode, bool isDebugging, string path, string fileName, ICsCustomProperties csCustomProperties)
+        {
+            return CheckFileExistsAsync(null, path, fileName);
+        }
+
+        public async Task SaveFileOfTAsync<T>(string csSystemCode, bool isDebugging, string path, string fileName, T toSave, ICsCustomProperties csCustomProperties)
+        {
+            if (SimpleIoc.Default.IsRegistered<ICsCryptionProvider>())
+            {
+                var csEncryptedData = await SimpleIoc.Default.GetInstanceWithoutCaching<ICsCryptionProvider>().EncryptAsync(null, toSave);
+                await SaveObjectToFileAsync(null, path, fileName, new CsCryptedFile { CsEncryptedData = csEncryptedData });
+            }
+            else
+            {
+                await SaveObjectToFileAsync(null, path, fileName, new CsRegularFile { StringData = CsSerializationHelper.SharedInstance.SerializeObject(toSave) });
+            }
+        }
+
+        public async Task<T> GetSavedFileOfTAsync<T>(string csSystemCode, bool isDebugging, string path, string fileName, ICsCustomProperties csCustomProperties)
+        {
+            T result = default(T);
+
+            if (SimpleIoc.Default.IsRegistered<ICsCryptionProvider>())
+            {
+                var csCryptedFile = await GetObjectFromFileAsync<CsCryptedFile>(null, path, fileName);
+                if (CsCryptedFile.IsValid(csCryptedFile))
+                {
+                    var csDecryptedData = await SimpleIoc.Default.GetInstanceWithoutCaching<ICsCryptionProvider>().DecryptAsync(null, csCryptedFile);
+                    result = CsSerializationHelper.SharedInstance.DeSerializeObject<T>(csDecryptedData.GetDataArrayAsString());
+                }
+            }
+            else
+            {
+                var regularFile = await GetObjectFromFileAsync<CsRegularFile>(null, path, fileName);
+                result = CsSerializationHelper.SharedInstance.DeSerializeObject<T>(regularFile.StringData);
+            }
+
+            return result;
+        }
+
         public abstract Task<bool> CheckFileExistsAsync(ICsContext csContext, string path, string fileName);
 
         public abstract Task<bool> CheckDirectoryExistsAsync(ICsContext csContext, string path);

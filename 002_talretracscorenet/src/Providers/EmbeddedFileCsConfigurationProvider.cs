@@ -1,6 +1,6 @@
 using System;
 using System.Reflection;
-using talretra.cs.core.net.Enums.CsEnums;
+using static talretra.cs.core.net.Enums.CsEnums;
 using talretra.cs.core.net.Exceptions;
 using talretra.cs.core.net.Helpers;
 using talretra.cs.core.net.Interfaces;
@@ -25,6 +25,8 @@ namespace talretra.cs.core.net.Providers
                 return _ClassName;
             }
         }
+
+        public string PathBase { get; set; }
 
         const string CsDataRegionFileName = @"CsDataRegion.config";
         public CsDataRegionCodeEnum GetCsDataRegionCodeEnum(Assembly assembly, string nameSpace)

@@ -61,6 +61,15 @@ namespace talretra.cs.core.net.Providers
         }
 
         /// <summary>
+        /// The same path as GetRootPath(csContext), built from the system code and environment
+        /// given, and not cached.
+        /// </summary>
+        public override string GetRootPath(string csSystemCode, bool isDebugging, CsEnums.CsEnvironmentCodeEnum csEnvironmentCodeEnum)
+        {
+            return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), csSystemCode, csEnvironmentCodeEnum.ToString()) + Path.DirectorySeparatorChar;
+        }
+
+        /// <summary>
         /// Directories CAN be SubDirectories... e.g. songs/Pink Floyd
         /// </summary>
         /// <param name="csContext"></param>
@@ -153,7 +162,7 @@ namespace talretra.cs.core.net.Providers
             if (File.Exists(fullFilePath))
             {
                 string json = File.ReadAllText(fullFilePath);
-                result = CsSerializationHelper.SharedInstance.DeSerializeObject<T>(csContext, json);
+                result = CsSerializationHelper.SharedInstance.DeSerializeObject<T>(json);
             }
 
             return result;
@@ -171,7 +180,7 @@ namespace talretra.cs.core.net.Providers
             if (File.Exists(fullFilePath))
             {
                 string json = File.ReadAllText(fullFilePath);
-                result = CsSerializationHelper.SharedInstance.DeSerializeObject<List<T>>(csContext, json);
+                result = CsSerializationHelper.SharedInstance.DeSerializeObject<List<T>>(json);
             }
 
             return result;
@@ -186,7 +195,7 @@ namespace talretra.cs.core.net.Providers
 
             string fullFilePath = Path.Combine(directory, fileName);
 
-            string json = CsSerializationHelper.SharedInstance.SerializeObject(csContext, objectToWrite);
+            string json = CsSerializationHelper.SharedInstance.SerializeObject(objectToWrite);
             
             File.WriteAllText(fullFilePath, json);
         }      
@@ -205,10 +214,10 @@ namespace talretra.cs.core.net.Providers
             {
                 string json = File.ReadAllText(fullFilePath);
                 // A file holding JSON null gives a null list, and Add then throws.
-                List<T> objects = CsSerializationHelper.SharedInstance.DeSerializeObject<List<T>>(csContext, json);
+                List<T> objects = CsSerializationHelper.SharedInstance.DeSerializeObject<List<T>>(json);
                 objects.Add(objectToWrite);
 
-                string json2 = CsSerializationHelper.SharedInstance.SerializeObject(csContext, objects);
+                string json2 = CsSerializationHelper.SharedInstance.SerializeObject(objects);
                 File.WriteAllText(fullFilePath, json2);
             }
             else
@@ -216,7 +225,7 @@ namespace talretra.cs.core.net.Providers
                 List<T> objects = new List<T>();
                 objects.Add(objectToWrite);
                 
-                string json2 = CsSerializationHelper.SharedInstance.SerializeObject(csContext, objects);
+                string json2 = CsSerializationHelper.SharedInstance.SerializeObject(objects);
                 File.WriteAllText(fullFilePath, json2);
             }
         }

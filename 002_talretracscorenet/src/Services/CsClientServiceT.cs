@@ -1,16 +1,12 @@
 using talretra.cs.core.net.Models.Helper;
-using talretra.pt.core.net.Interfaces;
-using talretra.cs.core.net.ApiServers.Aws;
 using talretra.cs.core.net.Enums;
 using talretra.cs.core.net.Extensions;
 using talretra.cs.core.net.Helpers;
 using talretra.cs.core.net.Interfaces;
-using talretra.cs.core.net.Models.Core;
 using Newtonsoft.Json;
 using System;
 using System.Linq;
 using System.Net.Http;
-using static talretra.pt.core.net.Enums.PtEnums;
 using talretra.cs.core.net.Providers;
 using GalaSoft.MvvmLight.Ioc;
 using ModernHttpClient;

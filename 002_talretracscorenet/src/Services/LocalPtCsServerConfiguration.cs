@@ -1,4 +1,4 @@
-using talretra.cs.core.net.Enums.CsEnums;
+using static talretra.cs.core.net.Enums.CsEnums;
 using talretra.cs.core.net.Interfaces;
 using talretra.cs.core.net.Models.Helper;
 using talretra.pt.core.net.ApiServers;
@@ -49,7 +49,7 @@ namespace talretra.cs.core.net.Services
         }
 
         public override bool AllowCors { get; set; } = true;
-        public override bool AllowCredentials { get; set; }
+        public bool AllowCredentials { get; set; }
 
         public LocalPtCsServerConfiguration() : base()
         {
@@ -68,6 +68,6 @@ namespace talretra.cs.core.net.Services
         /// <summary>
         /// Returns null for any environment other than local, since only that one is mapped.
         /// </summary>
-        public override ICsApiServer GetApiServer(CsEnvironmentCodeEnum csEnvironmentCodeEnum) { return CsEnvironmentCodeApiServerMaps.Where(m => m.CsEnvironmentCode.Equals(csEnvironmentCodeEnum)).Select(m => m.CsApiServer).FirstOrDefault(); }
+        public override ICsApiServer GetApiServer(ICsContext csContext, CsEnvironmentCodeEnum csEnvironmentCodeEnum) { return CsEnvironmentCodeApiServerMaps.Where(m => m.CsEnvironmentCode.Equals(csEnvironmentCodeEnum)).Select(m => m.CsApiServer).FirstOrDefault(); }
     }
 }

@@ -9,6 +9,12 @@ namespace talretra.cs.core.net.Types
     public class CsLongString
     {
         private string _value = string.Empty;
+
+        /// <summary>
+        /// A new wrapper holding an empty string on each read, so callers never share one instance.
+        /// </summary>
+        public static CsLongString Empty => new CsLongString(string.Empty);
+
         public String Value
         {
             get
@@ -33,11 +39,11 @@ namespace talretra.cs.core.net.Types
         }
 
         /// <summary>
-        /// Throws on a null wrapper instead of returning null.
+        /// A null wrapper gives null, so an omitted optional CsLongString passes on as null.
         /// </summary>
         public static implicit operator String(CsLongString d)
         {
-            return d._value;
+            return d?._value;
         }
 
         public static implicit operator CsLongString(string d)

@@ -33,7 +33,7 @@ namespace talretra.cs.core.net.Models.Helper
             get
             {
                 string serialLizedEncodedKeyString = Convert.ToBase64String(this.ResultArray);
-                string serializedKeyValuePairsString = JsonConvert.SerializeObject(this.ResultKeyValuePairs, new CsJsonSerializerSettings());
+                string serializedKeyValuePairsString = JsonConvert.SerializeObject(this.ResultKeyValuePairs, CsJsonSerializerSettings.SharedInstance);
                 // ASCII encoding turns any non-ASCII character in the JSON into '?' before base64.
                 string encodedKeyValuePairsString = Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes(serializedKeyValuePairsString));
                 // The format is base64 of the key/value JSON, then one space, then base64 of
@@ -47,7 +47,7 @@ namespace talretra.cs.core.net.Models.Helper
         {
             get
             {
-                return JsonConvert.SerializeObject(this.AsCsRestString, new CsJsonSerializerSettings());
+                return JsonConvert.SerializeObject(this.AsCsRestString, CsJsonSerializerSettings.SharedInstance);
             }
         }
 

@@ -1,8 +1,6 @@
 using System.ComponentModel.DataAnnotations.Schema;
-using talretra.cs.core.net.Annotations;
 using talretra.cs.core.net.Enums;
 using talretra.cs.core.net.Interfaces;
-using DocumentFormat.OpenXml.Wordprocessing;
 using Newtonsoft.Json;
 
 namespace talretra.cs.core.net.Models.Helper

@@ -1,14 +1,11 @@
 using talretra.cs.core.net.Enums;
-using talretra.cs.core.net.Equality;
 using talretra.cs.core.net.Types;
-using DocumentFormat.OpenXml;
 using System;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Diagnostics.CodeAnalysis;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 using System.Xml.Serialization;
-using talretra.cs.core.net.Annotations;
 using talretra.cs.core.net.Helpers;
 using talretra.cs.core.net.Interfaces;
 using Newtonsoft.Json;

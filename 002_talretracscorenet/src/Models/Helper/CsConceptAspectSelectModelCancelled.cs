@@ -1,7 +1,6 @@
 using System.Collections.Concurrent;
 using System.ComponentModel.DataAnnotations;
 using System.Text.Json.Serialization;
-using talretra.cs.core.net.Annotations;
 using talretra.cs.core.net.Enums;
 using talretra.cs.core.net.Exceptions;
 using talretra.cs.core.net.Interfaces;

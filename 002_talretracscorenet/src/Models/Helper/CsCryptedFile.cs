@@ -1,5 +1,4 @@
 using System.Text.Json;
-using talretra.cs.core.net.Annotations;
 using talretra.cs.core.net.Enums;
 using talretra.cs.core.net.Helpers;
 using talretra.cs.core.net.Interfaces;

@@ -45,7 +45,7 @@ namespace talretra.cs.core.net.Models.Helper
         {
             object? results = null;
 
-            switch (fieldDataTypeAsString)
+            switch (fieldDataTypeAsString?.Replace("CsEnums.", string.Empty))
             {
                 case nameof(CsEnums.CsActionEnum):
                     Enum.TryParse(FieldValueAsString, out CsEnums.CsActionEnum csActionEnum);

@@ -41,6 +41,7 @@ namespace talretra.cs.core.net.Models.Helper
     public sealed class CsConceptAspectIndex
     {
         public string AspectName { get; set; }
+        public string AspectDataTypeName { get; set; }
         public bool IsAscending { get; set; }
     }
 }

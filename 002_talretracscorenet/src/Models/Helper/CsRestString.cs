@@ -30,17 +30,17 @@ namespace talretra.cs.core.net.Models.Helper
         /// EncryptedString before EncryptAsync runs. The output then takes the "metadata bytes"
         /// form of GetAsCsRestString.
         /// </summary>
-        public static async Task<string> GetNewAsJsonAndEncryptStringIfRequiredAsync(ICsContext csContext, ICsServerConfiguration csServerConfiguration, string decryptedString)
+        public static async Task<string> GetNewAsJsonAndEncryptStringIfRequiredAsync(ICsContext csContext, ICsServerConfiguration csServerConfiguration, string source)
         {
             CsRestString csRestString;
             if (csServerConfiguration.IsAdditionalEncryptionEnabled)
             {
-                var results = await csServerConfiguration.CsCryptionProvider.EncryptAsync(csContext, new CsRestString() { EncryptedString = decryptedString, Result = true });
+                var results = await csServerConfiguration.CsCryptionProvider.EncryptAsync(csContext, new CsRestString() { EncryptedString = source, Result = true });
                 csRestString = results.GetAsCsRestString();
             }
             else
             {
-                csRestString = new CsRestString() { EncryptedString = decryptedString, Result = true };
+                csRestString = new CsRestString() { EncryptedString = source, Result = true };
             }
 
             var csRestStringAsJson = JsonConvert.SerializeObject(csRestString, CsJsonSerializerSettings.SharedInstance);

@@ -18,7 +18,7 @@ namespace talretra.cs.core.net.Models.Helper
         {
             CsSdkClient = new CsSdkClient(csSdkClientId, csSdkClientCode, csSdkClientSecretKey);
 
-            CsSdkClientApp = new CsSdkClientApp(csSdkClientAppId, csSdkClientId, csSdkClientAppCode, csSdkClientAppSecretKey);
+            CsSdkClientApp = new CsSdkClientApp(csSdkClientAppId, csSdkClientId, csSdkClientAppCode, csSdkClientAppSecretKey, null);
         }
 
         public async Task<bool> ValidateAsync(ICsContext csContext)
@@ -54,7 +54,8 @@ namespace talretra.cs.core.net.Models.Helper
                                         csSdkIdentifiersCsClientServiceT.GetCsServerConfiguration(csContext),
                                         this,
                                         csSdkIdentifiersCsClientServiceT.GetCsEnvironmentCodeEnum(csContext),
-                                        csSdkIdentifiersCsClientServiceT.GetCsDataRegionCodeEnum(csContext));
+                                        csSdkIdentifiersCsClientServiceT.GetCsDataRegionCodeEnum(csContext),
+                                        csSdkIdentifiersCsClientServiceT.GetCsServerConfiguration(csContext).AllowCors);
                             CsLogHelper.Log(CsEnums.CsLogTypeEnum.INFO, IsDebugging, ClassName, "ValidateAsync", "CALLED: var serverStatus = await csContext.CsClientConfiguration.GetServerStatusAsync");
 
                             ptIsOnline = serverStatus.IsOnline;
@@ -63,7 +64,7 @@ namespace talretra.cs.core.net.Models.Helper
                         if (ptIsOnline)
                         {
                             CsLogHelper.Log(CsEnums.CsLogTypeEnum.INFO, IsDebugging, ClassName, "ValidateAsync", "Calling: isSdkLicenceValidated = await csSdkIdentifiersCsClientServiceT.PostCustomEndpointAsync");
-                            returnValue = await csSdkIdentifiersCsClientServiceT.PostCustomEndpointAsync(csContext, CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, "ValidateSdkLicenceAsync", this);
+                            returnValue = await csSdkIdentifiersCsClientServiceT.PostCustomEndpointAsync(csContext, CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, "ValidateSdkLicenceAsync", this, csSdkIdentifiersCsClientServiceT.GetCsServerConfiguration(csContext).AllowCors);
                             CsLogHelper.Log(CsEnums.CsLogTypeEnum.INFO, IsDebugging, ClassName, "ValidateAsync", "CALLED: isSdkLicenceValidated = await csSdkIdentifiersCsClientServiceT.PostCustomEndpointAsync");
                             CsLogHelper.Log(CsEnums.CsLogTypeEnum.INFO, IsDebugging, ClassName, "ValidateAsync", "Result isSdkLicenceValidated = " + returnValue.ToString());
                         }

@@ -1,0 +1,9 @@
+namespace talretra.cs.core.net.Interfaces
+{
+    /// <summary>
+    /// Groups the per-field validators of model T.
+    /// </summary>
+    public interface ICsValidators<T>
+    {
+    }
+}

@@ -1,0 +1,169 @@
+using Newtonsoft.Json;
+using talretra.cs.core.net;
+using talretra.cs.core.net.Enums;
+using talretra.cs.core.net.Helpers;
+using talretra.cs.core.net.Managers;
+using talretra.cs.core.net.Models;
+using talretra.cs.core.net.Models.Helper;
+using Xunit;
+using CoreAttributes = talretra.cs.core.net.Attributes;
+using SharedAttributes = talretra.cs.shared.net.Attributes;
+
+namespace talretra.Tests;
+
+/// <summary>
+/// A1: the persistence attributes on the core's models, found by reflection through
+/// CsReflectionHelper (the core's attribute set) and CsReflectionHelperT (the 001 set).
+/// </summary>
+public class CoreModelReflectionTests
+{
+    /// <summary>
+    /// A caller's record owned by a workspace, the way an app derives its models from the SDK.
+    /// </summary>
+    public class WksNote : CsWksAppModelBaseT<WksNote>
+    {
+    }
+
+    /// <summary>
+    /// An Id that carries no key attribute.
+    /// </summary>
+    public class NoKeyRecord
+    {
+        public Guid Id { get; set; }
+    }
+
+    [Fact]
+    public void KeyCodeForeignKeyAndIgnored_AreFoundOnCoreModels_InBothAttributeSets()
+    {
+        Assert.Equal(nameof(CsCurrency.Id), new CsReflectionHelper<CsCurrency>().GetPrimaryKeyProperty(typeof(CsCurrency)).Name);
+        Assert.Equal(nameof(CsCurrency.Id), new CsReflectionHelperT<CsCurrency>().GetPrimaryKeyProperty().Name);
+        Assert.Equal(nameof(WksNote.Id), new CsReflectionHelperT<WksNote>().GetPrimaryKeyProperty().Name);
+
+        var currency = new CsReflectionHelperT<CsCurrency>();
+        Assert.True(currency.GetPropertyByName(nameof(CsCurrency.Code)).IsDefined(typeof(CoreAttributes.PrimaryCodeAttribute), true));
+        Assert.True(currency.GetPropertyByName(nameof(CsCurrency.LastCsDeviceDataChangeId)).IsDefined(typeof(CoreAttributes.ForeignKeyAttribute), true));
+        Assert.True(currency.GetPropertyByName(nameof(CsCurrency.UiTitle)).IsDefined(typeof(CoreAttributes.ServerIgnoreForPersistenceAttribute), true));
+        Assert.True(currency.GetPropertyByName(nameof(CsCurrency.CreationDateTimeUtc)).IsDefined(typeof(CoreAttributes.ClientIgnoreForPersistenceAttribute), true));
+        Assert.False(currency.GetPropertyByName(nameof(CsCurrency.CreationDateTimeUTC)).IsDefined(typeof(CoreAttributes.ClientIgnoreForPersistenceAttribute), true));
+
+        Assert.True(new CsReflectionHelperT<WksNote>().GetPropertyByName(nameof(WksNote.CsWksId)).IsDefined(typeof(SharedAttributes.CsForeignKeyAttribute), true));
+        Assert.True(new CsReflectionHelperT<CsWks>().GetPropertyByName(nameof(CsWks.Selected_CsDataRegionId_CsDataRegion)).IsDefined(typeof(SharedAttributes.CsServerIgnoreForPersistenceAttribute), true));
+    }
+
+    [Fact]
+    public void ModelsAreMatchedInAListByTheirPrimaryKeyValue()
+    {
+        var a = new CsCurrency { Id = Guid.NewGuid(), Code = "EUR" };
+        var b = new CsCurrency { Id = Guid.NewGuid(), Code = "USD" };
+        var list = new List<CsCurrency> { a, b };
+        var helperT = new CsReflectionHelperT<CsCurrency>();
+        var helper = new CsReflectionHelper<CsCurrency>();
+
+        Assert.Same(b, helperT.GetMatchingListItemByPropertyAndValue(list, helperT.GetPrimaryKeyProperty(), b.Id));
+        Assert.Same(a, helper.GetMatchingListItemByPropertyAndValue(list, helper.GetPrimaryKeyProperty(typeof(CsCurrency)), a.Id));
+        Assert.Null(helperT.GetMatchingListItemByPropertyAndValue(list, helperT.GetPrimaryKeyProperty(), Guid.NewGuid()));
+        Assert.Empty(helper.GetMatchingListItemsByPropertyAndValue(list, helper.GetPrimaryKeyProperty(typeof(CsCurrency)), Guid.NewGuid()));
+    }
+
+    [Fact]
+    public void TypeWithoutKeyAttribute_HasNoPrimaryKey()
+    {
+        Assert.Null(new CsReflectionHelper<NoKeyRecord>().GetPrimaryKeyProperty(typeof(NoKeyRecord)));
+        Assert.Null(new CsReflectionHelperT<NoKeyRecord>().GetPrimaryKeyProperty());
+        Assert.Null(new CsReflectionHelperT<NoKeyRecord>().GetPropertyByName("id"));
+    }
+}
+
+/// <summary>
+/// C11: a model's JSON through CsJsonSerializerSettings and CsSerializationHelper, and the XML files
+/// of SerializationManager.
+/// </summary>
+public class CoreSerializationTests
+{
+    private static CsCurrency NewCurrency()
+    {
+        return new CsCurrency
+        {
+            Id = Guid.NewGuid(),
+            Code = "EUR",
+            CurrencyName = "Euro",
+            CurrencySymbol = "€",
+            IsActive = true,
+            PersistenceCsDatabaseEnum = CsEnums.CsDatabaseEnum.App,
+            CreationDateTimeUTC = new DateTime(2024, 5, 6, 7, 8, 9, DateTimeKind.Utc),
+            UiTitle = "not stored",
+        };
+    }
+
+    [Fact]
+    public void ModelJson_RoundTrips_WithEnumsByNameAndIgnoredPropertiesLeftOut()
+    {
+        CsCurrency currency = NewCurrency();
+
+        string json = JsonConvert.SerializeObject(currency, CsJsonSerializerSettings.SharedInstance);
+        Assert.Contains("\"PersistenceCsDatabaseEnum\":\"App\"", json);
+        Assert.Contains("\"CreationDateTimeUTC\":\"2024-05-06T07:08:09Z\"", json);
+        Assert.DoesNotContain("UiTitle", json);
+        Assert.DoesNotContain("\"CreationDateTimeUtc\"", json);
+        Assert.DoesNotContain("ClassName", json);
+        Assert.Equal(json, CsSerializationHelper.SharedInstance.SerializeObject(currency));
+
+        CsCurrency back = CsSerializationHelper.SharedInstance.DeSerializeObject<CsCurrency>(json);
+        Assert.Equal(currency.Id, back.Id);
+        Assert.Equal("EUR", back.Code);
+        Assert.Equal("Euro", back.CurrencyName);
+        Assert.Equal("€", back.CurrencySymbol);
+        Assert.True(back.IsActive);
+        Assert.Equal(CsEnums.CsDatabaseEnum.App, back.PersistenceCsDatabaseEnum);
+        Assert.Equal(currency.CreationDateTimeUTC, back.CreationDateTimeUTC);
+        Assert.Equal(DateTimeKind.Utc, back.CreationDateTimeUTC.Kind);
+        Assert.Null(back.UiTitle);
+    }
+
+    [Fact]
+    public void SerializationHelper_NullEmptyAndMalformedInput()
+    {
+        Assert.Null(CsSerializationHelper.SharedInstance.SerializeObject<CsCurrency>(null));
+
+        CsCurrency fresh = CsSerializationHelper.SharedInstance.DeSerializeObject<CsCurrency>("");
+        Assert.Equal(Guid.Empty, fresh.Id);
+        Assert.Equal(CsEnums.CsDatabaseEnum.Empty, fresh.PersistenceCsDatabaseEnum);
+
+        Assert.ThrowsAny<JsonException>(() => CsSerializationHelper.SharedInstance.DeSerializeObject<CsCurrency>("{\"Id\":"));
+    }
+
+    [Fact]
+    public void XmlFile_HoldsTheModelJson_AndAppendsToAList()
+    {
+        string directory = Path.Combine(Path.GetTempPath(), "talretra-tests-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(directory);
+        try
+        {
+            var manager = new SerializationManager();
+            CsCurrency currency = NewCurrency();
+            var file = new CsRegularFile { StringData = CsSerializationHelper.SharedInstance.SerializeObject(currency) };
+
+            string xml = manager.SerializeObject(file);
+            CsRegularFile backFile = manager.DeSerializeObject<CsRegularFile>(xml);
+            Assert.Equal(file.StringData, backFile.StringData);
+            Assert.Equal(currency.Id, CsSerializationHelper.SharedInstance.DeSerializeObject<CsCurrency>(backFile.StringData).Id);
+
+            string singleFileName = Path.Combine(directory, "one.xml");
+            manager.SerializeObjectAndWriteToDisk(file, singleFileName);
+            Assert.Equal(file.StringData, manager.DeSerializeObjectFromDisk<CsRegularFile>(singleFileName).StringData);
+            Assert.Null(manager.DeSerializeObjectFromDisk<CsRegularFile>(Path.Combine(directory, "missing.xml")).StringData);
+
+            string listFileName = Path.Combine(directory, "list.xml");
+            Assert.Empty(manager.DeSerializeObjectsFromDisk<CsRegularFile>(listFileName));
+            manager.SerializeObjectsAndWriteToDisk(new CsRegularFile { StringData = "first" }, listFileName);
+            manager.SerializeObjectsAndWriteToDisk(new CsRegularFile { StringData = "second" }, listFileName);
+            Assert.Equal(new[] { "first", "second" }, manager.DeSerializeObjectsFromDisk<CsRegularFile>(listFileName).Select(f => f.StringData));
+
+            Assert.ThrowsAny<System.Xml.XmlException>(() => manager.DeSerializeObject<CsRegularFile>("<CsRegularFile>"));
+        }
+        finally
+        {
+            Directory.Delete(directory, true);
+        }
+    }
+}
