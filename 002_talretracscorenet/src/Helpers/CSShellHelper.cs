@@ -1,4 +1,4 @@
-using talretra.cs.core.net.Enums.CSEnums;
+using static talretra.cs.core.net.Enums.CsEnums;
 using System;
 using System.Diagnostics;
 
@@ -10,7 +10,7 @@ namespace talretra.cs.core.net.Helpers
         /// Extension on the command text. It fills the placeholders, runs fileName with the result
         /// as its arguments, and returns stdout followed by stderr.
         /// </summary>
-        public static String Bash(this string cmd, string fileName, String workingDirectory,  CSEnvironmentCodeEnum csEnvironmentCodeEnum, CSDataRegionCodeEnum csDataRegionCodeEnum)
+        public static String Bash(this string cmd, string fileName, String workingDirectory,  CsEnvironmentCodeEnum csEnvironmentCodeEnum, CsDataRegionCodeEnum csDataRegionCodeEnum)
         {
             string result = string.Empty;
 

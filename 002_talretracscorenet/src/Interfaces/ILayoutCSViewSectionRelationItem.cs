@@ -5,6 +5,6 @@ namespace talretra.cs.core.net.Interfaces
     /// </summary>
     public interface ILayoutCSViewSectionRelationItem
     {
-        ICSModel ParentCSModel { get; set; }
+        ICsModel ParentCSModel { get; set; }
     }
 }

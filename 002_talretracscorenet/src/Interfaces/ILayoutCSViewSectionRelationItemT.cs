@@ -12,6 +12,6 @@ namespace talretra.cs.core.net.Interfaces
         /// <summary>
         /// Overriding colours and text are optional; null leaves the defaults.
         /// </summary>
-        Task<object> GetLayoutUIAsync(ICSContext csContext, CSEnums.CSActionEnum csActionEnum, ICSStyleContainer csStyleContainer, ICommand command, ICSModelT<T> csModel = null, object overridingBorderColor = null, object overridingBackgroundColor = null, object overridingTextColor = null, string overridingText = null, ICSModel parentCSModel = null);
+        Task<object> GetLayoutUIAsync(ICsContext csContext, CsEnums.CsActionEnum csActionEnum, ICsStyleContainer csStyleContainer, ICommand command, ICsModelT<T> csModel = null, object overridingBorderColor = null, object overridingBackgroundColor = null, object overridingTextColor = null, string overridingText = null, ICsModel parentCSModel = null);
     }
 }

@@ -3,8 +3,8 @@ namespace talretra.cs.core.net.Interfaces
     /// <summary>
     /// Typed form of the relation section.
     /// </summary>
-    public interface ILayoutCSViewSectionRelationT<T> : ILayoutCSViewSectionRelation, ICSActionableContainer, ICSActionable
+    public interface ILayoutCSViewSectionRelationT<T> : ILayoutCsViewSectionRelation, ICsActionableContainer, ICsActionable
     {
-        ICSMultipleViewModelT<T> CSViewModelT { get; set; }
+        ICsMultipleViewModelT<T> CSViewModelT { get; set; }
     }
 }

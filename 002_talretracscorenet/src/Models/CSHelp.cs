@@ -6,11 +6,11 @@ namespace talretra.cs.core.net.Models
     /// <summary>
     /// Not persistable, so asking for its database target always throws.
     /// </summary>
-    public sealed class CSHelp : CSModelBaseT<CSHelp>
+    public sealed class CSHelp : CsModelBaseT<CSHelp>
     {
-        public override CSEnums.CSDatabaseEnum GetDefaultTargetPersistenceCSDatabaseEnum()
+        public override CsEnums.CsDatabaseEnum GetDefaultTargetPersistenceCsDatabaseEnum()
         {
-            throw new BreakoutException("Can't GetDefaultTargetPersistenceCSDatabaseEnum() because this model is not persistable!");
+            throw new CsBreakoutException("Can't GetDefaultTargetPersistenceCsDatabaseEnum() because this model is not persistable!");
         }
     }
 }
