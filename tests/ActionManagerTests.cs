@@ -100,17 +100,18 @@ public class ActionManagerTests
     }
 
     [Fact]
-    public async Task NewRoleMemberUnderParentRole_TakesItsRoleId()
+    public async Task NewRoleMemberUnderParentRole_TakesItsRoleIdOnlyWhenNoneIsGiven()
     {
         Seeds seeds = Start();
         using ICsRoleMemberCsActionManagerT members = seeds.CsContext.CsModelHelper.GetNewCsRoleMemberCsActionManagerT(null);
-        CsRole csRole = new CsRole { Id = Guid.NewGuid() };
+        CsRole parentCsRole = new CsRole { Id = Guid.NewGuid() };
+        Guid givenCsRoleId = Guid.NewGuid();
 
-        CsRoleMember underRole = await members.GetNewTWithoutRequiredAspectsAsync(seeds.CsContext, csRole);
-        CsRoleMember withoutParent = await members.GetNewTWithoutRequiredAspectsAsync(seeds.CsContext, null);
+        CsRoleMember noRoleGiven = await members.GetNewTAsync(seeds.CsContext, parentCsRole, false, null, Guid.Empty, true);
+        CsRoleMember roleGiven = await members.GetNewTAsync(seeds.CsContext, parentCsRole, false, null, givenCsRoleId, true);
 
-        Assert.Equal(csRole.Id, underRole.CsRoleId);
-        Assert.Equal(Guid.Empty, withoutParent.CsRoleId);
+        Assert.Equal(parentCsRole.Id, noRoleGiven.CsRoleId);
+        Assert.Equal(givenCsRoleId, roleGiven.CsRoleId);
     }
 
     [Fact]
@@ -181,7 +182,6 @@ public static class SdkCallerCsActionManagers
         Register<ICsConceptCsActionManagerT, CsConcept>(m => new CsConceptCsActionManagerTShared(m));
         Register<ICsAppCsActionManagerT, CsApp>(m => new CsAppCsActionManagerTShared(m));
         Register<ICsUserCsActionManagerT, CsUser>(m => new CsUserCsActionManagerTShared(m));
-        Register<ICsRoleCsActionManagerT, CsRole>(m => new CsRoleCsActionManagerTShared(m));
         Register<ICsRoleMemberCsActionManagerT, CsRoleMember>(m => new CsRoleMemberCsActionManagerTShared(m));
         Register<ICsValidationResultCsActionManagerT, CsValidationResult>(m => new CsValidationResultCsActionManagerTShared(m));
         Register<ICsDeviceDataAddCsActionManagerT, CsDeviceDataAdd>(m => new CsDeviceDataAddCsActionManagerTShared(m));
@@ -202,7 +202,7 @@ public static class SdkCallerCsActionManagers
         proxy.Target = target;
         proxy.Shared = newShared(csActionManagerT);
         proxy.NewSibling = () => Create<TInterface, T>(newShared);
-        target.SetShared(proxy.Shared, () => proxy.NewSibling());
+        target.SetShared(proxy.Shared);
         return csActionManagerT;
     }
 
@@ -230,13 +230,8 @@ public class SdkCallerCsActionManagerProxy : DispatchProxy
         MethodInfo method = isManagerMember ? targetMethod : null;
         if (method == null)
         {
-            method = Shared.GetType().GetMethod(targetMethod.Name, BindingFlags.Public | BindingFlags.Instance, parameterTypes);
+            method = Shared.GetType().GetMethod(targetMethod.Name, BindingFlags.Public | BindingFlags.Instance, parameterTypes) ?? throw new NotSupportedException(targetMethod.Name);
             instance = Shared;
-        }
-        if (method == null)
-        {
-            method = Target.GetType().GetMethod(targetMethod.Name, BindingFlags.Public | BindingFlags.Instance, parameterTypes) ?? throw new NotSupportedException(targetMethod.Name);
-            instance = Target;
         }
         try
         {
@@ -251,29 +246,26 @@ public class SdkCallerCsActionManagerProxy : DispatchProxy
 }
 
 /// <summary>
-/// The caller's manager of one kind over its data manager: saving validates first (the SDK's
+/// The caller's manager of one kind over its data manager: adding validates first (the SDK's
 /// ValidateModelBeforeActionAsync with Save), loading with initSelectedAndUiProperties fills the
-/// selected and list properties.
+/// selected and list properties. Members no test reaches throw NotSupportedException.
 /// </summary>
 public class SdkCallerCsActionManagerT<T> : CsActionManagerTBase<T> where T : class, ICsModel, new()
 {
-    private Func<object> _NewSibling;
-
     protected override ICsActionManagerShared Shared { get; set; }
 
     private static ICsDataManagerT<T> DataManager => SimpleIoc.Default.GetInstance<ICsDataManagerT<T>>();
 
     private static ICsPersistenceConnectionWrappersContainer Container => new SdkCallerConnectionWrappersContainer();
 
-    public void SetShared(ICsActionManagerShared shared, Func<object> newSibling)
+    public void SetShared(ICsActionManagerShared shared)
     {
         Shared = shared;
-        _NewSibling = newSibling;
     }
 
     public override Task<bool> InitAsync(ICsContext csContext, CsEnums.CsDatabaseEnum persistenceCsDatabaseEnum) => Task.FromResult(true);
 
-    public override ICsActionManager With(ICsActionManager callingCsActionManager) => (ICsActionManager)_NewSibling();
+    public override ICsActionManager With(ICsActionManager callingCsActionManager) => throw new NotSupportedException();
 
     public override async Task<bool> AddModelAsync(ICsContext csContext, CsEnums.CsDatabaseEnum persistenceCsDatabaseEnum, ICsModel csModel, CsAddModelOptions csAddModelOptions = null)
     {
@@ -284,29 +276,17 @@ public class SdkCallerCsActionManagerT<T> : CsActionManagerTBase<T> where T : cl
         return await DataManager.AddModelAsync(csContext, persistenceCsDatabaseEnum, Container, csModel, CreateDataAddModel && csAddModelOptions?.DisableCreateDataAddModel != true, true);
     }
 
-    public override async Task<bool> UpdateModelAsync(ICsContext csContext, CsEnums.CsDatabaseEnum persistenceCsDatabaseEnum, ICsModel csModel, CsUpdateModelOptions csUpdateModelOptions = null)
-    {
-        if (csUpdateModelOptions?.DisableValidation != true)
-        {
-            await ValidateModelBeforeActionAsync(csContext, csModel, CsEnums.CsActionEnum.Save, string.Empty, true);
-        }
-        return await DataManager.UpdateModelAsync(csContext, persistenceCsDatabaseEnum, Container, csModel, CreateDataChangeModel && csUpdateModelOptions?.DisableCreateDataChangeModel != true, true);
-    }
+    public override Task<bool> UpdateModelAsync(ICsContext csContext, CsEnums.CsDatabaseEnum persistenceCsDatabaseEnum, ICsModel csModel, CsUpdateModelOptions csUpdateModelOptions = null)
+        => throw new NotSupportedException();
 
-    public override async Task<bool> UpdateModelsAsync(ICsContext csContext, CsEnums.CsDatabaseEnum persistenceCsDatabaseEnum, List<ICsModel> csModels, CsUpdateModelOptions csUpdateModelOptions = null)
-    {
-        foreach (ICsModel csModel in csModels)
-        {
-            await UpdateModelAsync(csContext, persistenceCsDatabaseEnum, csModel, csUpdateModelOptions);
-        }
-        return true;
-    }
+    public override Task<bool> UpdateModelsAsync(ICsContext csContext, CsEnums.CsDatabaseEnum persistenceCsDatabaseEnum, List<ICsModel> csModels, CsUpdateModelOptions csUpdateModelOptions = null)
+        => throw new NotSupportedException();
 
     public override Task<bool> UpdateModelsByCsDataQueryAsync(ICsContext csContext, CsEnums.CsDatabaseEnum persistenceCsDatabaseEnum, ICsDataQuery csDataQuery)
-        => DataManager.UpdateModelsByCsDataQueryAsync(csContext, persistenceCsDatabaseEnum, Container, csDataQuery, false);
+        => throw new NotSupportedException();
 
     public override Task<bool> DeleteModelAsync(ICsContext csContext, CsEnums.CsDatabaseEnum persistenceCsDatabaseEnum, ICsModel csModel, CsDeleteModelOptions csDeleteModelOptions = null)
-        => DataManager.DeleteModelAsync(csContext, persistenceCsDatabaseEnum, Container, csModel, false, csDeleteModelOptions?.IsDeletePermanent == true);
+        => throw new NotSupportedException();
 
     public override async Task<ICsModel> GetModelAsync(ICsContext csContext, CsEnums.CsDatabaseEnum persistenceCsDatabaseEnum, Guid id, bool initSelectedAndUiProperties)
         => await Loaded(csContext, await DataManager.GetModelByIdAsync(csContext, persistenceCsDatabaseEnum, Container, id), initSelectedAndUiProperties);
@@ -324,7 +304,7 @@ public class SdkCallerCsActionManagerT<T> : CsActionManagerTBase<T> where T : cl
         => throw new NotSupportedException("Imports are not part of this caller.");
 
     public override Task<ICsValidationResult> ValidateModelAsync(ICsContext csContext, ICsModel csModel)
-        => ValidateModelBeforeActionAsync(csContext, csModel, CsEnums.CsActionEnum.Save, string.Empty, false);
+        => throw new NotSupportedException();
 
     public override Task<string> GetUiListNameAsync(ICsContext csContext, ICsModel csModel) => Shared.GetUiListNameAsync(csContext, csModel);
 

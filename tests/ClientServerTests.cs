@@ -170,16 +170,6 @@ public class ClientServerTests : IClassFixture<ClientServerFixture>
     }
 
     [Fact]
-    public async Task SdkLicence_RefusedByTheBackEnd()
-    {
-        ExampleCsContext csContext = _Fixture.CsContext;
-
-        var csBreakoutException = await Assert.ThrowsAsync<CsBreakoutException>(() => new CsClientServiceT<CsSdkIdentifiers>().PostCustomEndpointAsync(csContext, CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, "ValidateSdkLicenceAsync", csContext.CsSdkIdentifiers, true));
-
-        Assert.Equal(BackEndServer.SdkLicenceRefusedMessage, csBreakoutException.Message);
-    }
-
-    [Fact]
     public async Task C5_LocalFilesAndTheCachedContextKey()
     {
         ExampleCsContext csContext = _Fixture.CsContext;

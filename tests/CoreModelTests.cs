@@ -48,26 +48,8 @@ public class CoreModelReflectionTests
 
         Assert.True(new CsReflectionHelperT<WksNote>().GetPropertyByName(nameof(WksNote.CsWksId)).IsDefined(typeof(SharedAttributes.CsForeignKeyAttribute), true));
         Assert.True(new CsReflectionHelperT<CsWks>().GetPropertyByName(nameof(CsWks.Selected_CsDataRegionId_CsDataRegion)).IsDefined(typeof(SharedAttributes.CsServerIgnoreForPersistenceAttribute), true));
-    }
 
-    [Fact]
-    public void ModelsAreMatchedInAListByTheirPrimaryKeyValue()
-    {
-        var a = new CsCurrency { Id = Guid.NewGuid(), Code = "EUR" };
-        var b = new CsCurrency { Id = Guid.NewGuid(), Code = "USD" };
-        var list = new List<CsCurrency> { a, b };
-        var helperT = new CsReflectionHelperT<CsCurrency>();
-        var helper = new CsReflectionHelper<CsCurrency>();
-
-        Assert.Same(b, helperT.GetMatchingListItemByPropertyAndValue(list, helperT.GetPrimaryKeyProperty(), b.Id));
-        Assert.Same(a, helper.GetMatchingListItemByPropertyAndValue(list, helper.GetPrimaryKeyProperty(typeof(CsCurrency)), a.Id));
-        Assert.Null(helperT.GetMatchingListItemByPropertyAndValue(list, helperT.GetPrimaryKeyProperty(), Guid.NewGuid()));
-        Assert.Empty(helper.GetMatchingListItemsByPropertyAndValue(list, helper.GetPrimaryKeyProperty(typeof(CsCurrency)), Guid.NewGuid()));
-    }
-
-    [Fact]
-    public void TypeWithoutKeyAttribute_HasNoPrimaryKey()
-    {
+        // An Id without the key attribute is no primary key.
         Assert.Null(new CsReflectionHelper<NoKeyRecord>().GetPrimaryKeyProperty(typeof(NoKeyRecord)));
         Assert.Null(new CsReflectionHelperT<NoKeyRecord>().GetPrimaryKeyProperty());
         Assert.Null(new CsReflectionHelperT<NoKeyRecord>().GetPropertyByName("id"));

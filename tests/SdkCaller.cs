@@ -9,7 +9,6 @@
 // tests never run in parallel.
 using System.Reflection;
 using GalaSoft.MvvmLight.Ioc;
-using Newtonsoft.Json;
 using talretra.cs.core.net;
 using talretra.cs.core.net.Enums;
 using talretra.cs.core.net.Helpers;
@@ -129,13 +128,11 @@ public sealed class SdkCallerDataManagerHelper : ICsDataManagerHelper
 {
     public ICsDataManager GetBasedOnModel(ICsContext csContext, ICsModel csModel) => GetBasedOnType(csModel.GetType());
 
-    public ICsDataManager GetBasedOnCsConceptCode(ICsContext csContext, string csConceptCode) => GetBasedOnType(typeof(CsConcept).Assembly.GetType(typeof(CsConcept).Namespace + "." + csConceptCode, true));
+    public ICsDataManager GetBasedOnCsConceptCode(ICsContext csContext, string csConceptCode)
+        => throw new NotSupportedException();
 
-    public async Task<ICsDataManager> GetBasedOnCsConceptIdAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer, Guid csConceptId)
-    {
-        CsConcept csConcept = await csContext.CsModelHelper.CsConceptDataManager.GetModelByIdAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, csConceptId);
-        return GetBasedOnCsConceptCode(csContext, csConcept.Code);
-    }
+    public Task<ICsDataManager> GetBasedOnCsConceptIdAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer, Guid csConceptId)
+        => throw new NotSupportedException();
 
     private static ICsDataManager GetBasedOnType(Type modelType) => (ICsDataManager)SimpleIoc.Default.GetInstance(typeof(ICsDataManagerT<>).MakeGenericType(modelType));
 }
@@ -143,7 +140,7 @@ public sealed class SdkCallerDataManagerHelper : ICsDataManagerHelper
 /// <summary>
 /// The caller's data manager kept in memory: one dictionary by Id per record kind. A data query is
 /// answered from its Where aspects on the queried kind's own fields (equality); joins belong to a
-/// real database and are not evaluated here.
+/// real database and are not evaluated here. Members no test reaches throw NotSupportedException.
 /// </summary>
 public sealed class InMemoryCsDataManagerT<T> : ICsDataManagerT<T> where T : class, ICsModel, new()
 {
@@ -161,23 +158,23 @@ public sealed class InMemoryCsDataManagerT<T> : ICsDataManagerT<T> where T : cla
 
     public Task<ICsModel> GetDefaultInstanceAsCsModelAsync(ICsContext csContext) => Task.FromResult<ICsModel>(DefaultInstance);
 
-    public async Task<ICsModel> GetNewAsCsModelAsync(ICsContext csContext, CsEnums.CsDatabaseEnum persistenceCsDatabaseEnum, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer, ICsModel parentCsModel, Guid? id = null, string code = null)
-        => await csContext.CsModelHelper.GetNewAsync<T>(csContext, persistenceCsDatabaseEnum, parentCsModel, existingCsPersistenceConnectionWrappersContainer, id, code);
+    public Task<ICsModel> GetNewAsCsModelAsync(ICsContext csContext, CsEnums.CsDatabaseEnum persistenceCsDatabaseEnum, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer, ICsModel parentCsModel, Guid? id = null, string code = null)
+        => throw new NotSupportedException();
 
     public async Task<ICsModel> GetModelByIdAsCsModelAsync(ICsContext csContext, CsEnums.CsDatabaseEnum persistenceCsDatabaseEnum, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer, Guid id)
         => await GetModelByIdAsync(csContext, persistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, id);
 
     public Task<List<ICsModel>> GetModelsCastAsICsModelAsync(ICsContext csContext, CsEnums.CsDatabaseEnum persistenceCsDatabaseEnum, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer)
-        => Task.FromResult(Models.Values.Cast<ICsModel>().ToList());
+        => throw new NotSupportedException();
 
-    public async Task<List<ICsModel>> GetModelsByAspectNameCastAsICsModelAsync(ICsContext csContext, CsEnums.CsDatabaseEnum persistenceCsDatabaseEnum, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer, string aspectName, object aspectValue, string aspectOperator = "=")
-        => (await GetModelsByAspectNameAsync(csContext, persistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, aspectName, aspectValue, aspectOperator)).Cast<ICsModel>().ToList();
+    public Task<List<ICsModel>> GetModelsByAspectNameCastAsICsModelAsync(ICsContext csContext, CsEnums.CsDatabaseEnum persistenceCsDatabaseEnum, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer, string aspectName, object aspectValue, string aspectOperator = "=")
+        => throw new NotSupportedException();
 
-    public async Task<List<ICsModel>> GetModelsByAspectNamesCastAsICsModelAsync(ICsContext csContext, CsEnums.CsDatabaseEnum persistenceCsDatabaseEnum, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer, string aspectName1, object aspectValue1, string aspectName2, object aspectValue2, string aspectOperator1 = "=", string aspectOperator2 = "=")
-        => (await GetModelsByAspectNamesAsync(csContext, persistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, aspectName1, aspectValue1, aspectName2, aspectValue2, aspectOperator1, aspectOperator2)).Cast<ICsModel>().ToList();
+    public Task<List<ICsModel>> GetModelsByAspectNamesCastAsICsModelAsync(ICsContext csContext, CsEnums.CsDatabaseEnum persistenceCsDatabaseEnum, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer, string aspectName1, object aspectValue1, string aspectName2, object aspectValue2, string aspectOperator1 = "=", string aspectOperator2 = "=")
+        => throw new NotSupportedException();
 
-    public async Task<List<ICsModel>> GetModelsByCsDataQueryCastAsICsModelAsync(ICsContext csContext, CsEnums.CsDatabaseEnum persistenceCsDatabaseEnum, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer, ICsDataQuery csDataQuery)
-        => (await GetModelsByCsDataQueryAsync(csContext, persistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, csDataQuery)).Cast<ICsModel>().ToList();
+    public Task<List<ICsModel>> GetModelsByCsDataQueryCastAsICsModelAsync(ICsContext csContext, CsEnums.CsDatabaseEnum persistenceCsDatabaseEnum, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer, ICsDataQuery csDataQuery)
+        => throw new NotSupportedException();
 
     public Task<bool> AddModelAsync(ICsContext csContext, CsEnums.CsDatabaseEnum persistenceCsDatabaseEnum, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer, ICsModel csModel, bool createCsDataDeviceAddModel, bool disableValidation = false)
     {
@@ -186,16 +183,10 @@ public sealed class InMemoryCsDataManagerT<T> : ICsDataManagerT<T> where T : cla
     }
 
     public Task<bool> AddModelWithJsonAsync(ICsContext csContext, CsEnums.CsDatabaseEnum persistenceCsDatabaseEnum, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer, string jsonString, bool createCsDataDeviceAddModel, bool disableValidation = false)
-        => AddModelAsync(csContext, persistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, JsonConvert.DeserializeObject<T>(jsonString, CsJsonSerializerSettings.SharedInstance), createCsDataDeviceAddModel, disableValidation);
+        => throw new NotSupportedException();
 
-    public async Task<bool> AddModelsAsync(ICsContext csContext, CsEnums.CsDatabaseEnum persistenceCsDatabaseEnum, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer, List<ICsModel> csModels, bool createCsDataDeviceAddModels, bool disableValidation = false)
-    {
-        foreach (ICsModel csModel in csModels)
-        {
-            await AddModelAsync(csContext, persistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, csModel, createCsDataDeviceAddModels, disableValidation);
-        }
-        return true;
-    }
+    public Task<bool> AddModelsAsync(ICsContext csContext, CsEnums.CsDatabaseEnum persistenceCsDatabaseEnum, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer, List<ICsModel> csModels, bool createCsDataDeviceAddModels, bool disableValidation = false)
+        => throw new NotSupportedException();
 
     public Task<bool> UpdateModelAsync(ICsContext csContext, CsEnums.CsDatabaseEnum persistenceCsDatabaseEnum, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer, ICsModel csModel, bool createCsDataDeviceChangeModel, bool disableValidation = false, bool disableIndicateModification = false)
     {
@@ -204,61 +195,28 @@ public sealed class InMemoryCsDataManagerT<T> : ICsDataManagerT<T> where T : cla
     }
 
     public Task<bool> UpdateModelWithJsonAsync(ICsContext csContext, CsEnums.CsDatabaseEnum persistenceCsDatabaseEnum, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer, string jsonString, bool createCsDataDeviceChangeModel, bool disableValidation = false, bool disableIndicateModification = false)
-        => UpdateModelAsync(csContext, persistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, JsonConvert.DeserializeObject<T>(jsonString, CsJsonSerializerSettings.SharedInstance), createCsDataDeviceChangeModel, disableValidation, disableIndicateModification);
+        => throw new NotSupportedException();
 
-    public async Task<bool> UpdateModelsAsync(ICsContext csContext, CsEnums.CsDatabaseEnum persistenceCsDatabaseEnum, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer, List<ICsModel> csModels, bool createCsDataDeviceChangeModels, bool disableValidation = false, bool disableIndicateModification = false)
-    {
-        foreach (ICsModel csModel in csModels)
-        {
-            await UpdateModelAsync(csContext, persistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, csModel, createCsDataDeviceChangeModels, disableValidation, disableIndicateModification);
-        }
-        return true;
-    }
+    public Task<bool> UpdateModelsAsync(ICsContext csContext, CsEnums.CsDatabaseEnum persistenceCsDatabaseEnum, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer, List<ICsModel> csModels, bool createCsDataDeviceChangeModels, bool disableValidation = false, bool disableIndicateModification = false)
+        => throw new NotSupportedException();
 
     public Task<bool> DeleteModelAsync(ICsContext csContext, CsEnums.CsDatabaseEnum persistenceCsDatabaseEnum, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer, ICsModel csModel, bool createCsDeviceDataDeleteModel, bool isDeletePermanent, bool failIfDoesntExist = true, bool disableValidation = false, bool disableIndicateModification = false)
-    {
-        if (!Models.ContainsKey(csModel.Id))
-        {
-            return Task.FromResult(!failIfDoesntExist);
-        }
-        if (isDeletePermanent)
-        {
-            Models.Remove(csModel.Id);
-        }
-        else
-        {
-            Models[csModel.Id].IsDeleted = true;
-        }
-        return Task.FromResult(true);
-    }
+        => throw new NotSupportedException();
 
-    public async Task<bool> DeleteModelsAsync(ICsContext csContext, CsEnums.CsDatabaseEnum persistenceCsDatabaseEnum, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer, List<ICsModel> csModels, bool createCsDeviceDataDeleteModel, bool isDeletePermanent, bool failIfDoesntExist = true, bool disableValidation = false, bool disableIndicateModification = false)
-    {
-        bool result = true;
-        foreach (ICsModel csModel in csModels)
-        {
-            result &= await DeleteModelAsync(csContext, persistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, csModel, createCsDeviceDataDeleteModel, isDeletePermanent, failIfDoesntExist, disableValidation, disableIndicateModification);
-        }
-        return result;
-    }
+    public Task<bool> DeleteModelsAsync(ICsContext csContext, CsEnums.CsDatabaseEnum persistenceCsDatabaseEnum, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer, List<ICsModel> csModels, bool createCsDeviceDataDeleteModel, bool isDeletePermanent, bool failIfDoesntExist = true, bool disableValidation = false, bool disableIndicateModification = false)
+        => throw new NotSupportedException();
 
     public Task<bool> UpdateModelsByCsDataQueryAsync(ICsContext csContext, CsEnums.CsDatabaseEnum persistenceCsDatabaseEnum, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer, ICsDataQuery csDataQuery, bool createCsDataDeviceChangeModels)
         => throw new NotSupportedException("Update queries need a database.");
 
     public Task<bool> DeleteDeletedModelsPermanentlyAsync(ICsContext csContext, CsEnums.CsDatabaseEnum persistenceCsDatabaseEnum, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer)
-    {
-        foreach (Guid id in Models.Values.Where(m => m.IsDeleted).Select(m => m.Id).ToList())
-        {
-            Models.Remove(id);
-        }
-        return Task.FromResult(true);
-    }
+        => throw new NotSupportedException();
 
-    public async Task<T> GetModelByAspectNameAsync(ICsContext csContext, CsEnums.CsDatabaseEnum persistenceCsDatabaseEnum, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer, string aspectName, object aspectValue)
-        => (await GetModelsByAspectNameAsync(csContext, persistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, aspectName, aspectValue)).FirstOrDefault();
+    public Task<T> GetModelByAspectNameAsync(ICsContext csContext, CsEnums.CsDatabaseEnum persistenceCsDatabaseEnum, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer, string aspectName, object aspectValue)
+        => throw new NotSupportedException();
 
     public Task<List<T>> GetModelsByAspectNameAsync(ICsContext csContext, CsEnums.CsDatabaseEnum persistenceCsDatabaseEnum, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer, string aspectName, object aspectValue, string aspectOperator = "=")
-        => Task.FromResult(Models.Values.Where(m => IsEqual(m, aspectName, aspectValue)).ToList());
+        => throw new NotSupportedException();
 
     public async Task<T> GetModelByAspectNamesAsync(ICsContext csContext, CsEnums.CsDatabaseEnum persistenceCsDatabaseEnum, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer, string aspectName1, object aspectValue1, string aspectName2, object aspectValue2)
         => (await GetModelsByAspectNamesAsync(csContext, persistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, aspectName1, aspectValue1, aspectName2, aspectValue2)).FirstOrDefault();

@@ -45,7 +45,7 @@ namespace talretra.cs.core.net
 
 		/// <summary>
 		/// Lazily caches the target database from the default instance. If that instance itself
-		/// reports NONE, the lookup repeats on every call.
+		/// reports Empty, the lookup repeats on every call.
 		/// </summary>
 		public override CsDatabaseEnum GetDefaultTargetPersistenceCsDatabaseEnum()
 		{

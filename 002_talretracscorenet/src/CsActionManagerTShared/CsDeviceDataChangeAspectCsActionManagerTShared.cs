@@ -179,7 +179,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             {
                 // The lookup runs only when the caller did not say whether the record is new. A
                 // record that is not found, or is found with an empty Id, counts as new.
-                csModel = (await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false));
+                csModel = (await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code));
                 isNew = csModel == null || csModel.Id == Guid.Empty;
             }
 
@@ -258,7 +258,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
             if (IsNew == null)
             {
-                csModel = (await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false));
+                csModel = (await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code));
                 // A record that is not found, or is found with an empty Id, is treated as new.
                 isNew = csModel == null || csModel.Id == Guid.Empty;
             }

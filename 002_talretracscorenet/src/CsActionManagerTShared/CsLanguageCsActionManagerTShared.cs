@@ -381,7 +381,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
       await this.UpdateAndGetSelected_CsConceptId_CsConceptAsync(csContext, (ICsLanguage)csModel);
     }
 
-    /// <summary>Populates the model's selected concept (SelectedCsConceptAsync) based upon CsConceptId.</summary>
+    /// <summary>Populates the Selected_CsConceptId_CsConcept asynchronously based upon CsConceptId.</summary>
     /// <param name="csContext">The cs context.</param>
     /// <param name="csModelT">The CsLanguage object. Required.</param>
     /// <returns>CsConcept.</returns>
@@ -389,7 +389,13 @@ namespace talretra.cs.core.net.CsActionManagerTShared
       ICsContext csContext,
       ICsLanguage csModelT)
     {
-      return (CsConcept)await csModelT.SelectedCsConceptAsync(csContext, null);
+      using (var genericCsConceptCsActionManagerT = csContext.CsModelHelper.GetNewCsConceptCsActionManagerT(this.CastCsActionManagerT))
+      {
+        // The selected concept is reloaded from CsConceptId each time, so it follows any change to
+        // the Id. Guid.Empty gives whatever the concept manager returns for an unknown Id.
+        csModelT.Selected_CsConceptId_CsConcept = await genericCsConceptCsActionManagerT.GetModelTAsync(csContext, csModelT.CsConceptId, false);
+        return (CsConcept)csModelT.Selected_CsConceptId_CsConcept;
+      }
     }
 
     #endregion

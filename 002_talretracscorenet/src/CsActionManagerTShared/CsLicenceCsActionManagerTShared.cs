@@ -110,7 +110,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
             if (isNewAsBool is null)
             {
-                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code);
                 // A record found by code with an empty id still counts as new, so it is replaced
                 // by a fresh model below rather than updated.
                 isNew = csModel is null || csModel.Id == Guid.Empty;
@@ -186,7 +186,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             // a hit with an empty id is treated as new.
             if (IsNew is null) // Try search for it by code
             {
-                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code);
                 isNew = csModel is null || csModel.Id == Guid.Empty;
             }
 
@@ -445,11 +445,17 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
 
         /// <summary>
-        /// Loads the concept by the stored id and caches it on the model (SelectedCsConceptAsync).
+        /// Loads the concept by the stored id and caches it on the model. An empty or unknown id
+        /// leaves the property as whatever the concept manager returns.
         /// </summary>
         public async Task<CsConcept> UpdateAndGetSelected_CsConceptId_CsConceptAsync(ICsContext csContext, ICsLicence csModelT)
         {
-            return (CsConcept)await csModelT.SelectedCsConceptAsync(csContext, null);
+            using (var genericCsConceptCsActionManagerT = csContext.CsModelHelper.GetNewCsConceptCsActionManagerT(CastCsActionManagerT))
+            {
+                csModelT.Selected_CsConceptId_CsConcept = await genericCsConceptCsActionManagerT.GetModelTAsync(csContext,
+                    csModelT.CsConceptId);
+                return csModelT.Selected_CsConceptId_CsConcept;
+            }
         }
 
 

@@ -350,7 +350,13 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
 		public async Task<CsConcept> UpdateAndGetSelected_CsConceptId_CsConceptAsync(ICsContext csContext, ICsLocationSource csModelT)
 		{
-			return (CsConcept)await csModelT.SelectedCsConceptAsync(csContext, null);
+			using (ICsConceptCsActionManagerT genericCsConceptCsActionManagerT = csContext.CsModelHelper.GetNewCsConceptCsActionManagerT(CastCsActionManagerT))
+			{
+				// The selected concept is reloaded from the current CsConceptId. With Guid.Empty,
+				// the result depends on what GetModelTAsync returns for an empty Id.
+				csModelT.Selected_CsConceptId_CsConcept = await genericCsConceptCsActionManagerT.GetModelTAsync(csContext, csModelT.CsConceptId);
+				return csModelT.Selected_CsConceptId_CsConcept;
+			}
 		}
 
 		/// <summary>

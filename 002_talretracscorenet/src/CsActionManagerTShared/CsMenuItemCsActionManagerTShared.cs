@@ -183,7 +183,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         bool isNew = string.IsNullOrWhiteSpace(IsNewAsString) ? true : Convert.ToBoolean(IsNewAsString);
         if (string.IsNullOrWhiteSpace(IsNewAsString))
         {
-            csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
+            csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code);
             // A record found by code but still carrying an empty Id counts as new, so it is added
             // rather than updated.
             isNew = csModel == null || csModel.Id == System.Guid.Empty;
@@ -271,7 +271,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         bool isNew = IsNew.HasValue ? IsNew.GetValueOrDefault() : true;
         if (!IsNew.HasValue)
         {
-            csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, (string)Code, false);
+            csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, (string)Code);
             // A record found by code but with an empty Id is treated as new, so it is added rather
             // than updated.
             isNew = csModel == null || csModel.Id == System.Guid.Empty;

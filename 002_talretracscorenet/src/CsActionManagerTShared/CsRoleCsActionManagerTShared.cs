@@ -677,9 +677,14 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
         public async Task<CsConcept> UpdateAndGetSelected_CsConceptId_CsConceptAsync(ICsContext csContext, ICsRole csModelT)
         {
+            using var genericCsConceptCsActionManagerT = csContext.CsModelHelper.GetNewCsConceptCsActionManagerT(CastCsActionManagerT);
+
+
             // Loads by CsConceptId. The result is stored on the model and also returned, so both
             // stay in step.
-            return (CsConcept)await csModelT.SelectedCsConceptAsync(csContext, null);
+            csModelT.Selected_CsConceptId_CsConcept = await genericCsConceptCsActionManagerT.GetModelTAsync(csContext, csModelT.CsConceptId);
+
+            return csModelT.Selected_CsConceptId_CsConcept;
         }
 
         public async Task<CsWks> UpdateAndGetSelected_CsWksId_CsWksAsync(ICsContext csContext, ICsRole csModelT)
@@ -687,19 +692,29 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             using var genericCsWksCsActionManagerT = csContext.CsModelHelper.GetNewCsWksCsActionManagerT(CastCsActionManagerT);
 
 
-            csModelT.Selected_CsWksId_CsWks = await genericCsWksCsActionManagerT.GetModelTAsync(csContext, csModelT.CsWksId, false);
+            csModelT.Selected_CsWksId_CsWks = await genericCsWksCsActionManagerT.GetModelTAsync(csContext, csModelT.CsWksId);
 
             return csModelT.Selected_CsWksId_CsWks;
         }
 
         public async Task<CsRoleType> UpdateAndGetSelected_CsRoleTypeId_CsRoleTypeAsync(ICsContext csContext, ICsRole csModelT)
         {
-            return (CsRoleType)await csModelT.Selected_CsRoleTypeId_CsRoleTypeAsync(csContext, null);
+            using var genericCsRoleTypeCsActionManagerT = csContext.CsModelHelper.GetNewCsRoleTypeCsActionManagerT(CastCsActionManagerT);
+
+
+            csModelT.Selected_CsRoleTypeId_CsRoleType = await genericCsRoleTypeCsActionManagerT.GetModelTAsync(csContext, csModelT.CsRoleTypeId);
+
+            return csModelT.Selected_CsRoleTypeId_CsRoleType;
         }
 
         public async Task<CsRole> UpdateAndGetSelected_ParentCsRoleId_CsRoleAsync(ICsContext csContext, ICsRole csModelT)
         {
-            return (CsRole)await csModelT.Selected_ParentCsRoleId_CsRoleAsync(csContext, null);
+            using var genericCsRoleCsActionManagerT = csContext.CsModelHelper.GetNewCsRoleCsActionManagerT(CastCsActionManagerT);
+
+
+            csModelT.Selected_ParentCsRoleId_CsRole = await genericCsRoleCsActionManagerT.GetModelTAsync(csContext, csModelT.ParentCsRoleId ?? Guid.Empty);
+
+            return csModelT.Selected_ParentCsRoleId_CsRole;
         }
 
 

@@ -619,27 +619,47 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 		/// </summary>
 		public async Task<CsConcept> UpdateAndGetSelected_CsConceptId_CsConceptAsync(ICsContext csContext, ICsRoleCsConceptCsAction csModelT)
 		{
-			return (CsConcept)await csModelT.SelectedCsConceptAsync(csContext, null);
+			using (var genericCsConceptCsActionManagerT = csContext.CsModelHelper.GetNewCsConceptCsActionManagerT(this.CastCsActionManagerT))
+			{
+				csModelT.Selected_CsConceptId_CsConcept = await genericCsConceptCsActionManagerT.GetModelTAsync(csContext, csModelT.CsConceptId, false);
+				return csModelT.Selected_CsConceptId_CsConcept;
+			}
 		}
 
 		public async Task<CsRole> UpdateAndGetSelected_CsRoleId_CsRoleAsync(ICsContext csContext, ICsRoleCsConceptCsAction csModelT)
 		{
-			return (CsRole)await csModelT.Selected_CsRoleId_CsRoleAsync(csContext, null);
+			using (var genericCsRoleCsActionManagerT = csContext.CsModelHelper.GetNewCsRoleCsActionManagerT(this.CastCsActionManagerT))
+			{
+				csModelT.Selected_CsRoleId_CsRole = await genericCsRoleCsActionManagerT.GetModelTAsync(csContext, csModelT.CsRoleId ?? Guid.Empty, false);
+				return csModelT.Selected_CsRoleId_CsRole;
+			}
 		}
 
 		public async Task<CsConcept> UpdateAndGetSelected_ControlCsConceptId_CsConceptAsync(ICsContext csContext, ICsRoleCsConceptCsAction csModelT)
 		{
-			return (CsConcept)await csModelT.Selected_ControlCsConceptId_CsConceptAsync(csContext, null);
+			using (var genericCsConceptCsActionManagerT = csContext.CsModelHelper.GetNewCsConceptCsActionManagerT(this.CastCsActionManagerT))
+			{
+				csModelT.Selected_ControlCsConceptId_CsConcept = await genericCsConceptCsActionManagerT.GetModelTAsync(csContext, csModelT.ControlCsConceptId ?? Guid.Empty, false);
+				return csModelT.Selected_ControlCsConceptId_CsConcept;
+			}
 		}
 
 		public async Task<CsConceptAspect> UpdateAndGetSelected_ControlCsConceptAspectId_CsConceptAspectAsync(ICsContext csContext, ICsRoleCsConceptCsAction csModelT)
 		{
-			return (CsConceptAspect)await csModelT.Selected_ControlCsConceptAspectId_CsConceptAspectAsync(csContext, null);
+			using (var genericCsConceptAspectCsActionManagerT = csContext.CsModelHelper.GetNewCsConceptAspectCsActionManagerT(this.CastCsActionManagerT))
+			{
+				csModelT.Selected_ControlCsConceptAspectId_CsConceptAspect = await genericCsConceptAspectCsActionManagerT.GetModelTAsync(csContext, csModelT.ControlCsConceptAspectId ?? Guid.Empty, false);
+				return csModelT.Selected_ControlCsConceptAspectId_CsConceptAspect;
+			}
 		}
 
 		public async Task<CsAction> UpdateAndGetSelected_ControlCsActionId_CsActionAsync(ICsContext csContext, ICsRoleCsConceptCsAction csModelT)
 		{
-			return (CsAction)await csModelT.Selected_ControlCsActionId_CsActionAsync(csContext, null);
+			using (var genericCsActionCsActionManagerT = csContext.CsModelHelper.GetNewCsActionCsActionManagerT(this.CastCsActionManagerT))
+			{
+				csModelT.Selected_ControlCsActionId_CsAction = await genericCsActionCsActionManagerT.GetModelTAsync(csContext, csModelT.ControlCsActionId ?? Guid.Empty, false);
+				return csModelT.Selected_ControlCsActionId_CsAction;
+			}
 		}
 
 		/// <summary>

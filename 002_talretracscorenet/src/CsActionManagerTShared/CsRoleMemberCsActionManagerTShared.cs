@@ -645,19 +645,31 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         public async Task<CsConcept> UpdateAndGetSelected_CsConceptId_CsConceptAsync(ICsContext csContext, ICsRoleMember csModelT)
         {
           
-            // The result of the lookup is stored on the model and also returned, so callers
-            // and bindings see the same instance.
-            return (CsConcept)await csModelT.SelectedCsConceptAsync(csContext, null);
+          using (ICsConceptCsActionManagerT genericCsConceptCsActionManagerT = csContext.CsModelHelper.GetNewCsConceptCsActionManagerT(CastCsActionManagerT))
+            {
+                // The result of the lookup is stored on the model and also returned, so callers
+                // and bindings see the same instance.
+                csModelT.Selected_CsConceptId_CsConcept = await genericCsConceptCsActionManagerT.GetModelTAsync(csContext, csModelT.CsConceptId, false);
+                return csModelT.Selected_CsConceptId_CsConcept;
+            }
         }        
         public async Task<CsRole> UpdateAndGetSelected_CsRoleId_CsRoleAsync(ICsContext csContext, ICsRoleMember csModelT)
         {
           
-            return (CsRole)await csModelT.Selected_CsRoleId_CsRoleAsync(csContext, null);
+          using (ICsRoleCsActionManagerT genericCsRoleCsActionManagerT = csContext.CsModelHelper.GetNewCsRoleCsActionManagerT(CastCsActionManagerT))
+            {
+                csModelT.Selected_CsRoleId_CsRole = await genericCsRoleCsActionManagerT.GetModelTAsync(csContext, csModelT.CsRoleId, false);
+                return csModelT.Selected_CsRoleId_CsRole;
+            }
         }        
         public async Task<CsUser> UpdateAndGetSelected_MemberCsUserId_CsUserAsync(ICsContext csContext, ICsRoleMember csModelT)
         {
           
-            return (CsUser)await csModelT.Selected_MemberCsUserId_CsUserAsync(csContext, null);
+          using (ICsUserCsActionManagerT genericCsUserCsActionManagerT = csContext.CsModelHelper.GetNewCsUserCsActionManagerT(CastCsActionManagerT))
+            {
+                csModelT.Selected_MemberCsUserId_CsUser = await genericCsUserCsActionManagerT.GetModelTAsync(csContext, csModelT.MemberCsUserId ?? Guid.Empty, false);
+                return csModelT.Selected_MemberCsUserId_CsUser;
+            }
         }        
 
         #endregion

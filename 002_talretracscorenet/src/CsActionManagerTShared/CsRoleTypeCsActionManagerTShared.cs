@@ -406,12 +406,16 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         }
 
         /// <summary>
-        /// Loads the concept referenced by CsConceptId into the model's selected concept
-        /// (SelectedCsConceptAsync) and returns it.
+        /// Loads the concept referenced by CsConceptId into Selected_CsConceptId_CsConcept and
+        /// returns it. The concept manager is disposed when the method exits.
         /// </summary>
         public async Task<CsConcept> UpdateAndGetSelected_CsConceptId_CsConceptAsync(ICsContext csContext, ICsRoleType csModelT)
         {
-            return (CsConcept)await csModelT.SelectedCsConceptAsync(csContext, null);
+            using var genericCsConceptCsActionManagerT = csContext.CsModelHelper.GetNewCsConceptCsActionManagerT(CastCsActionManagerT);
+            var csModelTEntityFrameworkModel = csModelT;
+
+            csModelTEntityFrameworkModel.Selected_CsConceptId_CsConcept = await genericCsConceptCsActionManagerT.GetModelTAsync(csContext, csModelT.CsConceptId, false);
+            return csModelT.Selected_CsConceptId_CsConcept;
         }
 
         /// <summary>

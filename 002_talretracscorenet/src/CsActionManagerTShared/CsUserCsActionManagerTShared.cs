@@ -242,7 +242,7 @@ public class CsUserCsActionManagerTShared : CsActionManagerTSharedBase<CsUser>
                 // to the response; otherwise it is fetched explicitly.
                 if (initSelectedAndUiProperties)
                 {
-                    loggedInCsUser = (CsUser)await csUserLoginResponse.Selected_CsUserId_CsUserAsync(csContext, null);
+                    loggedInCsUser = csUserLoginResponse.Selected_CsUserId_CsUser;
                 }
                 else
                 {
@@ -1063,7 +1063,9 @@ public class CsUserCsActionManagerTShared : CsActionManagerTSharedBase<CsUser>
         var genericCsConceptCsActionManager = csContext.CsModelHelper.GetNewCsConceptCsActionManagerT(CastCsActionManagerT);
         try
         {
-            return (CsConcept)await csModelT.SelectedCsConceptAsync(csContext, null);
+            csModelT.Selected_CsConceptId_CsConcept =
+                await genericCsConceptCsActionManager.GetModelTAsync(csContext, csModelT.CsConceptId, false);
+            return csModelT.Selected_CsConceptId_CsConcept;
         }
         finally
         {
@@ -1076,12 +1078,15 @@ public class CsUserCsActionManagerTShared : CsActionManagerTSharedBase<CsUser>
         var genericCsUserTypeCsActionManager = csContext.CsModelHelper.GetNewCsUserTypeCsActionManagerT(CastCsActionManagerT);
         try
         {
-            return (CsUserType)await csModelT.Selected_CsUserTypeId_CsUserTypeAsync(csContext, null);
+            csModelT.Selected_CsUserTypeId_CsUserType =
+                await genericCsUserTypeCsActionManager.GetModelTAsync(csContext, csModelT.CsUserTypeId, false);
         }
         finally
         {
             genericCsUserTypeCsActionManager?.Dispose();
         }
+
+        return csModelT.Selected_CsUserTypeId_CsUserType;
     }
 
     public async Task<CsUserRegistrationRequest> UpdateAndGetSelected_CsUserRegistrationRequestId_CsUserRegistrationRequestAsync(ICsContext csContext, ICsUser csModelT)
@@ -1105,12 +1110,15 @@ public class CsUserCsActionManagerTShared : CsActionManagerTSharedBase<CsUser>
         var genericCsLanguageCsActionManager = csContext.CsModelHelper.GetNewCsLanguageCsActionManagerT(CastCsActionManagerT);
         try
         {
-            return (CsLanguage)await csModelT.Selected_CsLanguageId_CsLanguageAsync(csContext, null);
+            csModelT.Selected_CsLanguageId_CsLanguage =
+                await genericCsLanguageCsActionManager.GetModelTAsync(csContext, csModelT.CsLanguageId, false);
         }
         finally
         {
             genericCsLanguageCsActionManager?.Dispose();
         }
+
+        return csModelT.Selected_CsLanguageId_CsLanguage;
     }
 
     public async Task<CsTimeZone> UpdateAndGetSelected_CsTimeZoneId_CsTimeZoneAsync(ICsContext csContext, ICsUser csModelT)

@@ -483,7 +483,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             {
                 // Stores the lookup result on the record as well as returning it, so later reads
                 // of the selected property see the refreshed value.
-                return (CsConcept)await csModelT.SelectedCsConceptAsync(csContext, null);
+                csModelT.Selected_CsConceptId_CsConcept = await genericCsConceptCsActionManagerT.GetModelTAsync(csContext, csModelT.CsConceptId, false);
+                return csModelT.Selected_CsConceptId_CsConcept;
             }
         }
 
@@ -495,7 +496,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         {
             using (ICsUserCsActionManagerT genericCsUserCsActionManagerT = csContext.CsModelHelper.GetNewCsUserCsActionManagerT(CastCsActionManagerT))
             {
-                return (CsUser)await csModelT.Selected_CsUserId_CsUserAsync(csContext, null);
+                csModelT.Selected_CsUserId_CsUser = await genericCsUserCsActionManagerT.GetModelTAsync(csContext, csModelT.CsUserId, false);
+                return csModelT.Selected_CsUserId_CsUser;
             }
         }
 
@@ -507,7 +509,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         {
             using (ICsDeviceCsActionManagerT genericCsDeviceCsActionManagerT = csContext.CsModelHelper.GetNewCsDeviceCsActionManagerT(CastCsActionManagerT))
             {
-                return (CsDevice)await csModelT.Selected_CsDeviceId_CsDeviceAsync(csContext, null);
+                csModelT.Selected_CsDeviceId_CsDevice = await genericCsDeviceCsActionManagerT.GetModelTAsync(csContext, csModelT.CsDeviceId, false);
+                return csModelT.Selected_CsDeviceId_CsDevice;
             }
         }
 
@@ -519,7 +522,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         {
             using (ICsUserCsActionManagerT genericCsUserCsActionManagerT = csContext.CsModelHelper.GetNewCsUserCsActionManagerT(CastCsActionManagerT))
             {
-                return (CsUser)await csModelT.Selected_BlockedByCsUserId_CsUserAsync(csContext, null);
+                csModelT.Selected_BlockedByCsUserId_CsUser = await genericCsUserCsActionManagerT.GetModelTAsync(csContext, csModelT.BlockedByCsUserId, false);
+                return csModelT.Selected_BlockedByCsUserId_CsUser;
             }
         }
 

@@ -580,7 +580,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 			{
 				// The loaded concept is stored on the model and also returned. It reflects
 				// CsConceptId at the time of the call.
-				return (CsConcept)await csModelT.SelectedCsConceptAsync(csContext, null);
+				csModelT.Selected_CsConceptId_CsConcept = await genericCsConceptCsActionManagerT.GetModelTAsync(csContext, csModelT.CsConceptId);
+				return csModelT.Selected_CsConceptId_CsConcept;
 			}
 		}
 
@@ -590,7 +591,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 			{
 				// The loaded region is stored on the model and also returned. It reflects
 				// CsDataRegionId at the time of the call.
-				return (CsDataRegion)await csModelT.Selected_CsDataRegionId_CsDataRegionAsync(csContext, null);
+				csModelT.Selected_CsDataRegionId_CsDataRegion = await genericCsDataRegionCsActionManagerT.GetModelTAsync(csContext, csModelT.CsDataRegionId);
+				return csModelT.Selected_CsDataRegionId_CsDataRegion;
 			}
 		}
 

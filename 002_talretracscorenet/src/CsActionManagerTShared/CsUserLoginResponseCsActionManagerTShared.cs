@@ -473,25 +473,29 @@ var localLastModifiedDateTimeUtc = DateTime.MinValue;
 			using var genericCsUserLoginRequestCsActionManagerT = csContext.CsModelHelper.GetNewCsUserLoginRequestCsActionManagerT(CastCsActionManagerT);
 			// The fetched record, whatever GetModelTAsync returns for this Id, is both stored on
 			// the model and returned to the caller.
-			return (CsUserLoginRequest)await csModelT.Selected_CsUserLoginRequestId_CsUserLoginRequestAsync(csContext, null);
+			csModelT.Selected_CsUserLoginRequestId_CsUserLoginRequest = await genericCsUserLoginRequestCsActionManagerT.GetModelTAsync(csContext, csModelT.CsUserLoginRequestId);
+			return csModelT.Selected_CsUserLoginRequestId_CsUserLoginRequest;
 		}
 
 		public async Task<CsConcept> UpdateAndGetSelected_CsConceptId_CsConceptAsync(ICsContext csContext, ICsUserLoginResponse csModelT)
 		{
 			using var genericCsConceptCsActionManagerT = csContext.CsModelHelper.GetNewCsConceptCsActionManagerT(CastCsActionManagerT);
-			return (CsConcept)await csModelT.SelectedCsConceptAsync(csContext, null);
+			csModelT.Selected_CsConceptId_CsConcept = await genericCsConceptCsActionManagerT.GetModelTAsync(csContext, csModelT.CsConceptId);
+			return csModelT.Selected_CsConceptId_CsConcept;
 		}
 
 		public async Task<CsDataRegion> UpdateAndGetSelected_CsDataRegionId_CsDataRegionAsync(ICsContext csContext, ICsUserLoginResponse csModelT)
 		{
 			using var genericCsDataRegionCsActionManagerT = csContext.CsModelHelper.GetNewCsDataRegionCsActionManagerT(CastCsActionManagerT);
-			return (CsDataRegion)await csModelT.Selected_CsDataRegionId_CsDataRegionAsync(csContext, null);
+			csModelT.Selected_CsDataRegionId_CsDataRegion = await genericCsDataRegionCsActionManagerT.GetModelTAsync(csContext, csModelT.CsDataRegionId);
+			return csModelT.Selected_CsDataRegionId_CsDataRegion;
 		}
 
 		public async Task<CsUser> UpdateAndGetSelected_CsUserId_CsUserAsync(ICsContext csContext, ICsUserLoginResponse csModelT)
 		{
 			using var genericCsUserCsActionManagerT = csContext.CsModelHelper.GetNewCsUserCsActionManagerT(CastCsActionManagerT);
-			return (CsUser)await csModelT.Selected_CsUserId_CsUserAsync(csContext, null);
+			csModelT.Selected_CsUserId_CsUser = await genericCsUserCsActionManagerT.GetModelTAsync(csContext, csModelT.CsUserId);
+			return csModelT.Selected_CsUserId_CsUser;
 		}
 
 #pragma warning restore 1591

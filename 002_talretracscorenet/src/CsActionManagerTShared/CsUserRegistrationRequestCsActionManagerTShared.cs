@@ -262,9 +262,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 		// caller that passes "false" skips it, so csModel stays null until it is populated.
 		if (isNewAsNullable == null)
 		{	
-			// initSelectedAndUiProperties is false here because this lookup only
-			// decides between add and update.
-			csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
+			csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code);
 
 			// A match with an empty Id counts as new, the same as no match at all. A blank Code
 			// therefore normally leads to an add.
@@ -376,7 +374,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 		if (IsNew == null)
 		{	
 			// The cast turns the CsLongString Code into a string for the lookup.
-			csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, (string)Code, false);
+			csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, (string)Code);
 
 			// A missing model, or one with an empty Id, makes this an add rather than an update.
 			isNew = ((csModel == null) || (csModel.Id == System.Guid.Empty));
@@ -968,8 +966,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 			// A fresh fetch by CsConceptId replaces any earlier Selected_ value. The returned
 			// value is cast to Models.CsConcept, so a result of another runtime type would throw
 			// InvalidCastException.
+			csModelT.Selected_CsConceptId_CsConcept = await genericCsConceptCsActionManagerT.GetModelTAsync(csContext, csModelT.CsConceptId);
 
-			return (Models.CsConcept)await csModelT.SelectedCsConceptAsync(csContext, null);
+			return (Models.CsConcept) csModelT.Selected_CsConceptId_CsConcept;
 		}
 	}
 
@@ -986,8 +985,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 		{
 			// This refreshes the region selection from CsDataRegionId in the same way, through a
 			// disposable action manager.
+			csModelT.Selected_CsDataRegionId_CsDataRegion = await genericCsDataRegionCsActionManagerT.GetModelTAsync(csContext, csModelT.CsDataRegionId);
 
-			return (Models.CsDataRegion)await csModelT.Selected_CsDataRegionId_CsDataRegionAsync(csContext, null);
+			return (Models.CsDataRegion) csModelT.Selected_CsDataRegionId_CsDataRegion;
 		}
 	}
 
@@ -1003,8 +1003,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 		using (Interfaces.ICsLanguageCsActionManagerT genericCsLanguageCsActionManagerT = csContext.CsModelHelper.GetNewCsLanguageCsActionManagerT(CastCsActionManagerT))
 		{
 			// This refreshes the language selection from CsLanguageId in the same way.
+			csModelT.Selected_CsLanguageId_CsLanguage = await genericCsLanguageCsActionManagerT.GetModelTAsync(csContext, csModelT.CsLanguageId);
 
-			return (Models.CsLanguage)await csModelT.Selected_CsLanguageId_CsLanguageAsync(csContext, null);
+			return (Models.CsLanguage) csModelT.Selected_CsLanguageId_CsLanguage;
 		}
 	}
 

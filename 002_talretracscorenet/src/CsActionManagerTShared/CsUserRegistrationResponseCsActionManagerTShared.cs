@@ -533,7 +533,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             {
                 // The selected object is replaced with whatever the lookup returns, including null
                 // when no record matches.
-                return (CsUserRegistrationRequest)await csModelT.Selected_CsUserRegistrationRequestId_CsUserRegistrationRequestAsync(csContext, null);
+                csModelT.Selected_CsUserRegistrationRequestId_CsUserRegistrationRequest = await genericCsUserRegistrationRequestCsActionManagerT.GetModelTAsync(csContext, csModelT.CsUserRegistrationRequestId);
+                return csModelT.Selected_CsUserRegistrationRequestId_CsUserRegistrationRequest;
             }
         }
 
@@ -545,7 +546,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         {
             using (var genericCsConceptCsActionManagerT = csContext.CsModelHelper.GetNewCsConceptCsActionManagerT(CastCsActionManagerT))
             {
-                return (CsConcept)await csModelT.SelectedCsConceptAsync(csContext, null);
+                csModelT.Selected_CsConceptId_CsConcept = await genericCsConceptCsActionManagerT.GetModelTAsync(csContext, csModelT.CsConceptId);
+                return csModelT.Selected_CsConceptId_CsConcept;
             }
         }
 
@@ -557,7 +559,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         {
             using (var genericCsValidationResultCsActionManagerT = csContext.CsModelHelper.GetNewCsValidationResultCsActionManagerT(CastCsActionManagerT))
             {
-                return (CsValidationResult)await csModelT.Selected_CsDeviceCsValidationResultId_CsValidationResultAsync(csContext, null);
+                csModelT.Selected_CsDeviceCsValidationResultId_CsValidationResult = await genericCsValidationResultCsActionManagerT.GetModelTAsync(csContext, csModelT.CsDeviceCsValidationResultId);
+                return csModelT.Selected_CsDeviceCsValidationResultId_CsValidationResult;
             }
         }
 
@@ -569,7 +572,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         {
             using (var genericCsUserCsActionManagerT = csContext.CsModelHelper.GetNewCsUserCsActionManagerT(CastCsActionManagerT))
             {
-                return (CsUser)await csModelT.Selected_RegistrationCsUserId_CsUserAsync(csContext, null);
+                csModelT.Selected_RegistrationCsUserId_CsUser = await genericCsUserCsActionManagerT.GetModelTAsync(csContext, csModelT.RegistrationCsUserId);
+                return csModelT.Selected_RegistrationCsUserId_CsUser;
             }
         }
 

@@ -334,7 +334,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             {
                 // Loads the concept by the current CsConceptId, stores it on the model and returns
                 // the same instance. The helper manager is disposed afterwards.
-                return (CsConcept)await csModelT.SelectedCsConceptAsync(csContext, null);
+                return csModelT.Selected_CsConceptId_CsConcept = await genericCsConceptCsActionManagerT.GetModelTAsync(csContext, csModelT.CsConceptId);
             }
 
         }

@@ -662,7 +662,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             { 
                 // The loaded concept is cached on the model and also returned, so callers can use
                 // either.
-                return (CsConcept)await csModelT.Selected_ValidatingCsConceptId_CsConceptAsync(csContext, null); // just by the ValidatingCsConceptId
+                csModelT.Selected_ValidatingCsConceptId_CsConcept = 
+                    await genericCsConceptCsActionManagerT.GetModelTAsync(
+                        csContext, csModelT.ValidatingCsConceptId); // just by the ValidatingCsConceptId
+                return csModelT.Selected_ValidatingCsConceptId_CsConcept;
             }
         }
 
@@ -674,7 +677,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             using (var genericCsConceptCsActionManagerT = csContext.CsModelHelper.GetNewCsConceptCsActionManagerT(CastCsActionManagerT))
             { 
                 // As above, only CsConceptId is used to load this concept.
-                return (CsConcept)await csModelT.SelectedCsConceptAsync(csContext, null); // just by the CsConceptId
+                csModelT.Selected_CsConceptId_CsConcept = 
+                    await genericCsConceptCsActionManagerT.GetModelTAsync(
+                        csContext, csModelT.CsConceptId); // just by the CsConceptId
+                return csModelT.Selected_CsConceptId_CsConcept;
             }
         }
 

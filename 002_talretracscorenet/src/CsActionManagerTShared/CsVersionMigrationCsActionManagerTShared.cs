@@ -595,7 +595,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             ICsContext csContext, ICsVersionMigration csModelT)
         {
             using (var genericCsConceptCsActionManagerT = csContext.CsModelHelper.GetNewCsConceptCsActionManagerT(CastCsActionManagerT))
-                return (CsConcept)await csModelT.SelectedCsConceptAsync(csContext, null);
+                return csModelT.Selected_CsConceptId_CsConcept = await genericCsConceptCsActionManagerT.GetModelTAsync(
+                    csContext,
+                    csModelT.CsConceptId, false);
         }
 
         // Validation methods

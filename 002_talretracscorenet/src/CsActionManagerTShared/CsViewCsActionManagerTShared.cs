@@ -645,8 +645,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         {
             using (var genericCsConceptCsActionManagerT = csContext.CsModelHelper.GetNewCsConceptCsActionManagerT(CastCsActionManagerT)) {
                 // The selected concept is loaded by Id and stored on the model, then returned.
+                csModelT.Selected_CsConceptId_CsConcept = await genericCsConceptCsActionManagerT.GetModelTAsync(csContext, csModelT.CsConceptId);
 
-                return (CsConcept)await csModelT.SelectedCsConceptAsync(csContext, null);
+                return csModelT.Selected_CsConceptId_CsConcept;
             }
         }
         
@@ -655,8 +656,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         public async Task<CsConcept> UpdateAndGetSelected_PrimaryCsConceptId_CsConceptAsync(ICsContext csContext, ICsView csModelT)  // TAsync
         {
             using (var genericCsConceptCsActionManagerT = csContext.CsModelHelper.GetNewCsConceptCsActionManagerT(CastCsActionManagerT)) {
+                csModelT.Selected_PrimaryCsConceptId_CsConcept = await genericCsConceptCsActionManagerT.GetModelTAsync(csContext, csModelT.PrimaryCsConceptId ?? Guid.Empty);
 
-                return (CsConcept)await csModelT.Selected_PrimaryCsConceptId_CsConceptAsync(csContext, null);
+                return csModelT.Selected_PrimaryCsConceptId_CsConcept;
             }
         }
 

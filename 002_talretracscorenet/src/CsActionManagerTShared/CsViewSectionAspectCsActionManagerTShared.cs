@@ -789,20 +789,25 @@ IdAsString
 
             // The selected concept is replaced by whatever GetModelTAsync returns for the current
             // Id, which may be null for an empty or unknown Id.
+            csModelT.Selected_CsConceptId_CsConcept = await genericCsConceptCsActionManagerT.GetModelTAsync(csContext, csModelT.CsConceptId);
 
-            return (CsConcept)await csModelT.SelectedCsConceptAsync(csContext, null);
+            return csModelT.Selected_CsConceptId_CsConcept;
         }
         public async Task<CsViewSection> UpdateAndGetSelected_CsViewSectionId_CsViewSectionAsync(ICsContext csContext, ICsViewSectionAspect csModelT)
         {
             using var genericCsViewSectionCsActionManagerT = csContext.CsModelHelper.GetNewCsViewSectionCsActionManagerT(CastCsActionManagerT);
 
-            return (CsViewSection)await csModelT.Selected_CsViewSectionId_CsViewSectionAsync(csContext, null);
+            csModelT.Selected_CsViewSectionId_CsViewSection = await genericCsViewSectionCsActionManagerT.GetModelTAsync(csContext, csModelT.CsViewSectionId);
+
+            return csModelT.Selected_CsViewSectionId_CsViewSection;
         }
         public async Task<CsConceptAspect> UpdateAndGetSelected_AppViewSectionCsConceptAspectId_CsConceptAspectAsync(ICsContext csContext, ICsViewSectionAspect csModelT)
         {
             using var genericCsConceptAspectCsActionManagerT = csContext.CsModelHelper.GetNewCsConceptAspectCsActionManagerT(CastCsActionManagerT);
 
-            return (CsConceptAspect)await csModelT.Selected_AppViewSectionCsConceptAspectId_CsConceptAspectAsync(csContext, null);
+            csModelT.Selected_AppViewSectionCsConceptAspectId_CsConceptAspect = await genericCsConceptAspectCsActionManagerT.GetModelTAsync(csContext, csModelT.AppViewSectionCsConceptAspectId);
+
+            return csModelT.Selected_AppViewSectionCsConceptAspectId_CsConceptAspect;
         }
         public async Task<CsAction> UpdateAndGetSelected_CsActionId_CsActionAsync(ICsContext csContext, ICsViewSectionAspect csModelT)
         {

@@ -746,22 +746,26 @@ namespace talretra.cs.core.net.CsActionManagerTShared {
             using var csConceptCsConceptCsActionManagerT = csContext.CsModelHelper.GetNewCsConceptCsActionManagerT(CastCsActionManagerT);
             // The loaded concept is stored on the model and also returned, so callers can use
             // either.
-            return (CsConcept)await csModelT.SelectedCsConceptAsync(csContext, null);
+            csModelT.Selected_CsConceptId_CsConcept = await csConceptCsConceptCsActionManagerT.GetModelTAsync(csContext, csModelT.CsConceptId);
+            return csModelT.Selected_CsConceptId_CsConcept;
         }
 
         public async Task<CsViewSection> UpdateAndGetSelected_CsViewSectionId_CsViewSectionAsync(ICsContext csContext, ICsViewSectionCsAction csModelT) {
             using var csViewSectionCsViewSectionCsActionManagerT = csContext.CsModelHelper.GetNewCsViewSectionCsActionManagerT(CastCsActionManagerT);
-            return (CsViewSection)await csModelT.Selected_CsViewSectionId_CsViewSectionAsync(csContext, null);
+            csModelT.Selected_CsViewSectionId_CsViewSection = await csViewSectionCsViewSectionCsActionManagerT.GetModelTAsync(csContext, csModelT.CsViewSectionId);
+            return csModelT.Selected_CsViewSectionId_CsViewSection;
         }
 
         public async Task<CsAction> UpdateAndGetSelected_CsActionId_CsActionAsync(ICsContext csContext, ICsViewSectionCsAction csModelT) {
             using var csActionCsActionCsActionManagerT = csContext.CsModelHelper.GetNewCsActionCsActionManagerT(CastCsActionManagerT);
-            return (CsAction)await csModelT.Selected_CsActionId_CsActionAsync(csContext, null);
+            csModelT.Selected_CsActionId_CsAction = await csActionCsActionCsActionManagerT.GetModelTAsync(csContext, csModelT.CsActionId);
+            return csModelT.Selected_CsActionId_CsAction;
         }
 
         public async Task<CsAction> UpdateAndGetSelected_RestrictForCsActionId_CsActionAsync(ICsContext csContext, ICsViewSectionCsAction csModelT) {
             using var csActionCsActionCsActionManagerT = csContext.CsModelHelper.GetNewCsActionCsActionManagerT(CastCsActionManagerT);
-            return (CsAction)await csModelT.Selected_RestrictForCsActionId_CsActionAsync(csContext, null);
+            csModelT.Selected_RestrictForCsActionId_CsAction = await csActionCsActionCsActionManagerT.GetModelTAsync(csContext, csModelT.RestrictForCsActionId);
+            return csModelT.Selected_RestrictForCsActionId_CsAction;
         }
 
 

@@ -705,7 +705,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             {
                 // An empty id is passed through unchanged. The result for a missing record depends
                 // on GetModelTAsync.
-                return (CsView)await csModelT.Selected_CsViewId_CsViewAsync(csContext, null);
+                csModelT.Selected_CsViewId_CsView = await genericCsViewCsActionManagerT.GetModelTAsync(csContext, csModelT.CsViewId, false);
+                return csModelT.Selected_CsViewId_CsView;
             }
         }
         #endregion
@@ -716,7 +717,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 			using (var genericCsConceptCsActionManagerT = csContext.CsModelHelper.GetNewCsConceptCsActionManagerT(CastCsActionManagerT))
             {
                 // The loaded concept is stored on the model and also returned.
-                return (CsConcept)await csModelT.SelectedCsConceptAsync(csContext, null);
+                csModelT.Selected_CsConceptId_CsConcept = await genericCsConceptCsActionManagerT.GetModelTAsync(csContext, csModelT.CsConceptId, false);
+                return csModelT.Selected_CsConceptId_CsConcept;
             }
         }
         #endregion
@@ -727,7 +729,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 			using (var genericCsConceptCsActionManagerT = csContext.CsModelHelper.GetNewCsConceptCsActionManagerT(CastCsActionManagerT))
             {
                 // Uses AppViewSectionCsConceptId, which is distinct from CsConceptId above.
-                return (CsConcept)await csModelT.Selected_AppViewSectionCsConceptId_CsConceptAsync(csContext, null);
+                csModelT.Selected_AppViewSectionCsConceptId_CsConcept = await genericCsConceptCsActionManagerT.GetModelTAsync(csContext, csModelT.AppViewSectionCsConceptId, false);
+                return csModelT.Selected_AppViewSectionCsConceptId_CsConcept;
             }
         }
         #endregion
@@ -739,7 +742,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             {
                 // An empty filter id is still looked up. The filter aspect is optional in
                 // validation.
-                return (CsConceptAspect)await csModelT.Selected_FilterAppViewSectionCsConceptAspect_CsConceptAspectAsync(csContext, null);
+                csModelT.Selected_FilterAppViewSectionCsConceptAspect_CsConceptAspect = await genericCsConceptAspectCsActionManagerT.GetModelTAsync(csContext, csModelT.FilterAppViewSectionCsConceptAspect, false);
+                return csModelT.Selected_FilterAppViewSectionCsConceptAspect_CsConceptAspect;
             }
         }
 

@@ -504,7 +504,11 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             {
                 // The concept is loaded by the stored concept Id and cached on the model; the
                 // returned value is whatever the lookup gives for that Id.
-                return (CsConcept)await csModelT.SelectedCsConceptAsync(csContext, null);
+                csModelT.Selected_CsConceptId_CsConcept = await localCsConceptIdCsConceptCsActionManagerT.GetModelTAsync(
+                    csContext
+                    , csModelT.CsConceptId
+                    , false);
+                return csModelT.Selected_CsConceptId_CsConcept;
             }
         }
 

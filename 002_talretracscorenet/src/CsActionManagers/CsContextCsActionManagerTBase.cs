@@ -71,7 +71,7 @@ namespace talretra.cs.core.net.CsActionManagers
 
                 // Does file exist?
                 bool fileCheck = await iCsFilePersistenceProvider.CheckFileExistsAsync(
-                    csSystemCode, isDebugging, rootPath, this._CSCFileName, csCustomProperties);
+                    null, rootPath, this._CSCFileName);
                 // Reading only after an existence check keeps a first run from failing on a
                 // missing file; the result stays null.
                 if (fileCheck)

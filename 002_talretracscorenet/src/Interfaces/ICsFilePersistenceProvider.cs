@@ -28,7 +28,6 @@ namespace talretra.cs.core.net.Interfaces
         /// context exists.
         /// </summary>
         string GetRootPath(string csSystemCode, bool isDebugging, talretra.cs.core.net.Enums.CsEnums.CsEnvironmentCodeEnum csEnvironmentCodeEnum);
-        Task<bool> CheckFileExistsAsync(string csSystemCode, bool isDebugging, string path, string fileName, ICsCustomProperties csCustomProperties);
         Task SaveFileOfTAsync<T>(string csSystemCode, bool isDebugging, string path, string fileName, T toSave, ICsCustomProperties csCustomProperties);
         Task<T> GetSavedFileOfTAsync<T>(string csSystemCode, bool isDebugging, string path, string fileName, ICsCustomProperties csCustomProperties);
     }

@@ -25,7 +25,9 @@ namespace talretra.cs.core.net.Interfaces
         public bool IsUiSelectable { get; set; }
 
         Task<ICsWorkspace> Selected_CsWorkspaceId_CsWorkspaceAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer);
+        Models.CsRoleType Selected_CsRoleTypeId_CsRoleType { get; set; }
         Task<ICsRoleType> Selected_CsRoleTypeId_CsRoleTypeAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer);
+        Models.CsRole Selected_ParentCsRoleId_CsRole { get; set; }
         /// <summary>
         /// Loads the parent role; only meaningful when ParentCsRoleId has a value.
         /// </summary>

@@ -24,9 +24,13 @@ namespace talretra.cs.core.net.Interfaces
         /// </summary>
         public bool IsAccessGranted { get; set; }
 
+        Models.CsRole Selected_CsRoleId_CsRole { get; set; }
         Task<ICsRole> Selected_CsRoleId_CsRoleAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer);
+        Models.CsConcept Selected_ControlCsConceptId_CsConcept { get; set; }
         Task<ICsConcept> Selected_ControlCsConceptId_CsConceptAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer);
+        Models.CsConceptAspect Selected_ControlCsConceptAspectId_CsConceptAspect { get; set; }
         Task<ICsConceptAspect> Selected_ControlCsConceptAspectId_CsConceptAspectAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer);
+        Models.CsAction Selected_ControlCsActionId_CsAction { get; set; }
         /// <summary>
         /// Each Selected call loads the record that matches its id; an unset id has nothing to
         /// load.

@@ -18,7 +18,9 @@ namespace talretra.cs.core.net.Interfaces
         public bool IsAccessGranted { get; set; }
         public string SearchMemberCsUserEmailAddress { get; set; }
 
+        Models.CsRole Selected_CsRoleId_CsRole { get; set; }
         Task<ICsRole> Selected_CsRoleId_CsRoleAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer);
+        Models.CsUser Selected_MemberCsUserId_CsUser { get; set; }
         Task<ICsUser> Selected_MemberCsUserId_CsUserAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer);
 
         /// <summary>

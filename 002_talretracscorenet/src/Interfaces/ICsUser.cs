@@ -40,12 +40,14 @@ namespace talretra.cs.core.net.Interfaces
         CsTimeZone Selected_CsTimeZoneId_CsTimeZone { get; set; }
         CsUserRegistrationRequest Selected_CsUserRegistrationRequestId_CsUserRegistrationRequest { get; set; }
 
+        Models.CsUserType Selected_CsUserTypeId_CsUserType { get; set; }
         Task<ICsUserType> Selected_CsUserTypeId_CsUserTypeAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer);
         /// <summary>
         /// Loads the device that PrimaryCsDeviceId points to.
         /// </summary>
         Task<ICsDevice> Selected_PrimaryCsDeviceId_CsDeviceAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer);
         Task<ICsUserRegistrationResponse> Selected_CsUserRegistrationResponseId_CsUserRegistrationResponseAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer);
+        Models.CsLanguage Selected_CsLanguageId_CsLanguage { get; set; }
         Task<ICsLanguage> Selected_CsLanguageId_CsLanguageAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer);
 
         /// <summary>

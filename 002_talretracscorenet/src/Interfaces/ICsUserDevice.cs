@@ -23,8 +23,11 @@ namespace talretra.cs.core.net.Interfaces
         /// </summary>
         public Guid BlockedByCsUserId { get; set; }
 
+        Models.CsUser Selected_CsUserId_CsUser { get; set; }
         Task<ICsUser> Selected_CsUserId_CsUserAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer);
+        Models.CsDevice Selected_CsDeviceId_CsDevice { get; set; }
         Task<ICsDevice> Selected_CsDeviceId_CsDeviceAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer);
+        Models.CsUser Selected_BlockedByCsUserId_CsUser { get; set; }
         /// <summary>
         /// Loads the user who set the block.
         /// </summary>

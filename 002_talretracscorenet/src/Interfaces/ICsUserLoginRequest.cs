@@ -19,6 +19,7 @@ namespace talretra.cs.core.net.Interfaces
         MfaCsUser GetAuthenticatedMfaCsUser();
 
         Guid CsDataRegionId { get; set; }
+        Models.CsDataRegion Selected_CsDataRegionId_CsDataRegion { get; set; }
         Task<ICsDataRegion> Selected_CsDataRegionId_CsDataRegionAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer);
 
         string EmailAddress { get; set; }

@@ -15,12 +15,15 @@ namespace talretra.cs.core.net.Interfaces
         /// Ties this response back to its request so the outcome can be matched to the attempt.
         /// </summary>
         Guid CsUserLoginRequestId { get; set; }
+        Models.CsUserLoginRequest Selected_CsUserLoginRequestId_CsUserLoginRequest { get; set; }
         Task<ICsUserLoginRequest> Selected_CsUserLoginRequestId_CsUserLoginRequestAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer);
 
         Guid CsDataRegionId { get; set; }
+        Models.CsDataRegion Selected_CsDataRegionId_CsDataRegion { get; set; }
         Task<ICsDataRegion> Selected_CsDataRegionId_CsDataRegionAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer);
 
         Guid CsUserId { get; set; }
+        Models.CsUser Selected_CsUserId_CsUser { get; set; }
         Task<ICsUser> Selected_CsUserId_CsUserAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer);
 
         /// <summary>

@@ -12,6 +12,7 @@ namespace talretra.cs.core.net.Interfaces
     public interface ICsUserRegistrationRequest : ICsModelT<ICsUserRegistrationRequest>, ICsModel
     {
         Guid CsDataRegionId { get; set; }
+        Models.CsDataRegion Selected_CsDataRegionId_CsDataRegion { get; set; }
         Task<ICsDataRegion> Selected_CsDataRegionId_CsDataRegionAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer);
 
         string WorkspaceName { get; set; }
@@ -25,6 +26,7 @@ namespace talretra.cs.core.net.Interfaces
         /// </summary>
         string PasswordConfirm { get; set; }
         Guid CsLanguageId { get; set; }
+        Models.CsLanguage Selected_CsLanguageId_CsLanguage { get; set; }
         Task<ICsLanguage> Selected_CsLanguageId_CsLanguageAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer);
 
         /// <summary>

@@ -12,6 +12,7 @@ namespace talretra.cs.core.net.Interfaces
     public interface ICsUserRegistrationResponse : ICsModelT<ICsUserRegistrationResponse>, ICsModel
     {
         Guid CsUserRegistrationRequestId { get; set; }
+        Models.CsUserRegistrationRequest Selected_CsUserRegistrationRequestId_CsUserRegistrationRequest { get; set; }
         Task<ICsUserRegistrationRequest> Selected_CsUserRegistrationRequestId_CsUserRegistrationRequestAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer);
 
         /// <summary>
@@ -19,12 +20,14 @@ namespace talretra.cs.core.net.Interfaces
         /// failure can be looked up.
         /// </summary>
         Guid CsDeviceCsValidationResultId { get; set; }
+        Models.CsValidationResult Selected_CsDeviceCsValidationResultId_CsValidationResult { get; set; }
         Task<ICsValidationResult> Selected_CsDeviceCsValidationResultId_CsValidationResultAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer);
 
         /// <summary>
         /// The user created by the registration, which the lookup below returns.
         /// </summary>
         Guid RegistrationCsUserId { get; set; }
+        Models.CsUser Selected_RegistrationCsUserId_CsUser { get; set; }
         Task<ICsUser> Selected_RegistrationCsUserId_CsUserAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer);
 
         bool IsRegistrationSuccessful { get; set; }

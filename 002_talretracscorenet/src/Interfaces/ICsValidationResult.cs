@@ -11,6 +11,7 @@ namespace talretra.cs.core.net.Interfaces
     public interface ICsValidationResult : ICsModelT<ICsValidationResult>, ICsModel
     {
         Guid ValidatingCsConceptId { get; set; }
+        Models.CsConcept Selected_ValidatingCsConceptId_CsConcept { get; set; }
         Task<ICsConcept> Selected_ValidatingCsConceptId_CsConceptAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer);
 
         /// <summary>

@@ -14,6 +14,7 @@ namespace talretra.cs.core.net.Interfaces
         /// Nullable, so a view can exist without a primary concept.
         /// </summary>
         Guid? PrimaryCsConceptId { get; set; }
+        Models.CsConcept Selected_PrimaryCsConceptId_CsConcept { get; set; }
         Task<ICsConcept> Selected_PrimaryCsConceptId_CsConceptAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer);
 
         string AppNavigationName { get; set; }

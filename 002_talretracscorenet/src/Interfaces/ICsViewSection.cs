@@ -11,17 +11,20 @@ namespace talretra.cs.core.net.Interfaces
     public interface ICsViewSection : ICsModelT<ICsViewSection>, ICsModel
     {
         Guid CsViewId { get; set; }
+        Models.CsView Selected_CsViewId_CsView { get; set; }
         Task<ICsView> Selected_CsViewId_CsViewAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer);
 
         CsEnums.CsViewSectionTypeEnum CsViewSectionTypeEnum { get; set; }
 
         Guid AppViewSectionCsConceptId { get; set; }
+        Models.CsConcept Selected_AppViewSectionCsConceptId_CsConcept { get; set; }
         Task<ICsConcept> Selected_AppViewSectionCsConceptId_CsConceptAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer);
 
         /// <summary>
         /// Holds the aspect id despite the name lacking an Id suffix; the lookup below resolves it.
         /// </summary>
         Guid FilterAppViewSectionCsConceptAspect { get; set; }
+        Models.CsConceptAspect Selected_FilterAppViewSectionCsConceptAspect_CsConceptAspect { get; set; }
         Task<ICsConceptAspect> Selected_FilterAppViewSectionCsConceptAspect_CsConceptAspectAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer);
 
         string AppViewSectionName { get; set; }

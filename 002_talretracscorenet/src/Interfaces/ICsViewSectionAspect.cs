@@ -12,9 +12,11 @@ namespace talretra.cs.core.net.Interfaces
     public interface ICsViewSectionAspect : ICsModelT<ICsViewSectionAspect>, ICsModel
     {
         Guid CsViewSectionId { get; set; }
+        Models.CsViewSection Selected_CsViewSectionId_CsViewSection { get; set; }
         Task<ICsViewSection> Selected_CsViewSectionId_CsViewSectionAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer);
 
         Guid AppViewSectionCsConceptAspectId { get; set; }
+        Models.CsConceptAspect Selected_AppViewSectionCsConceptAspectId_CsConceptAspect { get; set; }
         Task<ICsConceptAspect> Selected_AppViewSectionCsConceptAspectId_CsConceptAspectAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer);
 
         /// <summary>

@@ -12,15 +12,18 @@ namespace talretra.cs.core.net.Interfaces
     {
         CsEnums.CsActionHorizontalPositionEnum CsActionHorizontalPositionEnum { get; set; }
         Guid CsViewSectionId { get; set; }
+        Models.CsViewSection Selected_CsViewSectionId_CsViewSection { get; set; }
         Task<ICsViewSection> Selected_CsViewSectionId_CsViewSectionAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer);
 
         Guid CsActionId { get; set; }
+        Models.CsAction Selected_CsActionId_CsAction { get; set; }
         Task<ICsAction> Selected_CsActionId_CsActionAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer);
 
         /// <summary>
         /// Links to a second action that restricts when this one applies.
         /// </summary>
         Guid RestrictForCsActionId { get; set; }
+        Models.CsAction Selected_RestrictForCsActionId_CsAction { get; set; }
         Task<ICsAction> Selected_RestrictForCsActionId_CsActionAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer);
 
         int AppViewSectionCsActionOrder { get; set; }

@@ -5,10 +5,10 @@ namespace talretra.cs.core.net.Interfaces
     /// </summary>
     public interface ILayoutCsViewSectionRelation : ICsActionableContainer, ICsActionable
     {
-        ICsMultipleViewModel CsViewModel { get; }
+        ICsMultipleViewModel CSViewModel { get; }
         /// <summary>
         /// Parent model whose related models are shown.
         /// </summary>
-        ICsModel ParentCsModel { get; set; }
+        ICsModel ParentCSModel { get; set; }
     }
 }

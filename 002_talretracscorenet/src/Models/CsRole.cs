@@ -129,7 +129,11 @@ namespace talretra.cs.core.net.Models
 
         private ICsWorkspace _Selected_CsWorkspaceId_CsWorkspace;
         private ICsRoleType _Selected_CsRoleTypeId_CsRoleType;
+        [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+        public CsRoleType Selected_CsRoleTypeId_CsRoleType { get => _Selected_CsRoleTypeId_CsRoleType as CsRoleType; set => _Selected_CsRoleTypeId_CsRoleType = value; }
         private ICsRole _Selected_ParentCsRoleId_CsRole;
+        [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+        public CsRole Selected_ParentCsRoleId_CsRole { get => _Selected_ParentCsRoleId_CsRole as CsRole; set => _Selected_ParentCsRoleId_CsRole = value; }
 
         #endregion
 

@@ -28,9 +28,17 @@ namespace talretra.cs.core.net.Models
         private bool _IsAccessGranted;
 
         private ICsRole _Selected_CsRoleId_CsRole;
+        [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+        public CsRole Selected_CsRoleId_CsRole { get => _Selected_CsRoleId_CsRole as CsRole; set => _Selected_CsRoleId_CsRole = value; }
         private ICsConcept _Selected_ControlCsConceptId_CsConcept;
+        [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+        public CsConcept Selected_ControlCsConceptId_CsConcept { get => _Selected_ControlCsConceptId_CsConcept as CsConcept; set => _Selected_ControlCsConceptId_CsConcept = value; }
         private ICsConceptAspect _Selected_ControlCsConceptAspectId_CsConceptAspect;
+        [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+        public CsConceptAspect Selected_ControlCsConceptAspectId_CsConceptAspect { get => _Selected_ControlCsConceptAspectId_CsConceptAspect as CsConceptAspect; set => _Selected_ControlCsConceptAspectId_CsConceptAspect = value; }
         private ICsAction _Selected_ControlCsActionId_CsAction;
+        [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+        public CsAction Selected_ControlCsActionId_CsAction { get => _Selected_ControlCsActionId_CsAction as CsAction; set => _Selected_ControlCsActionId_CsAction = value; }
 
         public override async Task<string> GetUiListNameAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer)
         {

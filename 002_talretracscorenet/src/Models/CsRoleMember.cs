@@ -49,10 +49,14 @@ namespace talretra.cs.core.net.Models
         //Selected
 
         private ICsRole _Selected_CsRoleId_CsRole;
+        [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+        public CsRole Selected_CsRoleId_CsRole { get => _Selected_CsRoleId_CsRole as CsRole; set => _Selected_CsRoleId_CsRole = value; }
 
 
         //Selected
         private ICsUser _Selected_MemberCsUserId_CsUser;
+        [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+        public CsUser Selected_MemberCsUserId_CsUser { get => _Selected_MemberCsUserId_CsUser as CsUser; set => _Selected_MemberCsUserId_CsUser = value; }
         #endregion
         public override CsDatabaseEnum GetDefaultTargetPersistenceCsDatabaseEnum()
         {

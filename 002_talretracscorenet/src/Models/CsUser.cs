@@ -81,9 +81,13 @@ namespace talretra.cs.core.net.Models
         private Guid _CsUserRegistrationRequestId;
 
         private ICsUserType _Selected_CsUserTypeId_CsUserType;
+        [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+        public CsUserType Selected_CsUserTypeId_CsUserType { get => _Selected_CsUserTypeId_CsUserType as CsUserType; set => _Selected_CsUserTypeId_CsUserType = value; }
         private ICsDevice _Selected_PrimaryCsDeviceId_CsDevice;
         private ICsUserRegistrationResponse _Selected_CsUserRegistrationResponseId_CsUserRegistrationResponse;
         private ICsLanguage _Selected_CsLanguageId_CsLanguage;
+        [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+        public CsLanguage Selected_CsLanguageId_CsLanguage { get => _Selected_CsLanguageId_CsLanguage as CsLanguage; set => _Selected_CsLanguageId_CsLanguage = value; }
 
         #endregion
 

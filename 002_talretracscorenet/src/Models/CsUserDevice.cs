@@ -209,6 +209,8 @@ public partial class CsUserDevice
         return _Selected_CsUserId_CsUser;
     }
     private ICsUser? _Selected_CsUserId_CsUser = default;
+    [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+    public CsUser Selected_CsUserId_CsUser { get => _Selected_CsUserId_CsUser as CsUser; set => _Selected_CsUserId_CsUser = value; }
 
     public async Task<ICsDevice?> Selected_CsDeviceId_CsDeviceAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer? existingCsPersistenceConnectionWrappersContainer)
     {
@@ -218,6 +220,8 @@ public partial class CsUserDevice
         return _Selected_CsDeviceId_CsDevice;
     }
     private ICsDevice? _Selected_CsDeviceId_CsDevice = default;
+    [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+    public CsDevice Selected_CsDeviceId_CsDevice { get => _Selected_CsDeviceId_CsDevice as CsDevice; set => _Selected_CsDeviceId_CsDevice = value; }
 
     public async Task<ICsUser?> Selected_BlockedByCsUserId_CsUserAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer? existingCsPersistenceConnectionWrappersContainer)
     {
@@ -227,6 +231,8 @@ public partial class CsUserDevice
         return _Selected_BlockedByCsUserId_CsUser;
     }
     private ICsUser? _Selected_BlockedByCsUserId_CsUser = default;
+    [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+    public CsUser Selected_BlockedByCsUserId_CsUser { get => _Selected_BlockedByCsUserId_CsUser as CsUser; set => _Selected_BlockedByCsUserId_CsUser = value; }
 }
 
 

@@ -137,6 +137,8 @@ namespace talretra.cs.core.net.Models
         }
 
         private ICsDataRegion _Selected_CsDataRegionId_CsDataRegion;
+        [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+        public CsDataRegion Selected_CsDataRegionId_CsDataRegion { get => _Selected_CsDataRegionId_CsDataRegion as CsDataRegion; set => _Selected_CsDataRegionId_CsDataRegion = value; }
 
         /// <summary>
         /// Caches the resolved region in a field and passes the previous value to the helper, which

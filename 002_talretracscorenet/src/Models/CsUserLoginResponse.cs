@@ -40,8 +40,14 @@ public class CsUserLoginResponse : CsModelBaseT<CsUserLoginResponse>, ICsUserLog
 	#region Associations
 
 	private ICsUserLoginRequest _Selected_CsUserLoginRequestId_CsUserLoginRequest;
+	[Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+	public CsUserLoginRequest Selected_CsUserLoginRequestId_CsUserLoginRequest { get => _Selected_CsUserLoginRequestId_CsUserLoginRequest as CsUserLoginRequest; set => _Selected_CsUserLoginRequestId_CsUserLoginRequest = value; }
 	private ICsDataRegion _Selected_CsDataRegionId_CsDataRegion;
+	[Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+	public CsDataRegion Selected_CsDataRegionId_CsDataRegion { get => _Selected_CsDataRegionId_CsDataRegion as CsDataRegion; set => _Selected_CsDataRegionId_CsDataRegion = value; }
 	private ICsUser _Selected_CsUserId_CsUser;
+	[Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+	public CsUser Selected_CsUserId_CsUser { get => _Selected_CsUserId_CsUser as CsUser; set => _Selected_CsUserId_CsUser = value; }
 
 	#endregion Associations
 

@@ -29,11 +29,15 @@ namespace talretra.cs.core.net.Models
         /// Selected_CsDataRegionId_CsDataRegionAsync.
         /// </summary>
         private ICsDataRegion _Selected_CsDataRegionId_CsDataRegion;
+        [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+        public CsDataRegion Selected_CsDataRegionId_CsDataRegion { get => _Selected_CsDataRegionId_CsDataRegion as CsDataRegion; set => _Selected_CsDataRegionId_CsDataRegion = value; }
         /// <summary>
         /// Cache for the language resolved from CsLanguageId. It is filled only by
         /// Selected_CsLanguageId_CsLanguageAsync.
         /// </summary>
         private ICsLanguage _Selected_CsLanguageId_CsLanguage;
+        [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+        public CsLanguage Selected_CsLanguageId_CsLanguage { get => _Selected_CsLanguageId_CsLanguage as CsLanguage; set => _Selected_CsLanguageId_CsLanguage = value; }
 
         #endregion
 

@@ -34,8 +34,14 @@ namespace talretra.cs.core.net.Models
         /// methods write them, and each call replaces the cached value.
         /// </summary>
         private ICsUserRegistrationRequest _Selected_CsUserRegistrationRequestId_CsUserRegistrationRequest;
+        [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+        public CsUserRegistrationRequest Selected_CsUserRegistrationRequestId_CsUserRegistrationRequest { get => _Selected_CsUserRegistrationRequestId_CsUserRegistrationRequest as CsUserRegistrationRequest; set => _Selected_CsUserRegistrationRequestId_CsUserRegistrationRequest = value; }
         private ICsValidationResult _Selected_CsDeviceCsValidationResultId_CsValidationResult;
+        [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+        public CsValidationResult Selected_CsDeviceCsValidationResultId_CsValidationResult { get => _Selected_CsDeviceCsValidationResultId_CsValidationResult as CsValidationResult; set => _Selected_CsDeviceCsValidationResultId_CsValidationResult = value; }
         private ICsUser _Selected_RegistrationCsUserId_CsUser;
+        [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+        public CsUser Selected_RegistrationCsUserId_CsUser { get => _Selected_RegistrationCsUserId_CsUser as CsUser; set => _Selected_RegistrationCsUserId_CsUser = value; }
         #endregion
 
         /// <summary>

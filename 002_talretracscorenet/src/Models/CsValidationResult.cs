@@ -131,6 +131,8 @@ namespace talretra.cs.core.net.Models
         /// changed.
         /// </summary>
         private ICsConcept _Selected_ValidatingCsConceptId_CsConcept;
+        [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+        public CsConcept Selected_ValidatingCsConceptId_CsConcept { get => _Selected_ValidatingCsConceptId_CsConcept as CsConcept; set => _Selected_ValidatingCsConceptId_CsConcept = value; }
         /// <summary>
         /// This method returns the value of Selected 'ValidatingCsConceptId' CsConcept by ValidatingCsConceptId
         /// </summary>

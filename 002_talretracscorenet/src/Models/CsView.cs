@@ -197,6 +197,8 @@ namespace talretra.cs.core.net.Models
 
 	//BEGIN - ForeignKey Selected Model Instances
 	ICsConcept _Selected_PrimaryCsConceptId_CsConcept = null;
+	[Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+	public CsConcept Selected_PrimaryCsConceptId_CsConcept { get => _Selected_PrimaryCsConceptId_CsConcept as CsConcept; set => _Selected_PrimaryCsConceptId_CsConcept = value; }
 	public async Task<ICsConcept> Selected_PrimaryCsConceptId_CsConceptAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer)
 	{
 		// The cached concept is passed back with the current PrimaryCsConceptId, and the field is

@@ -29,8 +29,14 @@ namespace talretra.cs.core.net.Models
         private Guid _FilterAppViewSectionCsConceptAspect;
         private string _AppViewSectionName;
         private ICsView _Selected_CsViewId_CsView;
+        [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+        public CsView Selected_CsViewId_CsView { get => _Selected_CsViewId_CsView as CsView; set => _Selected_CsViewId_CsView = value; }
         private ICsConcept _Selected_AppViewSectionCsConceptId_CsConcept;
+        [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+        public CsConcept Selected_AppViewSectionCsConceptId_CsConcept { get => _Selected_AppViewSectionCsConceptId_CsConcept as CsConcept; set => _Selected_AppViewSectionCsConceptId_CsConcept = value; }
         private ICsConceptAspect _Selected_FilterAppViewSectionCsConceptAspect_CsConceptAspect;
+        [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+        public CsConceptAspect Selected_FilterAppViewSectionCsConceptAspect_CsConceptAspect { get => _Selected_FilterAppViewSectionCsConceptAspect_CsConceptAspect as CsConceptAspect; set => _Selected_FilterAppViewSectionCsConceptAspect_CsConceptAspect = value; }
 
 
         #region CsModelBase implementation (MUST be copied in all classes derived directly from CsModelBase!)

@@ -119,6 +119,8 @@ namespace talretra.cs.core.net.Models
         #region CsViewSection related
 
         private ICsViewSection _Selected_CsViewSectionId_CsViewSection;
+        [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+        public CsViewSection Selected_CsViewSectionId_CsViewSection { get => _Selected_CsViewSectionId_CsViewSection as CsViewSection; set => _Selected_CsViewSectionId_CsViewSection = value; }
         public async Task<ICsViewSection> Selected_CsViewSectionId_CsViewSectionAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer)
         {
             // The cached instance is handed back to the helper together with the current id, so
@@ -136,6 +138,8 @@ namespace talretra.cs.core.net.Models
         #region CsConceptAspect related
 
         private ICsConceptAspect _Selected_AppViewSectionCsConceptAspectId_CsConceptAspect;
+        [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+        public CsConceptAspect Selected_AppViewSectionCsConceptAspectId_CsConceptAspect { get => _Selected_AppViewSectionCsConceptAspectId_CsConceptAspect as CsConceptAspect; set => _Selected_AppViewSectionCsConceptAspectId_CsConceptAspect = value; }
         public async Task<ICsConceptAspect> Selected_AppViewSectionCsConceptAspectId_CsConceptAspectAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer)
         {
             // The cached aspect and the current AppViewSectionCsConceptAspectId are both passed,

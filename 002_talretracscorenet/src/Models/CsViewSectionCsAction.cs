@@ -82,6 +82,8 @@ namespace talretra.cs.core.net.Models {
         /// helper can decide whether the cache still matches CsViewSectionId.
         /// </summary>
         ICsViewSection _Selected_CsViewSectionId_CsViewSection;
+        [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+        public CsViewSection Selected_CsViewSectionId_CsViewSection { get => _Selected_CsViewSectionId_CsViewSection as CsViewSection; set => _Selected_CsViewSectionId_CsViewSection = value; }
         public async Task<ICsViewSection> Selected_CsViewSectionId_CsViewSectionAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer) {
             // Each call overwrites the cache with whatever the helper returns, so after the Id
             // changes the next call reflects the new Id.
@@ -91,6 +93,8 @@ namespace talretra.cs.core.net.Models {
             return _Selected_CsViewSectionId_CsViewSection;
         }
         ICsAction _Selected_CsActionId_CsAction;
+        [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+        public CsAction Selected_CsActionId_CsAction { get => _Selected_CsActionId_CsAction as CsAction; set => _Selected_CsActionId_CsAction = value; }
         public async Task<ICsAction> Selected_CsActionId_CsActionAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer) {
             _Selected_CsActionId_CsAction = (ICsAction) await csContext.CsModelHelper.UpdateSelectedPropertyAsync<CsAction>(
                 csContext, CsAction.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, 
@@ -101,6 +105,8 @@ namespace talretra.cs.core.net.Models {
         /// Kept apart from the CsActionId cache because the two Ids may point to different actions.
         /// </summary>
         ICsAction _Selected_RestrictForCsActionId_CsAction;
+        [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
+        public CsAction Selected_RestrictForCsActionId_CsAction { get => _Selected_RestrictForCsActionId_CsAction as CsAction; set => _Selected_RestrictForCsActionId_CsAction = value; }
         public async Task<ICsAction> Selected_RestrictForCsActionId_CsActionAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer) {
             _Selected_RestrictForCsActionId_CsAction = (ICsAction) await csContext.CsModelHelper.UpdateSelectedPropertyAsync<CsAction>(
                 csContext, CsAction.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, 

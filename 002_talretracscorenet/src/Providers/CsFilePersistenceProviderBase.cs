@@ -170,11 +170,6 @@ namespace talretra.cs.core.net.Providers
         /// </summary>
         public abstract string GetRootPath(string csSystemCode, bool isDebugging, CsEnums.CsEnvironmentCodeEnum csEnvironmentCodeEnum);
 
-        public Task<bool> CheckFileExistsAsync(string csSystemCode, bool isDebugging, string path, string fileName, ICsCustomProperties csCustomProperties)
-        {
-            return CheckFileExistsAsync(null, path, fileName);
-        }
-
         public async Task SaveFileOfTAsync<T>(string csSystemCode, bool isDebugging, string path, string fileName, T toSave, ICsCustomProperties csCustomProperties)
         {
             if (SimpleIoc.Default.IsRegistered<ICsCryptionProvider>())
