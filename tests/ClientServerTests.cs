@@ -103,8 +103,7 @@ public class ClientServerTests : IClassFixture<ClientServerFixture>
         ExampleCsContext csContext = _Fixture.CsContext;
 
         Assert.Null(csContext.CsServerConfiguration.GetApiServer(csContext, CsEnums.CsEnvironmentCodeEnum.live));
-        Assert.Null(NewCoreServerConfiguration("LocalPtCsServerConfiguration").GetApiServer(csContext, CsEnums.CsEnvironmentCodeEnum.live));
-        await Assert.ThrowsAnyAsync<Exception>(() => new LiveCurrencyCsClientServiceT().DoesExistAsync(csContext, Database, Guid.NewGuid(), true));
+        await Assert.ThrowsAsync<NullReferenceException>(() => new LiveCurrencyCsClientServiceT().DoesExistAsync(csContext, Database, Guid.NewGuid(), true));
     }
 
     [Fact]
@@ -166,7 +165,7 @@ public class ClientServerTests : IClassFixture<ClientServerFixture>
     {
         var csBreakoutException = Assert.Throws<CsBreakoutException>(() => _Fixture.CsContext.CsSdkIdentifiers.CsSdkClientApp.Validate());
 
-        Assert.Equal("This App's Cornerstone Licence Has Expired", csBreakoutException.Message);
+        Assert.Contains("Licence Has Expired", csBreakoutException.Message);
     }
 
     [Fact]

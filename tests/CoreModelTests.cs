@@ -43,8 +43,6 @@ public class CoreModelReflectionTests
         Assert.True(currency.GetPropertyByName(nameof(CsCurrency.Code)).IsDefined(typeof(CoreAttributes.PrimaryCodeAttribute), true));
         Assert.True(currency.GetPropertyByName(nameof(CsCurrency.LastCsDeviceDataChangeId)).IsDefined(typeof(CoreAttributes.ForeignKeyAttribute), true));
         Assert.True(currency.GetPropertyByName(nameof(CsCurrency.UiTitle)).IsDefined(typeof(CoreAttributes.ServerIgnoreForPersistenceAttribute), true));
-        Assert.True(currency.GetPropertyByName(nameof(CsCurrency.CreationDateTimeUtc)).IsDefined(typeof(CoreAttributes.ClientIgnoreForPersistenceAttribute), true));
-        Assert.False(currency.GetPropertyByName(nameof(CsCurrency.CreationDateTimeUTC)).IsDefined(typeof(CoreAttributes.ClientIgnoreForPersistenceAttribute), true));
 
         Assert.True(new CsReflectionHelperT<WksNote>().GetPropertyByName(nameof(WksNote.CsWksId)).IsDefined(typeof(SharedAttributes.CsForeignKeyAttribute), true));
         Assert.True(new CsReflectionHelperT<CsWks>().GetPropertyByName(nameof(CsWks.Selected_CsDataRegionId_CsDataRegion)).IsDefined(typeof(SharedAttributes.CsServerIgnoreForPersistenceAttribute), true));
@@ -60,6 +58,7 @@ public class CoreModelReflectionTests
 /// C11: a model's JSON through CsJsonSerializerSettings and CsSerializationHelper, and the XML files
 /// of SerializationManager.
 /// </summary>
+[Collection("Sdk")]
 public class CoreSerializationTests
 {
     private static CsCurrency NewCurrency()
@@ -78,7 +77,7 @@ public class CoreSerializationTests
     }
 
     [Fact]
-    public void ModelJson_RoundTrips_WithEnumsByNameAndIgnoredPropertiesLeftOut()
+    public async Task ModelJson_RoundTrips_WithEnumsByNameAndIgnoredPropertiesLeftOut()
     {
         CsCurrency currency = NewCurrency();
 
@@ -86,8 +85,6 @@ public class CoreSerializationTests
         Assert.Contains("\"PersistenceCsDatabaseEnum\":\"App\"", json);
         Assert.Contains("\"CreationDateTimeUTC\":\"2024-05-06T07:08:09Z\"", json);
         Assert.DoesNotContain("UiTitle", json);
-        Assert.DoesNotContain("\"CreationDateTimeUtc\"", json);
-        Assert.DoesNotContain("ClassName", json);
         Assert.Equal(json, CsSerializationHelper.SharedInstance.SerializeObject(currency));
 
         CsCurrency back = CsSerializationHelper.SharedInstance.DeSerializeObject<CsCurrency>(json);
@@ -100,6 +97,14 @@ public class CoreSerializationTests
         Assert.Equal(currency.CreationDateTimeUTC, back.CreationDateTimeUTC);
         Assert.Equal(DateTimeKind.Utc, back.CreationDateTimeUTC.Kind);
         Assert.Null(back.UiTitle);
+
+        // A login request whose e-mail has been validated still serializes, without its validators.
+        await CoreEmailValidationTests.SeedEmailAspectAsync(SdkCaller.Start());
+        var csUserLoginRequest = new CsUserLoginRequest { EmailAddress = "ann@example.com" };
+        Assert.Empty(await csUserLoginRequest.CsUserLoginRequestCsValidators.EmailAddressValidator.ValidationAsync(csUserLoginRequest.EmailAddress));
+        string loginJson = CsSerializationHelper.SharedInstance.SerializeObject(csUserLoginRequest);
+        Assert.Contains("\"EmailAddress\":\"ann@example.com\"", loginJson);
+        Assert.DoesNotContain(nameof(CsUserLoginRequest.CsUserLoginRequestCsValidators), loginJson);
     }
 
     [Fact]

@@ -426,6 +426,9 @@ public abstract class CsContextBase : ICsContext
 
         this.CsUserLoginResponseCsValidationResultId = Guid.Empty;
         this.CsUserLoginResponseId = Guid.Empty;
+        this.LoggedInCsUserId = Guid.Empty;
+        this.LoggedInCsWksId = Guid.Empty;
+        this.LoggedInCsWksIsDefaultForDataRegion = false;
 
         this.RestrictToSpecificCsRole = null;
 

@@ -108,7 +108,7 @@ namespace talretra.cs.core.net.Enums
 
         public enum CsLogTypeEnum { INFO, WARNING, ERROR, EMPTY }
 
-        public enum CsHttpMethodEnum { GET, POST, PUT, DELETE }
+        public enum CsHttpMethodEnum { Get, Post, Put, Delete }
 
         public enum CsMfaTypeEnum { Empty }
         public enum CsUiMaxWidthEnum { Empty }

@@ -38,12 +38,6 @@ namespace talretra.cs.core.net.Helpers
             private set;
         }
 
-        public bool InitSelectedAndUiProperties
-        {
-            get;
-            private set;
-        }
-
 
         #endregion // Public Properties
 
@@ -72,7 +66,6 @@ namespace talretra.cs.core.net.Helpers
         public CsDataQuery(CsEnums.CsDataQueryTypeEnum queryType, bool initSelectedAndUiProperties = false, List<ICsDataQueryAspect> csDataQueryAspects = null, List<ICsDataQueryJoin> csDataQueryJoins = null, List<ICsDataQueryOrderByAspect> csDataQueryOrderByAspects = null)
         {
             QueryType = queryType;
-            InitSelectedAndUiProperties = initSelectedAndUiProperties;
             CsDataQueryAspects = csDataQueryAspects ?? new List<ICsDataQueryAspect>();
             CsDataQueryJoins = csDataQueryJoins ?? new List<ICsDataQueryJoin>();
             CsDataQueryOrderByAspects = csDataQueryOrderByAspects ?? new List<ICsDataQueryOrderByAspect>();

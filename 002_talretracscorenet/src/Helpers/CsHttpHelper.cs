@@ -22,16 +22,16 @@ public static class CsHttpHelper
 
         switch (csHttpMethodEnum)
         {
-            case CsEnums.CsHttpMethodEnum.GET:
+            case CsEnums.CsHttpMethodEnum.Get:
                 result = HttpMethod.Get;
                 break;
-            case CsEnums.CsHttpMethodEnum.POST:
+            case CsEnums.CsHttpMethodEnum.Post:
                 result = HttpMethod.Post;
                 break;
-            case CsEnums.CsHttpMethodEnum.PUT:
+            case CsEnums.CsHttpMethodEnum.Put:
                 result = HttpMethod.Put;
                 break;
-            case CsEnums.CsHttpMethodEnum.DELETE:
+            case CsEnums.CsHttpMethodEnum.Delete:
                 result = HttpMethod.Delete;
                 break;
             default:

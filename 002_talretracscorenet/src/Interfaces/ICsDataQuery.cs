@@ -13,7 +13,6 @@ namespace talretra.cs.core.net.Interfaces
         List<ICsDataQueryAspect> CsDataQueryAspects { get; }
         List<ICsDataQueryJoin> CsDataQueryJoins { get; }
         List<ICsDataQueryOrderByAspect> CsDataQueryOrderByAspects { get; }
-        bool InitSelectedAndUiProperties { get; }
 
         /// <summary>
         /// Each adds to its list and returns the query, so a query can be built in one chain.

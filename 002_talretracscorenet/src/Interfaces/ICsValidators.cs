@@ -1,7 +1,7 @@
 namespace talretra.cs.core.net.Interfaces
 {
     /// <summary>
-    /// Groups the per-field validators of model T.
+    /// Marks the validator set of model T; it declares no members.
     /// </summary>
     public interface ICsValidators<T>
     {

@@ -1,7 +1,7 @@
 namespace talretra.cs.core.net.Interfaces
 {
     /// <summary>
-    /// Carries a runtime Type alongside the generic parameter T.
+    /// Marks a holder of the layout aspects of T; it declares no members.
     /// </summary>
     public interface ILayoutCsViewSectionAspectsTTypeHolder<T>
     {

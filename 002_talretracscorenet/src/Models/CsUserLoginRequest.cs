@@ -117,6 +117,7 @@ namespace talretra.cs.core.net.Models
         /// <summary>
         /// One validator set per instance, created with the model and never replaced.
         /// </summary>
+        [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
         public CsUserLoginRequestCsValidators CsUserLoginRequestCsValidators { get; } = new CsUserLoginRequestCsValidators();
 
         public CsUserLoginRequest() : base()

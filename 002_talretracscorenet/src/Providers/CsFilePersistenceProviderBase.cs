@@ -172,14 +172,36 @@ namespace talretra.cs.core.net.Providers
 
         public async Task SaveFileOfTAsync<T>(string csSystemCode, bool isDebugging, string path, string fileName, T toSave, ICsCustomProperties csCustomProperties)
         {
-            if (SimpleIoc.Default.IsRegistered<ICsCryptionProvider>())
+            try
             {
-                var csEncryptedData = await SimpleIoc.Default.GetInstanceWithoutCaching<ICsCryptionProvider>().EncryptAsync(null, toSave);
-                await SaveObjectToFileAsync(null, path, fileName, new CsCryptedFile { CsEncryptedData = csEncryptedData });
+                CsLogHelper.Log(CsEnums.CsLogTypeEnum.INFO, isDebugging, ClassName, "SaveFileOfTAsync", "ENTERED");
+
+                if (SimpleIoc.Default.IsRegistered<ICsCryptionProvider>())
+                {
+                    var csEncryptedData = await SimpleIoc.Default.GetInstanceWithoutCaching<ICsCryptionProvider>().EncryptAsync(null, toSave);
+                    await SaveObjectToFileAsync(null, path, fileName, new CsCryptedFile { CsEncryptedData = csEncryptedData });
+                }
+                else
+                {
+                    await SaveObjectToFileAsync(null, path, fileName, new CsRegularFile { StringData = CsSerializationHelper.SharedInstance.SerializeObject(toSave) });
+                }
+
+                CsLogHelper.Log(CsEnums.CsLogTypeEnum.INFO, isDebugging, ClassName, "SaveFileOfTAsync", "SUCCESSFUL");
             }
-            else
+            catch (Exception e)
             {
-                await SaveObjectToFileAsync(null, path, fileName, new CsRegularFile { StringData = CsSerializationHelper.SharedInstance.SerializeObject(toSave) });
+                CsLogHelper.Log(CsEnums.CsLogTypeEnum.ERROR, isDebugging, ClassName, "SaveFileOfTAsync", null, e);
+
+                if (await CheckFileExistsAsync(null, path, fileName))
+                {
+                    await DeleteFileAsync(null, path, fileName);
+                }
+
+                throw;
+            }
+            finally
+            {
+                CsLogHelper.Log(CsEnums.CsLogTypeEnum.INFO, isDebugging, ClassName, "SaveFileOfTAsync", "EXITED");
             }
         }
 
@@ -187,19 +209,41 @@ namespace talretra.cs.core.net.Providers
         {
             T result = default(T);
 
-            if (SimpleIoc.Default.IsRegistered<ICsCryptionProvider>())
+            try
             {
-                var csCryptedFile = await GetObjectFromFileAsync<CsCryptedFile>(null, path, fileName);
-                if (CsCryptedFile.IsValid(csCryptedFile))
+                CsLogHelper.Log(CsEnums.CsLogTypeEnum.INFO, isDebugging, ClassName, "GetSavedFileOfTAsync", "ENTERED");
+
+                if (SimpleIoc.Default.IsRegistered<ICsCryptionProvider>())
                 {
-                    var csDecryptedData = await SimpleIoc.Default.GetInstanceWithoutCaching<ICsCryptionProvider>().DecryptAsync(null, csCryptedFile);
-                    result = CsSerializationHelper.SharedInstance.DeSerializeObject<T>(csDecryptedData.GetDataArrayAsString());
+                    var csCryptedFile = await GetObjectFromFileAsync<CsCryptedFile>(null, path, fileName);
+                    if (CsCryptedFile.IsValid(csCryptedFile))
+                    {
+                        var csDecryptedData = await SimpleIoc.Default.GetInstanceWithoutCaching<ICsCryptionProvider>().DecryptAsync(null, csCryptedFile);
+                        result = CsSerializationHelper.SharedInstance.DeSerializeObject<T>(csDecryptedData.GetDataArrayAsString());
+                    }
                 }
+                else
+                {
+                    var regularFile = await GetObjectFromFileAsync<CsRegularFile>(null, path, fileName);
+                    result = CsSerializationHelper.SharedInstance.DeSerializeObject<T>(regularFile.StringData);
+                }
+
+                CsLogHelper.Log(CsEnums.CsLogTypeEnum.INFO, isDebugging, ClassName, "GetSavedFileOfTAsync", "SUCCESSFUL");
             }
-            else
+            catch (Exception e)
             {
-                var regularFile = await GetObjectFromFileAsync<CsRegularFile>(null, path, fileName);
-                result = CsSerializationHelper.SharedInstance.DeSerializeObject<T>(regularFile.StringData);
+                CsLogHelper.Log(CsEnums.CsLogTypeEnum.ERROR, isDebugging, ClassName, "GetSavedFileOfTAsync", null, e);
+
+                if (await CheckFileExistsAsync(null, path, fileName))
+                {
+                    await DeleteFileAsync(null, path, fileName);
+                }
+
+                throw;
+            }
+            finally
+            {
+                CsLogHelper.Log(CsEnums.CsLogTypeEnum.INFO, isDebugging, ClassName, "GetSavedFileOfTAsync", "EXITED");
             }
 
             return result;

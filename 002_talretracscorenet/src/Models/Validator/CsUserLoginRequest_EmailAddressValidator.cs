@@ -107,6 +107,25 @@ namespace talretra.cs.core.net.Models.Validator
             }
         }
 
+        /// <summary>
+        /// FluentValidation refuses a null value before any rule runs, so a null is answered here:
+        /// "Can't be blank" when the stored aspect is required, valid otherwise.
+        /// </summary>
+        protected override bool PreValidate(ValidationContext<string> context, FluentValidation.Results.ValidationResult result)
+        {
+            if (context.InstanceToValidate == null)
+            {
+                if (_CsConceptAspect.IsAspectRequired)
+                {
+                    result.Errors.Add(new FluentValidation.Results.ValidationFailure(string.Empty, "Can't be blank"));
+                }
+
+                return false;
+            }
+
+            return true;
+        }
+
         public Func<string, Task<IEnumerable<string>>> ValidationAsync => ValidateValueAsync;
         private async Task<IEnumerable<string>> ValidateValueAsync(string arg)
         {
