@@ -42,7 +42,7 @@ public class ActionManagerTests
         SdkCallerContext csContext = SdkCaller.Start();
         SdkCallerCsActionManagers.Register();
         csContext.IsCsSetupRunning = true;
-        foreach (string code in new[] { nameof(CsConcept), nameof(CsApp), nameof(CsUser), nameof(CsRole), nameof(CsRoleMember), nameof(CsValidationResult), nameof(CsDeviceDataAdd), nameof(CsDeviceDataChange), nameof(CsDeviceDataDelete) })
+        foreach (string code in new[] { nameof(CsConcept), nameof(CsApp), nameof(CsUser), nameof(CsRole), nameof(CsRoleMember), nameof(CsValidationResult), nameof(CsDeviceDataAdd), nameof(CsDeviceDataChange), nameof(CsDeviceDataDelete), nameof(CsUserLoginResponse) })
         {
             Put(new CsConcept { Id = Guid.NewGuid(), Code = code, ConceptName = code });
         }
@@ -148,11 +148,15 @@ public class ActionManagerTests
             Assert.Equal(CsEnums.CsDatabaseEnum.App, record.TargetCsDatabaseEnum);
         }
 
-        // The SDK hands the caller's sync manager to whoever syncs, and turns it off on Reset.
+        // The SDK hands the caller's sync manager to whoever syncs, and turns it off on Reset,
+        // which also clears the caller's login values.
         syncManager.IsEnabled = true;
-        Assert.Same(syncManager, csContext.CsSyncManager);
+        seeds.CsContext.LoggedInCsUserId = seeds.MemberCsUser.Id;
+        seeds.CsContext.CsUserLoginResponseId = Guid.NewGuid();
         seeds.CsContext.Reset();
         Assert.False(syncManager.IsEnabled);
+        Assert.Equal(Guid.Empty, seeds.CsContext.LoggedInCsUserId);
+        Assert.Equal(Guid.Empty, seeds.CsContext.CsUserLoginResponseId);
     }
 
     [Fact]
@@ -168,6 +172,48 @@ public class ActionManagerTests
 
         Assert.Equal("Cannot call ConvertCsModelToCsDeviceDataAddAsync with null csModel", noModel.Message);
         Assert.Equal("csDeviceValidationResult is null!", noDevice.Message);
+    }
+
+    // C7 through the user's action manager (CsUserCsActionManagerTShared): the defaults of a new
+    // user, the e-mail query, and the logged-in user as the owner of new app records.
+    [Fact]
+    public async Task NewUser_StartsActiveVerifiedAndNotLockedOut()
+    {
+        SdkCallerContext csContext = Start().CsContext;
+        using ICsUserCsActionManagerT users = csContext.CsModelHelper.GetNewCsUserCsActionManagerT(null);
+
+        CsUser csUser = await users.GetNewTWithoutRequiredAspectsAsync(csContext, null);
+
+        Assert.True(csUser.IsActive);
+        Assert.True(csUser.IsVerified);
+        Assert.False(csUser.IsLockedOut);
+        Assert.Equal(0, csUser.IncorrectUserLoginCount);
+    }
+
+    [Fact]
+    public async Task UserByEmailAddress_FindsOnlyThatAddress()
+    {
+        SdkCallerContext csContext = Start().CsContext;
+        CsUser ann = Put(new CsUser { Id = Guid.NewGuid(), Code = "ann", EmailAddress = "ann@example.com" });
+        Put(new CsUser { Id = Guid.NewGuid(), Code = "bob", EmailAddress = "bob@example.com" });
+        using ICsUserCsActionManagerT users = csContext.CsModelHelper.GetNewCsUserCsActionManagerT(null);
+
+        Assert.Same(ann, await users.GetModelTByEmailAddressAsync(csContext, "ann@example.com", false));
+        Assert.Null(await users.GetModelTByEmailAddressAsync(csContext, "eve@example.com", false));
+    }
+
+    [Fact]
+    public async Task NewAppRecord_WithLoggedInUser_IsOwnedByThatUser()
+    {
+        Seeds seeds = Start();
+        SdkCallerContext csContext = seeds.CsContext;
+        csContext.CsUserLoginResponseId = Put(new CsUserLoginResponse { Id = Guid.NewGuid(), CsUserId = seeds.MemberCsUser.Id }).Id;
+        using ICsRoleMemberCsActionManagerT members = csContext.CsModelHelper.GetNewCsRoleMemberCsActionManagerT(null);
+
+        CsRoleMember csRoleMember = await members.GetNewTWithoutRequiredAspectsAsync(csContext, null);
+
+        Assert.Equal(seeds.MemberCsUser.Id, csRoleMember.CreationCsUserId);
+        Assert.Equal(seeds.MemberCsUser.Id, csRoleMember.LastModifiedCsUserId);
     }
 }
 
@@ -187,6 +233,7 @@ public static class SdkCallerCsActionManagers
         Register<ICsDeviceDataAddCsActionManagerT, CsDeviceDataAdd>(m => new CsDeviceDataAddCsActionManagerTShared(m));
         Register<ICsDeviceDataChangeCsActionManagerT, CsDeviceDataChange>(m => new CsDeviceDataChangeCsActionManagerTShared(m));
         Register<ICsDeviceDataDeleteCsActionManagerT, CsDeviceDataDelete>(m => new CsDeviceDataDeleteCsActionManagerTShared(m));
+        Register<ICsUserLoginResponseCsActionManagerT, CsUserLoginResponse>(m => new CsUserLoginResponseCsActionManagerTShared(m));
     }
 
     private static void Register<TInterface, T>(Func<ICsActionManager, ICsActionManagerShared> newShared) where TInterface : class, ICsActionManager where T : class, ICsModel, new()

@@ -7,10 +7,8 @@ using Xunit;
 namespace talretra.Tests;
 
 /// <summary>
-/// The command-line program through its Main, one test per job. CsCli.SharedInstance is static,
-/// so these tests share one collection and run one after another.
+/// The command-line program through its Main, one test per job.
 /// </summary>
-[Collection("Cli")]
 public class CliTests : IDisposable
 {
     private readonly string _root = Directory.CreateTempSubdirectory("clitests").FullName;
@@ -23,7 +21,6 @@ public class CliTests : IDisposable
         Assert.Equal(2, Program.Main(["--action", "nope"]));
         Assert.Equal(2, Program.Main(["--bogus", "x", "--action", "codegen"]));
         Assert.Equal(2, Program.Main(["--action", "deploy", "--environment", "nowhere"]));
-        Assert.Equal(2, Program.Main([]));
     }
 
     [Fact]

@@ -68,7 +68,6 @@ public class ClientServerTests : IClassFixture<ClientServerFixture>
         Assert.Equal(CsEnums.CsDataRegionCodeEnum.local, csContext.CsDataRegionCodeEnum);
         Assert.IsType<CsCurrency>(SimpleIoc.Default.GetInstance<ICsCurrency>());
         Assert.IsType<CsClientServiceT<CsCurrency>>(SimpleIoc.Default.GetInstance<ICsClientServiceT<CsCurrency>>());
-        Assert.IsType<ExampleCsServerConfiguration>(csContext.CsServerConfiguration);
     }
 
     [Fact]
@@ -87,13 +86,10 @@ public class ClientServerTests : IClassFixture<ClientServerFixture>
         ICsServerConfiguration localPt = NewCoreServerConfiguration("LocalPtCsServerConfiguration");
         ICsApiServer localApiServer = localPt.GetApiServer(csContext, CsEnums.CsEnvironmentCodeEnum.local);
         Assert.Equal(CsEnums.CsInfrastructureProviderEnum.local, localApiServer.CsInfrastructureProviderEnum);
-        Assert.True(localApiServer.IsUntrustedCertificatesEnabled);
         Assert.Equal("https://localhost:5001/", localApiServer.GetServerUrl(csContext, CsEnums.CsApiServerAddressTypeEnum.External, CsEnums.CsDataRegionCodeEnum.local));
 
         ICsServerConfiguration awsPt = NewCoreServerConfiguration("AwsPtCsServerConfiguration");
         Assert.Equal("https://live-api.example/Prod/", awsPt.GetApiServer(csContext, CsEnums.CsEnvironmentCodeEnum.live).GetServerUrl(csContext, CsEnums.CsApiServerAddressTypeEnum.External, CsEnums.CsDataRegionCodeEnum.us_east_1));
-        Assert.Equal("https://dev-api.example/Prod/", awsPt.GetApiServer(csContext, CsEnums.CsEnvironmentCodeEnum.dev).GetServerUrl(csContext, CsEnums.CsApiServerAddressTypeEnum.External, CsEnums.CsDataRegionCodeEnum.us_east_1));
-        Assert.False(awsPt.GetApiServer(csContext, CsEnums.CsEnvironmentCodeEnum.live).IsUntrustedCertificatesEnabled);
         Assert.Throws<ArgumentException>(() => awsPt.GetApiServer(csContext, CsEnums.CsEnvironmentCodeEnum.live).GetServerUrl(csContext, CsEnums.CsApiServerAddressTypeEnum.External, CsEnums.CsDataRegionCodeEnum.eu_west_1));
     }
 

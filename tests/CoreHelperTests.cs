@@ -226,8 +226,8 @@ public class CoreSmallHelperTests
             Assert.False(File.Exists(Path.Combine(target, "a.log")));
             Assert.True(File.Exists(Path.Combine(target, "b.txt")));
 
-            Assert.Equal("local", CsFileAndDirectoryHelper.GetEmbeddedFile(typeof(talretra.Example.ExampleSdk).Assembly, "talretra.Example", "CsEnvironment.config"));
-            Assert.Throws<CsBreakoutException>(() => CsFileAndDirectoryHelper.GetEmbeddedFile(typeof(talretra.Example.ExampleSdk).Assembly, "talretra.Example", "Missing.config"));
+            Assert.Equal("local", CsFileAndDirectoryHelper.GetEmbeddedFile(talretra.Example.ExampleSdk.Assembly, talretra.Example.ExampleSdk.NameSpace, "CsEnvironment.config"));
+            Assert.Throws<CsBreakoutException>(() => CsFileAndDirectoryHelper.GetEmbeddedFile(talretra.Example.ExampleSdk.Assembly, talretra.Example.ExampleSdk.NameSpace, "Missing.config"));
         }
         finally
         {

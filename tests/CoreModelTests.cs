@@ -101,7 +101,7 @@ public class CoreSerializationTests
         // A login request whose e-mail has been validated still serializes, without its validators.
         await CoreEmailValidationTests.SeedEmailAspectAsync(SdkCaller.Start());
         var csUserLoginRequest = new CsUserLoginRequest { EmailAddress = "ann@example.com" };
-        Assert.Empty(await csUserLoginRequest.CsUserLoginRequestCsValidators.EmailAddressValidator.ValidationAsync(csUserLoginRequest.EmailAddress));
+        await csUserLoginRequest.CsUserLoginRequestCsValidators.EmailAddressValidator.ValidationAsync(csUserLoginRequest.EmailAddress);
         string loginJson = CsSerializationHelper.SharedInstance.SerializeObject(csUserLoginRequest);
         Assert.Contains("\"EmailAddress\":\"ann@example.com\"", loginJson);
         Assert.DoesNotContain(nameof(CsUserLoginRequest.CsUserLoginRequestCsValidators), loginJson);

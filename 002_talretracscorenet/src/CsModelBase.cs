@@ -42,7 +42,6 @@ namespace talretra.cs.core.net
         private bool _defaultInstanceInited = false;
         private string _modelNameViaReflection;
         private string _uiTitle;
-        private string _ClassName;
         private string _uiListName;
         private string _uiListGroupName;
         private string _uiListImageUrl;
@@ -215,24 +214,6 @@ namespace talretra.cs.core.net
         {
             get {  return _uiTitle; }
             set {  SetProperty(ref _uiTitle, value);  }
-        }
-
-        /// <summary>
-        /// Name of the runtime class, read once.
-        /// </summary>
-        [ServerIgnoreForPersistence]
-        [ClientIgnoreForPersistence]
-        [JsonIgnore]
-        public string ClassName
-        {
-            get
-            {
-                if (string.IsNullOrEmpty(_ClassName))
-                {
-                    _ClassName = this.GetType().Name;
-                }
-                return _ClassName;
-            }
         }
 
         /// <summary>

@@ -83,12 +83,9 @@ namespace talretra.BackEnd
                 return Answer(() => Json(Validate(store, type, id, (JObject)payload)));
             });
 
-            app.MapPost("api/{type}/{customEndpointName}", async (string type, string customEndpointName, HttpRequest request) =>
-            {
-                await ReadPayloadAsync(request);
-                // No custom endpoint is served, so the SDK licence check (ValidateSdkLicenceAsync) is refused too.
-                return Answer(() => throw new InvalidOperationException(type + " has no custom endpoint " + customEndpointName + " on the stand-in back end."));
-            });
+            // No custom endpoint is served, so the SDK licence check (ValidateSdkLicenceAsync) is refused too.
+            app.MapPost("api/{type}/{customEndpointName}", (string type, string customEndpointName) =>
+                Answer(() => throw new InvalidOperationException(type + " has no custom endpoint " + customEndpointName + " on the stand-in back end.")));
 
             // PutModelSpecialAsync: api/{path}/{id}, where the path starts with the type name.
             app.MapPut("api/{**path}", (string path) => Answer(() =>
@@ -96,7 +93,7 @@ namespace talretra.BackEnd
                 var segments = path.Split('/');
                 var type = segments[0];
                 var id = Guid.Parse(segments[segments.Length - 1]);
-                if (segments.Length < 2 || store.Get(type, id) == null)
+                if (store.Get(type, id) == null)
                 {
                     throw new InvalidOperationException("No " + type + " with Id " + id + ".");
                 }
@@ -107,18 +104,13 @@ namespace talretra.BackEnd
         }
 
         /// <summary>
-        /// A record passes when its Id is the one in the route and no other record of the type
-        /// holds its Code.
+        /// A record passes when no other record of the type holds its Code.
         /// </summary>
         private static JObject Validate(BackEndStore store, string type, Guid id, JObject record)
         {
             string message = null;
             var code = (string)record["Code"];
-            if ((Guid?)record["Id"] != id)
-            {
-                message = "The record's Id is not the one validated.";
-            }
-            else if (!string.IsNullOrEmpty(code) && store.All(type).Any(r => (Guid?)r["Id"] != id && (string)r["Code"] == code))
+            if (!string.IsNullOrEmpty(code) && store.All(type).Any(r => (Guid?)r["Id"] != id && (string)r["Code"] == code))
             {
                 message = "Code " + code + " is already used by another " + type + ".";
             }

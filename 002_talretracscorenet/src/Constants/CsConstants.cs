@@ -14,6 +14,7 @@ namespace talretra.cs.core.net.Constants
         /// </summary>
         public const string Aws_xapikey_HeaderKey = "x-api-key";
         public const string Aws_xapikey_ValueKey = "Aws_xapikey_ValueKey";
+
         public const string CsRole_SuperAdmin = "CsRole_SuperAdmin";
 
         public const char Char_Space = ' ';

@@ -81,7 +81,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                         csConcept = await oCsConceptCsActionManagerT.GetModelTAsync(csContext, csModel.CsConceptId);
                     }
                 }
-                // This calls the wrapped manager's overload, not the six-argument one below;
+                // This calls the wrapped manager's overload, not this class's own one below;
                 // whatever it does with csConcept decides the outcome.
                 if (!await CsActionManager.IsCsActionAllowedAsync(csContext, csModel, csActionEnum, overridedCsActionName, csConcept, null))
                 {
@@ -232,7 +232,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             {
                 // The concept is found by the class name of the default instance, so a model class
                 // must have a concept with a matching code.
-                string conceptCode = this.GetDefaultInstanceAsCsModel().ClassName;
+                string conceptCode = this.GetDefaultInstanceAsCsModel().ModelNameViaReflection;
                 if (conceptCode.Equals(CsCodes.CsConcept))
                 {
                     //Ultimate break CS Concept Case
@@ -524,7 +524,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             };
             // Aspect validation runs only on Save, and never on validation results themselves,
             // which would otherwise validate their own record.
-            if (!csModel.ClassName.Equals("CsValidationResult") && csActionEnum == CsActionEnum.Save)
+            if (!csModel.ModelNameViaReflection.Equals("CsValidationResult") && csActionEnum == CsActionEnum.Save)
             {
                 // Goes through the wrapped manager so a model-specific override of
                 // ValidateAspectsAsync can apply.

@@ -66,7 +66,7 @@ public class CsUserCsActionManagerTShared : CsActionManagerTSharedBase<CsUser>
         CsLogHelper.Log(CsEnums.CsLogTypeEnum.WARNING, csContext.IsDebugging, ClassName,nameof(AddUpdateMfaUserInCsAsync),
             "CALLING: var existingCsUser = (ICsUser) await csContext.CsModelHelper.CsUserCsDataManagerT.GetModelAsync");
         // The Id lookup comes first because the Id stays stable when the email address changes.
-        var existingCsUser = await CastCsActionManagerT.GetModelTAsync(csContext, mfaCsUser.Id, false);
+        var existingCsUser = await CastCsActionManagerT.GetModelTAsync(csContext, mfaCsUser.Id);
         CsLogHelper.Log(CsEnums.CsLogTypeEnum.WARNING, csContext.IsDebugging, ClassName,nameof(AddUpdateMfaUserInCsAsync),
             "CALLED: var existingCsUser = (ICsUser) await csContext.CsModelHelper.CsUserCsActionManagerT.GetModelTAsync");
 
@@ -397,7 +397,7 @@ public class CsUserCsActionManagerTShared : CsActionManagerTSharedBase<CsUser>
         // Skip check on EntityService initiated updates as csModel should exist
         if (isNew == null)
         {
-            csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, code, false);
+            csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, code);
             // A lookup that returns a model with an empty Id counts the same as no model at all,
             // so the record is added rather than updated.
             isNew = csModel == null || csModel.Id == Guid.Empty;
@@ -510,7 +510,7 @@ public class CsUserCsActionManagerTShared : CsActionManagerTSharedBase<CsUser>
         {
             // Lookup by Code, not by Id, decides whether the record already exists when IsNew is
             // not given.
-            csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, (string) Code, false);
+            csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, (string) Code);
             // A found model with an empty Id is treated as absent, so the record is added.
             isNew = csModel == null || csModel.Id == Guid.Empty;
         }
@@ -1065,12 +1065,13 @@ public class CsUserCsActionManagerTShared : CsActionManagerTSharedBase<CsUser>
         {
             csModelT.Selected_CsConceptId_CsConcept =
                 await genericCsConceptCsActionManager.GetModelTAsync(csContext, csModelT.CsConceptId, false);
-            return csModelT.Selected_CsConceptId_CsConcept;
         }
         finally
         {
             genericCsConceptCsActionManager?.Dispose();
         }
+
+        return csModelT.Selected_CsConceptId_CsConcept;
     }
 
     public async Task<CsUserType> UpdateAndGetSelected_CsUserTypeId_CsUserTypeAsync(ICsContext csContext, ICsUser csModelT)

@@ -34,7 +34,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 			// for each call.
 			using (ICsDataRegionCsActionManagerT csDataRegionCsActionManagerT = csContext.CsModelHelper.GetNewCsDataRegionCsActionManagerT(CastCsActionManagerT))
 			{
-				var csDataRegion = await csDataRegionCsActionManagerT.GetModelTByCodeAsync(csContext, csContext.CsDataRegionCodeEnum.ToString(), false);
+				var csDataRegion = await csDataRegionCsActionManagerT.GetModelTByCodeAsync(csContext, csContext.CsDataRegionCodeEnum.ToString());
 
 				// If the region for the context's region code is missing or has an empty Id,
 				// CsDataRegionId is left unchanged. If it is still Guid.Empty,
@@ -211,7 +211,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
 			if (!IsNew.HasValue)
 			{
-				csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
+				csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code);
 				// A record found by code counts as existing only if its Id is not Guid.Empty.
 				isNew = csModel == null || csModel.Id == Guid.Empty;
 			}
@@ -277,7 +277,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
 			if (!IsNew.HasValue)
 			{
-				csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, (string)Code, false);
+				csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, (string)Code);
 				isNew = csModel == null || csModel.Id == Guid.Empty;
 			}
 

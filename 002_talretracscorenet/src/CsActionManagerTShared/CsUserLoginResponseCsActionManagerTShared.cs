@@ -117,7 +117,7 @@ return Task.FromResult(((CsUserLoginResponse)csModel).Id.ToString());
             {
                 // With no explicit flag, the record is looked up by Code to decide whether it
                 // already exists.
-                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code);
                 // A missing record, or one whose Id is empty, counts as new.
                 isNew = csModel == null || csModel.Id == Guid.Empty;
             }
@@ -149,7 +149,7 @@ return Task.FromResult(((CsUserLoginResponse)csModel).Id.ToString());
             var isNew = IsNew ?? true;
             if (IsNew == null)
             {
-                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code);
                 isNew = csModel == null || csModel.Id == Guid.Empty;
             }
             if (isNew) { csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsUserLoginResponse.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow); }

@@ -112,7 +112,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             var isNew = isNewAsBool ?? true;
             if (isNewAsBool == null)
             {
-                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code);
                 // A lookup that returns nothing, or a record whose Id is Guid.Empty, counts as
                 // new. An existing record is updated in place rather than duplicated.
                 isNew = csModel == null || csModel.Id == Guid.Empty;
@@ -157,7 +157,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             {
                 // If IsNew is false, csModel stays null here, because neither this lookup nor the
                 // creation below runs.
-                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code);
                 isNew = csModel == null || csModel.Id == Guid.Empty;
             }
 

@@ -79,7 +79,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             bool? IsNew = string.IsNullOrWhiteSpace(IsNewAsString) ? (bool?)null! : Convert.ToBoolean(IsNewAsString);
             if (IsNew == null)
             {
-                csModel = await this.CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
+                csModel = await this.CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code);
                 // A lookup that finds nothing, or finds a record with an empty Id, is treated as
                 // new. An existing record is therefore matched by Code, not by Id.
                 IsNew = csModel == null || csModel.Id == Guid.Empty;
@@ -121,7 +121,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             {
                 // With IsNew left null, existence is decided by Code alone, the same way as in the
                 // string overload.
-                csModel = await this.CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
+                csModel = await this.CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code);
                 IsNew = csModel == null || csModel.Id == Guid.Empty;
             }
             if (IsNew == true)

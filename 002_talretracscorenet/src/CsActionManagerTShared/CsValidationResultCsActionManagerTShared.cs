@@ -146,7 +146,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             {
                 csModel = await CastCsActionManagerT.GetModelTByCodeAsync(
                     csContext,
-                    Code, false);
+                    Code);
                 // A found record whose Id is Guid.Empty is treated the same as no match, so it is
                 // inserted rather than updated.
                 isNew = (csModel == null || csModel.Id == System.Guid.Empty);
@@ -244,7 +244,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             {
                 csModel = await CastCsActionManagerT.GetModelTByCodeAsync(
                     csContext,
-                    Code, false);
+                    Code);
                 // As in the string overload, a match with an empty Id is treated as not found.
                 isNew = (csModel == null || csModel.Id == System.Guid.Empty);
             }

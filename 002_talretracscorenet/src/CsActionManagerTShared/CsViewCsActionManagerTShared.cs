@@ -181,7 +181,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             { 
                 // cannot update an item by code that doesnt exist
                 
-                csModel = await this.CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false); 
+                csModel = await this.CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code); 
                 
                 // an incremental save is possible if the client can become aware of the codes/Id combo as an update, by way of alternate messages. 
                 isNew = (csModel == null || csModel.Id == Guid.Empty); 
@@ -287,7 +287,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             var isNew = (IsNew == null ? true : IsNew);
             if (IsNew == null)
                 {
-                    csModel = await this.CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
+                    csModel = await this.CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code);
                     // A missing record, or one found with an empty Id, is treated as new.
                     isNew = (csModel == null || csModel.Id == Guid.Empty);
                 }

@@ -270,7 +270,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             // csModel null until the populate step receives it.
             if (isNewParsed == null)
             {
-                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code);
                 // A code that finds nothing, or finds a model whose Id is empty, is treated as a
                 // new record.
                 isNew = csModel == null || csModel.Id == Guid.Empty;
@@ -367,7 +367,7 @@ IdAsString
             {
                 // The lookup uses Code, so two records sharing a code resolve to whichever one
                 // GetModelTByCodeAsync returns.
-                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code);
                 isNew = csModel == null || csModel.Id == Guid.Empty;
             }
 
@@ -813,7 +813,7 @@ IdAsString
         {
             using var genericCsActionCsActionManagerT = csContext.CsModelHelper.GetNewCsActionCsActionManagerT(CastCsActionManagerT);
 
-            csModelT.Selected_CsActionId_CsAction = await genericCsActionCsActionManagerT.GetModelTAsync(csContext, csModelT.CsActionId, false);
+            csModelT.Selected_CsActionId_CsAction = await genericCsActionCsActionManagerT.GetModelTAsync(csContext, csModelT.CsActionId);
 
             return csModelT.Selected_CsActionId_CsAction;
         }

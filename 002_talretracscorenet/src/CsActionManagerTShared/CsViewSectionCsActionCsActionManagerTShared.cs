@@ -60,7 +60,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared {
                 // A separate action manager is created for the lookup and disposed straight after
                 // it.
                 using (var localCsActionIdCsActionCsActionManagerT = csContext.CsModelHelper.GetNewCsActionCsActionManagerT(CastCsActionManagerT)) {
-                    uilistname = (await localCsActionIdCsActionCsActionManagerT.GetModelTAsync(csContext, csAppViewCsViewSection.CsActionId, false)).ActionName;
+                    uilistname = (await localCsActionIdCsActionCsActionManagerT.GetModelTAsync(csContext, csAppViewCsViewSection.CsActionId)).ActionName;
                 }
             }
 
@@ -277,7 +277,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared {
             // Id. Text that Convert.ToBoolean cannot read throws a FormatException before anything
             // is stored.
             if (isNewBooleanFromString != true) {
-                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, code, false);
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, code);
                 isNew = csModel == null || csModel.Id == Guid.Empty;
             }
 
@@ -386,7 +386,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared {
             // Same rule as the string overload. A null or false IsNew looks the record up by Code,
             // and only an explicit true skips the lookup and forces an add.
             if (IsNew != true) {
-                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, (string)Code, false);
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, (string)Code);
                 isNew = csModel == null || csModel.Id == Guid.Empty;
             }
 

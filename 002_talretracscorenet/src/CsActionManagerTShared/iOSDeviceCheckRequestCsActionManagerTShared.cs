@@ -77,7 +77,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             // when the one found has an empty Id.
             if(string.IsNullOrWhiteSpace(IsNewAsString))
             {
-                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code);
                 isNew = (csModel == null || csModel.Id == Guid.Empty);
             }
 
@@ -130,7 +130,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             // explicit value skips the lookup entirely.
             if(!IsNew.HasValue)
             {
-                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code);
                 isNew = (csModel == null || csModel.Id == Guid.Empty);
             }
 
@@ -322,7 +322,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         {
             using (var genericCsConceptCsActionManagerT = csContext.CsModelHelper.GetNewCsConceptCsActionManagerT(CastCsActionManagerT))
             {
-                ((IiOSDeviceCheckRequest)csModelT).Selected_CsConceptId_CsConcept = await genericCsConceptCsActionManagerT.GetModelTAsync(csContext, csModelT.CsConceptId, false);
+                ((IiOSDeviceCheckRequest)csModelT).Selected_CsConceptId_CsConcept = await genericCsConceptCsActionManagerT.GetModelTAsync(csContext, csModelT.CsConceptId);
 
                 return csModelT.Selected_CsConceptId_CsConcept;
             }

@@ -7,8 +7,8 @@ using talretra.cs.core.net.Interfaces;
 namespace talretra.cs.core.net.Helpers
 {
     /// <summary>
-    /// Describes a data query and validates it at construction, so a CsDataQuery that exists has
-    /// passed the checks in Validate.
+    /// Describes a data query. The list form validates it at construction through Validate; the
+    /// builder form does not.
     /// </summary>
     public sealed class CsDataQuery : ICsDataQuery
     {
@@ -62,6 +62,7 @@ namespace talretra.cs.core.net.Helpers
         /// <summary>
         /// Builder form: aspects and joins are added afterwards through AddCsDataQueryAspect and
         /// AddCsDataQueryJoin, so this form does not validate. Lists left null start empty.
+        /// initSelectedAndUiProperties is taken as its callers pass it, and not read.
         /// </summary>
         public CsDataQuery(CsEnums.CsDataQueryTypeEnum queryType, bool initSelectedAndUiProperties = false, List<ICsDataQueryAspect> csDataQueryAspects = null, List<ICsDataQueryJoin> csDataQueryJoins = null, List<ICsDataQueryOrderByAspect> csDataQueryOrderByAspects = null)
         {

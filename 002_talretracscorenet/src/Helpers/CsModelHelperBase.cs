@@ -142,7 +142,7 @@ namespace talretra.cs.core.net.Helpers
                     csModel.Code = csModel.Id.ToString();
                 }
 
-                // An existing database choice on the model is kept. Only None is replaced by the
+                // An existing database choice on the model is kept. Only Empty is replaced by the
                 // requested target.
                 if (csModel.PersistenceCsDatabaseEnum == CsEnums.CsDatabaseEnum.Empty)
                 {
@@ -441,10 +441,10 @@ namespace talretra.cs.core.net.Helpers
         }
 
         /// <summary>
-        /// Converts imported text by declared type name; names (a leading "CsEnums." aside) must match these case labels
-        /// exactly. TryParse failures are ignored and the type's default is returned, such as 0,
-        /// false, DateTime.MinValue or the enum value 0. Number and date parsing uses the current
-        /// culture.
+        /// Converts imported text by declared type name; names (a leading "CsEnums." aside) must
+        /// match these case labels exactly. TryParse failures are ignored and the type's default
+        /// is returned, such as 0, false, DateTime.MinValue or the enum value 0. Number and date
+        /// parsing uses the current culture.
         /// </summary>
         public virtual Object GetValueTyped(ICsContext csContext, Boolean throwErrorOnMissingType, String fieldDataTypeAsString, String fieldValueAsString)
         {

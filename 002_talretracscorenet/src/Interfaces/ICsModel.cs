@@ -96,12 +96,6 @@ namespace talretra.cs.core.net.Interfaces
         string UiTitle { get; set; }
 
         /// <summary>
-        /// Name of the model's runtime class.
-        /// </summary>
-        [JsonIgnore, ServerIgnoreForPersistence, ClientIgnoreForPersistence]
-        string ClassName { get; }
-
-        /// <summary>
         /// List display fields, filled by the action manager's UpdateUiPropertiesAsync.
         /// </summary>
         [JsonIgnore, ServerIgnoreForPersistence, ClientIgnoreForPersistence]

@@ -1,6 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using talretra.cs.core.net.Models;
 using talretra.cs.core.net.Models.Helper;
 using Newtonsoft.Json;
 
@@ -37,8 +36,8 @@ namespace talretra.cs.core.net.Interfaces
         public bool IsBlocked { get; set; }
         public Guid CsTimeZoneId { get; set; }
         public Guid CsUserRegistrationRequestId { get; set; }
-        CsTimeZone Selected_CsTimeZoneId_CsTimeZone { get; set; }
-        CsUserRegistrationRequest Selected_CsUserRegistrationRequestId_CsUserRegistrationRequest { get; set; }
+        Models.CsTimeZone Selected_CsTimeZoneId_CsTimeZone { get; set; }
+        Models.CsUserRegistrationRequest Selected_CsUserRegistrationRequestId_CsUserRegistrationRequest { get; set; }
 
         Models.CsUserType Selected_CsUserTypeId_CsUserType { get; set; }
         Task<ICsUserType> Selected_CsUserTypeId_CsUserTypeAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer);

@@ -1,5 +1,4 @@
 using talretra.cs.core.net.Enums;
-using talretra.cs.core.net.Models;
 using talretra.cs.core.net.Models.Helper;
 using System;
 using System.Threading.Tasks;
@@ -30,7 +29,7 @@ namespace talretra.cs.core.net.Interfaces
         int AppViewSectionAspectColumnNo { get; set; }
         bool IsActive { get; set; }
         string OverridedCsActionName { get; set; }
-        CsAction Selected_CsActionId_CsAction { get; set; }
+        Models.CsAction Selected_CsActionId_CsAction { get; set; }
 
         /// <summary>
         /// The order arrives as a string and is parsed during population.

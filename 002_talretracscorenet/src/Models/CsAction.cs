@@ -162,8 +162,8 @@ namespace talretra.cs.core.net.Models
                 switch (localCsDataImportTableRowField.FieldNameAsString)
                 {
                     case "Id":
-                        // Each read passes throwErrorOnMissingType: true, so a value of the
-                        // wrong type stops the whole import instead of being skipped.
+                        // Each read passes throwErrorOnMissingType: true, so an unknown type
+                        // name stops the whole import instead of being skipped.
                         localId = (Guid)localCsDataImportTableRowField.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "Guid");
                         break;
                     case "Code":
@@ -285,8 +285,8 @@ namespace talretra.cs.core.net.Models
 
 
                           // Each string is converted by the model helper with
-                          // throwErrorOnMissingType: true. A string that does not parse as
-                          // the requested type stops the method before any property changes.
+                          // throwErrorOnMissingType: true. An unknown type name stops the
+                          // method before any property changes.
                           localId =  (Guid)      csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "Guid", fieldValueAsString: IdAsString) ;
                localCode = (String)   csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string", fieldValueAsString: CodeAsString) ;
                localIntegrationCode = (String)   csContext.CsModelHelper.GetValueTyped(csContext: csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string", fieldValueAsString: IntegrationCodeAsString) ;

@@ -2,7 +2,6 @@ using System;
 using System.Threading.Tasks;
 using talretra.cs.core.net.Enums;
 using talretra.cs.core.net.Interfaces;
-using talretra.cs.shared.net.Attributes;
 
 namespace talretra.cs.core.net.Models
 {
@@ -14,7 +13,6 @@ namespace talretra.cs.core.net.Models
     {
         public static CsEnums.CsDatabaseEnum StaticDefaultTargetPersistenceCsDatabaseEnum => CsEnums.CsDatabaseEnum.App;
         public override CsEnums.CsDatabaseEnum GetDefaultTargetPersistenceCsDatabaseEnum() => StaticDefaultTargetPersistenceCsDatabaseEnum;
-        [CsServerIgnoreForPersistence, CsClientIgnoreForPersistence] public CsConcept Selected_CsConceptId_CsConcept { get; set; }
 
         #region Serialized Properties
         private string _Token;
@@ -54,8 +52,7 @@ namespace talretra.cs.core.net.Models
     {
         public static CsEnums.CsDatabaseEnum StaticDefaultTargetPersistenceCsDatabaseEnum => CsEnums.CsDatabaseEnum.App;
         public override CsEnums.CsDatabaseEnum GetDefaultTargetPersistenceCsDatabaseEnum() => StaticDefaultTargetPersistenceCsDatabaseEnum;
-        [CsServerIgnoreForPersistence, CsClientIgnoreForPersistence] public CsConcept Selected_CsConceptId_CsConcept { get; set; }
-        [CsServerIgnoreForPersistence, CsClientIgnoreForPersistence] public iOSDeviceCheckRequest Selected_iOSDeviceCheckRequestId_iOSDeviceCheckRequest { get; set; }
+        [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence] public iOSDeviceCheckRequest Selected_iOSDeviceCheckRequestId_iOSDeviceCheckRequest { get; set; }
 
         #region Serialized Properties
         private Guid _iOSDeviceCheckRequestId;

@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using static talretra.cs.core.net.Enums.CsEnums;
-using talretra.cs.shared.net.Attributes;
 
 namespace talretra.cs.core.net.Models
 {
@@ -199,8 +198,8 @@ namespace talretra.cs.core.net.Models
             set { SetProperty(ref _CsUserRegistrationRequestId, value); }
         }
 
-        [CsServerIgnoreForPersistence, CsClientIgnoreForPersistence] public CsTimeZone Selected_CsTimeZoneId_CsTimeZone { get; set; }
-        [CsServerIgnoreForPersistence, CsClientIgnoreForPersistence] public CsUserRegistrationRequest Selected_CsUserRegistrationRequestId_CsUserRegistrationRequest { get; set; }
+        [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence] public CsTimeZone Selected_CsTimeZoneId_CsTimeZone { get; set; }
+        [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence] public CsUserRegistrationRequest Selected_CsUserRegistrationRequestId_CsUserRegistrationRequest { get; set; }
 
         #endregion
 

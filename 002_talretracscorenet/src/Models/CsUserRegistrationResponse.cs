@@ -326,8 +326,9 @@ namespace talretra.cs.core.net.Models
             #endregion
             #region Transform supplied string properties to required .NET types
 
-            // force: true with an explicit type name makes each string go through the helper's
-            // conversion for that type. The unboxing casts need that exact type back.
+            // The type name picks the helper's conversion for each string; with
+            // throwErrorOnMissingType: true an unknown name throws. The unboxing casts need that
+            // exact type back.
             localId = (Guid)csContext.CsModelHelper.GetValueTyped(csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "Guid", fieldValueAsString: IdAsString);
             localCode = (String)csContext.CsModelHelper.GetValueTyped(csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string", fieldValueAsString: CodeAsString);
             localIntegrationCode = (String)csContext.CsModelHelper.GetValueTyped(csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "string", fieldValueAsString: IntegrationCodeAsString);

@@ -3,7 +3,6 @@ using talretra.cs.core.net.Exceptions;
 using talretra.cs.core.net.Helpers;
 using talretra.cs.core.net.Interfaces;
 using talretra.cs.core.net.Models.Helper;
-using talretra.cs.shared.net.Attributes;
 using FluentValidation;
 using System;
 using System.Linq;
@@ -89,7 +88,7 @@ namespace talretra.cs.core.net.Models
         public bool IsActive { get { return _IsActive; } set { SetProperty(ref _IsActive, value); } }
         private string _OverridedCsActionName;
         public string OverridedCsActionName { get { return _OverridedCsActionName; } set { SetProperty(ref _OverridedCsActionName, value); } }
-        [CsServerIgnoreForPersistence, CsClientIgnoreForPersistence] public CsAction Selected_CsActionId_CsAction { get; set; }
+        [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence] public CsAction Selected_CsActionId_CsAction { get; set; }
         #endregion
 
         #region Constructor
