@@ -179,7 +179,7 @@ namespace talretra.cs.core.net
                 using var csPersistenceConnectionWrappersContainer = SimpleIoc.Default.GetInstanceWithoutCaching<ICSPersistenceConnectionWrappersContainer>();
                 // The result is cast to the concrete CSLocationSource before it is stored in the
                 // interface-typed field.
-                _selectedCreationCSLocationSource = (CSLocationSource)CSContext.CSModelHelper.UpdateSelectedProperty<CSLocationSource>(CSContext, CSUser.DefaultTargetPersistenceCSDatabaseEnum, csPersistenceConnectionWrappersContainer,  _selectedCreationCSLocationSource, CreationCSLocationSourceId);
+                _selectedCreationCSLocationSource = (CSLocationSource)CSContext.CSModelHelper.UpdateSelectedProperty<CSLocationSource>(CSContext, CSLocationSource.DefaultTargetPersistenceCSDatabaseEnum, csPersistenceConnectionWrappersContainer,  _selectedCreationCSLocationSource, CreationCSLocationSourceId);
                 return _selectedCreationCSLocationSource;
             }
             
