@@ -84,8 +84,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
 
         /// <summary>
-        /// Every argument is text. IdAsString must be a valid Guid string: the empty default makes
-        /// new Guid throw FormatException before any lookup.
+        /// Every argument is text. A blank IdAsString gives a new record a fresh Id and keeps a
+        /// found record's own; other text must be a valid Guid string.
         /// </summary>
         public async Task<ICsModel> AddOrUpdateByStringParametersAsync(
             ICsContext csContext,
@@ -106,7 +106,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             string LastModifiedDateTimeUtcAsString = "",
             string IsNewAsString = "")
         {
-            var Id = new Guid(IdAsString);
+            var Id = string.IsNullOrWhiteSpace(IdAsString) ? Guid.Empty : new Guid(IdAsString);
             var Code = CodeAsString;
             ICsAction csModel = null;
             // Blank IsNewAsString means "decide by looking up Code"; otherwise Convert.ToBoolean
@@ -119,18 +119,21 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 isNew = csModel == null || csModel.Id == Guid.Empty;
             }
 
-            // When IsNewAsString is "false", no lookup is made and csModel stays null, so the
-            // populate call below gets a null model.
+            // When IsNewAsString is "false", the existing record is looked up by Code here.
             if (isNew == true)
             {
                 csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext,
                     CsAction.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
             }
+            else if (csModel == null)
+            {
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code);
+            }
 
-            // Overwrites every field from the strings, including Id and Code, so an existing
-            // record found by Code takes the Id given here.
+            // Overwrites every field from the strings except Id, so a record found by Code keeps
+            // its own Id.
             await CastCsActionManagerT.PopulateFromStringValuesAsync(
-                csContext, csModel, utcNow, IdAsString, CodeAsString, IntegrationCodeAsString, ActionNameAsString,
+                csContext, csModel, utcNow, csModel.Id.ToString(), CodeAsString, IntegrationCodeAsString, ActionNameAsString,
                 CsConceptCodeAsString, PersistenceCsDatabaseEnumAsString, ActionIconNameAsString, IsUIReadonlyAsString,
                 IsPopupRequiredAsString, IsActiveAsString, CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString,
                 IsNewAsString);
@@ -194,12 +197,15 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 isNew = csModel == null || csModel.Id == Guid.Empty;
             }
 
-            // When IsNew is false no lookup runs and csModel stays null, so the assignments below
-            // throw NullReferenceException.
+            // When IsNew is false the existing record is looked up by Code here.
             if (isNew == true)
             {
                 csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext,
                     CsAction.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
+            }
+            else if (csModel == null)
+            {
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code);
             }
 
             Guid localCsConceptId = Guid.Empty;
@@ -213,9 +219,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                     CsConceptCode);
             }
 
-            // Id and Code are written even on update, replacing the values of the record found by
-            // Code.
-            csModel.Id = Id;
+            // Id is written only on add, so a record found by Code keeps its own Id.
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.ActionName = ActionName;
