@@ -222,9 +222,12 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                     {
                         throw new CsBreakoutException("creationCsUserId could not be determined therefore the CsModel could not be Created!");
                     }
-                    // Creator and last modifier start equal; this also runs for existing records,
-                    // so it overwrites their stored creator.
-                    csAppModel.CreationCsUserId = creationCsUserId;
+                    // Creator and last modifier start equal on new records; an existing record
+                    // keeps its stored creator.
+                    if (csModel.IsNew || csAppModel.CreationCsUserId.Equals(Guid.Empty))
+                    {
+                        csAppModel.CreationCsUserId = creationCsUserId;
+                    }
                     csAppModel.LastModifiedCsUserId = creationCsUserId;
                 }
             }
