@@ -53,22 +53,26 @@ public class CsAppCsActionManagerTShared : CsActionManagerTSharedBase<CsApp> {
             // still change in ApplyDefaultsAsync or IndicateModificationAsync.
             csModel.CreationDateTimeUtc = CreationDateTimeUtc ?? DateTime.MinValue;
             csModel.LastModifiedDateTimeUtc = LastModifiedDateTimeUtc ?? DateTime.MinValue;
-            // Runs after the caller's values are set, so the default active language overwrites
-            // the BaseCsLanguageId passed in whenever an active default language exists; the
-            // passed id survives only when no such language is found.
+            // Runs after the caller's values are set; a non-empty BaseCsLanguageId passed in is
+            // restored afterward, so the default active language fills it only when the passed
+            // id is empty.
             await CastCsActionManagerT.ApplyDefaultsAsync(csContext, CsApp.StaticDefaultTargetPersistenceCsDatabaseEnum, csModel, (string) Code, parentCsModel, utcNow);
+            if (BaseCsLanguageId != System.Guid.Empty) {
+                csModel.BaseCsLanguageId = BaseCsLanguageId;
+            }
             await CastCsActionManagerT.IndicateModificationAsync(csContext, csModel, utcNow);
             return csModel;
         }
 
         /// <summary>
-        /// Adds or updates an app from text values. When IsNewAsString is given, the stored record
-        /// is not looked up, and a "false" value leaves csModel null before it is populated.
+        /// Adds or updates an app from text values. When IsNewAsString reads as true, the stored
+        /// record is not looked up; a "false" value looks it up by code.
         /// </summary>
         public async Task<ICsModel> AddOrUpdateByStringParametersAsync(ICsContext csContext, ICsModel parentCsModel, bool createCsDeviceDataRecords, DateTime? utcNow, string IdAsString = @"", string CodeAsString = @"", string IntegrationCodeAsString = @"", string CsConceptCodeAsString = @"", string PersistenceCsDatabaseEnumAsString = @"", string AppNameAsString = @"", string BaseCsLanguageCodeAsString = @"", string VersionNameAsString = @"", string VersionNumberAsString = @"", string IsAppOfflineModeAllowedAsString = @"", string IsAppActiveAsString = @"", string CreationDateTimeUtcAsString = @"", string LastModifiedDateTimeUtcAsString = @"", string IsNewAsString = @"") {
-            // The Guid(string) constructor throws on an empty or malformed id, so even the default
-            // empty IdAsString fails here; every caller must pass a parseable id.
-            Guid Id = new System.Guid(IdAsString);
+            // A blank IdAsString gives Guid.Empty, so a new record gets a fresh Id and a found
+            // record keeps its own. Any other text must be a parseable Guid, or the Guid
+            // constructor throws FormatException.
+            Guid Id = string.IsNullOrWhiteSpace(IdAsString) ? System.Guid.Empty : new System.Guid(IdAsString);
             string Code = CodeAsString;
             ICsApp csModel = null;
             // An empty IsNewAsString means unknown, and the branch below decides by looking the
@@ -84,9 +88,12 @@ public class CsAppCsActionManagerTShared : CsActionManagerTSharedBase<CsApp> {
             if (isNew) {
                 csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsApp.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
             }
-            // Every field, including Id and Code, is taken from the text values, so an existing
-            // record is overwritten field by field and not merged.
-            await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow, IdAsString, CodeAsString, IntegrationCodeAsString, CsConceptCodeAsString, PersistenceCsDatabaseEnumAsString, AppNameAsString, BaseCsLanguageCodeAsString, VersionNameAsString, VersionNumberAsString, IsAppOfflineModeAllowedAsString, IsAppActiveAsString, CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString, IsNewAsString);
+            else if (csModel == null) {
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
+            }
+            // Every field except Id is taken from the text values, so an existing record keeps its
+            // own Id and is otherwise overwritten field by field, not merged.
+            await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow, csModel.Id.ToString(), CodeAsString, IntegrationCodeAsString, CsConceptCodeAsString, PersistenceCsDatabaseEnumAsString, AppNameAsString, BaseCsLanguageCodeAsString, VersionNameAsString, VersionNumberAsString, IsAppOfflineModeAllowedAsString, IsAppActiveAsString, CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString, IsNewAsString);
             await CastCsActionManagerT.IndicateModificationAsync(csContext, csModel, utcNow);
             if (isNew) {
                 // createCsDeviceDataRecords is inverted into the disable flag: false suppresses
@@ -103,8 +110,8 @@ public class CsAppCsActionManagerTShared : CsActionManagerTSharedBase<CsApp> {
         }
 
         /// <summary>
-        /// Typed counterpart of AddOrUpdateByStringParametersAsync. A null IsNew looks the record
-        /// up by Code; a non-null false skips the lookup and leaves csModel null.
+        /// Typed counterpart of AddOrUpdateByStringParametersAsync. A null or false IsNew looks the
+        /// record up by Code; true skips the lookup.
         /// </summary>
         public async Task<ICsModel> AddOrUpdateByParametersAsync(ICsContext csContext, ICsModel parentCsModel, bool createCsDeviceDataRecords, DateTime? utcNow, Guid Id, CsLongString Code, CsLongString IntegrationCode, string CsConceptCode, CsEnums.CsDatabaseEnum PersistenceCsDatabaseEnum, string AppName, string BaseCsLanguageCode, string VersionName, decimal VersionNumber, bool IsAppOfflineModeAllowed, bool IsAppActive, DateTime CreationDateTimeUtc, DateTime LastModifiedDateTimeUtc, bool? IsNew) {
             ICsApp csModel = null;
@@ -116,6 +123,9 @@ public class CsAppCsActionManagerTShared : CsActionManagerTSharedBase<CsApp> {
             if (isNew) {
                 csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsApp.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, (string) Code, utcNow);
             }
+            else if (csModel == null) {
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
+            }
             Guid CsConceptId = System.Guid.Empty;
             using (ICsConceptCsActionManagerT CsConceptIdCsConceptCsActionManagerT = csContext.CsModelHelper.GetNewCsConceptCsActionManagerT(CastCsActionManagerT)) {
                 // Converts the concept code into its id. Each lookup uses its own action manager,
@@ -126,9 +136,8 @@ public class CsAppCsActionManagerTShared : CsActionManagerTSharedBase<CsApp> {
             using (ICsLanguageCsActionManagerT BaseCsLanguageIdCsLanguageCsActionManagerT = csContext.CsModelHelper.GetNewCsLanguageCsActionManagerT(CastCsActionManagerT)) {
                 BaseCsLanguageId = await CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, BaseCsLanguageIdCsLanguageCsActionManagerT, CsCodes.CsLanguage.ToString(), BaseCsLanguageCode);
             }
-            // Every field is overwritten, including Id, so on an update the passed Id replaces the
-            // id of the record found by code.
-            csModel.Id = Id;
+            // The passed Id is set only on add; a record found by code keeps its own id.
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.CsConceptId = CsConceptId;
