@@ -244,13 +244,13 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 	        )
         	{
 	            
-	            Guid Id = new Guid(IdAsString);
+	            Guid Id = string.IsNullOrWhiteSpace(IdAsString) ? Guid.Empty : new Guid(IdAsString);
 				string Code = CodeAsString;
                 
 				AaCsCoreNetInterfaces::ICsAppStyleProvider localCsModel = null;
 				// An empty or whitespace IsNewAsString leaves the add-or-update decision open, so
 				// the code lookup below decides it. Any other text is parsed as a boolean, and an
-				// explicit value skips the lookup entirely.
+				// explicit value decides it as given.
 				bool? isNew = (bool?)(string.IsNullOrWhiteSpace(IsNewAsString) ? (bool?)null : Convert.ToBoolean(IsNewAsString));
 								
 				// If model is not new (user specified to force a new instance) then
@@ -275,11 +275,15 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                     // The instance is created without its required aspects. The populate call that
                     // follows is what sets every field.
                     localCsModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, AaCsCoreNetModels::CsAppStyleProvider.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
+                }
+                else if (localCsModel == null)
+                {
+                    localCsModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
                 };
                 
                 // Populate the model
                 
-                await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, localCsModel, utcNow, IdAsString, CodeAsString, IntegrationCodeAsString, CsConceptCodeAsString, PersistenceCsDatabaseEnumAsString, AppStyleProviderClassNameAsString, AppStyleProviderNameAsString, IsActiveAsString, IsDefaultAsString, CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString, IsNewAsString);
+                await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, localCsModel, utcNow, localCsModel.Id.ToString(), CodeAsString, IntegrationCodeAsString, CsConceptCodeAsString, PersistenceCsDatabaseEnumAsString, AppStyleProviderClassNameAsString, AppStyleProviderNameAsString, IsActiveAsString, IsDefaultAsString, CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString, IsNewAsString);
                 
                 // This is called after populating and before storing, so the modification is
                 // recorded on the final field values.
@@ -398,6 +402,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                     // When forcing or detecting a new instance, a new model is created from Id and
                     // code, and the assignments below then overwrite every field.
                     localCsModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, AaCsCoreNetModels::CsAppStyleProvider.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
+                }
+                else if (localCsModel == null)
+                {
+                    localCsModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
                 };
                 
 				// Populate the model
@@ -410,9 +418,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                     // The using block disposes the concept manager even when this lookup fails.
                     localCsConceptId = await CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, localCsConceptIdCsConceptCsActionManagerT, CsCodesCsProperty.CsConcept.ToString(), CsConceptCode);
                 };
-				// Every field is assigned from the parameters, including Id and code, so an
-				// existing model found by code takes the caller's Id.
-				localCsModel.Id = Id;
+				// Every field is assigned from the parameters; Id only on add, so an existing
+				// model found by code keeps its own Id.
+				if (IsNew == true) localCsModel.Id = Id;
 localCsModel.Code = Code;
 localCsModel.IntegrationCode = IntegrationCode;
 localCsModel.CsConceptId = localCsConceptId;
