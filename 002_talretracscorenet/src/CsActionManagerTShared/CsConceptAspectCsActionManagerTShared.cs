@@ -557,15 +557,16 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         /// </summary>
         public async Task<ICsModel> AddOrUpdateByStringParametersAsync(ICsContext csContext, ICsModel parentCsModel, bool createCsDeviceDataRecords, DateTime? utcNow, string? IdAsString = "", string? CodeAsString = "", string? IntegrationCodeAsString = "", string? CsConceptCodeAsString = "", string? PersistenceCsDatabaseEnumAsString = "", string? ParentCsConceptCodeAsString = "", string? CsConceptAspectTypeCodeAsString = "", string? AspectNameAsString = "", string? AspectDisplayNameAsString = "", string? AspectParameterDataTypeAsString = "", string? AspectParameterNameAsString = "", string? AspectUIOrderAsString = "", string? IsInheritedAsString = "", string? RelatedCsConceptAspectCodeAsString = "", string? DefaultValueAsString = "", string? ParameterDefaultValueAsString = "", string? ValueMaskAsString = "", string? RelatedCsConceptCodeAsString = "", string? IsAspectFilteredByParentIdAsString = "", string? IsAspectFilteredByOwnerIdAsString = "", string? MinValueLengthAsString = "", string? MaxValueLengthAsString = "", string? IsNullValueAllowedAsString = "", string? IsAspectInstructionsShownByDefaultAsString = "", string? AspectHelpTextAsString = "", string? AspectInstructionsAsString = "", string? IsAspectActiveAsString = "", string? IsAspectRequiredAsString = "", string? AspectCodeDataTypeAsString = "", string? IsAspectUIVisibleAsString = "", string? IsPartOfCsAsString = "", string? DependencyOrderAsString = "", string? CreationDateTimeUtcAsString = "", string? LastModifiedDateTimeUtcAsString = "", string? IsNewAsString = "")
         {
-            // IdAsString must be a valid Guid string. The Guid constructor throws FormatException
-            // for "", the parameter default, and ArgumentNullException for null.
-            Guid Id = new Guid(IdAsString);
+            // A blank IdAsString gives Guid.Empty, so a new record gets a fresh Id and a found
+            // record keeps its own. Any other text must be a parseable Guid, or the Guid
+            // constructor throws FormatException.
+            Guid Id = string.IsNullOrWhiteSpace(IdAsString) ? Guid.Empty : new Guid(IdAsString);
             string Code = CodeAsString;
             ICsConceptAspect csModel = null;
             // A non-blank IsNewAsString is trusted as given. Convert.ToBoolean accepts "true" or
             // "false" in any case and throws FormatException on other text.
             bool isNew = (!String.IsNullOrWhiteSpace(IsNewAsString) ? (bool?)Convert.ToBoolean(IsNewAsString) : null) ?? true;
-            // Only when IsNewAsString is blank is the existing record looked up by Code. A miss,
+            // When IsNewAsString is blank, the existing record is looked up by Code. A miss,
             // or a hit with an empty Id, counts as new.
             if ((String.IsNullOrWhiteSpace(IsNewAsString)))
             {
@@ -574,14 +575,17 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             }
             if (isNew)
             {
-                // When isNew comes from the caller, csModel is null until this point. A caller
-                // that passes "false" therefore reaches the populate step without a model.
+                // When isNew comes from the caller as true, csModel is null until this point.
                 csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsConceptAspect.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
             }
+            else if (csModel == null)
+            {
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
+            }
 
-            // All fields, Id and timestamps included, are overwritten from the strings. That holds
-            // for an existing record found by Code as well.
-            await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow, IdAsString, CodeAsString, IntegrationCodeAsString, CsConceptCodeAsString, PersistenceCsDatabaseEnumAsString, ParentCsConceptCodeAsString, CsConceptAspectTypeCodeAsString, AspectNameAsString, AspectDisplayNameAsString, AspectParameterDataTypeAsString, AspectParameterNameAsString, AspectUIOrderAsString, IsInheritedAsString, RelatedCsConceptAspectCodeAsString, DefaultValueAsString, ParameterDefaultValueAsString, ValueMaskAsString, RelatedCsConceptCodeAsString, IsAspectFilteredByParentIdAsString, IsAspectFilteredByOwnerIdAsString, MinValueLengthAsString, MaxValueLengthAsString, IsNullValueAllowedAsString, IsAspectInstructionsShownByDefaultAsString, AspectHelpTextAsString, AspectInstructionsAsString, IsAspectActiveAsString, IsAspectRequiredAsString, AspectCodeDataTypeAsString, IsAspectUIVisibleAsString, IsPartOfCsAsString, DependencyOrderAsString, CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString, IsNewAsString);
+            // All fields but Id, timestamps included, are overwritten from the strings; a record
+            // found by Code keeps its own Id.
+            await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow, csModel.Id.ToString(), CodeAsString, IntegrationCodeAsString, CsConceptCodeAsString, PersistenceCsDatabaseEnumAsString, ParentCsConceptCodeAsString, CsConceptAspectTypeCodeAsString, AspectNameAsString, AspectDisplayNameAsString, AspectParameterDataTypeAsString, AspectParameterNameAsString, AspectUIOrderAsString, IsInheritedAsString, RelatedCsConceptAspectCodeAsString, DefaultValueAsString, ParameterDefaultValueAsString, ValueMaskAsString, RelatedCsConceptCodeAsString, IsAspectFilteredByParentIdAsString, IsAspectFilteredByOwnerIdAsString, MinValueLengthAsString, MaxValueLengthAsString, IsNullValueAllowedAsString, IsAspectInstructionsShownByDefaultAsString, AspectHelpTextAsString, AspectInstructionsAsString, IsAspectActiveAsString, IsAspectRequiredAsString, AspectCodeDataTypeAsString, IsAspectUIVisibleAsString, IsPartOfCsAsString, DependencyOrderAsString, CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString, IsNewAsString);
             // Modification is marked after populating, so it works on the final field values.
             await CastCsActionManagerT.IndicateModificationAsync(csContext, csModel, utcNow);
             if (isNew)
@@ -608,7 +612,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         public async Task<ICsModel> AddOrUpdateByParametersAsync(ICsContext csContext, ICsModel parentCsModel, bool createCsDeviceDataRecords, DateTime? utcNow, Guid Id, CsLongString Code, CsLongString IntegrationCode, string CsConceptCode, CsEnums.CsDatabaseEnum PersistenceCsDatabaseEnum, string ParentCsConceptCode, string CsConceptAspectTypeCode, string AspectName, string AspectDisplayName, string AspectParameterDataType, string AspectParameterName, int AspectUIOrder, bool IsInherited, string RelatedCsConceptAspectCode, string DefaultValue, string ParameterDefaultValue, string ValueMask, string RelatedCsConceptCode, bool IsAspectFilteredByParentId, bool IsAspectFilteredByOwnerId, int MinValueLength, int MaxValueLength, bool IsNullValueAllowed, bool IsAspectInstructionsShownByDefault, string AspectHelpText, string AspectInstructions, bool IsAspectActive, bool IsAspectRequired, string AspectCodeDataType, bool IsAspectUIVisible, bool IsPartOfCs, string DependencyOrder, DateTime CreationDateTimeUtc, DateTime LastModifiedDateTimeUtc, bool? IsNew)
         {
             ICsConceptAspect csModel = null;
-            // IsNew null means "decide by looking up Code". A non-null value skips the lookup.
+            // IsNew null means "decide by looking up Code". A non-null value is trusted as given.
             bool isNew = IsNew ?? true;
             if ((IsNew == null))
             {
@@ -618,6 +622,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             if (isNew)
             {
                 csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsConceptAspect.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, (string)Code, utcNow);
+            }
+            else if (csModel == null)
+            {
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, (string)Code, false);
             }
             // Each code lookup gets its own freshly created manager, and each one is disposed
             // whether or not the lookup throws.
@@ -662,9 +670,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 localCsConceptIdCsConceptCsActionManagerT?.Dispose();
             }
 
-            // The Id argument is written even onto a record that was found by Code, so the stored
-            // Id follows the caller.
-            csModel.Id = Id;
+            // The Id argument is written only on add; a record found by Code keeps its own Id.
+            if (isNew) csModel.Id = Id;
             csModel.Code = (string)Code;
             csModel.IntegrationCode = (string)IntegrationCode;
             csModel.CsConceptId = CsConceptId;
