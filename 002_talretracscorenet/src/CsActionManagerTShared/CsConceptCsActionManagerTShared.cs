@@ -113,9 +113,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             string CodeAsString="" ,string IntegrationCodeAsString="" ,string CsConceptCodeAsString="" ,string DefaultTargetPersistenceCsDatabaseEnumAsString="" ,string PersistenceCsDatabaseEnumAsString="" ,string ParentCsConceptCodeAsString="" ,string ConceptNameAsString="" ,string ConceptMultipleNameAsString="" ,string UIIconTextAsString="" ,string IsSyncClientToServerEnabledAsString="" ,string IsUIPersistableAsString="" ,string IsSyncServerToClientEnabledAsString="" ,string IsSyncServerToClientScopedToWorkspaceAsString="" ,string IsAllowedOnUIAsString="" ,string DependencyOrderAsString="" ,string ModelBaseInterfaceExpressionAsString="" ,string ModelBaseClassExpressionAsString="" ,string IsPartOfCsAsString="" ,string CreationDateTimeUtcAsString="" ,string LastModifiedDateTimeUtcAsString="" ,string IsNewAsString = ""
         )
         {
-            // IdAsString must be a GUID string, because the Guid constructor throws
-            // FormatException on any other text.
-            var Id = new Guid(IdAsString);
+            // A blank IdAsString gives Guid.Empty, so a new record gets a fresh Id and a found
+            // record keeps its own. Any other text must be a parseable Guid, or the Guid
+            // constructor throws FormatException.
+            var Id = string.IsNullOrWhiteSpace(IdAsString) ? Guid.Empty : new Guid(IdAsString);
             var Code = CodeAsString;
             ICsConcept csModel = null;
             bool? isNewBool = null;
@@ -138,12 +139,16 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             {
                 csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, (Guid?)Id, (string)Code, utcNow);
             }
+            else if (csModel == null)
+            {
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code);
+            }
 
-			// Every field is overwritten from the strings, including Id and Code, so values on a
-			// loaded record are replaced rather than merged.
+			// Every field but Id is overwritten from the strings, including Code, so values on a
+			// loaded record are replaced rather than merged; it keeps its own Id.
 			await CastCsActionManagerT.PopulateFromStringValuesAsync(
                                             csContext
-                                            ,csModel,utcNow,IdAsString
+                                            ,csModel,utcNow,csModel.Id.ToString()
                 ,CodeAsString,IntegrationCodeAsString,CsConceptCodeAsString,DefaultTargetPersistenceCsDatabaseEnumAsString,PersistenceCsDatabaseEnumAsString,ParentCsConceptCodeAsString,ConceptNameAsString,ConceptMultipleNameAsString,UIIconTextAsString,IsSyncClientToServerEnabledAsString,IsUIPersistableAsString,IsSyncServerToClientEnabledAsString,IsSyncServerToClientScopedToWorkspaceAsString,IsAllowedOnUIAsString,DependencyOrderAsString,ModelBaseInterfaceExpressionAsString,ModelBaseClassExpressionAsString,IsPartOfCsAsString,CreationDateTimeUtcAsString,LastModifiedDateTimeUtcAsString,IsNewAsString
             );
 			await CastCsActionManagerT.IndicateModificationAsync(csContext, csModel,utcNow);
@@ -182,8 +187,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared
           Guid Id,
             CsLongString Code,CsLongString IntegrationCode,string CsConceptCode,CsEnums.CsDatabaseEnum DefaultTargetPersistenceCsDatabaseEnum,CsEnums.CsDatabaseEnum PersistenceCsDatabaseEnum,string ParentCsConceptCode,string ConceptName,string ConceptMultipleName,string UIIconText,bool IsSyncClientToServerEnabled,bool IsUIPersistable,bool IsSyncServerToClientEnabled,bool IsSyncServerToClientScopedToWorkspace,bool IsAllowedOnUI,string DependencyOrder,string ModelBaseInterfaceExpression,string ModelBaseClassExpression,bool IsPartOfCs,DateTime CreationDateTimeUtc,DateTime LastModifiedDateTimeUtc,bool? IsNew){
             ICsConcept csModel = null;
-            // An explicit IsNew skips the lookup by code. When it is null, the existing record
-            // with this code decides, as in the string overload.
+            // An explicit true skips the lookup by code, and an explicit false loads the record by
+            // code for update. When it is null, the existing record with this code decides, as in
+            // the string overload.
             bool isNew = IsNew ?? true;
             if (IsNew == null)
             {
@@ -201,6 +207,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                                 (string)Code,
                                 utcNow);
             }
+            else if (csModel == null)
+            {
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, (string)Code);
+            }
 			
 			// Each related id is resolved with its own short-lived concept manager, which is
 			// disposed in finally even if the lookup throws.
@@ -217,9 +227,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 				ParentCsConceptId = await CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext,LocalParentCsConceptIdCsConceptCsActionManagerT, CsCodes.CsConcept.ToString(),ParentCsConceptCode);}
 			finally{ LocalParentCsConceptIdCsConceptCsActionManagerT?.Dispose();}
 			
-            // The caller's Id and all other fields overwrite the loaded values, so this is a full
-            // replacement, not a partial update.
-            csModel.Id = Id ;
+            // All fields but Id overwrite the loaded values, so this is a full replacement, not a
+            // partial update; the caller's Id is set only on add.
+            if (isNew) csModel.Id = Id ;
                         csModel.Code = (string)Code ;
                            csModel.IntegrationCode = (string)IntegrationCode ;
             csModel.CsConceptId = CsConceptId;
