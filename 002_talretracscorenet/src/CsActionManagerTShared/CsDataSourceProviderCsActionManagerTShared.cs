@@ -132,9 +132,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         string IdAsString = "", string CodeAsString = "", string IntegrationCodeAsString = "", string CsDataSourceProviderTypeCodeAsString = "", string CsConceptCodeAsString = "", string PersistenceCsDatabaseEnumAsString = "", string ConfigurationFileNameAsString = "", string DataSourceProviderClassNameAsString = "", string DataSourceProviderNameAsString = "", string IsPartOfCsAsString = "", string IsAppOfflineModeAllowedAsString = "", string IsDefaultAsString = "", string IsActiveAsString = "", string CreationDateTimeUtcAsString = "", string LastModifiedDateTimeUtcAsString = "", string IsNewAsString = ""
         )
     {
-        // new Guid throws FormatException on an empty or malformed string. IdAsString is therefore
-        // required, even though its default is "".
-        Guid Id = new Guid(IdAsString);
+        // A blank IdAsString gives Guid.Empty, so a new record gets a fresh Id and a found record
+        // keeps its own. Any other text must be a parseable Guid, or the Guid constructor throws
+        // FormatException.
+        Guid Id = string.IsNullOrWhiteSpace(IdAsString) ? Guid.Empty : new Guid(IdAsString);
         string Code = CodeAsString;
 
         ICsDataSourceProvider csModel = null;
@@ -143,7 +144,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         bool? isNewValue = string.IsNullOrWhiteSpace(IsNewAsString) ? (bool?)null : Convert.ToBoolean(IsNewAsString);
         // Starts as true, so an unknown state leans toward insert until the lookup below decides.
         bool isNew = isNewValue ?? true;
-        // The lookup by Code runs only when the caller did not say whether the record is new.
+        // The new-ness check by Code runs only when the caller did not say whether the record is new.
         if (isNewValue == null)
         {
             //check for new-ness
@@ -165,14 +166,18 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                     , utcNow: utcNow
                     );
         }
+        else if (csModel == null)
+        {
+            csModel = await CastCsActionManagerT.GetModelTByCodeAsync( csContext: csContext, code: Code, initSelectedAndUiProperties: false );
+        }
 
-            // Every field, including Id and Code, is overwritten from the strings. A record found
-            // by code therefore takes the parsed Id, not the one it was stored with.
+            // Every field but Id is overwritten from the strings, including Code. A record found
+            // by code therefore keeps the Id it was stored with.
             await CastCsActionManagerT.PopulateFromStringValuesAsync(
                 csContext: csContext
                 , csModel: csModel
                 , utcNow: utcNow
-                , IdAsString: IdAsString
+                , IdAsString: csModel.Id.ToString()
                 , CodeAsString: CodeAsString
                 , IntegrationCodeAsString: IntegrationCodeAsString
                 , CsDataSourceProviderTypeCodeAsString: CsDataSourceProviderTypeCodeAsString
@@ -244,13 +249,13 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         Guid Id, CsLongString Code, CsLongString IntegrationCode, string CsDataSourceProviderTypeCode, string CsConceptCode, CsEnums.CsDatabaseEnum PersistenceCsDatabaseEnum, string ConfigurationFileName, string DataSourceProviderClassName, string DataSourceProviderName, bool IsPartOfCs, bool IsAppOfflineModeAllowed, bool IsDefault, bool IsActive, DateTime CreationDateTimeUtc, DateTime LastModifiedDateTimeUtc, bool? IsNew
         )
     {
-        // Stays null when IsNew is given as false, because no lookup or creation then happens.
+        // Loaded by Code further down when IsNew is given as false.
         ICsDataSourceProvider csModel = null;
 
         // A null IsNew means unknown and defaults to insert until the code lookup below.
         bool isNew = IsNew ?? true;
 
-        // Only an unknown state triggers the lookup by Code. A supplied true or false is trusted
+        // Only an unknown state triggers the new-ness check by Code. A supplied true or false is trusted
         // as given.
         if (IsNew == null)
         {
@@ -272,6 +277,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                     , code: Code /*The code determines how the Id is set. Either auto generated via existing method or Code is set as integrated*/
                     , utcNow: utcNow /*Guarentee uniform time*/
                     );
+        }
+        else if (csModel == null)
+        {
+            csModel = await CastCsActionManagerT.GetModelTByCodeAsync( csContext: csContext, code: Code, initSelectedAndUiProperties: false );
         }
 
         // Stays Guid.Empty when the code does not resolve. ValidateAspectsAsync later rejects an
@@ -295,7 +304,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
         //populate all properties here - if assigned via the prototype/constructor it will clash with base assignment context.
 
-        csModel.Id = Id;
+        if (isNew) csModel.Id = Id;
         // Assigned after creation, so these values win over anything the creation step derived
         // from Code or the parent.
         csModel.Code = Code;
