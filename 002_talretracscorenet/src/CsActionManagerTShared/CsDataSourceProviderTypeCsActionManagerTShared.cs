@@ -53,17 +53,18 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 		}
 		public async Task<ICsModel> AddOrUpdateByStringParametersAsync(ICsContext csContext, ICsModel parentCsModel, bool createCsDeviceDataRecords, DateTime? utcNow, string IdAsString = "", string CodeAsString = "", string IntegrationCodeAsString = "", string DataSourceProviderTypeNameAsString = "", string CsConceptCodeAsString = "", string PersistenceCsDatabaseEnumAsString = "", string IsActiveAsString = "", string IsFileBasedAsString = "", string IsRESTBasedAsString = "", string IsSOAPBasedAsString = "", string IsUIBasedAsString = "", string CreationDateTimeUtcAsString = "", string LastModifiedDateTimeUtcAsString = "", string IsNewAsString = "")
 		{
-			// IdAsString must be a valid Guid text. The Guid constructor throws a FormatException
-			// on an empty or malformed value, including the "" default.
-			Guid Id = new Guid(IdAsString);
+			// A blank IdAsString gives Guid.Empty, so a new record gets a fresh Id and a found
+			// record keeps its own. Any other text must be a parseable Guid, or the Guid
+			// constructor throws FormatException.
+			Guid Id = string.IsNullOrWhiteSpace(IdAsString) ? Guid.Empty : new Guid(IdAsString);
 			var Code = CodeAsString;
 			ICsDataSourceProviderType csModel = null;
 			// A blank IsNewAsString means "decide by lookup". Any other text must be "True" or
 			// "False", in any case, or Convert.ToBoolean throws a FormatException.
 			var isNewValue = string.IsNullOrWhiteSpace(IsNewAsString) ? (bool?)null : Convert.ToBoolean(IsNewAsString);
 			var isNew = isNewValue ?? true;
-			// The existing record is looked up by code only when the caller gave no explicit new
-			// or existing flag. A missing record, or one with an empty Id, counts as new.
+			// The new-or-existing decision is made by a lookup by code only when the caller gave
+			// no explicit flag. A missing record, or one with an empty Id, counts as new.
 			if (isNewValue == null)
 			{
 				csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
@@ -73,7 +74,11 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 			{
 				csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsDataSourceProviderType.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
 			}
-			await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow, IdAsString, CodeAsString, IntegrationCodeAsString, DataSourceProviderTypeNameAsString, CsConceptCodeAsString, PersistenceCsDatabaseEnumAsString, IsActiveAsString, IsFileBasedAsString, IsRESTBasedAsString, IsSOAPBasedAsString, IsUIBasedAsString, CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString, IsNewAsString);
+			else if (csModel == null)
+			{
+				csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
+			}
+			await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow, csModel.Id.ToString(), CodeAsString, IntegrationCodeAsString, DataSourceProviderTypeNameAsString, CsConceptCodeAsString, PersistenceCsDatabaseEnumAsString, IsActiveAsString, IsFileBasedAsString, IsRESTBasedAsString, IsSOAPBasedAsString, IsUIBasedAsString, CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString, IsNewAsString);
 			await CastCsActionManagerT.IndicateModificationAsync(csContext, csModel, utcNow);
 			if (isNew == true)
 			{
@@ -107,6 +112,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 			{
 				csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsDataSourceProviderType.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
 			}
+			else if (csModel == null)
+			{
+				csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
+			}
 			var CsConceptId_Result = Guid.Empty;
 			// The concept action manager is disposed as soon as the code is resolved. The
 			// resulting Id is kept in a local so the model can be filled in one block afterwards.
@@ -116,9 +125,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 				// pass codes that stay stable across databases.
 				CsConceptId_Result = await CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, CsConceptIdCsConceptCsActionManagerT, CsCodes.CsConcept.ToString(), CsConceptCode);
 			}
-			// Every field is overwritten, including Id, Code and both timestamps. An update
-			// therefore replaces the stored values with exactly what the caller passed.
-			csModel.Id = Id;
+			// Every field but Id is overwritten, including Code and both timestamps; Id is set only
+			// on add, so an update keeps the stored Id.
+			if (isNew) csModel.Id = Id;
 			csModel.Code = Code;
 			csModel.IntegrationCode = IntegrationCode;
 			csModel.DataSourceProviderTypeName = DataSourceProviderTypeName;
