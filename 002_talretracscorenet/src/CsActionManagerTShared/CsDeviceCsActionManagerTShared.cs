@@ -101,7 +101,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 }
 
                 csValidationResult.IsCompleted = true;
-                csValidationResult.ResultMessage = csValidationResult.IsCompleted ? "Successful" : "Failed";
+                csValidationResult.ResultMessage = csValidationResult.ResultIsSuccessful ? "Successful" : csValidationResult.ResultMessage;
             }
 
             return csValidationResult;
@@ -318,18 +318,18 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             , string IsNewAsString = ""
         )
         {
-            // The Guid constructor throws FormatException on an empty or malformed string, so
-            // callers must always supply a well-formed IdAsString, even though the parameter
-            // defaults to "".
-            Guid Id = new Guid(IdAsString);
+            // A blank IdAsString gives Guid.Empty, so a new record gets a fresh Id and a found
+            // record keeps its own. Any other text must be a parseable Guid, or the Guid
+            // constructor throws FormatException.
+            Guid Id = string.IsNullOrWhiteSpace(IdAsString) ? Guid.Empty : new Guid(IdAsString);
             string Code = CodeAsString;
             ICsDevice? csModel = null;
             // Convert.ToBoolean accepts only "True" or "False" (case-insensitive, surrounding
             // whitespace allowed) and throws FormatException on any other text; blank text means
             // "decide by looking up the Code".
             bool? isNewFromString = !string.IsNullOrWhiteSpace(IsNewAsString) ? Convert.ToBoolean(IsNewAsString) : null;
-            // A value given explicitly in IsNewAsString wins; the Code lookup below runs only when
-            // that value is absent.
+            // A value given explicitly in IsNewAsString wins; the Code lookup below decides isNew
+            // only when that value is absent.
             bool isNew = isNewFromString ?? true;
             if (isNewFromString == null)
             {
@@ -340,11 +340,13 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             }
             if (isNew)
                 csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
+            else if (csModel == null)
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
 
-            // PopulateFromStringValuesAsync overwrites every field, including Id and Code, from
+            // PopulateFromStringValuesAsync overwrites every field but Id, including Code, from
             // the strings; blank strings fall back to that method's typed defaults rather than
             // keeping the values already loaded.
-            await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow, IdAsString, CodeAsString, IntegrationCodeAsString, PersistenceCsDatabaseEnumAsString, CsConceptCodeAsString, CsDevicePlatformCodeAsString, DeviceNameAsString, OperatingSystemNameAsString, OperatingSystemVersionNoAsString, DeviceSignatureAsString, BlockedByCsUserCodeAsString, IsBlockedAsString, BlockedReasonAsString, CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString, IsNewAsString);
+            await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow, csModel.Id.ToString(), CodeAsString, IntegrationCodeAsString, PersistenceCsDatabaseEnumAsString, CsConceptCodeAsString, CsDevicePlatformCodeAsString, DeviceNameAsString, OperatingSystemNameAsString, OperatingSystemVersionNoAsString, DeviceSignatureAsString, BlockedByCsUserCodeAsString, IsBlockedAsString, BlockedReasonAsString, CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString, IsNewAsString);
 
             // The modification stamp is applied after population, because population overwrites
             // LastModifiedDateTimeUtc with the parsed value.
@@ -439,8 +441,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             // Section: Retrieve the model from the Code, update if exists and create a new model if it doesn't exist
             // ###################################################################
             ICsDevice? csModel = null;
-            // An explicit IsNew value skips the Code lookup entirely; true forces an add and false
-            // forces an update of the model.
+            // An explicit IsNew value is used without the Code lookup deciding it; true forces an
+            // add and false forces an update of the model loaded by Code.
             bool isNew = IsNew ?? true;
             if (IsNew == null)
             {
@@ -458,6 +460,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                     , Code
                     , utcNow
                 );
+            else if (csModel == null)
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
             // ###################################################################
             // Section: Retrieve the Ids of all the Foreign Key Objects (using parameters supplied)
             // ###################################################################
@@ -483,7 +487,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             // ###################################################################
             // Section: Populate the Model With all the values
             // ###################################################################
-            csModel.Id = localId;
+            if (isNew) csModel.Id = localId;
             csModel.Code = localCode;
             csModel.IntegrationCode = localIntegrationCode;
             csModel.PersistenceCsDatabaseEnum = localPersistenceCsDatabaseEnum;
