@@ -161,9 +161,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             , string IsNewAsString = ""
         )
         {
-            // IdAsString must hold a parseable Guid. With the default empty string, the Guid
-            // constructor throws a FormatException before any lookup happens.
-            Guid Id = new Guid(IdAsString);
+            // A blank IdAsString gives Guid.Empty, so a new record gets a fresh Id and a found
+            // record keeps its own. Any other text must be a parseable Guid, or the Guid
+            // constructor throws FormatException.
+            Guid Id = string.IsNullOrWhiteSpace(IdAsString) ? Guid.Empty : new Guid(IdAsString);
             string Code = CodeAsString;
 
             //Reusing existing entity for memory/performance reasons
@@ -177,7 +178,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
             if (isNewParsed == null)
             {
-                // The lookup runs only when the caller did not say whether the record is new. A
+                // The lookup decides only when the caller did not say whether the record is new. A
                 // record that is not found, or is found with an empty Id, counts as new.
                 csModel = (await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code));
                 isNew = csModel == null || csModel.Id == Guid.Empty;
@@ -189,11 +190,15 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 // the given Id and Code. When IsNewAsString is "true", no lookup is done at all.
                 csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsDeviceDataChangeAspect.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
             }
+            else if (csModel == null)
+            {
+                csModel = (await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code));
+            }
 
-            // Every field is overwritten from the strings, Id and Code included. On an existing
+            // Every field but Id is overwritten from the strings, Code included. On an existing
             // record, empty strings therefore replace the stored values with whatever the empty
             // string converts to.
-            await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow, IdAsString, CodeAsString, IntegrationCodeAsString, CsConceptCodeAsString, PersistenceCsDatabaseEnumAsString, TargetCsDatabaseEnumAsString, CsDeviceCodeAsString, FilterCsWksCodeAsString, FilterCsUserCodeAsString, CsDeviceDataChangeCodeAsString, ChangedIdAsString, ChangedCsConceptCodeAsString, ChangedAspectCodeAsString, ChangedOldJSONAsString, ChangedNewJSONAsString, LastCsDeviceDataChangeCodeAsString, IsSyncAppliedAsString, CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString, IsNewAsString);
+            await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow, csModel.Id.ToString(), CodeAsString, IntegrationCodeAsString, CsConceptCodeAsString, PersistenceCsDatabaseEnumAsString, TargetCsDatabaseEnumAsString, CsDeviceCodeAsString, FilterCsWksCodeAsString, FilterCsUserCodeAsString, CsDeviceDataChangeCodeAsString, ChangedIdAsString, ChangedCsConceptCodeAsString, ChangedAspectCodeAsString, ChangedOldJSONAsString, ChangedNewJSONAsString, LastCsDeviceDataChangeCodeAsString, IsSyncAppliedAsString, CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString, IsNewAsString);
 
             // The modification is marked after the fields are populated and before the add or
             // update, so the stamp covers the final values.
@@ -252,8 +257,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             //Reusing existing entity for memory/performance reasons
             ICsDeviceDataChangeAspect csModel = null;
 
-            // An explicit IsNew skips the code lookup. Passing false with no lookup leaves csModel
-            // null, and the assignments below then throw.
+            // An explicit true IsNew skips the code lookup. Otherwise the record is looked up by
+            // Code.
             bool isNew = IsNew ?? true;
 
             if (IsNew == null)
@@ -266,6 +271,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             if (isNew)
             {
                 csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsDeviceDataChangeAspect.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
+            }
+            else if (csModel == null)
+            {
+                csModel = (await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code));
             }
 
             Guid CsConceptId = Guid.Empty;
@@ -322,9 +331,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 LastCsDeviceDataChangeId = await CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, localCsDeviceDataChangeIdCsDeviceDataChangeCsActionManagerT, CsCodes.CsDeviceDataChange.ToString(), LastCsDeviceDataChangeCode);
             }
 
-            // Id and Code are taken from the parameters even on an existing record, so the stored
-            // record's Id is replaced by the one passed in.
-            csModel.Id = Id;
+            // Code is taken from the parameters even on an existing record; Id only on add, so the
+            // stored record keeps its own Id.
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.CsConceptId = CsConceptId;
