@@ -137,9 +137,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             string IsNewAsString = ""
         )
         {
-            // The Guid constructor throws FormatException for the default empty string or any
-            // malformed text, so IdAsString must always hold a valid Guid, even on an update.
-            var Id = new System.Guid(IdAsString);
+            // A blank IdAsString gives Guid.Empty, so a new record gets a fresh Id and a found
+            // record keeps its own. Any other text must be a parseable Guid, or the Guid
+            // constructor throws FormatException.
+            var Id = string.IsNullOrWhiteSpace(IdAsString) ? System.Guid.Empty : new System.Guid(IdAsString);
             // The code is matched as given, with no trimming or case folding, when looking up an
             // existing record.
             var Code = CodeAsString;
@@ -147,7 +148,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             ICsDeviceDataDelete csModel = null;
             // Enables ability to override/explictly determine whether record is IsNew
             bool? IsNew = !string.IsNullOrWhiteSpace(IsNewAsString) ? Convert.ToBoolean(IsNewAsString) : (bool?)null;
-            // An explicit IsNewAsString skips the lookup by code. Convert.ToBoolean accepts only
+            // An explicit IsNewAsString of true skips the lookup by code. Convert.ToBoolean accepts only
             // "True" or "False" in any letter case and throws on other text.
             bool isNew = IsNew ?? true;
             if (IsNew == null)
@@ -172,14 +173,20 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                     utcNow
                 ));
             }
+            else if (csModel == null)
+            {
+                csModel = (await CastCsActionManagerT.GetModelTByCodeAsync(
+                    csContext, Code, false
+                ));
+            }
             
-            // Every field is overwritten from its text value, including fields passed as empty
-            // strings, so a caller cannot update just some fields this way.
+            // Every field but Id is overwritten from its text value, including fields passed as
+            // empty strings, so a caller cannot update just some fields this way.
             await CastCsActionManagerT.PopulateFromStringValuesAsync(
                 csContext,
                 csModel,
                 utcNow,
-                IdAsString,
+                csModel.Id.ToString(),
                 CodeAsString,
                 IntegrationCodeAsString,
                 CsConceptCodeAsString,
@@ -229,7 +236,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
         /// <summary>
         /// Typed form of the add-or-update. Linked items arrive as codes and are resolved to ids
-        /// here. IsNew null means look up by code first; true or false skips the lookup.
+        /// here. IsNew null or false means look up by code first; true skips the lookup.
         /// </summary>
         public async Task<ICsModel> AddOrUpdateByParametersAsync(
             ICsContext csContext,
@@ -278,6 +285,12 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                     utcNow
                 ));
             }
+            else if (csModel == null)
+            {
+                csModel = (await CastCsActionManagerT.GetModelTByCodeAsync(
+                    csContext, Code, false
+                ));
+            }
             
             // Each linked code is resolved with its own action manager, created per lookup and
             // disposed by the using block once the id is known.
@@ -318,9 +331,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                     localDeletedCsConceptIdCsConceptCsActionManagerT, Models.CsCodes.CsConcept.ToString(), DeletedCsConceptCode));
             }
             
-            // The Id passed in is assigned even on an update, replacing the Id of the record found
-            // by code.
-            csModel.Id = Id;
+            // The Id passed in is assigned only on add; a record found by code keeps its own Id.
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.CsConceptId = localCsConceptId;
