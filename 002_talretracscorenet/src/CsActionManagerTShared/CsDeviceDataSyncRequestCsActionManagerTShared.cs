@@ -94,8 +94,11 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                                 "FilterCsWksId must be specified if CsDatabaseEnum.Workspace!");
                     }
 
-                    // NotSpecified is rejected here, but the Empty value that GetNewTAsync uses as
-                    // its fallback is not tested by this check.
+                    // Empty, which GetNewTAsync uses as its fallback, and NotSpecified are both
+                    // rejected here.
+                    if (model.CsDeviceDataSyncDirectionEnum.Equals(
+                            CsEnums.CsDeviceDataSyncDirectionEnum.Empty))
+                        throw new CsBreakoutException("CsDeviceDataSyncDirectionEnum must be specified!");
                     if (model.CsDeviceDataSyncDirectionEnum.Equals(
                             CsEnums.CsDeviceDataSyncDirectionEnum.NotSpecified))
                         throw new CsBreakoutException(
@@ -219,10 +222,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             string LastModifiedDateTimeUtcAsString = "",
             string IsNewAsString = "")
         {
-            // new Guid(string) throws FormatException when IdAsString is empty, blank or
-            // malformed, so callers must always pass a valid Guid text here, even when the record
-            // already exists and is found by code.
-            var Id = new Guid(IdAsString);
+            // A blank IdAsString gives Guid.Empty, so a new record gets a fresh Id and a found
+            // record keeps its own. Any other text must be a parseable Guid, or the Guid
+            // constructor throws FormatException.
+            var Id = string.IsNullOrWhiteSpace(IdAsString) ? Guid.Empty : new Guid(IdAsString);
             var Code = CodeAsString;
 
             ICsDeviceDataSyncRequest csModel = null;
@@ -249,12 +252,14 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                     csContext,
                     CsDeviceDataSyncRequest.StaticDefaultTargetPersistenceCsDatabaseEnum,
                     parentCsModel, Id, Code, utcNow).ConfigureAwait(false);
+            else if (csModel == null)
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
 
-            // Populating overwrites every field, Id and Code included, from the string values. For
+            // Populating overwrites every field but Id, Code included, from the string values. For
             // an existing record, blank strings therefore replace the stored values with whatever
             // GetValueTyped returns for empty input.
             await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow,
-                IdAsString, CodeAsString, IntegrationCodeAsString,
+                csModel.Id.ToString(), CodeAsString, IntegrationCodeAsString,
                 CsConceptCodeAsString,
                 PersistenceCsDatabaseEnumAsString, TargetCsDatabaseEnumAsString,
                 CsDeviceDataSyncRequestCsConceptCodeAsString, CsDeviceCodeAsString,
@@ -325,6 +330,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                     csContext,
                     CsDeviceDataSyncRequest.StaticDefaultTargetPersistenceCsDatabaseEnum,
                     parentCsModel, Id, Code, utcNow).ConfigureAwait(false);
+            else if (csModel == null)
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
 
 
             // Each code is resolved to its Id through a short-lived manager for the related type.
@@ -393,8 +400,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
             // All fields are assigned after every lookup has finished. A lookup that throws
             // therefore leaves the model untouched, apart from whatever
-            // GetNewTWithoutRequiredAspectsAsync already set.
-            csModel.Id = Id;
+            // GetNewTWithoutRequiredAspectsAsync already set. Id is set only on add.
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.CsConceptId = CsConceptId;
