@@ -133,7 +133,11 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                             throw new CsBreakoutException("FilterCsWksId must be specified if CsDatabaseEnum.Workspace!");
                         }
                     }
-                    // Only NotSpecified is rejected here. The direction must be an explicit value.
+                    // Empty and NotSpecified are rejected here. The direction must be an explicit value.
+                    if (((CsDeviceDataSyncResponse)csModel).CsDeviceDataSyncDirectionEnum.Equals(CsDeviceDataSyncDirectionEnum.Empty))
+                    {
+                        throw new CsBreakoutException("CsDeviceDataSyncDirectionEnum must be specified!");
+                    }
                     if (((CsDeviceDataSyncResponse)csModel).CsDeviceDataSyncDirectionEnum.Equals(CsDeviceDataSyncDirectionEnum.NotSpecified))
                     {
                         throw new CsBreakoutException("CsDeviceDataSyncDirectionEnum.NotSpecified is not a valid value for CsDeviceDataSyncDirectionEnum");
@@ -222,9 +226,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         }
 
         /// <summary>
-        /// Adds or updates a response from text values. IdAsString must be a Guid text the Guid
-        /// constructor accepts, otherwise it throws FormatException. That includes the default
-        /// empty string.
+        /// Adds or updates a response from text values. A blank IdAsString gives a new response a
+        /// fresh Id and keeps a found response's own; other text must be a Guid text the Guid
+        /// constructor accepts, otherwise it throws FormatException.
         /// </summary>
         public async Task<ICsModel> AddOrUpdateByStringParametersAsync(ICsContext csContext, ICsModel? parentCsModel, bool createCsDeviceDataRecords, DateTime? utcNow
 , string IdAsString = ""
@@ -244,7 +248,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 , string LastModifiedDateTimeUtcAsString = ""
 , string IsNewAsString = "")
         {
-            Guid Id = new(IdAsString);
+            Guid Id = string.IsNullOrWhiteSpace(IdAsString) ? Guid.Empty : new(IdAsString);
             var Code = CodeAsString;
             ICsDeviceDataSyncResponse? csModel = null;
             // A blank IsNewAsString means "decide by looking the code up". Anything else goes
@@ -274,14 +278,18 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                     Code,
                     utcNow);
             }
+            else if (csModel == null)
+            {
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
+            }
 
-            // This overwrites every field, including Id and Code, from the strings. Blank related
+            // This overwrites every field but Id, including Code, from the strings. Blank related
             // codes resolve through GetRelatedIdFromCodeAsync like any other code.
             await CastCsActionManagerT.PopulateFromStringValuesAsync(
                 csContext,
                 csModel,
                 utcNow
-, IdAsString
+, csModel.Id.ToString()
 , CodeAsString
 , IntegrationCodeAsString
 , CsConceptCodeAsString
@@ -366,6 +374,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                     Code,
                     utcNow);
             }
+            else if (csModel == null)
+            {
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
+            }
 
             var CsConceptId = Guid.Empty;
 
@@ -404,9 +416,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 FilterCsWksId = await CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, localFilterCsWksIdCsWksCsActionManagerT, CsCodes.CsWks.ToString(), FilterCsWksCode);
             }
 
-            // Every field is overwritten, so an existing record takes all values from the
-            // arguments. Fields passed with empty values are cleared rather than kept.
-            csModel.Id = Id;
+            // Every field but Id is overwritten, so an existing record takes all other values from
+            // the arguments. Fields passed with empty values are cleared rather than kept.
+            if (IsNew == true) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.CsConceptId = CsConceptId;
