@@ -78,8 +78,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                         if (localCsDeviceDataSyncResponseItem.FilterCsWksId.Equals(System.Guid.Empty))
                             throw new CsBreakoutException("FilterCsWksId must be specified if CsDatabaseEnum.Workspace!");
                     }
-                    // Both Empty and NotSpecified are direction values, but only NotSpecified is
-                    // rejected here.
+                    // Both Empty and NotSpecified are rejected here.
+                    if (localCsDeviceDataSyncResponseItem.CsDeviceDataSyncDirectionEnum.Equals(CsDeviceDataSyncDirectionEnum.Empty))
+                        throw new CsBreakoutException("CsDeviceDataSyncDirectionEnum must be specified!");
                     if (localCsDeviceDataSyncResponseItem.CsDeviceDataSyncDirectionEnum.Equals(CsDeviceDataSyncDirectionEnum.NotSpecified))
                         throw new CsBreakoutException("CsDeviceDataSyncDirectionEnum.NotSpecified is not a valid value for CsDeviceDataSyncDirectionEnum");
 
@@ -152,17 +153,17 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         }
 
         /// <summary>
-        /// Creates or updates an item from string values. IdAsString must parse as a Guid: new Guid
-        /// throws on the empty default "" and on any malformed text.
+        /// Creates or updates an item from string values. A blank IdAsString gives a new item a
+        /// fresh Id and keeps a found item's own; other text must parse as a Guid.
         /// </summary>
         public async Task<ICsModel> AddOrUpdateByStringParametersAsync(ICsContext csContext, ICsModel parentCsModel, Boolean createCsDeviceDataRecords, DateTime? utcNow, String IdAsString = "", String CodeAsString = "", String IntegrationCodeAsString = "", String CsConceptCodeAsString = "", String NoOfCsDeviceDataSyncResponseItemsAsString = "", String PersistenceCsDatabaseEnumAsString = "", String TargetCsDatabaseEnumAsString = "", String IsDeliveredToClientAsString = "", String CsDeviceDataSyncRequestCodeAsString = "", String CsDeviceCodeAsString = "", String FilterCsUserCodeAsString = "", String FilterCsWksCodeAsString = "", String ItemCsConceptCodeAsString = "", String ItemIdAsString = "", String CsDeviceDataSyncDirectionEnumAsString = "", String CreationDateTimeUtcAsString = "", String LastModifiedDateTimeUtcAsString = "", String IsNewAsString = "")
         {
-            var Id = new Guid(IdAsString);
+            var Id = string.IsNullOrWhiteSpace(IdAsString) ? Guid.Empty : new Guid(IdAsString);
             var Code = CodeAsString;
 
             ICsDeviceDataSyncResponseItem csModel = null;
-            // When IsNewAsString is given, it alone decides between add and update, and no lookup
-            // by Code is made.
+            // When IsNewAsString is given, it alone decides between add and update. An update then
+            // loads the existing item by Code.
             bool isNew = !String.IsNullOrWhiteSpace(IsNewAsString) ? Convert.ToBoolean(IsNewAsString) : true;
             if (String.IsNullOrWhiteSpace(IsNewAsString))
             {
@@ -176,10 +177,12 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 ICsDeviceDataSyncResponseItemCsActionManagerT castCsActionManagerT = CastCsActionManagerT;
                 csModel = await castCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsDeviceDataSyncResponseItem.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
             }
+            else if (csModel == null)
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
 
-            // Every string field is applied to the model, including blanks, which overwrite
+            // Every string field but Id is applied to the model, including blanks, which overwrite
             // current values with whatever GetValueTyped returns for them.
-            await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow, IdAsString, CodeAsString, IntegrationCodeAsString, CsConceptCodeAsString, NoOfCsDeviceDataSyncResponseItemsAsString, PersistenceCsDatabaseEnumAsString, TargetCsDatabaseEnumAsString, IsDeliveredToClientAsString, CsDeviceDataSyncRequestCodeAsString, CsDeviceCodeAsString, FilterCsUserCodeAsString, FilterCsWksCodeAsString, ItemCsConceptCodeAsString, ItemIdAsString, CsDeviceDataSyncDirectionEnumAsString, CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString, IsNewAsString);
+            await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow, csModel.Id.ToString(), CodeAsString, IntegrationCodeAsString, CsConceptCodeAsString, NoOfCsDeviceDataSyncResponseItemsAsString, PersistenceCsDatabaseEnumAsString, TargetCsDatabaseEnumAsString, IsDeliveredToClientAsString, CsDeviceDataSyncRequestCodeAsString, CsDeviceCodeAsString, FilterCsUserCodeAsString, FilterCsWksCodeAsString, ItemCsConceptCodeAsString, ItemIdAsString, CsDeviceDataSyncDirectionEnumAsString, CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString, IsNewAsString);
 
             await CastCsActionManagerT.IndicateModificationAsync(csContext, csModel, utcNow);
 
@@ -205,7 +208,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         public async Task<ICsModel> AddOrUpdateByParametersAsync(ICsContext csContext, ICsModel parentCsModel, Boolean createCsDeviceDataRecords, DateTime? utcNow, Guid Id, CsLongString Code, CsLongString IntegrationCode, String CsConceptCode, Int32 NoOfCsDeviceDataSyncResponseItems, CsDatabaseEnum PersistenceCsDatabaseEnum, CsDatabaseEnum TargetCsDatabaseEnum, Boolean IsDeliveredToClient, String CsDeviceDataSyncRequestCode, String CsDeviceCode, String FilterCsUserCode, String FilterCsWksCode, String ItemCsConceptCode, Guid ItemId, CsDeviceDataSyncDirectionEnum CsDeviceDataSyncDirectionEnum, DateTime CreationDateTimeUtc, DateTime LastModifiedDateTimeUtc, Boolean? IsNew)
         {
             ICsDeviceDataSyncResponseItem csModel = null;
-            // A supplied IsNew value is used as is, with no lookup.
+            // A supplied IsNew value is used as is. False loads the existing item by Code.
             bool isNew = IsNew ?? true;
             if (!IsNew.HasValue)
             {
@@ -217,6 +220,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 ICsDeviceDataSyncResponseItemCsActionManagerT castCsActionManagerT = CastCsActionManagerT;
                 csModel = await castCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsDeviceDataSyncResponseItem.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, (string)Code, utcNow);
             }
+            else if (csModel == null)
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, (string)Code, false);
             // Each related Id starts as Guid.Empty and keeps that value if its code resolves to
             // nothing.
             Guid CsConceptId = Guid.Empty;
@@ -242,9 +247,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             using (ICsConceptCsActionManagerT localItemCsConceptIdCsConceptCsActionManagerT = csContext.CsModelHelper.GetNewCsConceptCsActionManagerT(CastCsActionManagerT))
                 ItemCsConceptId = await CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, localItemCsConceptIdCsConceptCsActionManagerT, CsCodes.CsConcept.ToString(), ItemCsConceptCode);
 
-            // All fields are overwritten, including Id and Code, so an existing item found by Code
-            // takes the Id given here.
-            csModel.Id = Id;
+            // All fields are overwritten, including Code; Id only on add, so an existing item found
+            // by Code keeps its own Id.
+            if (isNew) csModel.Id = Id;
             csModel.Code = (string)Code;
             csModel.IntegrationCode = (string)IntegrationCode;
             csModel.CsConceptId = CsConceptId;
