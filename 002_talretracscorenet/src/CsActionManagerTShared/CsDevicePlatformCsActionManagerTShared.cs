@@ -117,10 +117,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             string LastModifiedDateTimeUtcAsString = "",
             string IsNewAsString = "")
         {
-            // new Guid throws FormatException for the empty default or malformed text, and
-            // ArgumentNullException for null. A valid id string is therefore required even when
-            // the record is new.
-            Guid Id = new Guid(IdAsString);
+            // A blank IdAsString gives Guid.Empty, so a new record gets a fresh Id and a found
+            // record keeps its own. Any other text must be a parseable Guid, or the Guid
+            // constructor throws FormatException.
+            Guid Id = string.IsNullOrWhiteSpace(IdAsString) ? Guid.Empty : new Guid(IdAsString);
             var Code = CodeAsString;
 
             ICsDevicePlatform csModel = null;
@@ -146,10 +146,14 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 // string values are applied.
                 csModel = (ICsDevicePlatform)await typedCsActionManager.GetNewTWithoutRequiredAspectsAsync(genericCsContext, defaultTargetPersistenceCsDatabaseEnum, parentCsModel, IdAsCorrectNullableType, CodeAsCorrectType, utcNow);
             }
+            else if (csModel == null)
+            {
+                csModel = (ICsDevicePlatform)await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
+            }
 
-            // Every field is overwritten from the strings, including Id and Code. Empty strings
+            // Every field but Id is overwritten from the strings, including Code. Empty strings
             // are passed through for parsing, not skipped.
-            await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow, IdAsString, CodeAsString, IntegrationCodeAsString, PersistenceCsDatabaseEnumAsString, CsConceptCodeAsString, CsDevicePlatformTypeCodeAsString, PlatformNameAsString, PlatformVendorNameAsString, PlatformImageFolderAsString, IsActiveAsString, CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString, IsNewAsString);
+            await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow, csModel.Id.ToString(), CodeAsString, IntegrationCodeAsString, PersistenceCsDatabaseEnumAsString, CsConceptCodeAsString, CsDevicePlatformTypeCodeAsString, PlatformNameAsString, PlatformVendorNameAsString, PlatformImageFolderAsString, IsActiveAsString, CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString, IsNewAsString);
             await CastCsActionManagerT.IndicateModificationAsync(csContext, csModel, utcNow);
 
             if (isNew.Value)
@@ -213,6 +217,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 var CodeAsCorrectType = (string)Code;
                 csModel = (ICsDevicePlatform)await typedCsActionManager.GetNewTWithoutRequiredAspectsAsync(genericCsContext, defaultTargetPersistenceCsDatabaseEnum, parentCsModel, IdAsCorrectNullableType, CodeAsCorrectType, utcNow);
             }
+            else if (csModel == null)
+            {
+                csModel = (ICsDevicePlatform)await CastCsActionManagerT.GetModelTByCodeAsync(csContext, (string)Code, false);
+            }
 
             var CsConceptId = Guid.Empty;
             // A separate concept manager is created only for the code lookup and is disposed as
@@ -230,9 +238,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 CsDevicePlatformTypeId = await CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, localCsDevicePlatformTypeIdCsDevicePlatformTypeCsActionManagerT, CsCodes.CsDevicePlatformType.ToString(), CsDevicePlatformTypeCode);
             }
 
-            // All fields, including Id and timestamps, are taken from the arguments even when an
-            // existing record is updated.
-            csModel.Id = Id;
+            // All fields but Id, timestamps included, are taken from the arguments even when an
+            // existing record is updated; Id is set only on add.
+            if (isNew) csModel.Id = Id;
             csModel.Code = (string)Code;
             csModel.IntegrationCode = (string)IntegrationCode;
             csModel.PersistenceCsDatabaseEnum = PersistenceCsDatabaseEnum;
