@@ -112,9 +112,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 			string LastModifiedDateTimeUtcAsString = "",
 			string IsNewAsString = "")
 		{
-			// new Guid throws FormatException on the default empty string, so callers must always
-			// pass a parseable id.
-			Guid Id = new Guid(IdAsString);
+			// A blank IdAsString gives Guid.Empty, so a new record gets a fresh Id and a found
+			// record keeps its own. Any other text must be a parseable Guid, or the Guid
+			// constructor throws FormatException.
+			Guid Id = string.IsNullOrWhiteSpace(IdAsString) ? Guid.Empty : new Guid(IdAsString);
 			string Code = CodeAsString;
 			ICsDevicePlatformType? csModel = null;
 			// Convert.ToBoolean accepts "True" or "False" in any letter case and throws on other
@@ -129,9 +130,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 				isNew = csModel == null || csModel.Id == Guid.Empty;
 			}
 			if (isNew) csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsDevicePlatformType.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
-			// All text values, including the id and code, are written onto the record, so for an
-			// existing record they replace what was loaded.
-			await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow, IdAsString, CodeAsString, IntegrationCodeAsString, PersistenceCsDatabaseEnumAsString, CsConceptCodeAsString, PlatformTypeNameAsString, IsActiveAsString, IsDesktopAsString, IsMDIEnabledAsString, IsMobileAsString, IsServerAsString, IsWebBrowserAsString, CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString, IsNewAsString);
+			else if (csModel == null) csModel = (ICsDevicePlatformType?)await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
+			// All text values but the id, code included, are written onto the record, so for an
+			// existing record they replace what was loaded; it keeps its own id.
+			await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow, csModel.Id.ToString(), CodeAsString, IntegrationCodeAsString, PersistenceCsDatabaseEnumAsString, CsConceptCodeAsString, PlatformTypeNameAsString, IsActiveAsString, IsDesktopAsString, IsMDIEnabledAsString, IsMobileAsString, IsServerAsString, IsWebBrowserAsString, CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString, IsNewAsString);
 			await CastCsActionManagerT.IndicateModificationAsync(csContext, csModel, utcNow);
 			if (isNew) {
 				// With createCsDeviceDataRecords false, no device data record is made for the add.
@@ -179,6 +181,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 			// The lookup result is replaced by a fresh instance when the record is new, so the
 			// search only informs the add or update choice.
 			if (isNew) csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsDevicePlatformType.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, (string)Code, utcNow);
+			else if (csModel == null) csModel = (ICsDevicePlatformType)await CastCsActionManagerT.GetModelTByCodeAsync(csContext, (string)Code, false);
 
 			Guid localCsConceptId = Guid.Empty;
 			// The concept manager is disposed as soon as the id is resolved.
@@ -189,9 +192,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 				localCsConceptId = await CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, localCsConceptIdCsConceptCsActionManagerT, CsCodes.CsConcept.ToString(), CsConceptCode);
 			}
 
-			// The id and code are overwritten even on an existing record, so the given Id must
-			// match the stored one for the update to target it.
-			csModel.Id = Id;
+			// The code is overwritten even on an existing record; the id only on add, so an
+			// existing record keeps its stored Id.
+			if (isNew) csModel.Id = Id;
 			csModel.Code = (string)Code;
 			csModel.IntegrationCode = (string)IntegrationCode;
 			csModel.PersistenceCsDatabaseEnum = PersistenceCsDatabaseEnum;
