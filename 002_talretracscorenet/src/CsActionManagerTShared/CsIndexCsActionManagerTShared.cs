@@ -73,8 +73,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         /// </summary>
         public async Task<ICsModel> AddOrUpdateByStringParametersAsync(ICsContext csContext, ICsModel parentCsModel, bool createCsDeviceDataRecords, DateTime? utcNow, string IdAsString = "", string CodeAsString = "", string IntegrationCodeAsString = "", string CsConceptCodeAsString = "", string PersistenceCsDatabaseEnumAsString = "", string IndexNameAsString = "", string CreationDateTimeUtcAsString = "", string LastModifiedDateTimeUtcAsString = "", string IsNewAsString = "")
         {
-            //determine Id from populateParameters if it is present and is a valid guid (otherwise default)
-            Guid.TryParse(IdAsString, out var Id);
+            //determine Id from populateParameters if it is present (otherwise default)
+            var Id = string.IsNullOrWhiteSpace(IdAsString) ? Guid.Empty : new Guid(IdAsString);
 
             //determine Code from populateParameters if it is present (otherwise default)
             var Code = CodeAsString;
@@ -86,7 +86,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             var isNew = string.IsNullOrWhiteSpace(IsNewAsString) ? (bool?)null : Convert.ToBoolean(IsNewAsString);
 
 
-            // An explicit IsNew value wins and skips the lookup. The default of true only survives
+            // An explicit IsNew value wins; false still loads the record by Code. The default of true only survives
             // when IsNew was given. Convert.ToBoolean accepts only "true" or "false" in any case,
             // ignoring surrounding whitespace, and throws FormatException for other non-blank
             // text.
@@ -104,10 +104,12 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             //if it is new, create new
             if (is_new)
                 csModel = (await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsIndex.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow));
+            else if (csModel == null)
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
 
 
             //apply stringified-values onto csModel
-            await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow, IdAsString, CodeAsString, IntegrationCodeAsString, CsConceptCodeAsString, PersistenceCsDatabaseEnumAsString, IndexNameAsString, CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString, IsNewAsString);
+            await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow, csModel.Id.ToString(), CodeAsString, IntegrationCodeAsString, CsConceptCodeAsString, PersistenceCsDatabaseEnumAsString, IndexNameAsString, CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString, IsNewAsString);
 
             //indicate modification
             await CastCsActionManagerT.IndicateModificationAsync(csContext, csModel, utcNow);
@@ -143,8 +145,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
             //if IsNew was not explicitly declared, get model by code first and determine if it is new
             var is_new = IsNew ?? true;
-            // Only an unspecified IsNew triggers the database lookup. Passing true or false trusts
-            // the caller and skips it.
+            // Only an unspecified IsNew lets the database lookup decide. Passing true or false trusts
+            // the caller; false still loads the existing record by Code.
             if (IsNew == null)
             {
                 // Code is converted to a plain string for the lookup. The new-or-existing decision
@@ -156,6 +158,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             //if it is new, create new
             if (is_new)
                 csModel = (await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsIndex.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow));
+            else if (csModel == null)
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, (string)Code, false);
 
             //determine CsConceptId from CsConceptCode
             var CsConceptId = Guid.Empty;
@@ -167,8 +171,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             }
 
             //populate values onto csModel
-            csModel.Id = Id;
-            // Every value is overwritten, including Id and the timestamps, even on a model loaded
+            if (is_new) csModel.Id = Id;
+            // Every other value is overwritten, including the timestamps, even on a model loaded
             // from storage. Callers must pass the full intended state, not just the changed
             // fields.
             csModel.Code = Code;
