@@ -97,10 +97,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
       string LastModifiedDateTimeUtcAsString = "",
       string IsNewAsString = "")
     {
-      // The Guid constructor throws a FormatException when the text is not a Guid. With the
-      // default of "" this means callers must always pass an Id, even for a record that already
-      // exists.
-      var Id = new Guid(IdAsString);
+      // A blank IdAsString gives Guid.Empty, so a new record gets a fresh Id and a found record
+      // keeps its own. Any other text must be a parseable Guid, or the Guid constructor throws
+      // FormatException.
+      var Id = string.IsNullOrWhiteSpace(IdAsString) ? Guid.Empty : new Guid(IdAsString);
       var Code = CodeAsString;
       ICsLanguage csModel = null;
 
@@ -117,16 +117,18 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         IsNew = ((csModel == null) || (csModel.Id == Guid.Empty));
       }
 
-      // When IsNew was passed in as false, csModel is still null at this point and is not fetched
-      // here. The calls that follow then receive null.
+      // When IsNew was passed in as false, the existing record is fetched by code here.
       if (IsNew.GetValueOrDefault())
       {
         csModel = await this.CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsLanguage.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
       }
+      else if (csModel == null)
+      {
+        csModel = await this.CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
+      }
 
-      // Every field, including Id and Code, is overwritten from the strings. An existing record
-      // therefore takes the supplied values, not the stored ones.
-      await this.CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow, IdAsString, CodeAsString, IntegrationCodeAsString, LanguageNameAsString, CsConceptCodeAsString, PersistenceCsDatabaseEnumAsString, IsDefaultLanguageAsString, IsRightToLeftLanguageAsString, IsActiveAsString, CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString, IsNewAsString);
+      // Every field except a found record's Id is overwritten from the strings.
+      await this.CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow, csModel.Id.ToString(), CodeAsString, IntegrationCodeAsString, LanguageNameAsString, CsConceptCodeAsString, PersistenceCsDatabaseEnumAsString, IsDefaultLanguageAsString, IsRightToLeftLanguageAsString, IsActiveAsString, CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString, IsNewAsString);
 
       // Modification is flagged before the add or update, so the stored record carries the
       // modification state set for utcNow.
@@ -177,11 +179,14 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         IsNew = ((csModel == null) || (csModel.Id == Guid.Empty));
       }
 
-      // When IsNew was passed in as false, csModel is still null at this point and is not fetched
-      // here. The code below then dereferences null.
+      // When IsNew was passed in as false, the existing record is fetched by code here.
       if (IsNew.GetValueOrDefault())
       {
         csModel = await this.CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsLanguage.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, (string)Code, utcNow);
+      }
+      else if (csModel == null)
+      {
+        csModel = await this.CastCsActionManagerT.GetModelTByCodeAsync(csContext, (string)Code, false);
       }
 
       var CsConceptId = Guid.Empty;
@@ -192,8 +197,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         CsConceptId = await this.CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, csConceptIdCsConceptCsActionManagerT, CsCodes.CsConcept.ToString(), CsConceptCode);
       }
 
-      // Id and Code from the parameters replace whatever the lookup or the new model held.
-      csModel.Id = Id;
+      // Code from the parameters replaces whatever the lookup or the new model held; only a new
+      // model takes the given Id.
+      if (IsNew == true) csModel.Id = Id;
       csModel.Code = (string)Code;
       csModel.IntegrationCode = (string)IntegrationCode;
       csModel.LanguageName = LanguageName;
