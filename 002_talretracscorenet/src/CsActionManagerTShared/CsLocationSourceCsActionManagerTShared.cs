@@ -72,9 +72,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 		/// <param name="IsNewAsString">Leave empty to have the CsLocationSource Code searched against the persistence medium for it's existence</param>
 		public async Task<ICsModel> AddOrUpdateByStringParametersAsync(ICsContext csContext, ICsModel parentCsModel, bool createCsDeviceDataRecords, DateTime? utcNow, string IdAsString = "", string CodeAsString = "", string IntegrationCodeAsString = "", string CsConceptCodeAsString = "", string PersistenceCsDatabaseEnumAsString = "", string SourceNameAsString = "", string IsLocationConnectionDerivedAsString = "", string IsLocationConnectionMockedAsString = "", string IsLocationHardwareDerivedAsString = "", string CreationDateTimeUtcAsString = "", string LastModifiedDateTimeUtcAsString = "", string IsNewAsString = "")
 		{
-			// IdAsString must be a parseable Guid. The empty default makes the Guid constructor
-			// throw FormatException before any lookup.
-			Guid Id = new Guid(IdAsString);
+			// A blank IdAsString gives Guid.Empty, so a new record gets a fresh Id and a found record
+			// keeps its own. Any other text must be a parseable Guid, or the Guid constructor throws
+			// FormatException before any lookup.
+			Guid Id = string.IsNullOrWhiteSpace(IdAsString) ? Guid.Empty : new Guid(IdAsString);
 			string Code = CodeAsString;
 
 			ICsLocationSource csModel = null;
@@ -96,13 +97,12 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 			}
 			if (isNew)
 			{
-				// The new model is only a shell. Its fields come from
-				// PopulateFromStringValuesAsync, which overwrites Id and Code with the parsed
-				// strings.
+				// The new model is only a shell. Its other fields come from
+				// PopulateFromStringValuesAsync, which overwrites Code with the parsed string.
 				csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsLocationSource.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
 			}
 			// IsNewAsString is passed through, but the populate step does not read it.
-			await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow, IdAsString, CodeAsString, IntegrationCodeAsString, CsConceptCodeAsString, PersistenceCsDatabaseEnumAsString, SourceNameAsString, IsLocationConnectionDerivedAsString, IsLocationConnectionMockedAsString, IsLocationHardwareDerivedAsString, CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString, IsNewAsString);
+			await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow, csModel.Id.ToString(), CodeAsString, IntegrationCodeAsString, CsConceptCodeAsString, PersistenceCsDatabaseEnumAsString, SourceNameAsString, IsLocationConnectionDerivedAsString, IsLocationConnectionMockedAsString, IsLocationHardwareDerivedAsString, CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString, IsNewAsString);
 			await CastCsActionManagerT.IndicateModificationAsync(csContext, csModel, utcNow);
 			if (isNew)
 			{
@@ -137,8 +137,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 			}
 			if (isNew)
 			{
-				// Id and Code here seed the new model. They are written again below, so the
-				// caller's values win on both paths.
+				// Id and Code here seed the new model. Code is written again below, so the
+				// caller's value wins on both paths.
 				csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsLocationSource.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
 			}
 
@@ -149,9 +149,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 			{
 				CsConceptIdTemp = await CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, localCsConceptIdCsConceptCsActionManagerT, CsCodes.CsConcept.ToString(), CsConceptCode);
 			}
-			// Every field is overwritten, including Id and the timestamps. An update replaces the
-			// stored Id with the one passed in.
-			csModel.Id = Id;
+			// Every other field is overwritten, including the timestamps. An update keeps the stored Id.
+			if (isNew) csModel.Id = Id;
 			csModel.Code = Code;
 			csModel.IntegrationCode = IntegrationCode;
 			csModel.CsConceptId = CsConceptIdTemp;
