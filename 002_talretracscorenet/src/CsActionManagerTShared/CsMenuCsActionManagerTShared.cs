@@ -102,10 +102,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared {
             string LastModifiedDateTimeUtcAsString = "",
             string IsNewAsString = "" //if left empty, the system will infer.
         ) {
-            // Guid(string) throws FormatException when the text is not a GUID, which includes the
-            // empty default. An Id must always be supplied, even when the entry already exists and
-            // will be updated.
-            Guid Id = new(IdAsString);
+            // A blank IdAsString gives Guid.Empty, so a new record gets a fresh Id and a found record
+            // keeps its own. Any other text must be a parseable Guid, or the Guid constructor throws
+            // FormatException.
+            Guid Id = string.IsNullOrWhiteSpace(IdAsString) ? Guid.Empty : new Guid(IdAsString);
             string Code = CodeAsString;
             ICsMenu? csModel = null;
 
@@ -133,13 +133,16 @@ namespace talretra.cs.core.net.CsActionManagerTShared {
                     Code,
                     utcNow);
             }
+            else if (csModel == null) {
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code);
+            }
 
             //Populate Properties
             await CastCsActionManagerT.PopulateFromStringValuesAsync(
                 csContext,
                 csModel!,
                 utcNow,
-                IdAsString,
+                csModel!.Id.ToString(),
                 CodeAsString,
                 IntegrationCodeAsString,
                 PersistenceCsDatabaseEnumAsString,
@@ -211,6 +214,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared {
                     Code,
                     utcNow);
             }
+            else if (csModel == null) {
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code);
+            }
 
             //get all guid references, as needed
             Guid CsConceptId = Guid.Empty;
@@ -226,7 +232,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared {
             }
 
             //Populate Properties
-            csModel.Id = Id;
+            if (isNew_processed) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.PersistenceCsDatabaseEnum = PersistenceCsDatabaseEnum;
