@@ -169,10 +169,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         string IsNewAsString = ""
         )
         {
-        // IdAsString must hold a parseable Guid. The Guid constructor throws a FormatException on
-        // the default empty string, so callers always have to pass an Id, even when the item is
-        // looked up by code.
-        System.Guid Id = new System.Guid(IdAsString);
+        // A blank IdAsString gives Guid.Empty, so a new record gets a fresh Id and a found record
+        // keeps its own. Any other text must be a parseable Guid, or the Guid constructor throws
+        // FormatException.
+        System.Guid Id = string.IsNullOrWhiteSpace(IdAsString) ? System.Guid.Empty : new System.Guid(IdAsString);
         string Code = CodeAsString;
         
         Interfaces.ICsMenuItem csModel = null;
@@ -198,13 +198,17 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
 
         }
+        else if (csModel == null)
+        {
+            csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code);
+        }
 
         
-        // The string values overwrite every field on the model, including Id and Code. A field
+        // The string values overwrite every field on the model except a found record's Id. A field
         // passed as empty is set to whatever GetValueTyped returns for an empty input, not left at
         // its previous value.
         await CastCsActionManagerT.PopulateFromStringValuesAsync(
-            csContext, csModel, utcNow, IdAsString, CodeAsString, IntegrationCodeAsString, PersistenceCsDatabaseEnumAsString, CsConceptCodeAsString, CsMenuCodeAsString, CsActionEnumAsString, CsActionCustomTextAsString, MenuItemIconTextAsString, TargetCsViewCodeAsString, TargetCsConceptCodeAsString, OrderByAsString, IsTargetNewAsString, CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString, IsNewAsString);
+            csContext, csModel, utcNow, csModel.Id.ToString(), CodeAsString, IntegrationCodeAsString, PersistenceCsDatabaseEnumAsString, CsConceptCodeAsString, CsMenuCodeAsString, CsActionEnumAsString, CsActionCustomTextAsString, MenuItemIconTextAsString, TargetCsViewCodeAsString, TargetCsConceptCodeAsString, OrderByAsString, IsTargetNewAsString, CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString, IsNewAsString);
 
         
         // The modification is marked only after all fields are populated, so the stamp covers the
@@ -266,8 +270,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         Interfaces.ICsMenuItem csModel = null;
 
 
-        // A null IsNew means "decide by lookup on Code". A supplied value is trusted as given and
-        // no lookup is made.
+        // A null IsNew means "decide by lookup on Code". A supplied value is trusted as given.
         bool isNew = IsNew.HasValue ? IsNew.GetValueOrDefault() : true;
         if (!IsNew.HasValue)
         {
@@ -285,6 +288,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, Models.CsMenuItem.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, (string)Code, utcNow); ;
 
 
+        }
+        else if (csModel == null)
+        {
+            csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, (string)Code);
         }
 
         // Each linked record is resolved from its code before any field is assigned. A lookup that
@@ -312,9 +319,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             TargetCsConceptId = await CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, CsConceptIdCsConceptCsActionManagerT, Models.CsCodes.CsConcept.ToString(), TargetCsConceptCode);
         }
 
-        // Id and Code are written even on an update, so the passed Id replaces the one on the
-        // loaded record.
-        csModel.Id = Id;
+        // Code is written even on an update; the loaded record keeps its own Id.
+        if (isNew) csModel.Id = Id;
 
         csModel.Code = (string)Code;
 
