@@ -139,10 +139,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                                         string CreationDateTimeUtcAsString = "",
                                         string IsNewAsString = "")
         {
-            // IdAsString must be a parseable Guid. The Guid constructor throws FormatException for
-            // an empty or malformed string, so the empty default of this parameter cannot be used
-            // as is.
-            Guid Id = new Guid(IdAsString);
+            // A blank IdAsString gives Guid.Empty, so a new record gets a fresh Id and a found record
+            // keeps its own. Any other text must be a parseable Guid, or the Guid constructor throws
+            // FormatException.
+            Guid Id = string.IsNullOrWhiteSpace(IdAsString) ? Guid.Empty : new Guid(IdAsString);
             string Code = CodeAsString;
             ICsMfaProcessor csModel = null;
             // A blank IsNewAsString means look the record up first. Otherwise Convert.ToBoolean
@@ -163,10 +163,14 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 // values are applied over it.
                 csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsMfaProcessor.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
             }
-            // This overwrites every field, including Id and Code, with the values converted from
-            // text. A found record is therefore fully replaced, not merged.
+            else if (csModel == null)
+            {
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code);
+            }
+            // This overwrites every field but a found record's Id with the values converted from
+            // text. A found record is therefore otherwise fully replaced, not merged.
             await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow,
-                                    IdAsString,
+                                    csModel.Id.ToString(),
                                     CodeAsString,
                                     IntegrationCodeAsString,
                                     CsConceptCodeAsString,
@@ -228,8 +232,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                                         bool? IsNew)
         {
             ICsMfaProcessor csModel = null;
-            // A null IsNew means look the record up first. Only a null IsNew triggers the lookup;
-            // true or false skips it.
+            // A null IsNew means look the record up first to decide; false loads the record by
+            // Code below.
             bool isNew = IsNew ?? true;
             if (!IsNew.HasValue)
             {
@@ -241,6 +245,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             if (isNew)
             {
                 csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsMfaProcessor.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
+            }
+            else if (csModel == null)
+            {
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code);
             }
 
             Guid CsConceptId = Guid.Empty;
@@ -268,9 +276,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 CallerCsViewNavigationRequestId = await this.CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, localCallerCsViewNavigationRequestIdCsViewNavigationRequestCsActionManagerT, CsCodes.CsViewNavigationRequest.ToString(), CallerCsViewNavigationRequestCode);
             }
 
-            // Every field is overwritten from the parameters, including Id and both timestamps. An
-            // update therefore replaces the stored values, including CreationDateTimeUtc.
-            csModel.Id = Id;
+            // Every field but a found record's Id is overwritten from the parameters, including both
+            // timestamps. An update therefore replaces the stored values, including CreationDateTimeUtc.
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.CsConceptId = CsConceptId;
