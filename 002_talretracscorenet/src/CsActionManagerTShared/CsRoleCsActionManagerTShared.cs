@@ -227,9 +227,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         public async Task<ICsModel> AddOrUpdateByStringParametersAsync(ICsContext csContext, ICsModel parentCsModel, bool createCsDeviceDataRecords, DateTime? utcNow
             , string IdAsString = "", string CodeAsString = "", string IntegrationCodeAsString = "", string CsConceptCodeAsString = "", string PersistenceCsDatabaseEnumAsString = "", string CsWksCodeAsString = "", string CsRoleTypeCodeAsString = "", string ParentCsRoleCodeAsString = "", string RoleNameAsString = "", string IsActiveAsString = "", string IsUiSelectableAsString = "", string IsLockedForEditAsString = "", string IsLockedForDeleteAsString = "", string CreationDateTimeUtcAsString = "", string LastModifiedDateTimeUtcAsString = "", string IsNewAsString = "")
         {
-            // IdAsString must hold a parseable Guid. The Guid(string) constructor throws for the
-            // empty default and for malformed text.
-            var Id = new Guid(IdAsString);
+            // A blank IdAsString gives Guid.Empty, so a new record gets a fresh Id and a found record
+            // keeps its own. Any other text must be a parseable Guid, or the Guid constructor throws
+            // FormatException.
+            var Id = string.IsNullOrWhiteSpace(IdAsString) ? Guid.Empty : new Guid(IdAsString);
             var Code = CodeAsString;
             ICsRole csModel = null;
             // Convert.ToBoolean accepts only "true" or "false" in any case, and throws
@@ -246,9 +247,13 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             {
                 var defaultCsModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsRole.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow); csModel = defaultCsModel;
             }
+            else if (csModel == null)
+            {
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
+            }
 
             await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow
-                , IdAsString, CodeAsString, IntegrationCodeAsString, CsConceptCodeAsString, PersistenceCsDatabaseEnumAsString, CsWksCodeAsString, CsRoleTypeCodeAsString, ParentCsRoleCodeAsString, RoleNameAsString, IsActiveAsString, IsUiSelectableAsString, IsLockedForEditAsString, IsLockedForDeleteAsString, CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString, IsNewAsString);
+                , csModel.Id.ToString(), CodeAsString, IntegrationCodeAsString, CsConceptCodeAsString, PersistenceCsDatabaseEnumAsString, CsWksCodeAsString, CsRoleTypeCodeAsString, ParentCsRoleCodeAsString, RoleNameAsString, IsActiveAsString, IsUiSelectableAsString, IsLockedForEditAsString, IsLockedForDeleteAsString, CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString, IsNewAsString);
 
             await CastCsActionManagerT.IndicateModificationAsync(csContext, csModel, utcNow); //This must be done on the Created item so when a SyncLocalToRemote is triggered, the PushLog on this new item gets set correctly
 
@@ -305,6 +310,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             {
                 var defaultCsModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsRole.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow); csModel = defaultCsModel;
             }
+            else if (csModel == null)
+            {
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
+            }
 
             // Each related code is resolved through its own short-lived manager, which is disposed
             // right after the lookup.
@@ -332,10 +341,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 ParentCsRoleId = await CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, localParentCsRoleIdCsRoleCsActionManagerT, CsCodes.CsRole.ToString(), ParentCsRoleCode);
             }
 
-            // Every field is overwritten, including Id and the timestamps. Updating an existing
-            // record therefore replaces its stored values with these arguments rather than merging
-            // them.
-            csModel.Id = Id;
+            // Every field but a found record's Id is overwritten, including the timestamps. Updating
+            // an existing record therefore replaces its stored values with these arguments rather
+            // than merging them.
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.CsConceptId = CsConceptId;
