@@ -158,9 +158,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 			, string IsNewAsString = ""
 			)
 		{
-			// new Guid throws FormatException when IdAsString is empty or malformed. The ""
-			// default therefore cannot be used as is: a parseable Id is always needed.
-			Guid Id = new Guid(IdAsString);
+			// A blank IdAsString gives Guid.Empty, so a new record gets a fresh Id and a found record
+			// keeps its own. Any other text must be a parseable Guid, or the Guid constructor throws
+			// FormatException.
+			Guid Id = string.IsNullOrWhiteSpace(IdAsString) ? Guid.Empty : new Guid(IdAsString);
 			string Code = CodeAsString;
 
 			ICsRoleCsConceptCsAction csModel = null;
@@ -177,13 +178,14 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 				isNew = csModel == null || csModel.Id == Guid.Empty;
 			}
 			// A new record is built only when isNew is true. Otherwise the record found by code is
-			// the one that gets overwritten. When IsNew is stated as false, csModel stays null at
-			// this point, because no lookup runs.
+			// the one that gets overwritten. When IsNew is stated as false, the lookup by Code
+			// still runs to load that record.
 			if (isNew) { csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsRoleCsConceptCsAction.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow); }
+			else if (csModel == null) { csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false); }
 
-			// Every field, including Id and Code, is overwritten from the strings. The values
-			// passed to the factory above are therefore replaced.
-			await this.CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow, IdAsString, CodeAsString, IntegrationCodeAsString, CsConceptCodeAsString, PersistenceCsDatabaseEnumAsString, CsRoleCodeAsString, ControlCsConceptCodeAsString, ControlCsConceptAspectCodeAsString, ControlCsActionCodeAsString, ControlOverridedCsActionNameAsString, IsLockedForEditAsString, IsAccessGrantedAsString, IsLockedForDeleteAsString, CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString, IsNewAsString);
+			// Every field but a found record's Id is overwritten from the strings. The Code passed
+			// to the factory above is therefore replaced.
+			await this.CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow, csModel.Id.ToString(), CodeAsString, IntegrationCodeAsString, CsConceptCodeAsString, PersistenceCsDatabaseEnumAsString, CsRoleCodeAsString, ControlCsConceptCodeAsString, ControlCsConceptAspectCodeAsString, ControlCsActionCodeAsString, ControlOverridedCsActionNameAsString, IsLockedForEditAsString, IsAccessGrantedAsString, IsLockedForDeleteAsString, CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString, IsNewAsString);
 
 			await this.CsActionManager.IndicateModificationAsync(csContext, csModel, utcNow);
 
@@ -226,14 +228,15 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 			ICsRoleCsConceptCsAction csModel = null;
 
 			var isNew = IsNew ?? true;
-			// A null IsNew triggers a lookup by Code. When IsNew is explicitly false, no lookup
-			// runs and csModel stays null.
+			// A null IsNew triggers a lookup by Code. When IsNew is explicitly false, the existing
+			// record is loaded by Code below.
 			if (!IsNew.HasValue)
 			{
 				csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
 				isNew = csModel == null || csModel.Id == Guid.Empty;
 			}
 			if (isNew) { csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsRoleCsConceptCsAction.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow); }
+			else if (csModel == null) { csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false); }
 
 			// Each linked code is resolved with its own short-lived manager, which is disposed
 			// right after the lookup.
@@ -242,9 +245,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 			var ControlCsConceptId = Guid.Empty; { using (var localCsConceptIdCsConceptCsActionManagerT = csContext.CsModelHelper.GetNewCsConceptCsActionManagerT(this.CastCsActionManagerT)) { ControlCsConceptId = await this.CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, localCsConceptIdCsConceptCsActionManagerT, CsCodes.CsConcept.ToString(), ControlCsConceptCode); } }
 			var ControlCsConceptAspectId = Guid.Empty; { using (var localControlCsConceptAspectIdCsConceptAspectCsActionManagerT = csContext.CsModelHelper.GetNewCsConceptAspectCsActionManagerT(this.CastCsActionManagerT)) { ControlCsConceptAspectId = await this.CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, localControlCsConceptAspectIdCsConceptAspectCsActionManagerT, CsCodes.CsConceptAspect.ToString(), ControlCsConceptAspectCode); } }
 			var ControlCsActionId = Guid.Empty; { using (var localControlCsActionIdCsActionCsActionManagerT = csContext.CsModelHelper.GetNewCsActionCsActionManagerT(this.CastCsActionManagerT)) { ControlCsActionId = await this.CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, localControlCsActionIdCsActionCsActionManagerT, CsCodes.CsAction.ToString(), ControlCsActionCode); } }
-			// The caller's Id and Code replace those on the found or newly created record,
-			// whichever path was taken.
-			csModel.Id = Id;
+			// The caller's Code replaces the one on the found or newly created record, whichever
+			// path was taken; only a new record takes the caller's Id.
+			if (isNew) csModel.Id = Id;
 			csModel.Code = Code;
 			csModel.IntegrationCode = IntegrationCode;
 			csModel.CsConceptId = CsConceptId;
