@@ -300,9 +300,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
         public async Task<ICsModel> AddOrUpdateByStringParametersAsync(ICsContext csContext, ICsModel parentCsModel, bool createCsDeviceDataRecords, DateTime? utcNow, String IdAsString="", String CodeAsString="", String IntegrationCodeAsString="", String CsConceptCodeAsString="", String PersistenceCsDatabaseEnumAsString="", String CsRoleCodeAsString="", String MemberCsUserCodeAsString="", String SearchMemberCsUserEmailAddressAsString="", String IsAccessGrantedAsString="", String IsLockedForEditAsString="", String IsLockedForDeleteAsString="", String CreationDateTimeUtcAsString="", String LastModifiedDateTimeUtcAsString="", String IsNewAsString="")
         {
-            // IdAsString must be a valid Guid string. The default of "" makes the Guid constructor
-            // throw a FormatException before any lookup happens.
-            Guid Id = new Guid(IdAsString);
+            // A blank IdAsString gives Guid.Empty, so a new record gets a fresh Id and a found record
+            // keeps its own. Any other text must be a parseable Guid, or the Guid constructor throws
+            // FormatException.
+            Guid Id = string.IsNullOrWhiteSpace(IdAsString) ? Guid.Empty : new Guid(IdAsString);
             String Code = CodeAsString;
 
             ICsRoleMember csModel = null;
@@ -332,9 +333,13 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                   utcNow
                   );
             }
-            // Every field is overwritten from the strings, including Id and Code. An empty string
+            else if (csModel == null)
+            {
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
+            }
+            // Every field but a found record's Id is overwritten from the strings. An empty string
             // therefore resets a field to its typed default rather than leaving it unchanged.
-            await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow, IdAsString, CodeAsString, IntegrationCodeAsString, CsConceptCodeAsString, PersistenceCsDatabaseEnumAsString, CsRoleCodeAsString, MemberCsUserCodeAsString, SearchMemberCsUserEmailAddressAsString, IsAccessGrantedAsString, IsLockedForEditAsString, IsLockedForDeleteAsString, CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString, IsNewAsString);
+            await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow, csModel.Id.ToString(), CodeAsString, IntegrationCodeAsString, CsConceptCodeAsString, PersistenceCsDatabaseEnumAsString, CsRoleCodeAsString, MemberCsUserCodeAsString, SearchMemberCsUserEmailAddressAsString, IsAccessGrantedAsString, IsLockedForEditAsString, IsLockedForDeleteAsString, CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString, IsNewAsString);
 
             await CastCsActionManagerT.IndicateModificationAsync(csContext, csModel, utcNow);
             if (isNew)
@@ -375,6 +380,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                    utcNow
                    );
             }   
+            else if (csModel == null)
+            {
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
+            }
             // Related records arrive as codes and are turned into Ids through each related type's
             // manager. Each manager is disposed as soon as its Id is resolved.
             Guid CsConceptId = Guid.Empty;
@@ -392,9 +401,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             {
                 MemberCsUserId = await CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, localMemberCsUserIdCsUserCsActionManagerT, CsCodes.CsUser.ToString(), MemberCsUserCode);
             }
-            // The passed Id is written even onto an existing record found by Code, so callers must
-            // pass that record's real Id to update it.
-            csModel.Id = Id;
+            // Only a new record takes the passed Id; an existing record found by Code keeps its own.
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.CsConceptId = CsConceptId;
