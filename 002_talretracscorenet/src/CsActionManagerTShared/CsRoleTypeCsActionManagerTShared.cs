@@ -72,9 +72,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         public async Task<ICsModel> AddOrUpdateByStringParametersAsync(ICsContext csContext, ICsModel? parentCsModel,
             bool createCsDeviceDataRecords, DateTime? utcNow, string IdAsString = "", string CodeAsString = "", string IntegrationCodeAsString = "", string PersistenceCsDatabaseEnumAsString = "", string CsConceptCodeAsString = "", string RoleTypeNameAsString = "", string IsAdminRoleAsString = "", string IsGuestRoleAsString = "", string IsRegularRoleAsString = "", string IsSuperAdminRoleAsString = "", string IsSupervisorRoleAsString = "", string IsUiSelectableAsString = "", string CreationDateTimeUtcAsString = "", string LastModifiedDateTimeUtcAsString = "", string IsNewAsString = "")
         {
-            // IdAsString must be a valid Guid string. The default empty string makes the Guid
-            // constructor throw FormatException before any lookup happens.
-            var Id = new Guid(IdAsString);
+            // A blank IdAsString gives Guid.Empty, so a new record gets a fresh Id and a found record
+            // keeps its own. Any other text must be a parseable Guid, or the Guid constructor throws
+            // FormatException.
+            var Id = string.IsNullOrWhiteSpace(IdAsString) ? Guid.Empty : new Guid(IdAsString);
             var Code = CodeAsString;
 
             ICsRoleType? csModel = null;
@@ -85,7 +86,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
             var isNew = localIsNewNullable ?? true;
 
-            // Only when IsNew was not stated is the record looked up by Code. A missing record, or
+            // Only when IsNew was not stated does a lookup by Code decide. A missing record, or
             // one whose Id is empty, is then treated as new.
             if (localIsNewNullable == null)
             {
@@ -96,14 +97,18 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             if (isNew)
             {
                 // A new record is created with the given Id and Code. The string values below then
-                // overwrite its fields, Id included.
+                // overwrite its other fields.
                 csModel = (await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsRoleType.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow));
+            }
+            else if (csModel == null)
+            {
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
             }
 
             await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext,
                 csModel,
                 utcNow,
-                IdAsString, 
+                csModel.Id.ToString(), 
                 CodeAsString, 
                 IntegrationCodeAsString, 
                 PersistenceCsDatabaseEnumAsString, 
@@ -155,7 +160,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
             var isNew = IsNew ?? true;
 
-            // A null IsNew triggers a lookup by Code. An explicit true or false skips the lookup.
+            // A null IsNew triggers a lookup by Code to decide. An explicit false loads the record
+            // by Code below; an explicit true skips the lookup.
             if (IsNew == null)
             {
                 csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
@@ -166,6 +172,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             {
                 csModel = (await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsRoleType.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow));
             }
+            else if (csModel == null)
+            {
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
+            }
 
             var CsConcept = Guid.Empty;
 
@@ -174,9 +184,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             using (var localCsConceptIdCsConceptCsActionManagerT = csContext.CsModelHelper.GetNewCsConceptCsActionManagerT(CastCsActionManagerT))
                 CsConcept = await CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, localCsConceptIdCsConceptCsActionManagerT, CsCodes.CsConcept.ToString(), CsConceptCode);
 
-            // Every field is overwritten from the arguments, including Id and the timestamps. On
-            // update, the record found by Code takes the Id passed in.
-            csModel.Id = Id;
+            // Every field is overwritten from the arguments, including the timestamps. On update,
+            // the record found by Code keeps its own Id.
+            if (isNew) csModel.Id = Id;
             csModel.Code = (string)Code;
             csModel.IntegrationCode = (string)IntegrationCode;
             csModel.PersistenceCsDatabaseEnum = PersistenceCsDatabaseEnum;
