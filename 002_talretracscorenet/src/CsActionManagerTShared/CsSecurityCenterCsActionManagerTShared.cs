@@ -56,9 +56,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
     }
     public async Task<ICsModel> AddOrUpdateByStringParametersAsync(ICsContext csContext, ICsModel parentCsModel, bool createCsDeviceDataRecords, DateTime? utcNow, string IdAsString = "", string CodeAsString = "", string IntegrationCodeAsString = "", string CsConceptCodeAsString = "", string PersistenceCsDatabaseEnumAsString = "", string SecurityCenterNameAsString = "", string LastModifiedDateTimeUtcAsString = "", string CreationDateTimeUtcAsString = "", string IsNewAsString = "")
     {
-      // new Guid throws on the default empty string or any text that is not a Guid, so an Id
-      // string is effectively required here.
-      var Id = new Guid(IdAsString);
+      // A blank IdAsString gives Guid.Empty, so a new record gets a fresh Id and a found record
+      // keeps its own. Any other text must be a parseable Guid, or the Guid constructor throws
+      // FormatException.
+      var Id = string.IsNullOrWhiteSpace(IdAsString) ? Guid.Empty : new Guid(IdAsString);
       var Code = CodeAsString;
       ICsSecurityCenter csModel = null;
       // Convert.ToBoolean accepts only "True" or "False" in any case and throws on other text;
@@ -72,15 +73,18 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
         isNew = csModel == null || csModel.Id == Guid.Empty;
       }
-      // When IsNew is given as false no lookup runs, so csModel stays null here and the populate
-      // call below receives null.
+      // When IsNew is given as false the existing record is looked up by code here.
       if (isNew == true)
       {
         csModel = (ICsSecurityCenter)await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, Models.CsSecurityCenter.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
       }        
-      // Every field, including Id and Code, is overwritten from the strings after creation or
+      else if (csModel == null)
+      {
+        csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
+      }
+      // Every field but a found record's Id is overwritten from the strings after creation or
       // lookup, so the strings decide the stored values.
-      await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel,  utcNow,  IdAsString,  CodeAsString,  IntegrationCodeAsString,  CsConceptCodeAsString,  PersistenceCsDatabaseEnumAsString,  SecurityCenterNameAsString,  LastModifiedDateTimeUtcAsString,  CreationDateTimeUtcAsString,IsNewAsString);
+      await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel,  utcNow,  csModel.Id.ToString(),  CodeAsString,  IntegrationCodeAsString,  CsConceptCodeAsString,  PersistenceCsDatabaseEnumAsString,  SecurityCenterNameAsString,  LastModifiedDateTimeUtcAsString,  CreationDateTimeUtcAsString,IsNewAsString);
       await CastCsActionManagerT.IndicateModificationAsync(csContext, csModel, utcNow);
 
       if (isNew == true)
@@ -113,6 +117,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         csModel = (ICsSecurityCenter)await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, Models.CsSecurityCenter.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
 
       }
+      else if (csModel == null)
+      {
+        csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
+      }
       // Stays Guid.Empty unless the lookup by CsConceptCode returns an Id.
       var CsConceptId = Guid.Empty;
       // The concept manager is created per call and disposed right after the code lookup.
@@ -121,9 +129,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         CsConceptId = await CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, localCsConceptIdCsConceptCsActionManagerT, Models.CsCodes.CsConcept.ToString(), CsConceptCode);
       }
 
-      // All fields come from the parameters, so an existing record found by code gets the passed
-      // Id, not its stored one.
-      csModel.Id = Id;
+      // All other fields come from the parameters; an existing record found by code keeps its
+      // stored Id.
+      if (isNew == true) csModel.Id = Id;
       csModel.Code = Code;
       csModel.IntegrationCode = IntegrationCode;
       csModel.CsConceptId = CsConceptId;
