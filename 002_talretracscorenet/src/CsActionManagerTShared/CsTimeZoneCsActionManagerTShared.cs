@@ -60,9 +60,10 @@ public class CsTimeZoneCsActionManagerTShared : CsActionManagerTSharedBase<CsTim
         string CsConceptCodeAsString = "", string TimeZoneNameAsString = "", string CreationDateTimeUtcAsString = "", string LastModifiedDateTimeUtcAsString = "",
         string IsNewAsString = "")
     {
-        // IdAsString must hold a GUID in a format Guid accepts. The empty default throws
-        // FormatException before any lookup happens.
-        var Id = new Guid(IdAsString);
+        // A blank IdAsString gives Guid.Empty, so a new record gets a fresh Id and a found record
+        // keeps its own. Any other text must be a parseable Guid, or the Guid constructor throws
+        // FormatException.
+        var Id = string.IsNullOrWhiteSpace(IdAsString) ? Guid.Empty : new Guid(IdAsString);
         var Code = CodeAsString;
 
         ICsTimeZone? csModel = null;
@@ -89,9 +90,13 @@ public class CsTimeZoneCsActionManagerTShared : CsActionManagerTSharedBase<CsTim
             csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsTimeZone.StaticDefaultTargetPersistenceCsDatabaseEnum,
                 parentCsModel, Id, Code, utcNow);
         }
+        else if (csModel == null)
+        {
+            csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
+        }
 
         // Populate CsTimeZone
-        await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow, IdAsString, CodeAsString, IntegrationCodeAsString,
+        await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow, csModel.Id.ToString(), CodeAsString, IntegrationCodeAsString,
             PersistenceCsDatabaseEnumAsString, CsConceptCodeAsString, TimeZoneNameAsString, CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString,
             IsNewAsString);
         // This runs only after every field is populated, so it sees the final values.
@@ -129,7 +134,7 @@ public class CsTimeZoneCsActionManagerTShared : CsActionManagerTSharedBase<CsTim
     {
         ICsTimeZone? csModel = null;
 
-        // An explicit IsNew is trusted as given, and no lookup by Code is made.
+        // An explicit IsNew is trusted as given; for false the existing record is loaded by Code.
         bool isNew = IsNew ?? true;
 
         // determine whether this is a new or existing model
@@ -146,6 +151,10 @@ public class CsTimeZoneCsActionManagerTShared : CsActionManagerTSharedBase<CsTim
             csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsTimeZone.StaticDefaultTargetPersistenceCsDatabaseEnum,
                 parentCsModel, Id, (string)Code, utcNow);
         }
+        else if (csModel == null)
+        {
+            csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, (string)Code, false);
+        }
 
         Guid localCsConceptId = Guid.Empty;
         // The concept action manager is created only for this lookup and is disposed right after
@@ -155,7 +164,7 @@ public class CsTimeZoneCsActionManagerTShared : CsActionManagerTSharedBase<CsTim
                 CsConceptCode);
 
         // Populate CsTimeZone
-        csModel.Id = Id;
+        if (isNew) csModel.Id = Id;
         csModel.Code = (string)Code;
         csModel.IntegrationCode = (string)IntegrationCode;
         csModel.PersistenceCsDatabaseEnum = PersistenceCsDatabaseEnum;
