@@ -382,16 +382,15 @@ public class CsUserCsActionManagerTShared : CsActionManagerTSharedBase<CsUser>
         string LastModifiedDateTimeUtcAsString = "",
         string IsNewAsString = "")
     {
-        // The id string is parsed before anything else, so an empty or malformed IdAsString makes
-        // Guid's constructor throw before any lookup or write happens; the empty-string default is
-        // therefore not usable for this parameter.
-        var id = new Guid(IdAsString);
+        // A blank IdAsString gives Guid.Empty, and the model keeps its own Id when populated; a
+        // malformed one makes Guid's constructor throw before any lookup or write happens.
+        var id = string.IsNullOrWhiteSpace(IdAsString) ? Guid.Empty : new Guid(IdAsString);
         var code = CodeAsString;
         ICsUser csModel = null;
 
         // IsNew is tri-state: "true" or "false" (any casing Convert.ToBoolean accepts) forces add
-        // or update without a lookup, while an empty or whitespace value leaves it null so the
-        // record's existence is decided by a lookup on Code.
+        // or update, while an empty or whitespace value leaves it null so the record's existence
+        // is decided by a lookup on Code.
         var isNew = !string.IsNullOrWhiteSpace(IsNewAsString) ? Convert.ToBoolean(IsNewAsString) : (bool?) null;
 
         // Skip check on EntityService initiated updates as csModel should exist
@@ -403,21 +402,23 @@ public class CsUserCsActionManagerTShared : CsActionManagerTSharedBase<CsUser>
             isNew = csModel == null || csModel.Id == Guid.Empty;
         }
 
-        // On update with IsNew supplied as "false", no lookup ran and csModel is still null here,
-        // so the populate step receives a null model.
+        // On update with IsNew supplied as "false", no lookup ran above, so the existing record is
+        // loaded by Code here before the populate step.
         if (isNew == true)
             csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext,
                 CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum,
                 parentCsModel, id, (string) code,
                 utcNow);
+        else if (csModel == null)
+            csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, code);
 
-        // Every field is overwritten from the strings, including Id and Code, so values passed
-        // here replace whatever the looked-up model held.
+        // Every field but a looked-up model's Id is overwritten from the strings, so values
+        // passed here replace whatever the looked-up model held.
         await CastCsActionManagerT.PopulateFromStringValuesAsync(
             csContext,
             csModel,
             utcNow,
-            IdAsString,
+            csModel.Id.ToString(),
             CodeAsString,
             IntegrationCodeAsString,
             PersistenceCsDatabaseEnumAsString,
@@ -521,6 +522,8 @@ public class CsUserCsActionManagerTShared : CsActionManagerTSharedBase<CsUser>
                 CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum,
                 parentCsModel, Id, (string) Code,
                 utcNow);
+        else if (csModel == null)
+            csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, (string) Code);
 
         // Each related code is turned into an Id through its own short-lived action manager,
         // disposed at the end of its using block; a code that resolves to nothing leaves the Id as
@@ -560,9 +563,9 @@ public class CsUserCsActionManagerTShared : CsActionManagerTSharedBase<CsUser>
                                 CsTimeZoneCode);
         }
 
-        // Id and Code are written from the parameters even on update, so the stored record takes
-        // the caller's Id rather than the one found by the Code lookup.
-        csModel.Id = Id;
+        // Code is written from the parameters even on update; only a new record takes the
+        // caller's Id, so a record found by the Code lookup keeps its own.
+        if (isNew == true) csModel.Id = Id;
         csModel.Code = (string) Code;
         csModel.IntegrationCode = (string) IntegrationCode;
         csModel.PersistenceCsDatabaseEnum = PersistenceCsDatabaseEnum;
