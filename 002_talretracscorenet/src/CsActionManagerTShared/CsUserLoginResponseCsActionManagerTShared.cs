@@ -104,14 +104,13 @@ return Task.FromResult(((CsUserLoginResponse)csModel).Id.ToString());
         /// <summary>Adds or Updates CsUserLoginResponse model using string parameters in brackets for Reflection Support.</summary>
         public async Task<ICsModel> AddOrUpdateByStringParametersAsync(ICsContext csContext, ICsModel parentCsModel, bool createCsDeviceDataRecords, DateTime? utcNow, string IdAsString = "", string CodeAsString = "", string IntegrationCodeAsString = "", string CsUserLoginRequestCodeAsString = "", string CsConceptCodeAsString = "", string PersistenceCsDatabaseEnumAsString = "", string CsDataRegionCodeAsString = "", string CsUserCodeAsString = "", string IsUserLoginSuccessfulAsString = "", string LoginMessageAsString = "", string CreationDateTimeUtcAsString = "", string LastModifiedDateTimeUtcAsString = "", string IsNewAsString = "")
         {
-            // IdAsString must be valid Guid text. The Guid constructor throws FormatException on
-            // empty or malformed text and ArgumentNullException on null.
-            var Id = new Guid(IdAsString);
+            // A blank IdAsString gives Guid.Empty, and the model keeps its own Id when populated.
+            // The Guid constructor throws FormatException on malformed text.
+            var Id = string.IsNullOrWhiteSpace(IdAsString) ? Guid.Empty : new Guid(IdAsString);
             var Code = CodeAsString;
             ICsUserLoginResponse csModel = null;
-            // An explicit IsNewAsString decides add or update without a lookup. Convert.ToBoolean
-            // accepts only "True" or "False" in any letter case, and throws FormatException on
-            // anything else.
+            // An explicit IsNewAsString decides add or update. Convert.ToBoolean accepts only
+            // "True" or "False" in any letter case, and throws FormatException on anything else.
             var isNew = !string.IsNullOrWhiteSpace(IsNewAsString) ? Convert.ToBoolean(IsNewAsString) : true;
             if (string.IsNullOrWhiteSpace(IsNewAsString))
             {
@@ -124,9 +123,10 @@ return Task.FromResult(((CsUserLoginResponse)csModel).Id.ToString());
             // New records start from a fresh model carrying the given Id and Code. Existing ones
             // keep the instance that was loaded.
             if (isNew) { csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsUserLoginResponse.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow); }
+            else if (csModel == null) { csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code); }
             // The text values are parsed and the related codes are resolved into the model before
             // modification is marked and the record is saved.
-            await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow, IdAsString, CodeAsString, IntegrationCodeAsString, CsUserLoginRequestCodeAsString, CsConceptCodeAsString, PersistenceCsDatabaseEnumAsString, CsDataRegionCodeAsString, CsUserCodeAsString, IsUserLoginSuccessfulAsString, LoginMessageAsString, CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString, IsNewAsString);
+            await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow, csModel.Id.ToString(), CodeAsString, IntegrationCodeAsString, CsUserLoginRequestCodeAsString, CsConceptCodeAsString, PersistenceCsDatabaseEnumAsString, CsDataRegionCodeAsString, CsUserCodeAsString, IsUserLoginSuccessfulAsString, LoginMessageAsString, CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString, IsNewAsString);
             await CastCsActionManagerT.IndicateModificationAsync(csContext, csModel, utcNow);
             if (isNew) { 
                 // The flag is inverted here. Passing createCsDeviceDataRecords as true turns on
@@ -153,6 +153,7 @@ return Task.FromResult(((CsUserLoginResponse)csModel).Id.ToString());
                 isNew = csModel == null || csModel.Id == Guid.Empty;
             }
             if (isNew) { csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsUserLoginResponse.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow); }
+            else if (csModel == null) { csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code); }
             // Each related code is resolved to its Id through a short-lived manager of the related
             // type. The using block disposes that manager right after the lookup.
             var CsUserLoginRequestId = Guid.Empty;
@@ -175,9 +176,9 @@ return Task.FromResult(((CsUserLoginResponse)csModel).Id.ToString());
             {
                 CsUserId = await CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, localCsUserIdCsUserCsActionManagerT, CsCodes.CsUser.ToString(), CsUserCode);
             }
-            // Every field, including Id and both timestamps, is overwritten with the caller's
-            // values, whether the record is new or existing.
-            csModel.Id = Id;
+            // Every field, including both timestamps, is overwritten with the caller's values,
+            // whether the record is new or existing; only a new record takes the caller's Id.
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.CsUserLoginRequestId = CsUserLoginRequestId;
