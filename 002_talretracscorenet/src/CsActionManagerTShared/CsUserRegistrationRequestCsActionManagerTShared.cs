@@ -241,7 +241,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 		// Code is used both for the existence lookup and for creating a new instance.
 		string Code = CodeAsString;
 
-		//  If IsNew is specified then we can skip looking up the current model in the back-end.
+		//  If IsNew is specified as true then we can skip looking up the current model in the back-end.
 		Interfaces.ICsUserRegistrationRequest csModel = null;
 		bool? isNewAsNullable = null;
 
@@ -258,8 +258,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 		// value is replaced by the outcome of the lookup below.
 		bool isNew = isNewAsNullable ?? true;
 
-		// The backend lookup by Code runs only when the caller did not force new or existing. A
-		// caller that passes "false" skips it, so csModel stays null until it is populated.
+		// The backend lookup by Code decides new or existing only when the caller did not force
+		// either. A caller that passes "false" gets the record looked up by Code further below.
 		if (isNewAsNullable == null)
 		{	
 			csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code);
@@ -285,11 +285,14 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 					utcNow: utcNow
 				);
 		}
+		else if (csModel == null)
+		{
+			csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code);
+		}
 
-		// All string values, including Id and Code, are parsed again and written over the
-		// instance. What the created or looked-up instance held before is replaced by the parsed
-		// fields.
-		await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow, IdAsString, CodeAsString, IntegrationCodeAsString, CsConceptCodeAsString, PersistenceCsDatabaseEnumAsString, CsDataRegionCodeAsString, WorkspaceNameAsString, FirstNameAsString, LastNameAsString, EmailAddressAsString, PasswordAsString, PasswordConfirmAsString, CsLanguageCodeAsString, CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString, IsNewAsString);
+		// All string values except Id are parsed again and written over the instance; the
+		// instance keeps its own Id.
+		await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow, csModel.Id.ToString(), CodeAsString, IntegrationCodeAsString, CsConceptCodeAsString, PersistenceCsDatabaseEnumAsString, CsDataRegionCodeAsString, WorkspaceNameAsString, FirstNameAsString, LastNameAsString, EmailAddressAsString, PasswordAsString, PasswordConfirmAsString, CsLanguageCodeAsString, CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString, IsNewAsString);
 
 		// Modification is flagged after population so that the last-modified bookkeeping reflects
 		// the new values, and before the add or update call.
@@ -307,8 +310,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 		}
 		else
 		{
-			// The update path reuses the instance found by Code. If the caller forced IsNew to
-			// false, csModel is still null at this point.
+			// The update path reuses the instance found by Code, including when the caller forced
+			// IsNew to false.
 			await CastCsActionManagerT.UpdateModelAsync(csContext, csModel, new Models.Helper.CsUpdateModelOptions() {DisableCreateDataChangeModel = ! createCsDeviceDataRecords});
 		}
 
@@ -365,7 +368,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 		bool? IsNew
 	)
 	{
-		//  If IsNew is specified then we can skip looking up the current model in the back-end.
+		//  If IsNew is specified as true then we can skip looking up the current model in the back-end.
 		Interfaces.ICsUserRegistrationRequest csModel = null;
 		// This method follows the same add-or-update decision as the string variant. A null IsNew
 		// triggers a lookup by Code, and a non-null IsNew is trusted as given.
@@ -393,6 +396,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 					code: (string)Code,
 					utcNow: utcNow
 				);
+		}
+		else if (csModel == null)
+		{
+			csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, (string)Code);
 		}
 
 		// x.CsConceptId => CsConceptCode
@@ -428,9 +435,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 		}
 
 		// Assign the See: ICsModel properties - (CsModel-Type: CsUserRegistrationRequest-Mutable).
-		csModel.Id = Id;
-		// Every property, including Id, Code and both timestamps, is overwritten with the caller's
-		// values. On an update this replaces whatever the found instance held.
+		if (isNew) csModel.Id = Id;
+		// Every other property, including Code and both timestamps, is overwritten with the
+		// caller's values. On an update the found instance keeps its own Id.
 		csModel.Code = (string)Code;
 		csModel.IntegrationCode = (string)IntegrationCode;
 		csModel.CsConceptId = CsConceptId;
