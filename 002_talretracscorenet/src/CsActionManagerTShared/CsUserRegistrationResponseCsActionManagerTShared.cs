@@ -98,10 +98,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             string PersistenceCsDatabaseEnumAsString = "", string CsDeviceCsValidationResultCodeAsString = "", string RegistrationCsUserCodeAsString = "", string IsRegistrationSuccessfulAsString = "", 
             string RegistrationMessageAsString = "", string CreationDateTimeUtcAsString = "", string LastModifiedDateTimeUtcAsString = "", string IsNewAsString = "")
         {
-            // The Guid constructor throws a FormatException when IdAsString is empty, which is its
-            // default value, and an ArgumentNullException when it is null. A parseable Id is
-            // therefore required even for updates.
-            Guid Id = new Guid(IdAsString);
+            // A blank IdAsString gives Guid.Empty, and the model keeps its own Id when populated.
+            // The Guid constructor throws a FormatException on malformed text.
+            Guid Id = string.IsNullOrWhiteSpace(IdAsString) ? Guid.Empty : new Guid(IdAsString);
             string Code = CodeAsString;
 
             ICsUserRegistrationResponse csModel = null;
@@ -123,10 +122,14 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 // until this line. Every later step relies on this assignment.
                 csModel = (ICsUserRegistrationResponse)await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsUserRegistrationResponse.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
             }
+            else if (csModel == null)
+            {
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code);
+            }
 
-            // The string values overwrite every field, including Id and Code, on both new and
-            // existing records. An empty string for a field is still converted and assigned.
-            await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow, IdAsString, CodeAsString, IntegrationCodeAsString, CsUserRegistrationRequestCodeAsString, CsConceptCodeAsString, PersistenceCsDatabaseEnumAsString, CsDeviceCsValidationResultCodeAsString, RegistrationCsUserCodeAsString, IsRegistrationSuccessfulAsString, RegistrationMessageAsString, CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString, IsNewAsString);
+            // The string values overwrite every field but Id, which the model keeps, on both new
+            // and existing records. An empty string for a field is still converted and assigned.
+            await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow, csModel.Id.ToString(), CodeAsString, IntegrationCodeAsString, CsUserRegistrationRequestCodeAsString, CsConceptCodeAsString, PersistenceCsDatabaseEnumAsString, CsDeviceCsValidationResultCodeAsString, RegistrationCsUserCodeAsString, IsRegistrationSuccessfulAsString, RegistrationMessageAsString, CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString, IsNewAsString);
             await CastCsActionManagerT.IndicateModificationAsync(csContext, csModel, utcNow);
 
             if (isNew == true)
@@ -150,13 +153,11 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         public async Task<ICsModel> AddOrUpdateByParametersAsync(ICsContext csContext, ICsModel parentCsModel, bool createCsDeviceDataRecords, DateTime? utcNow, Guid Id, CsLongString Code, CsLongString IntegrationCode, string CsUserRegistrationRequestCode, string CsConceptCode, CsEnums.CsDatabaseEnum PersistenceCsDatabaseEnum, string CsDeviceCsValidationResultCode, string RegistrationCsUserCode, bool IsRegistrationSuccessful, string RegistrationMessage, DateTime CreationDateTimeUtc, DateTime LastModifiedDateTimeUtc, bool? IsNew)
         {
             ICsUserRegistrationResponse csModel = null;
-            // A null IsNew triggers the lookup by Code. An explicit value skips it and is trusted
-            // as given.
+            // A null IsNew triggers the lookup by Code. An explicit value is trusted as given,
+            // and false loads the existing record by Code.
             bool isNew = IsNew ?? true;
             if (IsNew == null)
             {
-                // If IsNew is false, csModel stays null here, because neither this lookup nor the
-                // creation below runs.
                 csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code);
                 isNew = csModel == null || csModel.Id == Guid.Empty;
             }
@@ -164,6 +165,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             if (isNew == true)
             {
                 csModel = (ICsUserRegistrationResponse)await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsUserRegistrationResponse.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
+            }
+            else if (csModel == null)
+            {
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code);
             }
 
             // Each related code is resolved through its own short-lived action manager, which is
@@ -193,10 +198,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 localRegistrationCsUserId = await CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, localRegistrationCsUserIdCsUserCsActionManagerT, CsCodes.CsUser.ToString(), RegistrationCsUserCode);
             }
 
-            // Every field is overwritten, including audit timestamps, with the values supplied by
-            // the caller. IndicateModificationAsync runs afterwards, so any change it makes to
-            // these values is applied after them.
-            csModel.Id = Id;
+            // Every field but the Id of an existing record is overwritten, including audit
+            // timestamps, with the values supplied by the caller. IndicateModificationAsync runs
+            // afterwards, so any change it makes to these values is applied after them.
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.CsUserRegistrationRequestId = localCsUserRegistrationRequestId;
