@@ -69,9 +69,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         }
         public async Task<ICsModel> AddOrUpdateByStringParametersAsync(ICsContext csContext, ICsModel parentCsModel, bool createCsDeviceDataRecords, DateTime? utcNow, string IdAsString = "", string CodeAsString = "", string IntegrationCodeAsString = "", string UserTypeNameAsString = "", string CsConceptCodeAsString = "", string PersistenceCsDatabaseEnumAsString = "", string IsSuperAdminAsString = "", string IsUserSelectableAsString = "", string CreationDateTimeUtcAsString = "", string LastModifiedDateTimeUtcAsString = "", string IsNewAsString = "")
         {
-            // IdAsString must be a parseable Guid, because the Guid constructor throws
-            // FormatException otherwise. That includes the default empty string.
-            Guid Id = new Guid(IdAsString);
+            // A blank IdAsString gives Guid.Empty, and the model keeps its own Id when populated;
+            // other text must be a parseable Guid, or the Guid constructor throws FormatException.
+            Guid Id = string.IsNullOrWhiteSpace(IdAsString) ? Guid.Empty : new Guid(IdAsString);
             string Code = CodeAsString;
             ICsUserType csModel = null;
             // IsNew is three-state. Blank text means "decide by looking the code up". Any other
@@ -90,10 +90,14 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 // code and are overwritten in place by the populate call below.
                 csModel = await this.CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsUserType.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
             }
-            // The populate call overwrites every field, Id included, from the strings. Blank
-            // strings are read into values by GetValueTyped, so omitted arguments do not leave the
-            // old values in place.
-            await this.CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel!, utcNow, IdAsString, CodeAsString, IntegrationCodeAsString, UserTypeNameAsString, CsConceptCodeAsString, PersistenceCsDatabaseEnumAsString, IsSuperAdminAsString, IsUserSelectableAsString, CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString, IsNewAsString);
+            else if (csModel == null)
+            {
+                csModel = await this.CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code);
+            }
+            // The populate call overwrites every field but Id, which the model keeps, from the
+            // strings. Blank strings are read into values by GetValueTyped, so omitted arguments do
+            // not leave the old values in place.
+            await this.CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel!, utcNow, csModel!.Id.ToString(), CodeAsString, IntegrationCodeAsString, UserTypeNameAsString, CsConceptCodeAsString, PersistenceCsDatabaseEnumAsString, IsSuperAdminAsString, IsUserSelectableAsString, CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString, IsNewAsString);
             // Modification is marked after populating, so the stamp it sets is not replaced by
             // LastModifiedDateTimeUtcAsString.
             await this.CastCsActionManagerT.IndicateModificationAsync(csContext, csModel!, utcNow);
@@ -128,6 +132,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             {
                 csModel = await this.CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsUserType.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
             }
+            else if (csModel == null)
+            {
+                csModel = await this.CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code);
+            }
             // The concept is resolved from its code before any field is written, so the model
             // holds either all new values or none of them if the lookup throws.
             Guid CsConceptId = new Guid();
@@ -137,7 +145,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 // done.
                 CsConceptId = await this.CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, CsConceptIdCsConceptCsActionManagerT, CsCodes.CsConcept.ToString(), CsConceptCode);
             }
-            csModel.Id = Id;
+            if (IsNew == true) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.UserTypeName = UserTypeName;
