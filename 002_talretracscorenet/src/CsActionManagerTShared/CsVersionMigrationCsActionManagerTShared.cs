@@ -134,9 +134,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             string IsNewAsString = ""
             )
         {
-            // The Guid constructor throws on an empty or malformed string, so the default "" for
-            // IdAsString fails here before any lookup or population takes place.
-            var Id = new Guid(IdAsString);
+            // An empty IdAsString gives Guid.Empty, and the model keeps its own Id when populated;
+            // the Guid constructor throws on a malformed string before any lookup takes place.
+            var Id = string.IsNullOrWhiteSpace(IdAsString) ? Guid.Empty : new Guid(IdAsString);
             var Code = CodeAsString;
             ICsVersionMigration? csVersionMigration = null;
             // Convert.ToBoolean accepts only "True" or "False" (any case, surrounding whitespace
@@ -157,8 +157,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 IsNew = csVersionMigration == null || csVersionMigration.Id == Guid.Empty;
             }
             // Null IsNew is resolved just above, so this cast cannot fail; an explicit "false"
-            // skips the lookup and leaves csVersionMigration null, so the populate and update
-            // calls below receive no model.
+            // skips that lookup, so the existing model is looked up by code below instead.
             if ((bool)IsNew!)
             {
                 // A new model is created with the parsed Id and code, replacing any record found
@@ -172,13 +171,20 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                     Code,
                     utcNow);
             }
+            else if (csVersionMigration == null)
+            {
+                csVersionMigration = (await CastCsActionManagerT.GetModelTByCodeAsync(
+                    csContext,
+                    Code,
+                    false)) as ICsVersionMigration;
+            }
             // IsNewAsString is passed through but the populate method does not read it; the add or
             // update choice rests only on the local IsNew.
             await CastCsActionManagerT.PopulateFromStringValuesAsync(
                     csContext,
                     csVersionMigration,
                     utcNow,
-                    IdAsString,
+                    csVersionMigration.Id.ToString(),
                     CodeAsString,
                     IntegrationCodeAsString,
                     CsConceptCodeAsString,
@@ -239,8 +245,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 bool? IsNew
             )
         {
-            // When IsNew is given as false, no lookup is done and csVersionMigration stays null
-            // until the assignments below use it.
+            // When IsNew is given as false, the existing model is looked up by code after the
+            // new-model branch below.
             ICsVersionMigration? csVersionMigration = null;
             if (IsNew == null)
             {
@@ -267,6 +273,13 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                     Code,
                     utcNow);
             }
+            else if (csVersionMigration == null)
+            {
+                csVersionMigration = (await CastCsActionManagerT.GetModelTByCodeAsync(
+                    csContext,
+                    Code,
+                    false)) as ICsVersionMigration;
+            }
             Guid CsConceptId = Guid.Empty;
             // The concept manager is scoped to this lookup and disposed as soon as the related Id
             // is resolved from CsConceptCode.
@@ -276,10 +289,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                     localCsConceptIdCsConceptCsActionManagerT,
                     CsCodes.CsConcept.ToString(),
                     CsConceptCode);
-            // Every field is overwritten from the parameters, including the Id and both
-            // timestamps, so on the update path the caller's values replace what the lookup
-            // returned.
-            csVersionMigration.Id = Id;
+            // Every field is overwritten from the parameters, including both timestamps, so on the
+            // update path the caller's values replace what the lookup returned, except its Id.
+            if (IsNew == true) csVersionMigration.Id = Id;
             csVersionMigration.Code = Code;
             csVersionMigration.IntegrationCode = IntegrationCode;
             csVersionMigration.CsConceptId = CsConceptId;
