@@ -167,9 +167,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                                                                     String LastModifiedDateTimeUtcAsString = "", 
                                                                     String IsNewAsString = "")  // TAsync
         {
-            // IdAsString must be a valid Guid string; an empty or malformed value throws
-            // FormatException here, before any lookup.
-            Guid Id = new Guid(IdAsString);
+            // A blank IdAsString gives Guid.Empty, and the model keeps its own Id when populated;
+            // a malformed value throws FormatException here, before any lookup.
+            Guid Id = String.IsNullOrWhiteSpace(IdAsString) ? Guid.Empty : new Guid(IdAsString);
             String Code = CodeAsString;
 
             ICsView csModel = null;
@@ -200,11 +200,15 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                                         utcNow
                                         );
             }
+            else if (csModel == null)
+            {
+                csModel = await this.CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code);
+            }
 
 
             /* Strings Values must be applied prior then all others */
                                                 
-            await this.CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow,      IdAsString, 
+            await this.CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow,      csModel.Id.ToString(), 
                                                                                             CodeAsString, 
                                                                                             IntegrationCodeAsString, 
                                                                                             CsConceptCodeAsString, 
@@ -283,7 +287,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             ICsView csModel = null;
 
             // The true fallback is replaced by the Code lookup whenever IsNew is null, so only an
-            // explicit flag skips the lookup.
+            // explicit true skips the lookup.
             var isNew = (IsNew == null ? true : IsNew);
             if (IsNew == null)
                 {
@@ -303,6 +307,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                                             utcNow
                                             );
             }
+            else if (csModel == null)
+            {
+                csModel = await this.CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code);
+            }
             
             
             Guid CsConceptId = Guid.Empty;
@@ -317,9 +325,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             }
 
             
-            // Id is assigned even on updates, so the stored record takes the Id passed in rather
-            // than the one found by Code.
-            csModel.Id = Id;
+            // Id is assigned only to a new record; an update keeps the Id of the record found by
+            // Code.
+            if (isNew == true) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode; 
             csModel.CsConceptId = CsConceptId;
