@@ -258,7 +258,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             string IntegrationCodeAsString = "", string PersistenceCsDatabaseEnumAsString = "",
             string CsConceptCodeAsString = "", string CsActionEnumAsString = "", string CsActionCustomTextAsString = "", string FallbackCsActionEnumAsString = "", string FallbackCsActionCustomEnumAsString = "", string ItemCsViewCodeAsString = "", string ParentCsViewNavigationRequestCodeAsString = "", string ItemCsConceptCodeAsString = "", string ItemIdAsString = "", string IsItemNewAsString = "", string IsCsActionEnumReplayableAsString = "", string CreationDateTimeUtcAsString = "", string LastModifiedDateTimeUtcAsString = "", string IsNewAsString = "")
         {
-            Guid Id = new Guid(IdAsString);
+            Guid Id = string.IsNullOrWhiteSpace(IdAsString) ? Guid.Empty : new Guid(IdAsString);
             string Code = CodeAsString;
 
             CsViewNavigationRequest? csModel = null;
@@ -280,19 +280,22 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 isNew = csModel == null || csModel.Id == Guid.Empty;
             }
 
-            // When the caller states IsNew explicitly, no lookup happens. In that case an explicit
-            // "False" leaves csModel null before it is populated, so an update is only meaningful
-            // when the record is found by the Code lookup.
+            // When the caller states IsNew explicitly, the lookup above is skipped. An explicit
+            // "False" then loads the record by Code here before it is populated.
             if (isNew)
             {
                 csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext,
                     CsViewNavigationRequest.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code,
                     utcNow);
             }
+            else if (csModel == null)
+            {
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
+            }
 
-            // All string values, including Id and Code, are written onto the model here. A record
-            // found by Code therefore also takes the incoming Id.
-            await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow, IdAsString, CodeAsString, IntegrationCodeAsString, PersistenceCsDatabaseEnumAsString, CsConceptCodeAsString, CsActionEnumAsString, CsActionCustomTextAsString, FallbackCsActionEnumAsString, FallbackCsActionCustomEnumAsString, ItemCsViewCodeAsString, ParentCsViewNavigationRequestCodeAsString, ItemCsConceptCodeAsString, ItemIdAsString, IsItemNewAsString, IsCsActionEnumReplayableAsString, CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString, IsNewAsString);
+            // All string values, including Code, are written onto the model here. The model keeps
+            // its own Id, so a record found by Code is not given the incoming Id.
+            await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow, csModel.Id.ToString(), CodeAsString, IntegrationCodeAsString, PersistenceCsDatabaseEnumAsString, CsConceptCodeAsString, CsActionEnumAsString, CsActionCustomTextAsString, FallbackCsActionEnumAsString, FallbackCsActionCustomEnumAsString, ItemCsViewCodeAsString, ParentCsViewNavigationRequestCodeAsString, ItemCsConceptCodeAsString, ItemIdAsString, IsItemNewAsString, IsCsActionEnumReplayableAsString, CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString, IsNewAsString);
 
             await CsActionManager.IndicateModificationAsync(csContext, csModel, utcNow);
 
@@ -330,8 +333,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             CsViewNavigationRequest? csModel = null;
 
             // This uses the same decision as the string overload. An explicit IsNew skips the Code
-            // lookup, and null means the model counts as new unless a record with this Code and a
-            // non-empty id exists.
+            // lookup here (an explicit false loads by Code below), and null means the model counts
+            // as new unless a record with this Code and a non-empty id exists.
             bool isNew = IsNew ?? true;
             if (IsNew == null)
             {
@@ -342,6 +345,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             if (isNew)
             {
                 csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsViewNavigationRequest.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, (string)Code, utcNow);
+            }
+            else if (csModel == null)
+            {
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, (string)Code, false);
             }
 
             // Each related code is turned into an id through a short-lived manager for the related
@@ -374,9 +381,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 localItemCsConceptIdCsConceptCsActionManagerId = await CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, localItemCsConceptIdCsConceptCsActionManagerT, CsCodes.CsConcept.ToString(), ItemCsConceptCode);
             }
 
-            // Every field is overwritten, including Id and both timestamps, so an update also
-            // replaces CreationDateTimeUtc with the value passed in.
-            csModel.Id = Id;
+            // Every field but the Id of an existing record is overwritten, including both
+            // timestamps, so an update also replaces CreationDateTimeUtc with the value passed in.
+            if (isNew) csModel.Id = Id;
             csModel.Code = (string)Code;
             csModel.IntegrationCode = (string)IntegrationCode;
             csModel.PersistenceCsDatabaseEnum = PersistenceCsDatabaseEnum;
