@@ -253,10 +253,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         {
 
 		//Parse the Id, Code and IsNew Properties
-		Guid Id = new Guid (IdAsString);
-		// A blank or malformed IdAsString makes the Guid constructor above throw before any
-		// lookup, so callers must always pass a parsable Id, even when the record is expected to
-		// exist already.
+		Guid Id = string.IsNullOrWhiteSpace(IdAsString) ? Guid.Empty : new Guid (IdAsString);
+		// A blank IdAsString gives Guid.Empty, and the model keeps its own Id when populated; a
+		// malformed one makes the Guid constructor above throw before any lookup.
 		string Code = CodeAsString;
 
             ICsViewSectionAspect csModel = null;
@@ -265,9 +264,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             var isNewParsed = string.IsNullOrWhiteSpace(IsNewAsString) ? null as bool? : Convert.ToBoolean(IsNewAsString);
             var isNew = isNewParsed ?? true;
 
-            // Only when the caller did not say whether the record is new is the store queried, so
-            // an explicit "true" always creates a fresh model and an explicit "false" leaves
-            // csModel null until the populate step receives it.
+            // Only when the caller did not say whether the record is new is the store queried to
+            // decide it, so an explicit "true" always creates a fresh model and an explicit "false"
+            // has the record looked up by code below.
             if (isNewParsed == null)
             {
                 csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code);
@@ -289,12 +288,16 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                         utcNow: utcNow
                         );
             }
+            else if (csModel == null)
+            {
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code);
+            }
 
 
-            // Every field, including Id and Code, is overwritten from the strings, so an existing
-            // model found by code takes the Id given here rather than keeping its stored one.
+            // Every field but Id is overwritten from the strings, so an existing model found by
+            // code keeps its stored Id.
             await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow,
-IdAsString 
+csModel.Id.ToString() 
 ,CodeAsString 
 ,IntegrationCodeAsString 
 ,PersistenceCsDatabaseEnumAsString 
@@ -360,7 +363,7 @@ IdAsString
         {
             ICsViewSectionAspect csModel = null;
             // A null IsNew means the caller does not know, and the code decides it below; true or
-            // false is taken as given without a lookup.
+            // false is taken as given.
             var isNew = IsNew ?? true;
 
             if (IsNew == null)
@@ -382,6 +385,10 @@ IdAsString
                         code: Code,
                         utcNow: utcNow
                         );
+            }
+            else if (csModel == null)
+            {
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code);
             }
 
 
@@ -413,9 +420,9 @@ IdAsString
                 CsActionId = await CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, csActionIdCsActionCsActionManagerT, CsCodes.CsAction.ToString(), CsActionCode);
             }
             
-            // Id and Code are written even on an existing model, so the stored record ends up with
-            // the Id passed here.
-            csModel.Id = Id;
+            // Code is written even on an existing model; the Id passed here is written only to a
+            // new one.
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.PersistenceCsDatabaseEnum = PersistenceCsDatabaseEnum;
