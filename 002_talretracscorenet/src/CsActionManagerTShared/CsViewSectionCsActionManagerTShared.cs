@@ -164,17 +164,16 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
         public async Task<ICsModel> AddOrUpdateByStringParametersAsync(ICsContext csContext, ICsModel parentCsModel, bool createCsDeviceDataRecords, DateTime? utcNow, string IdAsString="", string CodeAsString="", string IntegrationCodeAsString="", string CsViewCodeAsString="", string PersistenceCsDatabaseEnumAsString="", string CsConceptCodeAsString="", string CsViewSectionTypeEnumAsString="", string CsViewSectionCsConceptCodeAsString="", string LayoutCsViewSectionRelationTClassNameAsString="", string FilterCsViewSectionCsConceptAspectCodeAsString="", string FilterCsDataManagerCsDataQueryKeyAsString="", string ViewSectionNameAsString="", string ViewSectionOrderAsString="", string IsActiveAsString="", string IsMultiSelectionEnabledAsString="", string CreationDateTimeUtcAsString="", string LastModifiedDateTimeUtcAsString="", string IsNewAsString="")
         {
-            // new Guid throws FormatException for text that is not a Guid, and that includes the
-            // empty-string default. An id must therefore always be supplied, even for a new
-            // record.
-            Guid Id = new Guid(IdAsString);
+            // A blank IdAsString gives Guid.Empty, and the model keeps its own Id when populated;
+            // new Guid throws FormatException for other text that is not a Guid.
+            Guid Id = string.IsNullOrWhiteSpace(IdAsString) ? Guid.Empty : new Guid(IdAsString);
             string Code = CodeAsString;
             // Convert.ToBoolean accepts only "true"/"false" (any case, trimmed) and throws
             // otherwise. Blank or whitespace text gives null, which means "decide by looking up
             // the code".
             bool? IsNew = !string.IsNullOrWhiteSpace(IsNewAsString) ? (bool?)Convert.ToBoolean(IsNewAsString) : null;
-            // An explicit IsNew skips the code lookup entirely. With IsNew "false" csModel stays
-            // null here and is first filled by the populate call below.
+            // An explicit IsNew skips the code lookup that decides new or existing. With IsNew
+            // "false" the existing record is looked up by code below.
             bool isNew = IsNew ?? true;
             ICsViewSection csModel = null; 
             if (IsNew == null)
@@ -192,10 +191,14 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 // existing one.
                 csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsViewSection.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
             }
+            else if (csModel == null)
+            {
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
+            }
 
-            // Every field is overwritten from text, including Id, Code and both timestamps. Blank
-            // inputs become the typed defaults chosen by GetValueTyped.
-            await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow, IdAsString, CodeAsString, IntegrationCodeAsString, CsViewCodeAsString, PersistenceCsDatabaseEnumAsString, CsConceptCodeAsString, CsViewSectionTypeEnumAsString, CsViewSectionCsConceptCodeAsString, LayoutCsViewSectionRelationTClassNameAsString, FilterCsViewSectionCsConceptAspectCodeAsString, FilterCsDataManagerCsDataQueryKeyAsString, ViewSectionNameAsString, ViewSectionOrderAsString, IsActiveAsString, IsMultiSelectionEnabledAsString, CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString, IsNewAsString);
+            // Every field but Id is overwritten from text, including Code and both timestamps.
+            // Blank inputs become the typed defaults chosen by GetValueTyped.
+            await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow, csModel.Id.ToString(), CodeAsString, IntegrationCodeAsString, CsViewCodeAsString, PersistenceCsDatabaseEnumAsString, CsConceptCodeAsString, CsViewSectionTypeEnumAsString, CsViewSectionCsConceptCodeAsString, LayoutCsViewSectionRelationTClassNameAsString, FilterCsViewSectionCsConceptAspectCodeAsString, FilterCsDataManagerCsDataQueryKeyAsString, ViewSectionNameAsString, ViewSectionOrderAsString, IsActiveAsString, IsMultiSelectionEnabledAsString, CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString, IsNewAsString);
 
             // Modification is indicated after population, so it runs on the final field values and
             // not on the defaults.
@@ -235,9 +238,13 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
             if (isNew)
             {
-                // A fresh instance is made only for new records. With IsNew false, csModel is
-                // still null at this point.
+                // A fresh instance is made only for new records. With IsNew false, the record is
+                // looked up by code below.
                 csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsViewSection.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
+            }
+            else if (csModel == null)
+            {
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
             }
 
             Guid CsViewId = Guid.Empty;
@@ -290,9 +297,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 FilterCsViewSectionCsConceptAspectId = await CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, localFilterCsViewSectionCsConceptAspectIdCsConceptAspectCsActionManagerT, CsCodes.CsConceptAspect, FilterCsViewSectionCsConceptAspectCode);
             }
 
-            // All fields are assigned from the arguments, including Id and both timestamps, which
-            // replaces any values already on a found record.
-            csModel.Id = Id;
+            // All fields but the Id of a found record are assigned from the arguments, including
+            // both timestamps, which replaces any values already on a found record.
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.CsViewId = CsViewId;
