@@ -102,9 +102,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 , string LastModifiedDateTimeUtcAsString = ""
 , string IsNewAsString = "")
         {
-            // IdAsString must be a parseable Guid; the default empty string makes this constructor
-            // throw a FormatException before any lookup runs.
-            var Id = new Guid(IdAsString);
+            // A blank IdAsString gives Guid.Empty, and the model keeps its own Id when populated;
+            // malformed text makes this constructor throw a FormatException before any lookup runs.
+            var Id = string.IsNullOrWhiteSpace(IdAsString) ? Guid.Empty : new Guid(IdAsString);
 
             var Code = CodeAsString;
 
@@ -117,8 +117,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
             bool isNew = isNewQ ?? true;
 
-            // Only when the caller gives no explicit new/existing flag is the record looked up by
-            // code; an explicit "true" or "false" skips the lookup and is trusted as given.
+            // Only when the caller gives no explicit new/existing flag does the lookup by code
+            // decide it; an explicit "true" or "false" is trusted as given.
             if (isNewQ == null)
             {
                 csModel = await CastCsActionManagerT.GetModelTByCodeAsync(
@@ -142,6 +142,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 , Code //omit toString
                     , utcNow);
             }
+            else if (csModel == null)
+            {
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
+            }
 
 
             // The model's fields are filled from the same text values after creation or lookup, so
@@ -149,7 +153,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext
                 , csModel
                 , utcNow
-                , IdAsString
+                , csModel.Id.ToString()
 , CodeAsString
 , IntegrationCodeAsString
 , CsConceptCodeAsString
@@ -206,8 +210,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
             bool isNew = IsNew ?? true;
 
-            // A null IsNew triggers the lookup by code; a given value decides add versus update
-            // without querying.
+            // A null IsNew triggers the lookup by code; a given value decides add versus update.
             if (IsNew == null)
             {
                 csModel = await CastCsActionManagerT.GetModelTByCodeAsync(
@@ -230,6 +233,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                     , (string)Code
                     , utcNow);
             }
+            else if (csModel == null)
+            {
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, (string)Code, false);
+            }
 
 
             var localCsConceptId = Guid.Empty;
@@ -249,9 +256,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
 
 
-            // Every field is overwritten from the arguments, including Id, so on update the passed
-            // Id replaces the Id of the record found by code.
-            csModel.Id = Id;
+            // Every field is overwritten from the arguments except Id, which only a new record
+            // takes; on update the record found by code keeps its Id.
+            if (isNew) csModel.Id = Id;
             csModel.Code = (string)Code;
             csModel.IntegrationCode = (string)IntegrationCode;
             csModel.CsConceptId = localCsConceptId;
