@@ -143,20 +143,19 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         public async Task<ICsModel> AddOrUpdateByStringParametersAsync(ICsContext csContext, ICsModel parentCsModel, bool createCsDeviceDataRecords, DateTime? utcNow, string IdAsString="", string CodeAsString="", string IntegrationCodeAsString="",string CsConceptCodeAsString="",string PersistenceCsDatabaseEnumAsString="",string CsDataRegionCodeAsString="",string WorkspaceNameAsString="",string IsDefaultForDataRegionAsString="",string IsActiveAsString="",string CreationDateTimeUtcAsString="",string LastModifiedDateTimeUtcAsString="",string IsPartOfCsAsString="", string IsNewAsString = "")
         {
            //** Get Id and Code
-           Guid Id=new Guid(IdAsString);
-            // The Guid constructor throws FormatException on an empty or malformed IdAsString. The
-            // default "" therefore fails, and a valid Id string is always required even for a
-            // model that already exists.
+           Guid Id=String.IsNullOrWhiteSpace(IdAsString) ? Guid.Empty : new Guid(IdAsString);
+            // A blank IdAsString gives Guid.Empty, and the model keeps its own Id when populated.
+            // The Guid constructor throws FormatException on a malformed IdAsString.
             string Code = CodeAsString;
  
            ICsWks csModel = null;
            // An empty IsNewAsString means "look it up by Code". A non-empty value must parse as a
            // bool through Convert.ToBoolean, otherwise a FormatException is thrown. That value is
-           // then trusted without any lookup.
+           // then trusted as given.
            bool isNew = String.IsNullOrWhiteSpace(IsNewAsString) ? true : Convert.ToBoolean(IsNewAsString);
 
-            // The lookup by Code runs only when IsNewAsString is empty. When the caller states
-            // IsNew as false, csModel stays null here.
+            // The lookup by Code decides new or existing only when IsNewAsString is empty. When the
+            // caller states IsNew as false, the model is looked up by Code below.
             if (String.IsNullOrWhiteSpace(IsNewAsString))
             {
                 //** Try to retreive an existing model. 
@@ -172,13 +171,17 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                      //** Get A New Object
                     csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsWks.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, (Id), Code, utcNow); 
             }
+            else if (csModel == null)
+            {
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
+            }
  
             //** Now populate it.
-            await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, (CsWks)csModel, utcNow, IdAsString, CodeAsString, IntegrationCodeAsString ,CsConceptCodeAsString ,PersistenceCsDatabaseEnumAsString ,CsDataRegionCodeAsString ,WorkspaceNameAsString ,IsDefaultForDataRegionAsString ,IsActiveAsString ,CreationDateTimeUtcAsString ,LastModifiedDateTimeUtcAsString ,IsPartOfCsAsString, IsNewAsString);
+            await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, (CsWks)csModel, utcNow, csModel.Id.ToString(), CodeAsString, IntegrationCodeAsString ,CsConceptCodeAsString ,PersistenceCsDatabaseEnumAsString ,CsDataRegionCodeAsString ,WorkspaceNameAsString ,IsDefaultForDataRegionAsString ,IsActiveAsString ,CreationDateTimeUtcAsString ,LastModifiedDateTimeUtcAsString ,IsPartOfCsAsString, IsNewAsString);
 
-            // The string values are applied after creation or lookup, including Id and Code. This
-            // means the stored record ends up with the values from the strings even if the lookup
-            // found it under the same Code.
+            // The string values are applied after creation or lookup, including Code but not Id.
+            // This means the stored record ends up with the values from the strings, and its own
+            // Id, even if the lookup found it under the same Code.
             await CastCsActionManagerT.IndicateModificationAsync(csContext, (CsWks)csModel, utcNow);
  
            //** Save or add data into this model
@@ -211,12 +214,11 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         {
             ICsWks csModel = null;
 
-            // A null IsNew means "look the model up by Code". An explicit true or false skips the
-            // lookup.
+            // A null IsNew means "look the model up by Code" to decide new or existing. An explicit
+            // true or false is trusted as given.
             bool isNew = IsNew ?? true;
 
-            // When IsNew is explicitly false, no lookup is done and csModel remains null. It is
-            // then dereferenced at the assignments below.
+            // When IsNew is explicitly false, the existing model is looked up by Code below.
             if (IsNew==null)
             {
                 //** Try to retreive an existing model. 
@@ -234,6 +236,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                      //** Get A New Object
                     csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsWks.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, (Id), Code, utcNow);
                 }
+            }
+            else if (csModel == null)
+            {
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
             }
 
             //** Get any Ids of related objects. CsConceptId
@@ -257,9 +263,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 CsDataRegionId = await CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, localCsDataRegionIdCsDataRegionCsActionManagerT, CsCodes.CsDataRegion.ToString(), CsDataRegionCode);
             }
 
-           // Every field is overwritten with the caller's values, including Id and Code, even on a
-           // model that was looked up. The passed-in timestamps are stored as they are given.
-           csModel.Id=Id;
+           // Every field is overwritten with the caller's values, including Code, even on a model
+           // that was looked up; such a model keeps its Id. The passed-in timestamps are stored
+           // as they are given.
+           if (isNew) csModel.Id=Id;
             csModel.Code=Code;
             csModel.IntegrationCode=IntegrationCode;
             ((CsWks)csModel).CsConceptId=CsConceptId;
