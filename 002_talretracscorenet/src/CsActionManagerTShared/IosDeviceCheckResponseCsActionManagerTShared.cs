@@ -105,14 +105,15 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
             string IsNewAsString = "")
         {
-            // Parsed only to seed a new model. The default "" (or any non-GUID text) makes the
-            // Guid constructor throw FormatException before any lookup happens.
-            var Id = new System.Guid(IdAsString);
+            // Parsed only to seed a new model. A blank IdAsString gives Guid.Empty, and the model
+            // keeps its own Id when populated; non-GUID text makes the Guid constructor throw
+            // FormatException before any lookup happens.
+            var Id = string.IsNullOrWhiteSpace(IdAsString) ? System.Guid.Empty : new System.Guid(IdAsString);
             string Code = CodeAsString;
 
             talretra.cs.core.net.Interfaces.IiOSDeviceCheckResponse csModel = null;
 
-            // An explicit IsNewAsString skips the lookup by code. Convert.ToBoolean accepts "True"
+            // An explicit IsNewAsString is trusted as given. Convert.ToBoolean accepts "True"
             // or "false" in any case and throws FormatException on other non-blank text. Blank or
             // whitespace means "decide by lookup".
             bool? isNewValue = !string.IsNullOrWhiteSpace(IsNewAsString) ? System.Convert.ToBoolean(IsNewAsString) : (bool?)null;
@@ -126,8 +127,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 isNew = csModel == null || csModel.Id == System.Guid.Empty;
             }
 
-            // When the caller forces isNew to false, csModel stays null here, because no lookup
-            // ran. The populate call below then receives null.
+            // When the caller forces isNew to false, no lookup has run yet, so the existing record
+            // is loaded by code below.
             if (isNew)
             {
                 csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext,
@@ -138,12 +139,16 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                     utcNow);
 
             }
+            else if (csModel == null)
+            {
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
+            }
 
 
 
-            // Runs for both new and existing records. It overwrites Id, Code and every other field
-            // from the strings, so an existing record takes the incoming values.
-            await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow, IdAsString, CodeAsString, IntegrationCodeAsString, PersistenceCsDatabaseEnumAsString, CsConceptCodeAsString, iOSDeviceCheckRequestCodeAsString, IsValidAsString, CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString, IsNewAsString);
+            // Runs for both new and existing records. It overwrites Code and every other field but
+            // Id from the strings, so an existing record takes the incoming values and keeps its Id.
+            await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow, csModel.Id.ToString(), CodeAsString, IntegrationCodeAsString, PersistenceCsDatabaseEnumAsString, CsConceptCodeAsString, iOSDeviceCheckRequestCodeAsString, IsValidAsString, CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString, IsNewAsString);
 
             // Marks the change before saving, so the add or update persists the stamped model.
             await CastCsActionManagerT.IndicateModificationAsync(csContext, csModel, utcNow);
@@ -211,6 +216,10 @@ System.DateTime LastModifiedDateTimeUtc,
                     utcNow);
 
             }
+            else if (csModel == null)
+            {
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
+            }
 
             // Related codes are turned into Ids through a short-lived manager for each related
             // type. The using block disposes it right after the lookup.
@@ -226,9 +235,9 @@ System.DateTime LastModifiedDateTimeUtc,
             }
 
 
-            // Every field is assigned, even for an existing record, so the incoming values fully
-            // replace the stored ones, Id included.
-            csModel.Id = Id;
+            // Every field is assigned, even for an existing record, so the incoming values replace
+            // the stored ones; only a new record takes the incoming Id.
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.PersistenceCsDatabaseEnum = PersistenceCsDatabaseEnum;
