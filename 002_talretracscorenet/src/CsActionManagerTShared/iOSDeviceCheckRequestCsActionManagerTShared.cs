@@ -61,9 +61,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
         public async Task<ICsModel> AddOrUpdateByStringParametersAsync(ICsContext csContext, ICsModel parentCsModel, bool createCsDeviceDataRecords, DateTime? utcNow, string IdAsString = "", string CodeAsString = "", string IntegrationCodeAsString = "", string PersistenceCsDatabaseEnumAsString = "", string CsConceptCodeAsString = "", string TokenAsString = "", string VendorIdAsString = "", string CreationDateTimeUtcAsString = "", string LastModifiedDateTimeUtcAsString = "", string IsNewAsString = "")
         {
-            // new Guid throws a FormatException on the default empty string or any text that is
-            // not a GUID, so every caller has to pass an Id.
-            Guid Id = new Guid(IdAsString);
+            // A blank IdAsString gives Guid.Empty, and the model keeps its own Id when populated;
+            // new Guid throws a FormatException on other text that is not a GUID.
+            Guid Id = string.IsNullOrWhiteSpace(IdAsString) ? Guid.Empty : new Guid(IdAsString);
             string Code = CodeAsString;
 
             IiOSDeviceCheckRequest csModel = null;
@@ -82,13 +82,14 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             }
 
             if(isNew) csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, iOSDeviceCheckRequest.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
+            else if(csModel == null) csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code);
 
             await CastCsActionManagerT.PopulateFromStringValuesAsync
             (
                 csContext: csContext,
                 csModel: csModel,
                 utcNow: utcNow,
-                IdAsString: IdAsString,
+                IdAsString: csModel.Id.ToString(),
                 CodeAsString: CodeAsString,
                 IntegrationCodeAsString: IntegrationCodeAsString,
                 PersistenceCsDatabaseEnumAsString: PersistenceCsDatabaseEnumAsString,
@@ -126,8 +127,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             
             bool isNew = IsNew ?? true;
 
-            // Only when the caller leaves IsNew null does this look the record up by code. An
-            // explicit value skips the lookup entirely.
+            // Only when the caller leaves IsNew null does this decide newness by looking the record
+            // up by code. An explicit false loads the existing record by code below.
             if(!IsNew.HasValue)
             {
                 csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code);
@@ -135,6 +136,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             }
 
             if(isNew) csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, iOSDeviceCheckRequest.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
+            else if(csModel == null) csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code);
 
             // The concept is given by code and resolved to its id here. The temporary concept
             // manager is disposed as soon as the lookup is done.
@@ -145,9 +147,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 localCsConceptIdFromCode = await CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, localCsConceptIdCsConceptCsActionManagerT, CsCodes.CsConcept.ToString(), CsConceptCode);
             }
 
-            // Every field is overwritten, including Id, Code and both timestamps, so an update
-            // replaces the stored values with exactly what was passed.
-            csModel.Id = Id;
+            // Every field is overwritten, including Code and both timestamps, so an update
+            // replaces the stored values with exactly what was passed, except its Id.
+            if(isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.PersistenceCsDatabaseEnum = PersistenceCsDatabaseEnum;
