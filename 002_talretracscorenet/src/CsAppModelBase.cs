@@ -214,9 +214,9 @@ namespace talretra.cs.core.net
         public async Task<ICsLocationSource> SelectedCreationCsLocationSourceAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer)
         {
 
-            // This lookup uses the CsUser database setting instead of CsLocationSource's own,
-            // unlike the last-modified lookup below.
-            _selectedCreationCsLocationSource = (CsLocationSource)await csContext.CsModelHelper.UpdateSelectedPropertyAsync<CsLocationSource>(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, _selectedCreationCsLocationSource, CreationCsLocationSourceId);
+            // This lookup uses CsLocationSource's own database setting,
+            // like the last-modified lookup below.
+            _selectedCreationCsLocationSource = (CsLocationSource)await csContext.CsModelHelper.UpdateSelectedPropertyAsync<CsLocationSource>(csContext, CsLocationSource.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, _selectedCreationCsLocationSource, CreationCsLocationSourceId);
             return _selectedCreationCsLocationSource;
         }
 
