@@ -111,14 +111,16 @@ public abstract class CsContextBase : ICsContext
 
         this.CsEnvironmentCodeEnum = csConfigurationProvider.GetCsEnvironmentCodeEnum(assembly, nameSpace);
 
-        // On a server the region is read from the configuration provider, but the next assignment
-        // always overwrites it with the csDataRegionCodeEnum argument, so the argument is what
-        // remains after construction.
+        // On a server the region is read from the configuration provider; otherwise the
+        // csDataRegionCodeEnum argument is used.
         if (isServer)
         {
             this.CsDataRegionCodeEnum = csConfigurationProvider.GetCsDataRegionCodeEnum(assembly, nameSpace);
         }
-        this.CsDataRegionCodeEnum = csDataRegionCodeEnum;
+        else
+        {
+            this.CsDataRegionCodeEnum = csDataRegionCodeEnum;
+        }
 
         this.IsServer = isServer;
     }
