@@ -250,9 +250,12 @@ namespace talretra.cs.core.net.Helpers
             {
                 CSDataRegionCodeEnum = cSConfigurationProvider.GetCSDataRegionCodeEnum();
             }
-            // Runs after the server branch, so the csDataRegionCodeEnum argument always wins and
-            // the provider value read above is overwritten.
-            CSDataRegionCodeEnum = csDataRegionCodeEnum;
+            else
+            {
+                // Only a client takes the csDataRegionCodeEnum argument; a server keeps the
+                // provider value read above.
+                CSDataRegionCodeEnum = csDataRegionCodeEnum;
+            }
             IsServer = isServer;
         }
 
