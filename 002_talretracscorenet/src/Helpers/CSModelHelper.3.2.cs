@@ -294,17 +294,17 @@ namespace talretra.cs.core.net.Helpers
 			// values field by field. Every field is written, so passing a default value clears
 			// what was stored.
 			var CSConceptObject = (IsNewToAdd) ? GetNew<CSConcept>(csContext, CSConcept.DefaultTargetPersistenceCSDatabaseEnum, parentCSModel, existingCSPersistenceConnectionWrappersContainer, Id, Code) : CSConceptOnDB;
-			// A null parent code gives Guid.Empty, which marks a concept with no parent. Any other
-			// value, including an empty string, is looked up by code in the concept database, and
-			// the Id is read straight from the result. So a parent concept must be stored before
-			// any concept that names it, and callers that seed a tree of concepts must add parents
+			// A null or empty parent code gives Guid.Empty, which marks a concept with no parent.
+			// Any other value is looked up by code in the concept database, and a parent that is
+			// not found also gives Guid.Empty. So a parent concept must be stored before any
+			// concept that names it, and callers that seed a tree of concepts must add parents
 			// first.
-			var ParentCSConceptId = (ParentCSConceptCode == null) ? Guid.Empty : CSConceptDataManager.GetModelByCode(csContext, CSConcept.DefaultTargetPersistenceCSDatabaseEnum, existingCSPersistenceConnectionWrappersContainer, ParentCSConceptCode).Id;
+			var parentCSConcept = string.IsNullOrEmpty(ParentCSConceptCode) ? null : CSConceptDataManager.GetModelByCode(csContext, CSConcept.DefaultTargetPersistenceCSDatabaseEnum, existingCSPersistenceConnectionWrappersContainer, ParentCSConceptCode);
+			var ParentCSConceptId = (parentCSConcept == null) ? Guid.Empty : parentCSConcept.Id;
 
-			// The caller's Id is written even on the update path. The record found by Code ends up
-			// carrying whatever Id is passed here, so callers must pass the same Id each time for
-			// a given code, or the stored key changes under existing references.
-			CSConceptObject.Id = Id;
+			// The caller's Id is written only on the add path. The record found by Code keeps its
+			// stored Id.
+			if (IsNewToAdd) CSConceptObject.Id = Id;
 			CSConceptObject.Code = Code;
 			CSConceptObject.IntegrationCode = IntegrationCode;
 			// This only sets the field on the record. The lookup above and the add or update below
@@ -346,7 +346,7 @@ namespace talretra.cs.core.net.Helpers
 			}
 			else
 			{
-				// The update goes to the record found by Code, which now carries the caller's Id.
+				// The update goes to the record found by Code, under its stored Id.
 				CSConceptDataManager.UpdateModel(csContext, CSConcept.DefaultTargetPersistenceCSDatabaseEnum, existingCSPersistenceConnectionWrappersContainer, CSConceptObject, createCSDeviceDataRecords);
 			}
 			// The returned object is the instance that was persisted. For an existing record that
@@ -375,11 +375,11 @@ namespace talretra.cs.core.net.Helpers
 			var CSActionOnDB = CSActionDataManager.GetModelByCode(csContext, CSAction.DefaultTargetPersistenceCSDatabaseEnum, existingCSPersistenceConnectionWrappersContainer, Code);
 			bool IsNewToAdd = CSActionOnDB == null || CSActionOnDB.Id == Guid.Empty;
 			
-			// An existing action is reused and every field is overwritten from the arguments,
-			// including Id and the creation time.
+			// An existing action is reused and every field but its Id is overwritten from the
+			// arguments, including the creation time.
 			var CSActionObject = (IsNewToAdd) ? GetNew<CSAction>(csContext, CSAction.DefaultTargetPersistenceCSDatabaseEnum, parentCSModel, existingCSPersistenceConnectionWrappersContainer, Id, Code) : CSActionOnDB;
 
-			CSActionObject.Id = Id;
+			if (IsNewToAdd) CSActionObject.Id = Id;
 			CSActionObject.Code = Code;
 			CSActionObject.IntegrationCode = IntegrationCode;
 			CSActionObject.ActionName = ActionName;
@@ -458,7 +458,7 @@ namespace talretra.cs.core.net.Helpers
 			// changed.
 			var CSConceptAspectTypeObject = (IsNewToAdd) ? GetNew<CSConceptAspectType>(csContext, CSConceptAspectType.DefaultTargetPersistenceCSDatabaseEnum, parentCSModel, existingCSPersistenceConnectionWrappersContainer, Id, Code) : CSConceptAspectTypeOnDB;
 
-			CSConceptAspectTypeObject.Id = Id;
+			if (IsNewToAdd) CSConceptAspectTypeObject.Id = Id;
 			CSConceptAspectTypeObject.Code = Code;
 			CSConceptAspectTypeObject.IntegrationCode = IntegrationCode;
 			CSConceptAspectTypeObject.AspectTypeName = AspectTypeName;
