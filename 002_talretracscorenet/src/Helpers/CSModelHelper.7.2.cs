@@ -83,9 +83,9 @@ namespace talretra.cs.core.net.Helpers
                 FilterCSWorkspaceCode).Id : Guid.Empty;
 
 
-            // Id and Code are copied from the arguments even when an existing record was found, so
-            // the saved record carries the caller's Id.
-            request.Id = Id;
+            // Code is copied from the arguments even when an existing record was found; the Id
+            // only for a new record.
+            if (isNew) request.Id = Id;
             request.Code = Code;
             request.IntegrationCode = IntegrationCode;
             request.PersistenceCSDatabaseEnum = PersistenceCSDatabaseEnum;
@@ -203,8 +203,8 @@ namespace talretra.cs.core.net.Helpers
                 FilterCSWorkspaceCode).Id : Guid.Empty;
 
 
-            // Id and Code are overwritten from the arguments even on update.
-            response.Id = Id;
+            // Code is overwritten from the arguments even on update; the Id only on add.
+            if (isNew) response.Id = Id;
             response.Code = Code;
             response.IntegrationCode = IntegrationCode;
             response.IsSuccessful = IsSuccessful;
@@ -295,11 +295,11 @@ namespace talretra.cs.core.net.Helpers
                     Code);
             }
 
-            // This link is looked up with the request data manager, by request code, and stored in
-            // CSDeviceDataSyncResponseId.
-            Guid responseItemCSDeviceDataSyncResponseId = CSDeviceDataSyncRequestCode != null ? this.CSDeviceDataSyncRequestDataManager.GetModelByCode(
+            // This link is looked up with the response data manager, by the code passed in
+            // CSDeviceDataSyncRequestCode, and stored in CSDeviceDataSyncResponseId.
+            Guid responseItemCSDeviceDataSyncResponseId = CSDeviceDataSyncRequestCode != null ? this.CSDeviceDataSyncResponseDataManager.GetModelByCode(
                 csContext,
-                CSDeviceDataSyncRequest.DefaultTargetPersistenceCSDatabaseEnum,
+                CSDeviceDataSyncResponse.DefaultTargetPersistenceCSDatabaseEnum,
                 existingCSPersistenceConnectionWrappersContainer,
                 CSDeviceDataSyncRequestCode).Id : Guid.Empty;
 
@@ -329,8 +329,8 @@ namespace talretra.cs.core.net.Helpers
                 existingCSPersistenceConnectionWrappersContainer,
                 ItemCSConceptCode).Id : Guid.Empty;
 
-            // Id and Code are overwritten from the arguments even on update.
-            responseItem.Id = Id;
+            // Code is overwritten from the arguments even on update; the Id only on add.
+            if (isNew) responseItem.Id = Id;
             responseItem.Code = Code;
             responseItem.IntegrationCode = IntegrationCode;
             responseItem.IsDeliveredToClient = IsDeliveredToClient;
@@ -413,7 +413,7 @@ namespace talretra.cs.core.net.Helpers
             }
 
             // A home has no linked records, so only its own fields are set before the save.
-            Home.Id = Id;
+            if (isNew) Home.Id = Id;
             Home.Code = Code;
             Home.IntegrationCode = IntegrationCode;
             Home.PersistenceCSDatabaseEnum = PersistenceCSDatabaseEnum;
@@ -488,7 +488,7 @@ namespace talretra.cs.core.net.Helpers
                     Code);
             }
 
-            licence.Id = Id;
+            if (isNew) licence.Id = Id;
             licence.Code = Code;
             licence.IntegrationCode = IntegrationCode;
             licence.LicenceName = LicenceName;
@@ -568,7 +568,7 @@ namespace talretra.cs.core.net.Helpers
                     Code);
             }
 
-            warmer.Id = Id;
+            if (isNew) warmer.Id = Id;
             warmer.Code = Code;
             warmer.IntegrationCode = IntegrationCode;
             warmer.PersistenceCSDatabaseEnum = PersistenceCSDatabaseEnum;
@@ -650,7 +650,7 @@ namespace talretra.cs.core.net.Helpers
                     Code);
             }
 
-            dataSourceProviderType.Id = Id;
+            if (isNew) dataSourceProviderType.Id = Id;
             dataSourceProviderType.Code = Code;
             dataSourceProviderType.IntegrationCode = IntegrationCode;
             dataSourceProviderType.DataSourceProviderTypeName = DataSourceProviderTypeName;
