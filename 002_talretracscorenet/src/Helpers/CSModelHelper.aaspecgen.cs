@@ -36,9 +36,7 @@ namespace talretra.cs.core.net.Helpers
                 retCSPlatformType = GetNew<talretra.cs.core.net.Models.CSPlatformType>(csContext, talretra.cs.core.net.Models.CSPlatformType.DefaultTargetPersistenceCSDatabaseEnum, parentCSModel, existingCSPersistenceConnectionWrappersContainer, Id, Code);
 
             //Map non-calculated values
-            retCSPlatformType.Id = Id;
-            // This runs for existing records too, so a record found by Code takes on the Id the
-            // caller passes in.
+            if (isNew) retCSPlatformType.Id = Id;
             retCSPlatformType.Code = Code;
             retCSPlatformType.IntegrationCode = IntegrationCode;
             // This value is only stored. The lookup and the save above and below always use
@@ -107,7 +105,7 @@ namespace talretra.cs.core.net.Helpers
                 retCSDataRegion = GetNew<talretra.cs.core.net.Models.CSDataRegion>(csContext, talretra.cs.core.net.Models.CSDataRegion.DefaultTargetPersistenceCSDatabaseEnum, parentCSModel, existingCSPersistenceConnectionWrappersContainer, Id, Code);
 
             //Map non-calculated values
-            retCSDataRegion.Id = Id;
+            if (isNew) retCSDataRegion.Id = Id;
             retCSDataRegion.Code = Code;
             retCSDataRegion.IntegrationCode = IntegrationCode;
             retCSDataRegion.DataRegionName = DataRegionName;
@@ -164,7 +162,7 @@ namespace talretra.cs.core.net.Helpers
                 retCSVersionMigration = GetNew<talretra.cs.core.net.Models.CSVersionMigration>(csContext, talretra.cs.core.net.Models.CSVersionMigration.DefaultTargetPersistenceCSDatabaseEnum, parentCSModel, existingCSPersistenceConnectionWrappersContainer, Id, Code);
 
             //Map non-calculated values
-            retCSVersionMigration.Id = Id;
+            if (isNew) retCSVersionMigration.Id = Id;
             retCSVersionMigration.Code = Code;
             retCSVersionMigration.IntegrationCode = IntegrationCode;
             retCSVersionMigration.PersistenceCSDatabaseEnum = PersistenceCSDatabaseEnum;
@@ -222,10 +220,10 @@ namespace talretra.cs.core.net.Helpers
                 retCSPlatform = GetNew<talretra.cs.core.net.Models.CSPlatform>(csContext, talretra.cs.core.net.Models.CSPlatform.DefaultTargetPersistenceCSDatabaseEnum, parentCSModel, existingCSPersistenceConnectionWrappersContainer, Id, Code);
 			
             //Calculate FKGuids
-            System.Guid existingCSPlatformTypeId = CSPlatformTypeCode == null ? System.Guid.Empty : CSPlatformTypeDataManager.GetModelByCode(csContext, talretra.cs.core.net.Models.CSPlatformType.DefaultTargetPersistenceCSDatabaseEnum, existingCSPersistenceConnectionWrappersContainer, CSPlatformTypeCode).Id;
+            System.Guid existingCSPlatformTypeId = CSPlatformTypeCode == null ? System.Guid.Empty : CSPlatformTypeDataManager.GetModelByCode(csContext, talretra.cs.core.net.Models.CSPlatformType.DefaultTargetPersistenceCSDatabaseEnum, existingCSPersistenceConnectionWrappersContainer, CSPlatformTypeCode)?.Id ?? System.Guid.Empty;
 
             //Map non-calculated values
-            retCSPlatform.Id = Id;
+            if (isNew) retCSPlatform.Id = Id;
             retCSPlatform.Code = Code;
             retCSPlatform.IntegrationCode = IntegrationCode;
             // This replaces any platform type link already on an existing record, so passing a
@@ -306,16 +304,16 @@ namespace talretra.cs.core.net.Helpers
                 retCSConceptAspect = GetNew<talretra.cs.core.net.Models.CSConceptAspect>(csContext, talretra.cs.core.net.Models.CSConceptAspect.DefaultTargetPersistenceCSDatabaseEnum, parentCSModel, existingCSPersistenceConnectionWrappersContainer, Id, Code);
 			
             //Calculate FKGuids
-            System.Guid existingParentCSConceptId = ParentCSConceptCode == null ? System.Guid.Empty : CSConceptDataManager.GetModelByCode(csContext, talretra.cs.core.net.Models.CSConcept.DefaultTargetPersistenceCSDatabaseEnum, existingCSPersistenceConnectionWrappersContainer, ParentCSConceptCode).Id;
-            System.Guid existingCSConceptAspectTypeId = CSConceptAspectTypeCode == null ? System.Guid.Empty : CSConceptAspectTypeDataManager.GetModelByCode(csContext, talretra.cs.core.net.Models.CSConceptAspectType.DefaultTargetPersistenceCSDatabaseEnum, existingCSPersistenceConnectionWrappersContainer, CSConceptAspectTypeCode).Id;
+            System.Guid existingParentCSConceptId = ParentCSConceptCode == null ? System.Guid.Empty : CSConceptDataManager.GetModelByCode(csContext, talretra.cs.core.net.Models.CSConcept.DefaultTargetPersistenceCSDatabaseEnum, existingCSPersistenceConnectionWrappersContainer, ParentCSConceptCode)?.Id ?? System.Guid.Empty;
+            System.Guid existingCSConceptAspectTypeId = CSConceptAspectTypeCode == null ? System.Guid.Empty : CSConceptAspectTypeDataManager.GetModelByCode(csContext, talretra.cs.core.net.Models.CSConceptAspectType.DefaultTargetPersistenceCSDatabaseEnum, existingCSPersistenceConnectionWrappersContainer, CSConceptAspectTypeCode)?.Id ?? System.Guid.Empty;
             // This is resolved before the aspect itself is saved. If RelatedCSConceptAspectCode
             // equals this aspect's own Code on a first add, there is no stored record for it to
             // match yet.
-            System.Guid existingRelatedCSConceptAspectId = RelatedCSConceptAspectCode == null ? System.Guid.Empty : CSConceptAspectDataManager.GetModelByCode(csContext, talretra.cs.core.net.Models.CSConceptAspect.DefaultTargetPersistenceCSDatabaseEnum, existingCSPersistenceConnectionWrappersContainer, RelatedCSConceptAspectCode).Id;
-            System.Guid existingRelatedCSConceptId = RelatedCSConceptCode == null ? System.Guid.Empty : CSConceptDataManager.GetModelByCode(csContext, talretra.cs.core.net.Models.CSConcept.DefaultTargetPersistenceCSDatabaseEnum, existingCSPersistenceConnectionWrappersContainer, RelatedCSConceptCode).Id;
+            System.Guid existingRelatedCSConceptAspectId = RelatedCSConceptAspectCode == null ? System.Guid.Empty : CSConceptAspectDataManager.GetModelByCode(csContext, talretra.cs.core.net.Models.CSConceptAspect.DefaultTargetPersistenceCSDatabaseEnum, existingCSPersistenceConnectionWrappersContainer, RelatedCSConceptAspectCode)?.Id ?? System.Guid.Empty;
+            System.Guid existingRelatedCSConceptId = RelatedCSConceptCode == null ? System.Guid.Empty : CSConceptDataManager.GetModelByCode(csContext, talretra.cs.core.net.Models.CSConcept.DefaultTargetPersistenceCSDatabaseEnum, existingCSPersistenceConnectionWrappersContainer, RelatedCSConceptCode)?.Id ?? System.Guid.Empty;
 
             //Map non-calculated values
-            retCSConceptAspect.Id = Id;
+            if (isNew) retCSConceptAspect.Id = Id;
             retCSConceptAspect.Code = Code;
             retCSConceptAspect.IntegrationCode = IntegrationCode;
             retCSConceptAspect.PersistenceCSDatabaseEnum = PersistenceCSDatabaseEnum;
@@ -397,7 +395,7 @@ namespace talretra.cs.core.net.Helpers
                 retCSLocationSource = GetNew<talretra.cs.core.net.Models.CSLocationSource>(csContext, talretra.cs.core.net.Models.CSLocationSource.DefaultTargetPersistenceCSDatabaseEnum, parentCSModel, existingCSPersistenceConnectionWrappersContainer, Id, Code);
 
             //Map non-calculated values
-            retCSLocationSource.Id = Id;
+            if (isNew) retCSLocationSource.Id = Id;
             retCSLocationSource.Code = Code;
             retCSLocationSource.IntegrationCode = IntegrationCode;
             retCSLocationSource.PersistenceCSDatabaseEnum = PersistenceCSDatabaseEnum;
@@ -458,13 +456,13 @@ namespace talretra.cs.core.net.Helpers
                 retCSDevice = GetNew<talretra.cs.core.net.Models.CSDevice>(csContext, talretra.cs.core.net.Models.CSDevice.DefaultTargetPersistenceCSDatabaseEnum, parentCSModel, existingCSPersistenceConnectionWrappersContainer, Id, Code);
 			
             //Calculate FKGuids
-            System.Guid existingCSPlatformId = CSPlatformCode == null ? System.Guid.Empty : CSPlatformDataManager.GetModelByCode(csContext, talretra.cs.core.net.Models.CSPlatform.DefaultTargetPersistenceCSDatabaseEnum, existingCSPersistenceConnectionWrappersContainer, CSPlatformCode).Id;
+            System.Guid existingCSPlatformId = CSPlatformCode == null ? System.Guid.Empty : CSPlatformDataManager.GetModelByCode(csContext, talretra.cs.core.net.Models.CSPlatform.DefaultTargetPersistenceCSDatabaseEnum, existingCSPersistenceConnectionWrappersContainer, CSPlatformCode)?.Id ?? System.Guid.Empty;
             // This is resolved separately from IsBlocked, so the stored link and the flag are not
             // checked against each other.
-            System.Guid existingBlockedByCSUserId = BlockedByCSUserCode == null ? System.Guid.Empty : CSUserDataManager.GetModelByCode(csContext, talretra.cs.core.net.Models.CSUser.DefaultTargetPersistenceCSDatabaseEnum, existingCSPersistenceConnectionWrappersContainer, BlockedByCSUserCode).Id;
+            System.Guid existingBlockedByCSUserId = BlockedByCSUserCode == null ? System.Guid.Empty : CSUserDataManager.GetModelByCode(csContext, talretra.cs.core.net.Models.CSUser.DefaultTargetPersistenceCSDatabaseEnum, existingCSPersistenceConnectionWrappersContainer, BlockedByCSUserCode)?.Id ?? System.Guid.Empty;
 
             //Map non-calculated values
-            retCSDevice.Id = Id;
+            if (isNew) retCSDevice.Id = Id;
             retCSDevice.Code = Code;
             retCSDevice.IntegrationCode = IntegrationCode;
             retCSDevice.CSPlatformId = existingCSPlatformId;
@@ -527,10 +525,10 @@ namespace talretra.cs.core.net.Helpers
                 retCSValidationResult = GetNew<talretra.cs.core.net.Models.CSValidationResult>(csContext, talretra.cs.core.net.Models.CSValidationResult.DefaultTargetPersistenceCSDatabaseEnum, parentCSModel, existingCSPersistenceConnectionWrappersContainer, Id, Code);
 			
             //Calculate FKGuids
-            System.Guid existingValidatingCSConceptId = ValidatingCSConceptCode == null ? System.Guid.Empty : CSConceptDataManager.GetModelByCode(csContext, talretra.cs.core.net.Models.CSConcept.DefaultTargetPersistenceCSDatabaseEnum, existingCSPersistenceConnectionWrappersContainer, ValidatingCSConceptCode).Id;
+            System.Guid existingValidatingCSConceptId = ValidatingCSConceptCode == null ? System.Guid.Empty : CSConceptDataManager.GetModelByCode(csContext, talretra.cs.core.net.Models.CSConcept.DefaultTargetPersistenceCSDatabaseEnum, existingCSPersistenceConnectionWrappersContainer, ValidatingCSConceptCode)?.Id ?? System.Guid.Empty;
 
             //Map non-calculated values
-            retCSValidationResult.Id = Id;
+            if (isNew) retCSValidationResult.Id = Id;
             retCSValidationResult.Code = Code;
             retCSValidationResult.IntegrationCode = IntegrationCode;
             retCSValidationResult.PersistenceCSDatabaseEnum = PersistenceCSDatabaseEnum;
