@@ -76,8 +76,9 @@ namespace talretra.cs.core.net.Helpers
 
             System.IO.Directory.CreateDirectory(directory);
 
-            // Only this method adds a trailing separator. The other disk methods concatenate
-            // directory and file name as given, so their directory must already end with one.
+            // Only this method and SerializeObjectAndWriteToDisk add a separator. The list methods
+            // concatenate directory and file name as given, so their directory must already end
+            // with one.
             if (!directory.EndsWith(Path.DirectorySeparatorChar.ToString()))
             {
                 directory += Path.DirectorySeparatorChar.ToString();
@@ -118,8 +119,9 @@ namespace talretra.cs.core.net.Helpers
         public void SerializeObjectAndWriteToDisk<T>(T objectToWrite, String directory, String fileName)
         {
             Directory.CreateDirectory(directory);
-            String fullPathToFile = directory + fileName;
+            String fullPathToFile = Path.Combine(directory, fileName);
             string data = SerializeObject(objectToWrite);
+            if (data == null && objectToWrite != null) { return; }
             File.WriteAllText(fullPathToFile, data);
         }
 
@@ -139,6 +141,7 @@ namespace talretra.cs.core.net.Helpers
 
                 t.Add(objectToWrite);
                 string tmpData = SerializeObject(t);
+                if (tmpData == null) { return; }
                 File.WriteAllText(fullPathToFile, tmpData);
             }
             else
