@@ -43,9 +43,10 @@ namespace talretra.cs.core.net.Helpers
             Console.WriteLine("\nRunning script: " + tmpCmd);
             Console.WriteLine("Please Wait...");
             process.Start();
-            // Stdout is read to the end before stderr, so the returned text never interleaves the
+            // Stdout is returned in full before stderr, so the returned text never interleaves the
             // two streams.
-            result = result + process.StandardOutput.ReadToEnd() + process.StandardError.ReadToEnd();
+            var errorTask = process.StandardError.ReadToEndAsync();
+            result = result + process.StandardOutput.ReadToEnd() + errorTask.Result;
             process.WaitForExit();
             Console.WriteLine("Completed script: " + tmpCmd);
             return result;
