@@ -158,7 +158,10 @@ namespace talretra.cs.core.net.Helpers
             {
                 this.CsDataRegionCodeEnum = csConfigurationProvider.GetCsDataRegionCodeEnum(assembly, nameSpace);
             }
-            this.CsDataRegionCodeEnum = csDataRegionCodeEnum;
+            else
+            {
+                this.CsDataRegionCodeEnum = csDataRegionCodeEnum;
+            }
 
             // IsServer has a private setter, so it is fixed for the life of the context.
             this.IsServer = isServer;
