@@ -37,6 +37,7 @@ namespace talretra.cs.core.net.Helpers
                 {
                     case CsEnums.CsLogTypeEnum.INFO:
                         {
+                            messageTemplate = _INFOMessageTemplate;
                             break;
                         }
                     case CsEnums.CsLogTypeEnum.WARNING:
