@@ -43,8 +43,7 @@ namespace talretra.cs.core.net.Helpers
             if (IsNew)
             {
                 // GetNewAsync receives the caller's Id and Code, and they are assigned again
-                // below. An existing record can therefore have its Id replaced by the argument, so
-                // callers should pass the Id already stored for that Code.
+                // below. An existing record keeps its stored Id.
                 csModel =
                     await GetNewAsync<CsDeviceDataSyncResponse>(
                         csContext,
@@ -68,10 +67,9 @@ namespace talretra.cs.core.net.Helpers
             // to an existing workspace.
             Guid FilterCsWorkspaceId = FilterCsWorkspaceCode == null ? Guid.Empty : (await CsWorkspaceDataManager.GetModelByCodeAsync(csContext, CsWorkspace.DefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, FilterCsWorkspaceCode)).Id;
 
-            // Every field is overwritten from the arguments, including the creation time. An
-            // update therefore keeps nothing of the stored values except what the caller passes
-            // back in.
-            csModel.Id = Id;
+            // Every field but the Id of an existing record is overwritten from the arguments,
+            // including the creation time.
+            if (IsNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.IsSuccessful = IsSuccessful;
@@ -170,7 +168,7 @@ namespace talretra.cs.core.net.Helpers
                         Id, Code);
             }
 
-            Guid CsDeviceDataSyncResponseId = CsDeviceDataSyncRequestCode == null ? Guid.Empty : (await CsDeviceDataSyncRequestDataManager.GetModelByCodeAsync(csContext, CsDeviceDataSyncRequest.DefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsDeviceDataSyncRequestCode)).Id;
+            Guid CsDeviceDataSyncResponseId = CsDeviceDataSyncRequestCode == null ? Guid.Empty : (await CsDeviceDataSyncResponseDataManager.GetModelByCodeAsync(csContext, CsDeviceDataSyncResponse.DefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsDeviceDataSyncRequestCode)).Id;
             // A null code gives Guid.Empty. A non-null code must resolve to an existing device,
             // because .Id is read directly from the lookup result.
             Guid CsDeviceId = CsDeviceCode == null ? Guid.Empty : (await CsDeviceDataManager.GetModelByCodeAsync(csContext, CsDevice.DefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsDeviceCode)).Id;
@@ -183,9 +181,9 @@ namespace talretra.cs.core.net.Helpers
             // concept before ItemId is stored beside it.
             Guid ItemCsConceptId = ItemCsConceptCode == null ? Guid.Empty : (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.DefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, ItemCsConceptCode)).Id;
 
-            // All fields, including the Id and the creation time, are overwritten from the
-            // arguments on both the add path and the update path.
-            csModel.Id = Id;
+            // All fields, including the creation time, are overwritten from the arguments on both
+            // the add path and the update path; the Id only on the add path.
+            if (IsNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.IsDeliveredToClient = IsDeliveredToClient;
@@ -274,8 +272,8 @@ namespace talretra.cs.core.net.Helpers
                         Id, Code);
             }
 
-            // The caller's Id replaces any stored Id on an existing record.
-            csModel.Id = Id;
+            // The caller's Id applies only to a new record.
+            if (IsNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.PersistenceCsDatabaseEnum = PersistenceCsDatabaseEnum;
@@ -352,9 +350,9 @@ namespace talretra.cs.core.net.Helpers
                         Id, Code);
             }
 
-            // The Id and the creation time are taken from the arguments even when the record
-            // already exists.
-            csModel.Id = Id;
+            // The creation time is taken from the arguments even when the record already exists;
+            // the Id only for a new record.
+            if (IsNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.PersistenceCsDatabaseEnum = PersistenceCsDatabaseEnum;
@@ -435,7 +433,7 @@ namespace talretra.cs.core.net.Helpers
 
             // Every field is overwritten, so flags the caller leaves false are stored as false on
             // an existing licence.
-            csModel.Id = Id;
+            if (IsNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.LicenceName = LicenceName;
@@ -516,8 +514,9 @@ namespace talretra.cs.core.net.Helpers
                         Id, Code);
             }
 
-            // The caller's Id and timestamps replace the stored ones on an existing record.
-            csModel.Id = Id;
+            // The caller's timestamps replace the stored ones on an existing record; its Id
+            // applies only to a new record.
+            if (IsNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.PersistenceCsDatabaseEnum = PersistenceCsDatabaseEnum;
@@ -598,7 +597,7 @@ namespace talretra.cs.core.net.Helpers
 
             // All fields, including the active flag and the transport flags, are overwritten from
             // the arguments.
-            csModel.Id = Id;
+            if (IsNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.DataSourceProviderTypeName = DataSourceProviderTypeName;
