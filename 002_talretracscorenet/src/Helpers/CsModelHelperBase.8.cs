@@ -46,9 +46,9 @@ namespace talretra.cs.core.net.Helpers
 
 
             //*** Update the properties as required...
-            csModel.Id = Id;
-            // The Id set just above this line is the caller's Id, not the Id of the record found
-            // by Code. An update therefore stores the record under the Id that was passed in.
+            if (isNew) csModel.Id = Id;
+            // The Id set just above this line is the caller's Id and applies only to a new record.
+            // An update keeps the Id of the record found by Code.
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.CsConceptId = CsConceptId;
@@ -124,9 +124,9 @@ namespace talretra.cs.core.net.Helpers
 
 
             //*** Update the properties as required...
-            csModel.Id = Id;
-            // The Id written just above replaces the stored Id, even when the record was found by
-            // Code.
+            if (isNew) csModel.Id = Id;
+            // The Id written just above applies only to a new record. A record found by Code keeps
+            // its stored Id.
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.CsConceptId = CsConceptId;
@@ -201,8 +201,8 @@ namespace talretra.cs.core.net.Helpers
 
 
             //*** Update the properties as required...
-            csModel.Id = Id;
-            // The caller's Id, set just above, overrides the Id of any record found by Code.
+            if (isNew) csModel.Id = Id;
+            // The caller's Id, set just above, applies only to a new record, not one found by Code.
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.CsConceptId = CsConceptId;
@@ -276,8 +276,8 @@ namespace talretra.cs.core.net.Helpers
 
 
             //*** Update the properties as required...
-            csModel.Id = Id;
-            // The caller's Id, set just above, wins over the Id of the record found by Code.
+            if (isNew) csModel.Id = Id;
+            // The caller's Id, set just above, applies only to a new record, not one found by Code.
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.CsConceptId = CsConceptId;
@@ -361,8 +361,8 @@ namespace talretra.cs.core.net.Helpers
 
 
             //*** Update the properties as required...
-            csModel.Id = Id;
-            // The caller's Id, set just above, replaces the Id of the record found by Code.
+            if (isNew) csModel.Id = Id;
+            // The caller's Id, set just above, applies only to a new record, not one found by Code.
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.CsConceptId = CsConceptId;
