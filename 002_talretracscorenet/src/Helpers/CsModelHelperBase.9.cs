@@ -43,9 +43,9 @@ namespace talretra.cs.core.net.Helpers
             // The two can point at different concepts.
             var DeletedCsConceptId = DeletedCsConceptCode != null ? ((await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, DeletedCsConceptCode)).Id) : Guid.Empty;
 
-            // The caller's Id is always written, even on update. An existing record found by Code
-            // takes on this Id.
-            csModel.Id = Id;
+            // The caller's Id is written only to a new record. An existing record found by Code
+            // keeps its Id.
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.CsConceptId = CsConceptId;
@@ -89,8 +89,8 @@ namespace talretra.cs.core.net.Helpers
 
         /// <summary>
         /// Adds a sync request or updates the one stored under the same Code, following the same
-        /// steps as the deletion method above. Code is the lookup key and Id always overwrites the
-        /// stored Id.
+        /// steps as the deletion method above. Code is the lookup key and Id applies only to a new
+        /// record.
         /// </summary>
         public async Task<ICsModel> CsDeviceDataSyncRequest_AddOrUpdateAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer, Guid Id, string Code, string? IntegrationCode, string? CsConceptCode, CsEnums.CsDatabaseEnum PersistenceCsDatabaseEnum, CsEnums.CsDatabaseEnum TargetCsDatabaseEnum, CsEnums.CsDeviceDataSyncDirectionEnum CsDeviceDataSyncDirectionEnum, string? CsDeviceDataSyncRequestCsConceptCode, string? CsDeviceCode, string? FilterCsUserCode, string? FilterCsWorkspaceCode, DateTime CreationDateTimeUTC, DateTime LastModifiedDateTimeUTC, ICsModel parentCsModel, bool createCsDeviceDataRecords)
         {
@@ -116,7 +116,7 @@ namespace talretra.cs.core.net.Helpers
             var FilterCsUserId = FilterCsUserCode != null ? ((await CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, FilterCsUserCode)).Id) : Guid.Empty;
             var FilterCsWorkspaceId = FilterCsWorkspaceCode != null ? ((await CsWorkspaceDataManager.GetModelByCodeAsync(csContext, CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, FilterCsWorkspaceCode)).Id) : Guid.Empty;
 
-            csModel.Id = Id;
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.CsConceptId = CsConceptId;
@@ -172,7 +172,7 @@ namespace talretra.cs.core.net.Helpers
             var FilterCsUserId = FilterCsUserCode != null ? ((await CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, FilterCsUserCode)).Id) : Guid.Empty;
             var FilterCsWorkspaceId = FilterCsWorkspaceCode != null ? ((await CsWorkspaceDataManager.GetModelByCodeAsync(csContext, CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, FilterCsWorkspaceCode)).Id) : Guid.Empty;
 
-            csModel.Id = Id;
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.CsConceptId = CsConceptId;
@@ -224,9 +224,9 @@ namespace talretra.cs.core.net.Helpers
             }
 
             var CsConceptId = CsConceptCode != null ? ((await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id) : Guid.Empty;
-            // The value comes from the request lookup keyed by CsDeviceDataSyncRequestCode and is
+            // The value comes from the response lookup keyed by CsDeviceDataSyncRequestCode and is
             // stored below as CsDeviceDataSyncResponseId. A null code stores Guid.Empty.
-            var CsDeviceDataSyncResponseId = CsDeviceDataSyncRequestCode != null ? ((await CsDeviceDataSyncRequestDataManager.GetModelByCodeAsync(csContext, CsDeviceDataSyncRequest.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsDeviceDataSyncRequestCode)).Id) : Guid.Empty;
+            var CsDeviceDataSyncResponseId = CsDeviceDataSyncRequestCode != null ? ((await CsDeviceDataSyncResponseDataManager.GetModelByCodeAsync(csContext, CsDeviceDataSyncResponse.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsDeviceDataSyncRequestCode)).Id) : Guid.Empty;
             var CsDeviceId = CsDeviceCode != null ? ((await CsDeviceDataManager.GetModelByCodeAsync(csContext, CsDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsDeviceCode)).Id) : Guid.Empty;
             var FilterCsUserId = FilterCsUserCode != null ? ((await CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, FilterCsUserCode)).Id) : Guid.Empty;
             var FilterCsWorkspaceId = FilterCsWorkspaceCode != null ? ((await CsWorkspaceDataManager.GetModelByCodeAsync(csContext, CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, FilterCsWorkspaceCode)).Id) : Guid.Empty;
@@ -234,7 +234,7 @@ namespace talretra.cs.core.net.Helpers
             // without any lookup, so it is not checked against an existing record.
             var ItemCsConceptId = ItemCsConceptCode != null ? ((await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, ItemCsConceptCode)).Id) : Guid.Empty;
 
-            csModel.Id = Id;
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.CsConceptId = CsConceptId;
@@ -290,8 +290,8 @@ namespace talretra.cs.core.net.Helpers
             // Id is read.
             var CsConceptId = CsConceptCode != null ? ((await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id) : Guid.Empty;
 
-            // The caller's Id replaces the stored Id on update as well.
-            csModel.Id = Id;
+            // The caller's Id applies only to a new record, not one found by Code.
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.CsConceptId = CsConceptId;
