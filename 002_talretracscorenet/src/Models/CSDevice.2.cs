@@ -179,7 +179,7 @@ namespace talretra.cs.core.net.Models
 
             // The result is always marked completed here, whatever the outcome.
             result.IsCompleted = true;
-            result.ResultMessage = (result.IsCompleted ? "Successful" : "Failed");
+            result.ResultMessage = (result.ResultIsSuccessful ? "Successful" : result.ResultMessage);
 
             #endregion
 
