@@ -4,9 +4,9 @@ using talretra.cs.core.net.Interfaces;
 namespace talretra.cs.core.net.Models
 {
 	/// <summary>
-	/// Its type argument is CSViewSectionAspect rather than this class.
+	/// Its type argument is this class.
 	/// </summary>
-	public class CSViewSectionRelation : CSModelBaseT<CSViewSectionAspect>
+	public class CSViewSectionRelation : CSModelBaseT<CSViewSectionRelation>
     {
     }
 }
