@@ -38,7 +38,7 @@ namespace talretra.cs.core.net.Models
 				ValidateIsInitialized();
 				using (ICSPersistenceConnectionWrappersContainer csPersistenceConnectionWrappersContainer = SimpleIoc.Default.GetInstanceWithoutCaching<ICSPersistenceConnectionWrappersContainer>())
 				{
-					this._csLog = (CSLog)CSContext.CSModelHelper.UpdateSelectedProperty<CSWorkspace>(CSContext, CSWorkspace.DefaultTargetPersistenceCSDatabaseEnum, csPersistenceConnectionWrappersContainer, this._csLog, this.CSLogId);
+					this._csLog = (CSLog)CSContext.CSModelHelper.UpdateSelectedProperty<CSLog>(CSContext, CSWorkspace.DefaultTargetPersistenceCSDatabaseEnum, csPersistenceConnectionWrappersContainer, this._csLog, this.CSLogId);
 				}
 				return this._csLog;
 			}
