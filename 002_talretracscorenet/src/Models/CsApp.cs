@@ -253,9 +253,8 @@ namespace talretra.cs.core.net.Models
 
             Guid localCsConceptId;
 
-            // Only null skips the concept lookup, and GetValueTyped for strings is the only source
-            // of that null.
-            if (localCsConceptCode != null)
+            // A null or empty code skips the concept lookup.
+            if (!string.IsNullOrEmpty(localCsConceptCode))
             {
                 localCsConceptId = (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext , CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum , existingCsPersistenceConnectionWrappersContainer , localCsConceptCode)).Id  ;
             }
@@ -276,9 +275,8 @@ namespace talretra.cs.core.net.Models
             // separate from the concept lookup above and from this model's target database.
             if (localBaseCsLanguageCode != null)
             {
-                // The Id is read from the returned model directly, so the result is expected to be
-                // non-null.
-                localBaseCsLanguageId = (await csContext.CsModelHelper.CsLanguageDataManager.GetModelByCodeAsync(csContext , CsLanguage.StaticDefaultTargetPersistenceCsDatabaseEnum , existingCsPersistenceConnectionWrappersContainer , localBaseCsLanguageCode)).Id  ;
+                // When no language matches the code, the Id falls back to Guid.Empty.
+                localBaseCsLanguageId = (await csContext.CsModelHelper.CsLanguageDataManager.GetModelByCodeAsync(csContext , CsLanguage.StaticDefaultTargetPersistenceCsDatabaseEnum , existingCsPersistenceConnectionWrappersContainer , localBaseCsLanguageCode))?.Id ?? Guid.Empty ;
             }
             else
             {
@@ -321,7 +319,7 @@ namespace talretra.cs.core.net.Models
 
         /// <summary>
         /// String-based counterpart of the import method. Omitted parameters arrive as "" and are
-        /// still converted and, for codes, still looked up.
+        /// still converted.
         /// </summary>
         public async Task PopulateFromStringValuesAsync(ICsContext csContext , ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer , DateTime utcNow , string IsNewAsString ,string IdAsString = "" ,string CodeAsString = "" ,string IntegrationCodeAsString = "" ,string AppNameAsString = "" ,string CsConceptCodeAsString = "" ,string PersistenceCsDatabaseEnumAsString = "" ,string BaseCsLanguageCodeAsString = "" ,string VersionNameAsString = "" ,string VersionNumberAsString = "" ,string IsAppOfflineModeAllowedAsString = "" ,string IsAppActiveAsString = "" ,string CreationDateTimeUTCAsString = "" ,string LastModifiedDateTimeUTCAsString = "" )
         {
@@ -360,10 +358,10 @@ namespace talretra.cs.core.net.Models
 
 
 
-            // The same resolution rule as the import path: null skips the lookup, empty does not.
+            // The same resolution rule as the import path.
             Guid localCsConceptId;
 
-            if (localCsConceptCode != null)
+            if (!string.IsNullOrEmpty(localCsConceptCode))
             {
                 localCsConceptId = (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext , CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum , existingCsPersistenceConnectionWrappersContainer , localCsConceptCode)).Id  ;
             }
@@ -384,7 +382,7 @@ namespace talretra.cs.core.net.Models
             // the language is never queried.
             if (localBaseCsLanguageCode != null)
             {
-                localBaseCsLanguageId = (await csContext.CsModelHelper.CsLanguageDataManager.GetModelByCodeAsync(csContext , CsLanguage.StaticDefaultTargetPersistenceCsDatabaseEnum , existingCsPersistenceConnectionWrappersContainer , localBaseCsLanguageCode)).Id  ;
+                localBaseCsLanguageId = (await csContext.CsModelHelper.CsLanguageDataManager.GetModelByCodeAsync(csContext , CsLanguage.StaticDefaultTargetPersistenceCsDatabaseEnum , existingCsPersistenceConnectionWrappersContainer , localBaseCsLanguageCode))?.Id ?? Guid.Empty ;
             }
             else
             {
