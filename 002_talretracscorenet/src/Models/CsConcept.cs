@@ -255,12 +255,12 @@ namespace talretra.cs.core.net.Models {
             }
 
             // A code is turned into an id by loading the concept with that code. When the code is
-            // null the id is Guid.Empty and no lookup runs. Because .Id is read straight off the
+            // null or empty the id is Guid.Empty and no lookup runs. Because .Id is read straight off the
             // result, this line throws if the lookup returns null.
-            var	localCsConceptId = localCsConceptCode == null ? Guid.Empty : (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id;
+            var	localCsConceptId = string.IsNullOrEmpty(localCsConceptCode) ? Guid.Empty : (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id;
             // Same resolution for the parent. Running it before any assignment means an
             // unresolvable parent code stops the import before the instance changes.
-            var	localParentCsConceptId = localParentCsConceptCode == null ? Guid.Empty : (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localParentCsConceptCode)).Id;
+            var	localParentCsConceptId = string.IsNullOrEmpty(localParentCsConceptCode) ? Guid.Empty : (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localParentCsConceptCode)).Id;
 			
 			
             // Assignment order only decides the order of property-change notifications. Nothing
@@ -378,10 +378,10 @@ namespace talretra.cs.core.net.Models {
 
             localLastModifiedDateTimeUTC = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, true, "DateTime", LastModifiedDateTimeUTCAsString);
 
-            // Resolves codes to ids exactly as the import path does. A null code gives Guid.Empty,
-            // and any other code must match an existing concept or the .Id access throws.
-            var localCsConceptId = localCsConceptCode == null ? Guid.Empty : (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id;
-            var localParentCsConceptId = localParentCsConceptCode == null ? Guid.Empty : (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localParentCsConceptCode)).Id;
+            // Resolves codes to ids exactly as the import path does. A null or empty code gives
+            // Guid.Empty, and any other code must match an existing concept or the .Id access throws.
+            var localCsConceptId = string.IsNullOrEmpty(localCsConceptCode) ? Guid.Empty : (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id;
+            var localParentCsConceptId = string.IsNullOrEmpty(localParentCsConceptCode) ? Guid.Empty : (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localParentCsConceptCode)).Id;
 			
 			
             // Copied only once every conversion and lookup has succeeded.
