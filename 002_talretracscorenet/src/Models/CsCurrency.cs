@@ -179,9 +179,9 @@ namespace talretra.cs.core.net.Models
       }
 
       Guid localCsConceptId;
-      // This test is false only when the typed conversion returns null, because the local starts
-      // as an empty string; an empty code is still looked up.
-      if(localCsConceptCode != null)
+      // This test is false when the code is null or empty, for example when the row has no
+      // concept code column.
+      if(!string.IsNullOrEmpty(localCsConceptCode))
       {
         // Reads from the concept's own default database through the caller's connection container;
         // the lookup result is dereferenced without a null check.
@@ -240,9 +240,9 @@ namespace talretra.cs.core.net.Models
       localLastModifiedDateTimeUTC = (DateTime) csContext.CsModelHelper.GetValueTyped(csContext, true, "DateTime", LastModifiedDateTimeUTCAsString);
 
       Guid localCsConceptId;
-      // Same concept-code resolution as the import path, with the same null-only fallback to
+      // Same concept-code resolution as the import path, with the same null-or-empty fallback to
       // Guid.Empty.
-      if(localCsConceptCode != null)
+      if(!string.IsNullOrEmpty(localCsConceptCode))
       {
         localCsConceptId = (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode))
         .Id;
