@@ -298,11 +298,10 @@ namespace talretra.cs.core.net.Models
                 } // switch (csDataImportTableRowField.FieldNameAsString)
             } // foreach (var csDataImportTableRowField in csDataImportTableRow.Fields)
 
-            // Only the concept needs resolving for this type. A null code gives Guid.Empty, while
-            // an empty code, the default when the column is missing, is still looked up and its
-            // .Id read.
+            // Only the concept needs resolving for this type. A null or empty code, the default
+            // when the column is missing, gives Guid.Empty without a lookup.
             var localCsConceptId
-                            = localCsConceptCode == null
+                            = String.IsNullOrEmpty(localCsConceptCode)
                                         ? Guid.Empty
                                         : (await csContext.
                                                 CsModelHelper.
@@ -478,10 +477,10 @@ namespace talretra.cs.core.net.Models
                             , LastModifiedDateTimeUTCAsString
                             );
 
-            // The concept code is resolved in the CsConcept default database. Only a null code
+            // The concept code is resolved in the CsConcept default database. A null or empty code
             // skips the lookup.
             var localCsConceptId
-                            = localCsConceptCode == null
+                            = String.IsNullOrEmpty(localCsConceptCode)
                                         ? Guid.Empty
                                         : (await csContext.
                                                 CsModelHelper.
