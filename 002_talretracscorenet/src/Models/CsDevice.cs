@@ -173,7 +173,7 @@ namespace talretra.cs.core.net.Models
             // ---
 
             validationResult.IsCompleted = true;
-            validationResult.ResultMessage = validationResult.IsCompleted == true ? "Successful" : "Failed";
+            validationResult.ResultMessage = validationResult.ResultIsSuccessful == true ? "Successful" : validationResult.ResultMessage;
 
             return validationResult;
         }
@@ -424,12 +424,12 @@ namespace talretra.cs.core.net.Models
                 }
             }
 
-            // A lookup by code is skipped only when the code is null. An empty code, which is the
-            // default when the column is absent, is still passed to GetModelByCodeAsync. Its
+            // A lookup by code is skipped when the code is null or empty, which is the default
+            // when the column is absent. Any other code is passed to GetModelByCodeAsync and its
             // result is then dereferenced for Id.
-            Guid localCsConceptId = CsConceptCode == null ? Guid.Empty : (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id;
-            Guid localCsPlatformId = localCsPlatformCode == null ? Guid.Empty : (await csContext.CsModelHelper.CsPlatformDataManager.GetModelByCodeAsync(csContext, CsPlatform.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsPlatformCode)).Id;
-            Guid localBlockedByCsUserId = localBlockedByCsUserCode == null ? Guid.Empty : (await csContext.CsModelHelper.CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localBlockedByCsUserCode)).Id;
+            Guid localCsConceptId = string.IsNullOrEmpty(CsConceptCode) ? Guid.Empty : (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id;
+            Guid localCsPlatformId = string.IsNullOrEmpty(localCsPlatformCode) ? Guid.Empty : (await csContext.CsModelHelper.CsPlatformDataManager.GetModelByCodeAsync(csContext, CsPlatform.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsPlatformCode)).Id;
+            Guid localBlockedByCsUserId = string.IsNullOrEmpty(localBlockedByCsUserCode) ? Guid.Empty : (await csContext.CsModelHelper.CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localBlockedByCsUserCode)).Id;
 
             // All fields are assigned only after every code has been resolved to an Id. If a
             // lookup throws, the model is left unchanged.
@@ -514,11 +514,11 @@ namespace talretra.cs.core.net.Models
             localCreationDateTimeUTC = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, true, "DateTime", CreationDateTimeUTCAsString);
             localLastModifiedDateTimeUTC = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, true, "DateTime", LastModifiedDateTimeUTCAsString);
 
-            // As in the import path, only a null code skips its lookup. The empty-string defaults
-            // of the optional parameters still reach GetModelByCodeAsync.
-            Guid localCsConceptId = CsConceptCode == null ? Guid.Empty : (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id;
-            Guid localCsPlatformId = localCsPlatformCode == null ? Guid.Empty : (await csContext.CsModelHelper.CsPlatformDataManager.GetModelByCodeAsync(csContext, CsPlatform.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsPlatformCode)).Id;
-            Guid localBlockedByCsUserId = localBlockedByCsUserCode == null ? Guid.Empty : (await csContext.CsModelHelper.CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localBlockedByCsUserCode)).Id;
+            // As in the import path, a null or empty code skips its lookup, so the empty-string
+            // defaults of the optional parameters give Guid.Empty.
+            Guid localCsConceptId = string.IsNullOrEmpty(CsConceptCode) ? Guid.Empty : (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id;
+            Guid localCsPlatformId = string.IsNullOrEmpty(localCsPlatformCode) ? Guid.Empty : (await csContext.CsModelHelper.CsPlatformDataManager.GetModelByCodeAsync(csContext, CsPlatform.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsPlatformCode)).Id;
+            Guid localBlockedByCsUserId = string.IsNullOrEmpty(localBlockedByCsUserCode) ? Guid.Empty : (await csContext.CsModelHelper.CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localBlockedByCsUserCode)).Id;
 
             // Assignment happens only after all conversions and lookups have succeeded. This keeps
             // a failed population from leaving the model half-updated.
