@@ -189,8 +189,12 @@ namespace talretra.cs.core.net.Models
 
                         #region Enum Defaults
 
-                        // NotSpecified is rejected here; this is the only check on the sync
-                        // direction value.
+                        // Empty and NotSpecified are rejected here; these are the only checks on
+                        // the sync direction value.
+                        if (CsDeviceDataSyncDirectionEnum.Equals(CsDeviceDataSyncDirectionEnum.Empty))
+                        {
+                            throw new CsBreakoutException($"CsDeviceDataSyncDirectionEnum must be specified!");
+                        }
                         if (CsDeviceDataSyncDirectionEnum.Equals(CsDeviceDataSyncDirectionEnum.NotSpecified))
                         {
                             throw new CsBreakoutException($"CsDeviceDataSyncDirectionEnum.NotSpecified is not a valid value for CsDeviceDataSyncDirectionEnum");
@@ -353,10 +357,10 @@ namespace talretra.cs.core.net.Models
                 }
             }
 
-            // A code is looked up whenever it is not null, so an empty string still goes to
-            // GetModelByCodeAsync; only a null value skips the lookup and leaves Guid.Empty.
+            // A code is looked up whenever it is not null or empty; a null or empty value skips the
+            // lookup and leaves Guid.Empty.
             System.Guid localCsConceptId;
-            if (localCsConceptCode != null)
+            if (!string.IsNullOrEmpty(localCsConceptCode))
             {
                 // Concept codes are resolved against the concept's own default store, not against
                 // this record's target database.
@@ -368,7 +372,7 @@ namespace talretra.cs.core.net.Models
             }
 
             System.Guid localCsDeviceDataSyncRequestCsConceptId;
-            if (localCsDeviceDataSyncRequestCsConceptCode != null)
+            if (!string.IsNullOrEmpty(localCsDeviceDataSyncRequestCsConceptCode))
             {
                 localCsDeviceDataSyncRequestCsConceptId = (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsDeviceDataSyncRequestCsConceptCode)).Id;
             }
@@ -378,7 +382,7 @@ namespace talretra.cs.core.net.Models
             }
 
             System.Guid localCsDeviceId;
-            if (localCsDeviceCode != null)
+            if (!string.IsNullOrEmpty(localCsDeviceCode))
             {
                 localCsDeviceId = (await csContext.CsModelHelper.CsDeviceDataManager.GetModelByCodeAsync(csContext, CsDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsDeviceCode)).Id;
             }
@@ -388,7 +392,7 @@ namespace talretra.cs.core.net.Models
             }
 
             System.Guid localFilterCsUserId;
-            if (localFilterCsUserCode != null)
+            if (!string.IsNullOrEmpty(localFilterCsUserCode))
             {
                 localFilterCsUserId = (await csContext.CsModelHelper.CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localFilterCsUserCode)).Id;
             }
@@ -400,7 +404,7 @@ namespace talretra.cs.core.net.Models
             // The workspace code becomes FilterCsWorkspaceId, which validation later requires or
             // forbids depending on the database.
             System.Guid localFilterCsWorkspaceId;
-            if (localFilterCsWorkspaceCode != null)
+            if (!string.IsNullOrEmpty(localFilterCsWorkspaceCode))
             {
                 localFilterCsWorkspaceId = (await csContext.CsModelHelper.CsWorkspaceDataManager.GetModelByCodeAsync(csContext, CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localFilterCsWorkspaceCode)).Id;
             }
@@ -479,10 +483,10 @@ namespace talretra.cs.core.net.Models
             localCreationDateTimeUTC = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, true, "DateTime", CreationDateTimeUTCAsString);
             localLastModifiedDateTimeUTC = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, true, "DateTime", LastModifiedDateTimeUTCAsString);
 
-            // Lookups follow the same null-only rule as the import path: a null converted code
+            // Lookups follow the same rule as the import path: a null or empty converted code
             // gives Guid.Empty, and anything else is resolved by code.
             System.Guid localCsConceptId;
-            if (localCsConceptCode != null)
+            if (!string.IsNullOrEmpty(localCsConceptCode))
             {
                 localCsConceptId = (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id;
             }
@@ -492,7 +496,7 @@ namespace talretra.cs.core.net.Models
             }
 
             System.Guid localCsDeviceDataSyncRequestCsConceptId;
-            if (localCsDeviceDataSyncRequestCsConceptCode != null)
+            if (!string.IsNullOrEmpty(localCsDeviceDataSyncRequestCsConceptCode))
             {
                 localCsDeviceDataSyncRequestCsConceptId = (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsDeviceDataSyncRequestCsConceptCode)).Id;
             }
@@ -502,7 +506,7 @@ namespace talretra.cs.core.net.Models
             }
 
             System.Guid localCsDeviceId;
-            if (localCsDeviceCode != null)
+            if (!string.IsNullOrEmpty(localCsDeviceCode))
             {
                 localCsDeviceId = (await csContext.CsModelHelper.CsDeviceDataManager.GetModelByCodeAsync(csContext, CsDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsDeviceCode)).Id;
             }
@@ -512,7 +516,7 @@ namespace talretra.cs.core.net.Models
             }
 
             System.Guid localFilterCsUserId;
-            if (localFilterCsUserCode != null)
+            if (!string.IsNullOrEmpty(localFilterCsUserCode))
             {
                 localFilterCsUserId = (await csContext.CsModelHelper.CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localFilterCsUserCode)).Id;
             }
@@ -522,7 +526,7 @@ namespace talretra.cs.core.net.Models
             }
 
             System.Guid localFilterCsWorkspaceId;
-            if (localFilterCsWorkspaceCode != null)
+            if (!string.IsNullOrEmpty(localFilterCsWorkspaceCode))
             {
                 localFilterCsWorkspaceId = (await csContext.CsModelHelper.CsWorkspaceDataManager.GetModelByCodeAsync(csContext, CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localFilterCsWorkspaceCode)).Id;
             }
