@@ -131,9 +131,10 @@ public class CsDeviceDataSyncResponse
                 if (persistenceCsDatabaseEnum != CsDatabaseEnum.Workspace) { if (!this.FilterCsWorkspaceId.Equals(Guid.Empty)) { throw new CsBreakoutException("FilterCsWorkspaceId must NOT be specified if NOT CsDatabaseEnum.Workspace!"); } }
                 if (persistenceCsDatabaseEnum == CsDatabaseEnum.Workspace) { if (this.FilterCsWorkspaceId.Equals(Guid.Empty)) { throw new CsBreakoutException("FilterCsWorkspaceId must be specified if CsDatabaseEnum.Workspace!"); } }
 
-                // A direction is required. NotSpecified is rejected here, even though the import
-                // paths start the direction at EMPTY.
+                // A direction is required. NotSpecified is rejected here, and so is Empty, which the
+                // import paths start the direction at.
                 if (this.CsDeviceDataSyncDirectionEnum.Equals(CsDeviceDataSyncDirectionEnum.NotSpecified)) { throw new CsBreakoutException("CsDeviceDataSyncDirectionEnum.NotSpecified is not a valid value for CsDeviceDataSyncDirectionEnum"); }
+                if (this.CsDeviceDataSyncDirectionEnum.Equals(CsDeviceDataSyncDirectionEnum.Empty)) { throw new CsBreakoutException("CsDeviceDataSyncDirectionEnum must be specified!"); }
 
                 csValidationResult.IsCompleted = true;
                 
@@ -286,13 +287,13 @@ public class CsDeviceDataSyncResponse
                     break;
             }
         }
-        // Only a null code skips the lookup and yields Guid.Empty. Any other code is resolved
+        // A null or empty code skips the lookup and yields Guid.Empty. Any other code is resolved
         // through its data manager, and the found model's Id is stored in place of the code.
-        Guid localCsConceptId = localCsConceptCode == null ? Guid.Empty : (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, (string)localCsConceptCode)).Id;
-        Guid localCsDeviceDataSyncRequestId = localCsDeviceDataSyncRequestCode == null ? Guid.Empty : (await csContext.CsModelHelper.CsDeviceDataSyncRequestDataManager.GetModelByCodeAsync(csContext, CsDeviceDataSyncRequest.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, (string)localCsDeviceDataSyncRequestCode)).Id;
-        Guid localCsDeviceId = localCsDeviceCode == null ? Guid.Empty : (await csContext.CsModelHelper.CsDeviceDataManager.GetModelByCodeAsync(csContext, CsDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, (string)localCsDeviceCode)).Id;
-        Guid localFilterCsUserId = localFilterCsUserCode == null ? Guid.Empty : (await csContext.CsModelHelper.CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, (string)localFilterCsUserCode)).Id;
-        Guid localFilterCsWorkspaceId = localFilterCsWorkspaceCode == null ? Guid.Empty : (await csContext.CsModelHelper.CsWorkspaceDataManager.GetModelByCodeAsync(csContext, CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, (string)localFilterCsWorkspaceCode)).Id;
+        Guid localCsConceptId = string.IsNullOrEmpty(localCsConceptCode) ? Guid.Empty : (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, (string)localCsConceptCode)).Id;
+        Guid localCsDeviceDataSyncRequestId = string.IsNullOrEmpty(localCsDeviceDataSyncRequestCode) ? Guid.Empty : (await csContext.CsModelHelper.CsDeviceDataSyncRequestDataManager.GetModelByCodeAsync(csContext, CsDeviceDataSyncRequest.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, (string)localCsDeviceDataSyncRequestCode)).Id;
+        Guid localCsDeviceId = string.IsNullOrEmpty(localCsDeviceCode) ? Guid.Empty : (await csContext.CsModelHelper.CsDeviceDataManager.GetModelByCodeAsync(csContext, CsDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, (string)localCsDeviceCode)).Id;
+        Guid localFilterCsUserId = string.IsNullOrEmpty(localFilterCsUserCode) ? Guid.Empty : (await csContext.CsModelHelper.CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, (string)localFilterCsUserCode)).Id;
+        Guid localFilterCsWorkspaceId = string.IsNullOrEmpty(localFilterCsWorkspaceCode) ? Guid.Empty : (await csContext.CsModelHelper.CsWorkspaceDataManager.GetModelByCodeAsync(csContext, CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, (string)localFilterCsWorkspaceCode)).Id;
 
 
         // All columns are assigned together here, after every lookup has completed, so the object
@@ -390,13 +391,13 @@ string LastModifiedDateTimeUTCAsString = ""
         localCreationDateTimeUTC = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, true, "DateTime", CreationDateTimeUTCAsString);
         localLastModifiedDateTimeUTC = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, true, "DateTime", LastModifiedDateTimeUTCAsString);
 
-        // Code lookups follow the same rule as the import path: a null code gives Guid.Empty, and
-        // anything else is resolved through the matching data manager.
-        Guid localCsConceptId = localCsConceptCode == null ? Guid.Empty : (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, (string)localCsConceptCode)).Id;
-        Guid localCsDeviceDataSyncRequestId = localCsDeviceDataSyncRequestCode == null ? Guid.Empty : (await csContext.CsModelHelper.CsDeviceDataSyncRequestDataManager.GetModelByCodeAsync(csContext, CsDeviceDataSyncRequest.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, (string)localCsDeviceDataSyncRequestCode)).Id;
-        Guid localCsDeviceId = localCsDeviceCode == null ? Guid.Empty : (await csContext.CsModelHelper.CsDeviceDataManager.GetModelByCodeAsync(csContext, CsDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, (string)localCsDeviceCode)).Id;
-        Guid localFilterCsUserId = localFilterCsUserCode == null ? Guid.Empty : (await csContext.CsModelHelper.CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, (string)localFilterCsUserCode)).Id;
-        Guid localFilterCsWorkspaceId = localFilterCsWorkspaceCode == null ? Guid.Empty : (await csContext.CsModelHelper.CsWorkspaceDataManager.GetModelByCodeAsync(csContext, CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, (string)localFilterCsWorkspaceCode)).Id;
+        // Code lookups follow the same rule as the import path: a null or empty code gives
+        // Guid.Empty, and anything else is resolved through the matching data manager.
+        Guid localCsConceptId = string.IsNullOrEmpty(localCsConceptCode) ? Guid.Empty : (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, (string)localCsConceptCode)).Id;
+        Guid localCsDeviceDataSyncRequestId = string.IsNullOrEmpty(localCsDeviceDataSyncRequestCode) ? Guid.Empty : (await csContext.CsModelHelper.CsDeviceDataSyncRequestDataManager.GetModelByCodeAsync(csContext, CsDeviceDataSyncRequest.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, (string)localCsDeviceDataSyncRequestCode)).Id;
+        Guid localCsDeviceId = string.IsNullOrEmpty(localCsDeviceCode) ? Guid.Empty : (await csContext.CsModelHelper.CsDeviceDataManager.GetModelByCodeAsync(csContext, CsDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, (string)localCsDeviceCode)).Id;
+        Guid localFilterCsUserId = string.IsNullOrEmpty(localFilterCsUserCode) ? Guid.Empty : (await csContext.CsModelHelper.CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, (string)localFilterCsUserCode)).Id;
+        Guid localFilterCsWorkspaceId = string.IsNullOrEmpty(localFilterCsWorkspaceCode) ? Guid.Empty : (await csContext.CsModelHelper.CsWorkspaceDataManager.GetModelByCodeAsync(csContext, CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, (string)localFilterCsWorkspaceCode)).Id;
 
 
         // Assignment is deferred until all conversions and lookups succeed, as in the import-row
