@@ -139,8 +139,12 @@ namespace talretra.cs.core.net.Models
                                 throw new CsBreakoutException("FilterCsWorkspaceId must be specified if CsDatabaseEnum.Workspace!");
                             }
                         }
-                        // Only NotSpecified is rejected here; EMPTY, which both populate methods
-                        // use as their starting value, is not checked by this rule.
+                        // Empty, which both populate methods use as their starting value, and
+                        // NotSpecified are rejected here.
+                        if (CsDeviceDataSyncDirectionEnum.Equals(CsDeviceDataSyncDirectionEnum.Empty))
+                        {
+                            throw new CsBreakoutException("CsDeviceDataSyncDirectionEnum must be specified!");
+                        }
                         if (CsDeviceDataSyncDirectionEnum.Equals(CsDeviceDataSyncDirectionEnum.NotSpecified))
                         {
                             throw new CsBreakoutException("CsDeviceDataSyncDirectionEnum.NotSpecified is not a valid value for CsDeviceDataSyncDirectionEnum");
@@ -217,8 +221,7 @@ namespace talretra.cs.core.net.Models
         }
 
         /// <summary>
-        /// The parent id is resolved as a CsDeviceDataSyncRequest, which is the same type the
-        /// import methods use to look up that id.
+        /// The parent id is resolved as a CsDeviceDataSyncRequest.
         /// </summary>
         public async Task<ICsDeviceDataSyncRequest> Selected_CsDeviceDataSyncResponseId_CsDeviceDataSyncRequestAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer)
         {
@@ -355,18 +358,17 @@ namespace talretra.cs.core.net.Models
                         }
                 }
             }
-            // Each code is resolved only when it is not null; an empty code is not null, so it is
-            // still looked up and the lookup result's Id is read directly, with no check that a
-            // model came back.
-            var localCsConceptId = localCsConceptCode != null ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id : Guid.Empty;
+            // Each code is resolved only when it is not null or empty, and the lookup result's Id
+            // is read directly, with no check that a model came back.
+            var localCsConceptId = !string.IsNullOrEmpty(localCsConceptCode) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id : Guid.Empty;
             // The id stored in CsDeviceDataSyncResponseId is looked up through the
-            // CsDeviceDataSyncRequest data manager, using the code from the
+            // CsDeviceDataSyncResponse data manager, using the code from the
             // "CsDeviceDataSyncRequestCode" field.
-            var localCsDeviceDataSyncResponseId = localCsDeviceDataSyncRequestCode != null ? (await csContext.CsModelHelper.CsDeviceDataSyncRequestDataManager.GetModelByCodeAsync(csContext, CsDeviceDataSyncRequest.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsDeviceDataSyncRequestCode)).Id : Guid.Empty;
-            var localCsDeviceId = localCsDeviceCode != null ? (await csContext.CsModelHelper.CsDeviceDataManager.GetModelByCodeAsync(csContext, CsDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsDeviceCode)).Id : Guid.Empty;
-            var localFilterCsUserId = localFilterCsUserCode != null ? (await csContext.CsModelHelper.CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localFilterCsUserCode)).Id : Guid.Empty;
-            var localFilterCsWorkspaceId = localFilterCsWorkspaceCode != null ? (await csContext.CsModelHelper.CsWorkspaceDataManager.GetModelByCodeAsync(csContext, CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localFilterCsWorkspaceCode)).Id : Guid.Empty;
-            var localItemCsConceptId = localItemCsConceptCode != null ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localItemCsConceptCode)).Id : Guid.Empty;
+            var localCsDeviceDataSyncResponseId = !string.IsNullOrEmpty(localCsDeviceDataSyncRequestCode) ? (await csContext.CsModelHelper.CsDeviceDataSyncResponseDataManager.GetModelByCodeAsync(csContext, CsDeviceDataSyncResponse.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsDeviceDataSyncRequestCode)).Id : Guid.Empty;
+            var localCsDeviceId = !string.IsNullOrEmpty(localCsDeviceCode) ? (await csContext.CsModelHelper.CsDeviceDataManager.GetModelByCodeAsync(csContext, CsDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsDeviceCode)).Id : Guid.Empty;
+            var localFilterCsUserId = !string.IsNullOrEmpty(localFilterCsUserCode) ? (await csContext.CsModelHelper.CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localFilterCsUserCode)).Id : Guid.Empty;
+            var localFilterCsWorkspaceId = !string.IsNullOrEmpty(localFilterCsWorkspaceCode) ? (await csContext.CsModelHelper.CsWorkspaceDataManager.GetModelByCodeAsync(csContext, CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localFilterCsWorkspaceCode)).Id : Guid.Empty;
+            var localItemCsConceptId = !string.IsNullOrEmpty(localItemCsConceptCode) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localItemCsConceptCode)).Id : Guid.Empty;
             // All fields are parsed and all codes resolved before any property is assigned, so a
             // failing cast or lookup above leaves this instance unchanged.
             Id = localId;
@@ -393,7 +395,7 @@ namespace talretra.cs.core.net.Models
         
         /// <summary>
         /// IsNewAsString and utcNow are accepted but never read. Each text value that is left out
-        /// defaults to an empty string and is still parsed and, for codes, still looked up.
+        /// defaults to an empty string and is still parsed.
         /// </summary>
         public async Task PopulateFromStringValuesAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer, DateTime utcNow,string IsNewAsString, string IdAsString = "", string CodeAsString = "", string IntegrationCodeAsString = "", string CsConceptCodeAsString = "", string IsDeliveredToClientAsString = "", string NoOfCsDeviceDataSyncResponseItemsAsString = "", string PersistenceCsDatabaseEnumAsString = "", string TargetCsDatabaseEnumAsString = "", string CsDeviceDataSyncDirectionEnumAsString = "", string CsDeviceDataSyncRequestCodeAsString = "", string CsDeviceCodeAsString = "", string FilterCsUserCodeAsString = "", string FilterCsWorkspaceCodeAsString = "", string ItemCsConceptCodeAsString = "", string ItemIdAsString = "", string CreationDateTimeUTCAsString = "", string LastModifiedDateTimeUTCAsString = "")
         {
@@ -435,14 +437,14 @@ namespace talretra.cs.core.net.Models
             localItemId = (Guid)csContext.CsModelHelper.GetValueTyped(csContext, true, "Guid", ItemIdAsString);
             localCreationDateTimeUTC = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, true, "DateTime", CreationDateTimeUTCAsString);
             localLastModifiedDateTimeUTC = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, true, "DateTime", LastModifiedDateTimeUTCAsString);
-            // The code lookups follow the same rules as in the import from table rows: a code is
-            // looked up whenever it is not null, and the result's Id is read without checking it.
-            var localCsConceptId = localCsConceptCode != null ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id : Guid.Empty;
-            var localCsDeviceDataSyncResponseId = localCsDeviceDataSyncRequestCode != null ? (await csContext.CsModelHelper.CsDeviceDataSyncRequestDataManager.GetModelByCodeAsync(csContext, CsDeviceDataSyncRequest.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsDeviceDataSyncRequestCode)).Id : Guid.Empty;
-            var localCsDeviceId = localCsDeviceCode != null ? (await csContext.CsModelHelper.CsDeviceDataManager.GetModelByCodeAsync(csContext, CsDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsDeviceCode)).Id : Guid.Empty;
-            var localFilterCsUserId = localFilterCsUserCode != null ? (await csContext.CsModelHelper.CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localFilterCsUserCode)).Id : Guid.Empty;
-            var localFilterCsWorkspaceId = localFilterCsWorkspaceCode != null ? (await csContext.CsModelHelper.CsWorkspaceDataManager.GetModelByCodeAsync(csContext, CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localFilterCsWorkspaceCode)).Id : Guid.Empty;
-            var localItemCsConceptId = localItemCsConceptCode != null ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localItemCsConceptCode)).Id : Guid.Empty;
+            // The code lookups follow the same rules as the import from table rows: a code is looked
+            // up whenever it is not null or empty, and the result's Id is read without checking it.
+            var localCsConceptId = !string.IsNullOrEmpty(localCsConceptCode) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id : Guid.Empty;
+            var localCsDeviceDataSyncResponseId = !string.IsNullOrEmpty(localCsDeviceDataSyncRequestCode) ? (await csContext.CsModelHelper.CsDeviceDataSyncResponseDataManager.GetModelByCodeAsync(csContext, CsDeviceDataSyncResponse.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsDeviceDataSyncRequestCode)).Id : Guid.Empty;
+            var localCsDeviceId = !string.IsNullOrEmpty(localCsDeviceCode) ? (await csContext.CsModelHelper.CsDeviceDataManager.GetModelByCodeAsync(csContext, CsDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsDeviceCode)).Id : Guid.Empty;
+            var localFilterCsUserId = !string.IsNullOrEmpty(localFilterCsUserCode) ? (await csContext.CsModelHelper.CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localFilterCsUserCode)).Id : Guid.Empty;
+            var localFilterCsWorkspaceId = !string.IsNullOrEmpty(localFilterCsWorkspaceCode) ? (await csContext.CsModelHelper.CsWorkspaceDataManager.GetModelByCodeAsync(csContext, CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localFilterCsWorkspaceCode)).Id : Guid.Empty;
+            var localItemCsConceptId = !string.IsNullOrEmpty(localItemCsConceptCode) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localItemCsConceptCode)).Id : Guid.Empty;
             // The properties are set only after all parsing and lookups have finished, so a
             // failure above leaves this instance untouched.
             Id = localId;
