@@ -143,9 +143,9 @@ namespace talretra.cs.core.net.Models
                 }
             }
 
-            // The null check never skips an empty code, so a row without a concept column still
-            // queries it, and a missing concept throws on the dereference.
-            Guid localCsConceptId = localCsConceptCode != null ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)!).Id : Guid.Empty;
+            // An empty code skips the lookup and leaves an empty concept id; a missing concept for
+            // a given code throws on the dereference.
+            Guid localCsConceptId = !String.IsNullOrEmpty(localCsConceptCode) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)!).Id : Guid.Empty;
 
             // All properties are assigned together after parsing and lookup, so a failure part way
             // leaves the model as it was.
@@ -197,9 +197,9 @@ namespace talretra.cs.core.net.Models
             localCreationDateTimeUTC = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, true, "DateTime", CreationDateTimeUTCAsString);
             localLastModifiedDateTimeUTC = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, true, "DateTime", LastModifiedDateTimeUTCAsString);
 
-            // An empty concept code still goes to the lookup, and it must return a concept or this
+            // An empty concept code skips the lookup; a given code must return a concept or this
             // line throws.
-            Guid localCsConceptId = localCsConceptCode != null ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)!).Id : Guid.Empty;
+            Guid localCsConceptId = !String.IsNullOrEmpty(localCsConceptCode) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)!).Id : Guid.Empty;
 
             // Assignment follows all conversions so an exception leaves the earlier values in
             // place.
