@@ -94,7 +94,7 @@ namespace talretra.cs.core.net.Models
             string localCode = string.Empty;
             string localIntegrationCode = string.Empty;
             // This starts as an empty string, not null. When the row has no CsConceptCode, the
-            // lookup below still runs, with an empty code.
+            // lookup below is skipped, as for any empty code.
             string? localCsConceptCode = string.Empty;
             string localLicenceName = string.Empty;
             CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty;
@@ -154,10 +154,10 @@ namespace talretra.cs.core.net.Models
             }
 
             Guid localCsConceptId;
-            // Only a null code skips the lookup. Any other code is resolved through the data
+            // Only a null or empty code skips the lookup. Any other code is resolved through the data
             // manager, and the call dereferences the returned model, so a code that is not found
             // fails here.
-            if (localCsConceptCode != null)
+            if (!string.IsNullOrEmpty(localCsConceptCode))
             {
                 localCsConceptId = (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync
                     (csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum
@@ -242,8 +242,8 @@ namespace talretra.cs.core.net.Models
             localLastModifiedDateTimeUTC = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, true, "DateTime", LastModifiedDateTimeUTCAsString);
 
             Guid localCsConceptId;
-            // Same rule as the row import: only a null code skips the CsConcept lookup.
-            if (localCsConceptCode != null)
+            // Same rule as the row import: only a null or empty code skips the CsConcept lookup.
+            if (!string.IsNullOrEmpty(localCsConceptCode))
             {
                 localCsConceptId = (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync
                     (csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum
