@@ -85,8 +85,8 @@ namespace talretra.cs.core.net.Models
             Guid localId = Guid.Empty;
             string localCode = string.Empty;
             string localIntegrationCode = string.Empty;
-            // This starts as an empty string, so without a CsConceptCode field the lookup still
-            // runs, with an empty code.
+            // This starts as an empty string; without a CsConceptCode field the lookup below is
+            // skipped and CsConceptId stays empty.
             string? localCsConceptCode = string.Empty;
             CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty;
             string localSourceName = string.Empty;
@@ -140,9 +140,9 @@ namespace talretra.cs.core.net.Models
             }
 
             Guid localCsConceptId;
-            // Only null skips resolution. Any other code must resolve to a model, because its Id
-            // is read directly.
-            if (localCsConceptCode != null)
+            // Only a null or empty code skips resolution. Any other code must resolve to a model,
+            // because its Id is read directly.
+            if (!string.IsNullOrEmpty(localCsConceptCode))
             {
                 localCsConceptId = (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync
                     (csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum
@@ -221,8 +221,8 @@ namespace talretra.cs.core.net.Models
             localLastModifiedDateTimeUTC = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, true, "DateTime", LastModifiedDateTimeUTCAsString);
 
             Guid localCsConceptId;
-            // Same rule as the row import: only a null code leaves CsConceptId empty.
-            if (localCsConceptCode != null)
+            // Same rule as the row import: only a null or empty code leaves CsConceptId empty.
+            if (!string.IsNullOrEmpty(localCsConceptCode))
             {
                 localCsConceptId = (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync
                     (csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum
