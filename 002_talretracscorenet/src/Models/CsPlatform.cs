@@ -251,18 +251,17 @@ public class CsPlatform : CsModelBaseT<CsPlatform>, ICsPlatform
         // therefore leaves this record untouched.
         var localCsConceptId = Guid.Empty;
 
-        // This check only skips a null code. An empty string still goes to the lookup, and if that
-        // returns null, reading Id throws.
-        if (localCsConceptCode != null)
+        // This check skips a null or empty code, so only a given code goes to the lookup.
+        if (!string.IsNullOrEmpty(localCsConceptCode))
         {
             localCsConceptId = (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext,  CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id;
         }
 
         var localCsPlatformTypeId = Guid.Empty;
 
-        // The same null-only rule applies to the platform type code. With no code at all,
+        // The same rule applies to the platform type code. With no code at all,
         // CsPlatformTypeId stays Guid.Empty.
-        if (localCsPlatformTypeCode != null)
+        if (!string.IsNullOrEmpty(localCsPlatformTypeCode))
         {
             localCsPlatformTypeId = (await csContext.CsModelHelper.CsPlatformTypeDataManager.GetModelByCodeAsync(csContext,  CsPlatformType.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsPlatformTypeCode)).Id;
         }
@@ -331,16 +330,15 @@ public class CsPlatform : CsModelBaseT<CsPlatform>, ICsPlatform
 
         var localCsConceptId = Guid.Empty;
 
-        // As in the import path, only a null code skips the lookup, and an empty code string is
-        // still looked up.
-        if (localCsConceptCode != null)
+        // As in the import path, a null or empty code skips the lookup.
+        if (!string.IsNullOrEmpty(localCsConceptCode))
         {
             localCsConceptId = (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext,  CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id;
         }
 
         var localCsPlatformTypeId = Guid.Empty;
 
-        if (localCsPlatformTypeCode != null)
+        if (!string.IsNullOrEmpty(localCsPlatformTypeCode))
         {
             localCsPlatformTypeId = (await csContext.CsModelHelper.CsPlatformTypeDataManager.GetModelByCodeAsync(csContext,  CsPlatformType.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsPlatformTypeCode)).Id;
         }
