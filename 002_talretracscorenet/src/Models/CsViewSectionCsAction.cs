@@ -181,14 +181,13 @@ namespace talretra.cs.core.net.Models {
                     }
                 }
             }
-            // The check is only against null, so an empty code still goes to the lookup. The
-            // lookup's result is dereferenced straight away, so an unknown code ends in an
-            // exception rather than an empty Guid.
-            Guid localCsConceptId = (localCsConceptCode != null) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id: Guid.Empty;
-            Guid localCsViewSectionId = (localCsViewSectionCode != null) ? (await csContext.CsModelHelper.CsViewSectionDataManager.GetModelByCodeAsync(csContext, CsViewSection.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsViewSectionCode)).Id: Guid.Empty;
-            Guid localCsActionId = (localCsActionCode != null) ? (await csContext.CsModelHelper.CsActionDataManager.GetModelByCodeAsync(csContext, CsAction.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsActionCode)).Id: Guid.Empty;
+            // A null or empty code gives an empty Guid. The lookup's result is dereferenced
+            // straight away, so an unknown code ends in an exception rather than an empty Guid.
+            Guid localCsConceptId = (!string.IsNullOrEmpty(localCsConceptCode)) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id: Guid.Empty;
+            Guid localCsViewSectionId = (!string.IsNullOrEmpty(localCsViewSectionCode)) ? (await csContext.CsModelHelper.CsViewSectionDataManager.GetModelByCodeAsync(csContext, CsViewSection.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsViewSectionCode)).Id: Guid.Empty;
+            Guid localCsActionId = (!string.IsNullOrEmpty(localCsActionCode)) ? (await csContext.CsModelHelper.CsActionDataManager.GetModelByCodeAsync(csContext, CsAction.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsActionCode)).Id: Guid.Empty;
             // The restricting action is looked up in the same action store as CsActionId.
-            Guid localRestrictForCsActionId = (localRestrictForCsActionCode != null) ? (await csContext.CsModelHelper.CsActionDataManager.GetModelByCodeAsync(csContext, CsAction.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localRestrictForCsActionCode)).Id: Guid.Empty;
+            Guid localRestrictForCsActionId = (!string.IsNullOrEmpty(localRestrictForCsActionCode)) ? (await csContext.CsModelHelper.CsActionDataManager.GetModelByCodeAsync(csContext, CsAction.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localRestrictForCsActionCode)).Id: Guid.Empty;
             // Properties are set in this order, each through SetProperty, so property-change
             // notifications fire one by one and in this order.
             Id = localId;
@@ -244,11 +243,11 @@ namespace talretra.cs.core.net.Models {
                 localOverridedCsActionName = (string)csContext.CsModelHelper.GetValueTyped(csContext, true, "string", OverridedCsActionNameAsString);
                 localLastModifiedDateTimeUTC = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, true, "DateTime", LastModifiedDateTimeUTCAsString);
             }
-            // Same lookup rule as the import path: only null skips it, and an unknown code throws.
-            Guid localCsConceptId = (localCsConceptCode != null) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id: Guid.Empty;
-            Guid localCsViewSectionId = (localCsViewSectionCode != null) ? (await csContext.CsModelHelper.CsViewSectionDataManager.GetModelByCodeAsync(csContext, CsViewSection.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsViewSectionCode)).Id: Guid.Empty;
-            Guid localCsActionId = (localCsActionCode != null) ? (await csContext.CsModelHelper.CsActionDataManager.GetModelByCodeAsync(csContext, CsAction.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsActionCode)).Id: Guid.Empty;
-            Guid localRestrictForCsActionId = (localRestrictForCsActionCode != null) ? (await csContext.CsModelHelper.CsActionDataManager.GetModelByCodeAsync(csContext, CsAction.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localRestrictForCsActionCode)).Id: Guid.Empty;
+            // Same lookup rule as the import path: null or empty skips it, and an unknown code throws.
+            Guid localCsConceptId = (!string.IsNullOrEmpty(localCsConceptCode)) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id: Guid.Empty;
+            Guid localCsViewSectionId = (!string.IsNullOrEmpty(localCsViewSectionCode)) ? (await csContext.CsModelHelper.CsViewSectionDataManager.GetModelByCodeAsync(csContext, CsViewSection.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsViewSectionCode)).Id: Guid.Empty;
+            Guid localCsActionId = (!string.IsNullOrEmpty(localCsActionCode)) ? (await csContext.CsModelHelper.CsActionDataManager.GetModelByCodeAsync(csContext, CsAction.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsActionCode)).Id: Guid.Empty;
+            Guid localRestrictForCsActionId = (!string.IsNullOrEmpty(localRestrictForCsActionCode)) ? (await csContext.CsModelHelper.CsActionDataManager.GetModelByCodeAsync(csContext, CsAction.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localRestrictForCsActionCode)).Id: Guid.Empty;
             Id = localId;
             Code = localCode;
             IntegrationCode = localIntegrationCode;
