@@ -17,7 +17,7 @@ namespace talretra.cs.core.net.Models {
     public class CsWarmer : CsModelBaseT<CsWarmer>, ICsWarmer {
         /// <summary>
         /// An auto-property with no SetProperty, so changing it raises no change notification.
-        /// Neither populate method sets it.
+        /// Only the data import populate method sets it.
         /// </summary>
         public string CsDatabaseEnumName { get; set; }
         public string WarmerName { get; set; }
@@ -54,12 +54,12 @@ namespace talretra.cs.core.net.Models {
             CsDatabaseEnum localPersistenceCsDatabaseEnum = CsDatabaseEnum.Empty;
             DateTime localCreationDateTimeUTC = DateTime.MinValue;
             DateTime localLastModifiedDateTimeUTC = DateTime.MinValue;
+            string localCsDatabaseEnumName = CsDatabaseEnumName;
             {
                 int fieldsLen = csDataImportTableRow.Fields.Length;
                 for (var i = 0; i < fieldsLen; i++) {
                     CsDataImportTableRowField curField = csDataImportTableRow.Fields[i];
-                    // Only these seven names are read. Any other field in the row, including
-                    // CsDatabaseEnumName, is skipped.
+                    // Only these eight names are read. Any other field in the row is skipped.
                     switch (curField.FieldNameAsString) {
                         case "Id":
                             localId = (Guid)curField.GetValueTyped(csContext, true, "Guid");
@@ -82,12 +82,15 @@ namespace talretra.cs.core.net.Models {
                         case "LastModifiedDateTimeUTC":
                             localLastModifiedDateTimeUTC = (DateTime)curField.GetValueTyped(csContext, true, "DateTime");
                             break;
+                        case "CsDatabaseEnumName":
+                            localCsDatabaseEnumName = (string)curField.GetValueTyped(csContext, true, "string");
+                            break;
                     }
                 }
             }
-            // The concept lookup is skipped only for a null code. An empty or unknown code reaches
-            // the lookup, and a null result throws when its Id is read.
-            Guid localCsConceptId = (localCsConceptCode != null) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id: Guid.Empty;
+            // The concept lookup is skipped for a null or empty code. An unknown code reaches the
+            // lookup, and a null result throws when its Id is read.
+            Guid localCsConceptId = (!string.IsNullOrEmpty(localCsConceptCode)) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id: Guid.Empty;
             // Assignment starts only once the lookup has succeeded, so a failed lookup leaves the
             // record unchanged.
             Id = localId;
@@ -97,6 +100,7 @@ namespace talretra.cs.core.net.Models {
             PersistenceCsDatabaseEnum = localPersistenceCsDatabaseEnum;
             CreationDateTimeUTC = localCreationDateTimeUTC;
             LastModifiedDateTimeUTC = localLastModifiedDateTimeUTC;
+            CsDatabaseEnumName = localCsDatabaseEnumName;
             // Signals the change after all fields are set.
             await csContext.CsModelHelper.IndicateModificationAsync(csContext, existingCsPersistenceConnectionWrappersContainer, this);
         }
@@ -122,8 +126,8 @@ namespace talretra.cs.core.net.Models {
                 localCreationDateTimeUTC = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, true, "DateTime", CreationDateTimeUTCAsString);
                 localLastModifiedDateTimeUTC = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, true, "DateTime", LastModifiedDateTimeUTCAsString);
             }
-            // The same null-only check as the import path.
-            Guid localCsConceptId = (localCsConceptCode != null) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id: Guid.Empty;
+            // The same check as the import path.
+            Guid localCsConceptId = (!string.IsNullOrEmpty(localCsConceptCode)) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id: Guid.Empty;
             Id = localId;
             Code = localCode;
             IntegrationCode = localIntegrationCode;
