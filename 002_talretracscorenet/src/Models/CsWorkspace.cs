@@ -364,16 +364,16 @@ namespace talretra.cs.core.net.Models
             // Codes are turned into ids only after the whole row has been read. Only a null code
             // skips its lookup, so an empty code is still passed to GetModelByCodeAsync.
             Guid localCsConceptId;
-            localCsConceptId = localCsConceptCode == null ? Guid.Empty : (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id;
+            localCsConceptId = localCsConceptCode == null ? Guid.Empty : (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode))?.Id ?? Guid.Empty;
 
             Guid localCsDataRegionId;
-            localCsDataRegionId = localCsDataRegionCode == null ? Guid.Empty : (await csContext.CsModelHelper.CsDataRegionDataManager.GetModelByCodeAsync(csContext, CsDataRegion.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsDataRegionCode)).Id;
+            localCsDataRegionId = localCsDataRegionCode == null ? Guid.Empty : (await csContext.CsModelHelper.CsDataRegionDataManager.GetModelByCodeAsync(csContext, CsDataRegion.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsDataRegionCode))?.Id ?? Guid.Empty;
 
             // This local has the same name as the property. It shadows the property inside this
             // method, so the assignment further down reads the resolved local, and "this." is
             // required to reach the property.
             Guid WorkspaceAdminCsUserId = Guid.Empty;
-            WorkspaceAdminCsUserId = localWorkspaceAdminCsUserCode == null ? Guid.Empty : (await csContext.CsModelHelper.CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localWorkspaceAdminCsUserCode)).Id;
+            WorkspaceAdminCsUserId = localWorkspaceAdminCsUserCode == null ? Guid.Empty : (await csContext.CsModelHelper.CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localWorkspaceAdminCsUserCode))?.Id ?? Guid.Empty;
 
             // All lookups run before any property is touched. If a lookup throws, this instance
             // keeps its previous values instead of ending up half-filled.
@@ -468,15 +468,15 @@ namespace talretra.cs.core.net.Models
             // Code resolution follows the same rule as the import path: a null code gives
             // Guid.Empty, and any other value, including an empty string, is looked up.
             Guid localCsConceptId;
-            localCsConceptId = localCsConceptCode == null ? Guid.Empty : (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id;
+            localCsConceptId = localCsConceptCode == null ? Guid.Empty : (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode))?.Id ?? Guid.Empty;
 
             Guid localCsDataRegionId;
-            localCsDataRegionId = localCsDataRegionCode == null ? Guid.Empty : (await csContext.CsModelHelper.CsDataRegionDataManager.GetModelByCodeAsync(csContext, CsDataRegion.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsDataRegionCode)).Id;
+            localCsDataRegionId = localCsDataRegionCode == null ? Guid.Empty : (await csContext.CsModelHelper.CsDataRegionDataManager.GetModelByCodeAsync(csContext, CsDataRegion.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsDataRegionCode))?.Id ?? Guid.Empty;
 
             // This local also shadows the WorkspaceAdminCsUserId property. The assignment below
             // stores the resolved id rather than the property's current value.
             Guid WorkspaceAdminCsUserId = Guid.Empty;
-            WorkspaceAdminCsUserId = localWorkspaceAdminCsUserCode == null ? Guid.Empty : (await csContext.CsModelHelper.CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localWorkspaceAdminCsUserCode)).Id;
+            WorkspaceAdminCsUserId = localWorkspaceAdminCsUserCode == null ? Guid.Empty : (await csContext.CsModelHelper.CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localWorkspaceAdminCsUserCode))?.Id ?? Guid.Empty;
 
             // As in the import path, properties are assigned only after all conversions and
             // lookups have finished.
