@@ -9,7 +9,7 @@ namespace talretra.cs.core.net.Models.Helper
     {
         public CryptionResult()
         {
-
+            this.ResultKeyValuePairs = new Dictionary<string, object>();
         }
 
         /// <summary>
