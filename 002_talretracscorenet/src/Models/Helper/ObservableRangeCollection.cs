@@ -57,7 +57,7 @@ namespace talretra.cs.core.net.Models.Helper
 
             var startIndex = Count;
 
-            foreach (var i in collection)
+            foreach (var i in countable)
                 Items.Add(i);
 
             NotifyProperties(count: true);
@@ -120,7 +120,7 @@ namespace talretra.cs.core.net.Models.Helper
                 return;
             }
 
-            var ranges = new Dictionary<int, List<T>>();
+            var ranges = new List<KeyValuePair<int, List<T>>>();
 
             foreach (var item in collection)
             {
@@ -129,16 +129,16 @@ namespace talretra.cs.core.net.Models.Helper
                 {
                     Items.RemoveAt(i);
 
-                    if (!ranges.TryGetValue(i - 1, out var values) && !ranges.TryGetValue(i, out values))
+                    if (ranges.Count == 0 || ranges[ranges.Count - 1].Key != i)
                     {
-                        ranges[i] = new List<T>
+                        ranges.Add(new KeyValuePair<int, List<T>>(i, new List<T>
                         {
                             item
-                        };
+                        }));
                         continue;
                     }
 
-                    values.Add(item);
+                    ranges[ranges.Count - 1].Value.Add(item);
                 }
             }
 
