@@ -330,7 +330,7 @@ namespace talretra.cs.devops.cscli.shared.net.CSCliActions
                                     // A row stays included only when its ChildFilterColumnName
                                     // cell equals the parent's value; a null parent value never
                                     // matches.
-                                    skipRow = codeGenDataTableRow.CodeGenDataTableRowFields.Where(fr => (fr.HeaderCodeGenDataTableRowField.TableRowFieldValue.Equals(codeGenFileField.CodeGenFileFieldReplace.ChildFilterColumnName) && fr.TableRowFieldValue.Equals(parentFilterColumnValue))).FirstOrDefault() != null;
+                                    skipRow = codeGenDataTableRow.CodeGenDataTableRowFields.Where(fr => (fr.HeaderCodeGenDataTableRowField.TableRowFieldValue.Equals(codeGenFileField.CodeGenFileFieldReplace.ChildFilterColumnName) && fr.TableRowFieldValue != null && fr.TableRowFieldValue.Equals(parentFilterColumnValue))).FirstOrDefault() != null;
                                 }
 
                                 if (skipRow && (codeGenFileField.CodeGenFileFieldReplace.CodeGenAdditionalColumnFilters != null) && (codeGenFileField.CodeGenFileFieldReplace.CodeGenAdditionalColumnFilters.Count > 0))
@@ -343,13 +343,13 @@ namespace talretra.cs.devops.cscli.shared.net.CSCliActions
                                         switch (additionalCodeGenFilterColumn.FilterColumnComparisonOperator)
                                         {
                                             case CSCli.CodeGenFilterColumnComparisonOperatorEnum.Equals:
-                                                skipRow = codeGenDataTableRow.CodeGenDataTableRowFields.Where(fr => (fr.HeaderCodeGenDataTableRowField.TableRowFieldValue.Equals(additionalCodeGenFilterColumn.FilterColumnName) && fr.TableRowFieldValue.Equals(additionalCodeGenFilterColumn.FilterColumnValue))).FirstOrDefault() != null;
+                                                skipRow = codeGenDataTableRow.CodeGenDataTableRowFields.Where(fr => (fr.HeaderCodeGenDataTableRowField.TableRowFieldValue.Equals(additionalCodeGenFilterColumn.FilterColumnName) && fr.TableRowFieldValue != null && fr.TableRowFieldValue.Equals(additionalCodeGenFilterColumn.FilterColumnValue))).FirstOrDefault() != null;
                                                 break;
                                             case CSCli.CodeGenFilterColumnComparisonOperatorEnum.NotEquals:
-                                                skipRow = codeGenDataTableRow.CodeGenDataTableRowFields.Where(fr => (fr.HeaderCodeGenDataTableRowField.TableRowFieldValue.Equals(additionalCodeGenFilterColumn.FilterColumnName) && !fr.TableRowFieldValue.Equals(additionalCodeGenFilterColumn.FilterColumnValue))).FirstOrDefault() != null;
+                                                skipRow = codeGenDataTableRow.CodeGenDataTableRowFields.Where(fr => (fr.HeaderCodeGenDataTableRowField.TableRowFieldValue.Equals(additionalCodeGenFilterColumn.FilterColumnName) && fr.TableRowFieldValue != null && !fr.TableRowFieldValue.Equals(additionalCodeGenFilterColumn.FilterColumnValue))).FirstOrDefault() != null;
                                                 break;
                                             case CSCli.CodeGenFilterColumnComparisonOperatorEnum.StartsWith:
-                                                skipRow = codeGenDataTableRow.CodeGenDataTableRowFields.Where(fr => (fr.HeaderCodeGenDataTableRowField.TableRowFieldValue.Equals(additionalCodeGenFilterColumn.FilterColumnName) && fr.TableRowFieldValue.StartsWith(additionalCodeGenFilterColumn.FilterColumnValue))).FirstOrDefault() != null;
+                                                skipRow = codeGenDataTableRow.CodeGenDataTableRowFields.Where(fr => (fr.HeaderCodeGenDataTableRowField.TableRowFieldValue.Equals(additionalCodeGenFilterColumn.FilterColumnName) && fr.TableRowFieldValue != null && fr.TableRowFieldValue.StartsWith(additionalCodeGenFilterColumn.FilterColumnValue))).FirstOrDefault() != null;
                                                 break;
                                             default:
                                                 throw new BreakoutException("Unsupported CodeGenFilterColumnComparisonOperatorEnum " + additionalCodeGenFilterColumn.FilterColumnComparisonOperator.ToString());
