@@ -28,8 +28,8 @@ namespace talretra.cs.devops.cscli.shared.net.Helpers
             // Creates the directory first so a missing folder never fails the read.
             Directory.CreateDirectory(directory);
 
-            // Only this method adds a trailing separator; the other methods join directory and
-            // file name as given.
+            // Only this method and SerializeObjectAndWriteToDisk add a separator; the other methods
+            // join directory and file name as given.
             if (!directory.EndsWith(Path.DirectorySeparatorChar.ToString())) directory += Path.DirectorySeparatorChar;
 
             var outputFile = directory + fileName;
@@ -60,9 +60,10 @@ namespace talretra.cs.devops.cscli.shared.net.Helpers
         {
             Directory.CreateDirectory(directory);
 
-            var outputFile = directory + fileName;
-            // When serialization fails the text is null and WriteAllText writes an empty file.
+            var outputFile = Path.Combine(directory, fileName);
+            // When serialization fails the text is null and the existing file is left untouched.
             var jsonString = SerializeObject<T>(objectToWrite);
+            if (jsonString == null && objectToWrite != null) return;
             File.WriteAllText(outputFile, jsonString);
         }
 
@@ -79,12 +80,12 @@ namespace talretra.cs.devops.cscli.shared.net.Helpers
             {
                 // The whole file is read and rewritten on each call, so the cost grows with the
                 // list.
-                var objects = DeSerializeObject<List<T>>(File.ReadAllText(outputFile));
-                // Throws when the existing file is empty, because the deserialized list is then
-                // null.
+                var objects = DeSerializeObject<List<T>>(File.ReadAllText(outputFile)) ?? new List<T>();
+                // An empty existing file gives a null list, which is replaced by a new empty list.
                 objects.Add(objectToWrite);
 
                 var jsonStringExisting = SerializeObject<List<T>>(objects);
+                if (jsonStringExisting == null) return;
                 File.WriteAllText(outputFile, jsonStringExisting);
             }
             else
