@@ -95,15 +95,15 @@ return csModel;
 
 
 /// <summary>
-/// Adds or updates one record from text values. All parameters default to empty strings, but
-/// IdAsString must hold a valid Guid.
+/// Adds or updates one record from text values. All parameters default to empty strings; a
+/// non-blank IdAsString must hold a valid Guid.
 /// </summary>
 public async Task<ICsModel> AddOrUpdateByStringParametersAsync(ICsContext csContext, ICsModel parentCsModel, bool createCsDeviceDataRecords, DateTime? utcNow, String IdAsString="" , String CodeAsString="" , String IntegrationCodeAsString="" , String AspectTypeNameAsString="" , String CsConceptCodeAsString="" , String PersistenceCsDatabaseEnumAsString="" , String AspectTypeUIClassNameAsString="" , String DefaultValueMaskAsString="" , String DefaultValuePrecisionAsString="" , String IsActiveAsString="" , String IsAllowedOnUIAsString="" , String IsChoiceAspectAsString="" , String IsContactNumberAspectAsString="" , String IsDateAspectAsString="" , String IsDateTimeAspectAsString="" , String IsEmailAspectAsString="" , String IsForeignKeyAspectAsString="" , String IsIntegrationCodeAspectAsString="" , String IsNumericDecimalAspectAsString="" , String IsNumericWholeAspectAsString="" , String IsPartOfCsAsString="" , String IsPasswordAspectAsString="" , String IsPrimaryCodeAspectAsString="" , String IsPrimaryKeyAspectAsString="" , String IsRatingAspectAsString="" , String IsStatusAspectAsString="" , String IsSummaryAspectAsString="" , String IsTextAspectAsString="" , String IsTextMultiLineAspectAsString="" , String IsTimeAspectAsString="" , String IsUIReadonlyAsString="" , String IsUrlAspectAsString="" , String CreationDateTimeUtcAsString="" , String LastModifiedDateTimeUtcAsString="" , String IsNewAsString="")
 {
 #region Populate New CsModel
-// new Guid throws FormatException on the default empty string or any text that is not a Guid, so
-// callers must always pass a valid IdAsString, even when the record already exists.
-var Id=new Guid(IdAsString);
+// A blank IdAsString gives Guid.Empty, so a new record gets a fresh Id and a found record keeps its
+// own; other text that is not a Guid makes new Guid throw FormatException.
+var Id=string.IsNullOrWhiteSpace(IdAsString) ? Guid.Empty : new Guid(IdAsString);
 var Code=CodeAsString;
 ICsConceptAspectType csModel=null;
 // Only a blank or whitespace IsNewAsString means "decide by lookup"; any other text goes through
@@ -131,13 +131,13 @@ csModel=(await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext
 }
 #endregion // End of Populate New CsModel
 #region Pass Parameter Values To Model
-// All text values, including IdAsString and CodeAsString, are parsed and written over the model,
+// All text values except the Id, which the model keeps, are parsed and written over the model,
 // so a blank string overwrites the stored value with whatever the parser yields for empty input.
 await CastCsActionManagerT.PopulateFromStringValuesAsync(
 csContext
 , csModel
 , utcNow
-, IdAsString
+, csModel.Id.ToString()
 , CodeAsString
 , IntegrationCodeAsString
 , AspectTypeNameAsString
@@ -236,9 +236,8 @@ CsConceptId=await CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, loca
 }
 #endregion // End of Populate New CsModel
 #region Pass Parameter Values To Model
-// Id is written from the parameter even on update, so the caller's Id replaces the one loaded by
-// code.
-csModel.Id=Id;
+// Id is written from the parameter only on add, so a record loaded by code keeps its own Id.
+if(isNew) csModel.Id=Id;
 csModel.Code=Code;
 csModel.IntegrationCode=IntegrationCode;
 csModel.AspectTypeName=AspectTypeName;

@@ -70,9 +70,9 @@ public class CsCurrencyCsActionManagerTShared : CsActionManagerTSharedBase<CsCur
     /// <summary>新增或更新 CsCurrency</summary>
     public async Task<ICsModel> AddOrUpdateByStringParametersAsync(ICsContext csContext, ICsModel parentCsModel, bool createCsDeviceDataRecords, DateTime? utcNow, string IdAsString = "", string CodeAsString = "", string IntegrationCodeAsString = "", string CsConceptCodeAsString = "", string PersistenceCsDatabaseEnumAsString = "", string CurrencySymbolAsString = "", string CurrencyNameAsString = "", string IsActiveAsString = "", string CreationDateTimeUtcAsString = "", string LastModifiedDateTimeUtcAsString = "", string IsNewAsString = "")
     {
-        // new Guid throws FormatException on an empty or malformed string. IdAsString defaults to
-        // "", so callers must always supply a valid Guid text.
-        Guid Id = new Guid(IdAsString);
+        // A blank IdAsString gives Guid.Empty, so a new record gets a fresh Id and a found record
+        // keeps its own. Other text must be a valid Guid, or new Guid throws FormatException.
+        Guid Id = string.IsNullOrWhiteSpace(IdAsString) ? Guid.Empty : new Guid(IdAsString);
         string Code = CodeAsString;
 
         ICsCurrency? csModel = null;
@@ -94,10 +94,14 @@ public class CsCurrencyCsActionManagerTShared : CsActionManagerTSharedBase<CsCur
         {
             csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsCurrency.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
         }
+        else if (csModel == null)
+        {
+            csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code);
+        }
 
-        // Every field is taken from the strings, including Id and Code. A found record therefore
-        // also takes the Id passed in.
-        await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow, IdAsString, CodeAsString, IntegrationCodeAsString, CsConceptCodeAsString, PersistenceCsDatabaseEnumAsString, CurrencySymbolAsString, CurrencyNameAsString, IsActiveAsString, CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString, IsNewAsString);
+        // Every field but Id is taken from the strings, including Code. A found record therefore
+        // keeps its own Id.
+        await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow, csModel.Id.ToString(), CodeAsString, IntegrationCodeAsString, CsConceptCodeAsString, PersistenceCsDatabaseEnumAsString, CurrencySymbolAsString, CurrencyNameAsString, IsActiveAsString, CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString, IsNewAsString);
 
         await ((ICsActionManager)CastCsActionManagerT).IndicateModificationAsync(csContext, csModel, utcNow);
 
@@ -125,8 +129,8 @@ public class CsCurrencyCsActionManagerTShared : CsActionManagerTSharedBase<CsCur
     public async Task<ICsModel> AddOrUpdateByParametersAsync(ICsContext csContext, ICsModel parentCsModel, bool createCsDeviceDataRecords, DateTime? utcNow, Guid Id, CsLongString Code, CsLongString IntegrationCode, string CsConceptCode, CsEnums.CsDatabaseEnum PersistenceCsDatabaseEnum, string CurrencySymbol, string CurrencyName, bool IsActive, DateTime CreationDateTimeUtc, DateTime LastModifiedDateTimeUtc, bool? IsNew)
     {
         ICsCurrency csModel = null;
-        // A null IsNew means "unknown" and triggers the lookup by code. An explicit value skips
-        // the lookup and is trusted as given.
+        // A null IsNew means "unknown" and triggers the lookup by code. An explicit value is
+        // trusted as given.
         bool isNew = IsNew ?? true;
         // ICsCurrency csModel = Get by Code
         if (IsNew == null)
@@ -140,6 +144,10 @@ public class CsCurrencyCsActionManagerTShared : CsActionManagerTSharedBase<CsCur
         {
             csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsCurrency.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
         }
+        else if (csModel == null)
+        {
+            csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code);
+        }
 
         // Relationship core (non-keyword)
         Guid localCsConceptId = Guid.Empty;
@@ -151,9 +159,9 @@ public class CsCurrencyCsActionManagerTShared : CsActionManagerTSharedBase<CsCur
             localCsConceptId = await CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, localCsConceptIdCsConceptCsActionManagerT, CsCodes.CsConcept.ToString(), CsConceptCode);
         }
 
-        // All fields are overwritten from the parameters, including Id, Code and both timestamps.
-        // This applies even to an existing record that was found by its code.
-        csModel.Id = Id;
+        // All fields are overwritten from the parameters, including Code and both timestamps.
+        // The Id is set only on add, so a record found by its code keeps its own.
+        if (isNew) csModel.Id = Id;
         csModel.Code = Code;
         csModel.IntegrationCode = IntegrationCode;
         csModel.CsConceptId = localCsConceptId;

@@ -63,8 +63,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 		}
 
         /// <summary>
-        /// Adds or updates a region from text values. Id must parse as a Guid, and Code is used to
-        /// find an existing record.
+        /// Adds or updates a region from text values. A non-blank Id must parse as a Guid, and Code
+        /// is used to find an existing record.
         /// </summary>
         public async Task<ICsModel> AddOrUpdateByStringParametersAsync(ICsContext csContext
 			, ICsModel parentCsModel
@@ -83,9 +83,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 			, string IsNewAsString = ""
 			)
 		{
-			// IdAsString must hold a parseable Guid. The default empty string makes this
-			// constructor throw FormatException before any lookup happens.
-			Guid Id = new Guid(IdAsString);
+			// A blank IdAsString gives Guid.Empty, so a new record gets a fresh Id and a found
+			// record keeps its own. Other text must be a parseable Guid, or this throws.
+			Guid Id = string.IsNullOrWhiteSpace(IdAsString) ? Guid.Empty : new Guid(IdAsString);
 			string Code = CodeAsString;
 			ICsDataRegion csModel = default;
 			// A blank IsNewAsString counts as false, so the record is first looked up by code.
@@ -104,12 +104,12 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 			if (isNew)
 			{
 				// A new model gets the Id parsed from IdAsString and the given code.
-				// PopulateFromStringValuesAsync below then overwrites every field, including Id.
+				// PopulateFromStringValuesAsync below then overwrites every field but Id.
 				csModel = await CastCsActionManagerT
-					.GetNewTWithoutRequiredAspectsAsync(csContext, CsDataRegion.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, new Guid(IdAsString), Code, utcNow);
+					.GetNewTWithoutRequiredAspectsAsync(csContext, CsDataRegion.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
 			}
 			await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow,
-				 IdAsString = IdAsString
+				 csModel.Id.ToString()
 				, CodeAsString = CodeAsString
 				, IntegrationCodeAsString = IntegrationCodeAsString
 				, PersistenceCsDatabaseEnumAsString = PersistenceCsDatabaseEnumAsString
@@ -189,9 +189,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 			}
 
 
-			// Id is assigned unconditionally, so an existing record found by code takes the passed
-			// Id.
-			csModel.Id = Id;			
+			// Id is assigned only on add, so an existing record found by code keeps its own Id.
+			if (isNew) csModel.Id = Id;
 			csModel.Code = Code;			
 			csModel.IntegrationCode = IntegrationCode;			
 			csModel.PersistenceCsDatabaseEnum = PersistenceCsDatabaseEnum;			

@@ -127,9 +127,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared;
 			string IdAsString = "" , string CodeAsString = "" , string IntegrationCodeAsString = "" , string CsConceptCodeAsString = "" , string PersistenceCsDatabaseEnumAsString = "" , string TargetCsDatabaseEnumAsString = "" , string CsDeviceCodeAsString = "" , string FilterCsWksCodeAsString = "" , string FilterCsUserCodeAsString = "" , string AddedIdAsString = "" , string AddedCsConceptCodeAsString = "" , string AddedJSONAsString = "" , string IsSyncAppliedAsString = "" , string CreationDateTimeUtcAsString = "" , string LastModifiedDateTimeUtcAsString = "" , string IsNewAsString = ""
 					)
 		{
-			// IdAsString must be a parseable GUID string. The empty default is not one, so it
-			// throws here, before any lookup happens.
-			var Id = new Guid(IdAsString);
+			// A blank IdAsString gives Guid.Empty, so a new record gets a fresh Id and a found
+			// record keeps its own. Other text must be a parseable GUID string, or this throws.
+			var Id = string.IsNullOrWhiteSpace(IdAsString) ? Guid.Empty : new Guid(IdAsString);
 			// A blank IsNewAsString leaves isNewValue null, which means "unknown", so the lookup
 			// below decides. Any non-blank value must be "true" or "false" (case-insensitive), or
 			// Convert.ToBoolean throws.
@@ -153,15 +153,15 @@ namespace talretra.cs.core.net.CsActionManagerTShared;
 			if (isNew)
 			{
 				// A new record gets the Id parsed above and the given Code. The string values
-				// applied next then set every field, Id and Code included.
+				// applied next then set every other field, Code included.
 				csModel = (ICsDeviceDataAdd)await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsDeviceDataAdd.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow) ;
 			}
 
-			// Overwrites every field from the strings, including ones already on a looked-up
+			// Overwrites every field but Id from the strings, including ones already on a looked-up
 			// record. A blank string here resets that field to whatever GetValueTyped returns for
 			// blank input.
 			await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, (ICsModel)csModel, utcNow
-				,IdAsString , CodeAsString , IntegrationCodeAsString , CsConceptCodeAsString , PersistenceCsDatabaseEnumAsString , TargetCsDatabaseEnumAsString , CsDeviceCodeAsString , FilterCsWksCodeAsString , FilterCsUserCodeAsString , AddedIdAsString , AddedCsConceptCodeAsString , AddedJSONAsString , IsSyncAppliedAsString , CreationDateTimeUtcAsString , LastModifiedDateTimeUtcAsString , IsNewAsString
+				,csModel.Id.ToString() , CodeAsString , IntegrationCodeAsString , CsConceptCodeAsString , PersistenceCsDatabaseEnumAsString , TargetCsDatabaseEnumAsString , CsDeviceCodeAsString , FilterCsWksCodeAsString , FilterCsUserCodeAsString , AddedIdAsString , AddedCsConceptCodeAsString , AddedJSONAsString , IsSyncAppliedAsString , CreationDateTimeUtcAsString , LastModifiedDateTimeUtcAsString , IsNewAsString
 			);
 
 			// Marks the record modified with utcNow before it is saved, in both the add and the
@@ -276,9 +276,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared;
 					localCsConceptIdCsConceptCsActionManagerT, CsCodes.CsConcept.ToString(), AddedCsConceptCode);
 			}
 
-			// All fields are overwritten from the parameters, Id included. An update therefore
-			// takes the caller's Id even if the looked-up record had another.
-			csModel.Id = Id ;
+			// All fields are overwritten from the parameters; Id only on add, so an update keeps
+			// the looked-up record's Id.
+			if (isNew) csModel.Id = Id ;
 			csModel.Code = Code ;
 			csModel.IntegrationCode = IntegrationCode ;
 			csModel.CsConceptId = CsConceptId ;

@@ -123,10 +123,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         public async Task<Interfaces.ICsModel> AddOrUpdateByStringParametersAsync(Interfaces.ICsContext csContext, Interfaces.ICsModel parentCsModel, bool createCsDeviceDataRecords, aaDateTimeOrNull utcNow, aaAsString IdAsString = "", aaAsString CodeAsString = "", aaAsString IntegrationCodeAsString = "", aaAsString CsConceptCodeAsString = "", aaAsString PersistenceCsDatabaseEnumAsString = "", aaAsString TargetCsDatabaseEnumAsString = "", aaAsString CsDeviceCodeAsString = "", aaAsString FilterCsWksCodeAsString = "", aaAsString FilterCsUserCodeAsString = "", aaAsString ChangedIdAsString = "", aaAsString ChangedCsConceptCodeAsString = "", aaAsString ChangedJSONAsString = "", aaAsString IsSyncAppliedAsString = "", aaAsString CreationDateTimeUtcAsString = "", aaAsString LastModifiedDateTimeUtcAsString = "", aaAsString IsNewAsString = "")
         {
 
-            // IdAsString must hold a GUID the Guid constructor can parse. That constructor throws
-            // FormatException on an empty or malformed string, and it throws before any lookup
-            // takes place.
-            aaGuid Id = new aaGuid(IdAsString);
+            // A blank IdAsString gives Guid.Empty, so a new record gets a fresh Id and a found
+            // record keeps its own. Other text must be a GUID the Guid constructor can parse, or it
+            // throws FormatException before any lookup takes place.
+            aaGuid Id = string.IsNullOrWhiteSpace(IdAsString) ? aaGuid.Empty : new aaGuid(IdAsString);
 
 
 
@@ -155,10 +155,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 csModel = (Interfaces.ICsDeviceDataChange) await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, Models.CsDeviceDataChange.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
             }
 
-            // Every field is overwritten from the strings, including Id, even on an existing
-            // record. Parameters left at "" are therefore parsed from empty text rather than
-            // skipped.
-            await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow, IdAsString: IdAsString, CodeAsString: CodeAsString, IntegrationCodeAsString: IntegrationCodeAsString, CsConceptCodeAsString: CsConceptCodeAsString, PersistenceCsDatabaseEnumAsString: PersistenceCsDatabaseEnumAsString, TargetCsDatabaseEnumAsString: TargetCsDatabaseEnumAsString, CsDeviceCodeAsString: CsDeviceCodeAsString, FilterCsWksCodeAsString: FilterCsWksCodeAsString, FilterCsUserCodeAsString: FilterCsUserCodeAsString, ChangedIdAsString: ChangedIdAsString, ChangedCsConceptCodeAsString: ChangedCsConceptCodeAsString, ChangedJSONAsString: ChangedJSONAsString, IsSyncAppliedAsString: IsSyncAppliedAsString, CreationDateTimeUtcAsString: CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString: LastModifiedDateTimeUtcAsString, IsNewAsString: IsNewAsString);
+            // Every field but Id is overwritten from the strings, even on an existing record.
+            // Parameters left at "" are therefore parsed from empty text rather than skipped.
+            await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow, IdAsString: csModel.Id.ToString(), CodeAsString: CodeAsString, IntegrationCodeAsString: IntegrationCodeAsString, CsConceptCodeAsString: CsConceptCodeAsString, PersistenceCsDatabaseEnumAsString: PersistenceCsDatabaseEnumAsString, TargetCsDatabaseEnumAsString: TargetCsDatabaseEnumAsString, CsDeviceCodeAsString: CsDeviceCodeAsString, FilterCsWksCodeAsString: FilterCsWksCodeAsString, FilterCsUserCodeAsString: FilterCsUserCodeAsString, ChangedIdAsString: ChangedIdAsString, ChangedCsConceptCodeAsString: ChangedCsConceptCodeAsString, ChangedJSONAsString: ChangedJSONAsString, IsSyncAppliedAsString: IsSyncAppliedAsString, CreationDateTimeUtcAsString: CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString: LastModifiedDateTimeUtcAsString, IsNewAsString: IsNewAsString);
 
             // Modification is indicated before the add or update, so the stored record carries it.
             await CastCsActionManagerT.IndicateModificationAsync(csContext, csModel, utcNow);
@@ -252,9 +251,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 ChangedCsConceptId = await CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, localCsConceptIdCsConceptCsActionManagerT, Models.CsCodes.CsConcept.ToString(), ChangedCsConceptCode);
             }
 
-            // The caller's Id replaces the Id of a record found by Code. The values are applied in
-            // one block, after all lookups succeed, so a failed lookup leaves the model unchanged.
-            csModel.Id = Id;
+            // The caller's Id is set only on add; a record found by Code keeps its own. The values
+            // are applied in one block, after all lookups succeed, so a failed lookup leaves the
+            // model unchanged.
+            if (isNew) csModel.Id = Id;
 
             csModel.Code = (aaAsString)Code;
 

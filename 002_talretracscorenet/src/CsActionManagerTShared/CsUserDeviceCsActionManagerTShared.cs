@@ -85,9 +85,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         /// </summary>
         public async Task<ICsModel> AddOrUpdateByStringParametersAsync(ICsContext csContext, ICsModel parentCsModel, bool createCsDeviceDataRecords, DateTime? utcNow, String IdAsString = "", String CodeAsString = "", String IntegrationCodeAsString = "", String CsConceptCodeAsString = "", String PersistenceCsDatabaseEnumAsString = "", String CsUserCodeAsString = "", String CsDeviceCodeAsString = "", String BlockedReasonAsString = "", String IsBlockedAsString = "", String BlockedByCsUserCodeAsString = "", String CreationDateTimeUtcAsString = "", String LastModifiedDateTimeUtcAsString = "", String IsNewAsString = "")
         {
-            // The Id text must be a well-formed Guid. new Guid throws FormatException on blank or
-            // malformed text, so the default "" cannot be used here.
-            Guid Id = new Guid(IdAsString);
+            // A blank IdAsString gives Guid.Empty, so a new record gets a fresh Id and a found record
+            // keeps its own. Other text must be a well-formed Guid, or new Guid throws FormatException.
+            Guid Id = String.IsNullOrWhiteSpace(IdAsString) ? Guid.Empty : new Guid(IdAsString);
             String Code = CodeAsString;
 
             ICsUserDevice csModel = null;
@@ -111,10 +111,14 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 // resolved.
                 csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsUserDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, id: Id, code: Code, utcNow: utcNow);
             }
+            else if (csModel == null)
+            {
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
+            }
 
-            // Every field is overwritten from the strings, including Id and Code, also on an
-            // existing record. Blank strings go through the same typed conversion as filled ones.
-            await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow, IdAsString, CodeAsString, IntegrationCodeAsString, CsConceptCodeAsString, PersistenceCsDatabaseEnumAsString, CsUserCodeAsString, CsDeviceCodeAsString, BlockedReasonAsString, IsBlockedAsString, BlockedByCsUserCodeAsString, CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString, IsNewAsString);
+            // Every field but an existing record's Id is overwritten from the strings. Blank strings
+            // go through the same typed conversion as filled ones.
+            await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow, csModel.Id.ToString(), CodeAsString, IntegrationCodeAsString, CsConceptCodeAsString, PersistenceCsDatabaseEnumAsString, CsUserCodeAsString, CsDeviceCodeAsString, BlockedReasonAsString, IsBlockedAsString, BlockedByCsUserCodeAsString, CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString, IsNewAsString);
             // Modification is marked only after population, so the marker reflects the final field
             // values.
             await CastCsActionManagerT.IndicateModificationAsync(csContext, csModel, utcNow);
@@ -157,6 +161,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             {
                 csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsUserDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, id: Id, code: Code, utcNow: utcNow);
             }
+            else if (csModel == null)
+            {
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
+            }
 
             // Each related code is resolved to an Id before any property is assigned. The record
             // is therefore unchanged until every lookup has finished.
@@ -183,9 +191,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 BlockedByCsUserId = await CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, csUserCsActionManagerT, CsCodes.CsUser.ToString(), BlockedByCsUserCode);
             }
 
-            // Id and Code are assigned even for an existing record, so the values passed in
-            // replace what the lookup found.
-            csModel.Id = Id;
+            // Code is assigned even for an existing record, so the value passed in replaces what
+            // the lookup found; only a new record takes the passed Id.
+            if ((bool)IsNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.CsConceptId = CsConceptId;

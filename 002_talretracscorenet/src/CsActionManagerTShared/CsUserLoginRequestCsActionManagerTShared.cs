@@ -196,17 +196,18 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 			string IsNewAsString = ""
 		)
 		{
-			// new Guid(string) throws FormatException on an empty or malformed string. A usable
-			// IdAsString is therefore needed even though the parameter defaults to "".
-			var Id = new Guid(IdAsString);
+			// A blank IdAsString gives Guid.Empty, so a new record gets a fresh Id and a found record
+			// keeps its own. Other text must be a well-formed Guid, or new Guid(string) throws
+			// FormatException.
+			var Id = string.IsNullOrWhiteSpace(IdAsString) ? Guid.Empty : new Guid(IdAsString);
 			var Code = CodeAsString;
 			ICsUserLoginRequest? csModel = null;
 			// A blank IsNewAsString means "unknown", and the record is then looked up by code.
 			// Convert.ToBoolean accepts "True" or "False" in any case and throws FormatException
 			// on any other text.
 			var IsNew = string.IsNullOrWhiteSpace(IsNewAsString) ? null : (bool?)Convert.ToBoolean(IsNewAsString);
-			// When IsNew was given explicitly, that value is trusted and no lookup by code
-			// happens.
+			// When IsNew was given explicitly, that value is trusted; for false the record is
+			// then loaded by code.
 			var isNew = IsNew ?? true;
 
 			if (!IsNew.HasValue)
@@ -222,8 +223,12 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 				// forced to true while a record with that code already exists.
 				csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsUserLoginRequest.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
 			}
+			else if (csModel == null)
+			{
+				csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code);
+			}
 
-			await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow, IdAsString, CodeAsString, IntegrationCodeAsString, CsConceptCodeAsString, PersistenceCsDatabaseEnumAsString, CsDataRegionCodeAsString, EmailAddressAsString, PasswordAsString, MfaCsUserLoginRequestIdAsString, IsResponseRememberedAsString, IsPartOfCsAsString, CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString, IsNewAsString);
+			await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow, csModel.Id.ToString(), CodeAsString, IntegrationCodeAsString, CsConceptCodeAsString, PersistenceCsDatabaseEnumAsString, CsDataRegionCodeAsString, EmailAddressAsString, PasswordAsString, MfaCsUserLoginRequestIdAsString, IsResponseRememberedAsString, IsPartOfCsAsString, CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString, IsNewAsString);
 
 			await CastCsActionManagerT.IndicateModificationAsync(csContext, csModel, utcNow);
 
@@ -286,6 +291,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 			{
 				csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsUserLoginRequest.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, (string)Code, utcNow);
 			}
+			else if (csModel == null)
+			{
+				csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, (string)Code);
+			}
 
 			// retrieve several Id associated with this object
 			var CsConceptId = Guid.Empty;
@@ -303,7 +312,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 			}
 
 			// set values
-			csModel.Id = Id;
+			if (isNew) csModel.Id = Id;
 			csModel.Code = (string)Code;
 			csModel.IntegrationCode = (string)IntegrationCode;
 			csModel.CsConceptId = CsConceptId;

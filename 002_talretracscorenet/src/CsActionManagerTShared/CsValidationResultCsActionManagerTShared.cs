@@ -130,10 +130,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             string IsNewAsString = ""
             )
         {      
-            // IdAsString must be a parsable Guid even though its default is "". An empty or
-            // malformed string makes the Guid constructor throw FormatException before anything is
-            // looked up.
-            System.Guid Id = new Guid(IdAsString);
+            // A blank IdAsString gives Guid.Empty. A malformed string makes the Guid constructor
+            // throw FormatException before anything is looked up.
+            System.Guid Id = string.IsNullOrWhiteSpace(IdAsString) ? System.Guid.Empty : new Guid(IdAsString);
             string Code = CodeAsString;
 
             CsValidationResult csModel = null;
@@ -164,14 +163,14 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                     );
             }
 
-            // Every field is overwritten from the strings, including Id and Code, and on an
-            // existing record too. Blank strings are converted by GetValueTyped rather than
+            // Every field but Id, which the record keeps, is overwritten from the strings, and on
+            // an existing record too. Blank strings are converted by GetValueTyped rather than
             // skipped.
             await CastCsActionManagerT.PopulateFromStringValuesAsync(
                 csContext,
                 csModel,
                 utcNow,
-                IdAsString,
+                csModel.Id.ToString(),
                 CodeAsString,
                 IntegrationCodeAsString,
                 ValidatingCsConceptCodeAsString,
@@ -277,10 +276,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                     csContext, localValidatingCsConceptIdCsConceptCsActionManagerT, CsCodes.CsConcept.ToString(), CsConceptCode);
             }
 
-            // All fields are assigned as given, including Id, Code and the timestamps. When
-            // updating, the passed Id replaces the stored one, so callers must pass the existing
-            // Id to keep it.
-            csModel.Id = Id;
+            // All fields are assigned as given, including Code and the timestamps. The passed Id
+            // is used only for a new record; an existing one keeps its stored Id.
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.ValidatingCsConceptId = ValidatingCsConceptId;

@@ -266,7 +266,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared {
                     string CsActionHorizontalPositionEnumAsString = "",
                     string IsNewAsString = "") {
             //  Set the IsNew flag
-            var id = new Guid(IdAsString);
+            var id = string.IsNullOrWhiteSpace(IdAsString) ? Guid.Empty : new Guid(IdAsString);
             var code = CodeAsString;
             ICsViewSectionCsAction? csModel = null;
             var isNewBooleanFromString = string.IsNullOrWhiteSpace(IsNewAsString) ? null : (bool?)Convert.ToBoolean(IsNewAsString);
@@ -286,18 +286,18 @@ namespace talretra.cs.core.net.CsActionManagerTShared {
                             csContext,
                             CsViewSectionCsAction.StaticDefaultTargetPersistenceCsDatabaseEnum,
                             parentCsModel,
-                            new Guid(IdAsString),
+                            id,
                             code,
                             utcNow);
             }
-            // Every field is overwritten from the strings, including Id and Code, even when an
+            // Every field but Id is overwritten from the strings, including Code, even when an
             // existing record was loaded by code. Callers must pass the full set of values, not
             // just the ones that changed.
             await CastCsActionManagerT.PopulateFromStringValuesAsync(
                 csContext,
                     csModel!,
                     utcNow,
-                    IdAsString,
+                    csModel!.Id.ToString(),
                     CodeAsString,
                     IntegrationCodeAsString,
                     PersistenceCsDatabaseEnumAsString,
@@ -423,9 +423,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared {
                 restrictIdFromCode = await CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, localCsActionIdCsActionCsActionManagerT, CsCodes.CsAction.ToString(), RestrictForCsActionCode);
             }
 
-            // Id and Code are assigned from the arguments even on the update path. The record
-            // found by Code therefore takes the passed Id.
-            csModel.Id = Id;
+            // Code is assigned from the arguments even on the update path. The record found by
+            // Code keeps its own Id.
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.PersistenceCsDatabaseEnum = PersistenceCsDatabaseEnum;

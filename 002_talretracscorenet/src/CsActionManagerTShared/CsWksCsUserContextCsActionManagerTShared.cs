@@ -283,10 +283,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             , string IsNewAsString = ""
         )
         {
-            // The Id string is parsed before anything else, so it must be a valid Guid. An empty
-            // or malformed value, including the default "", makes the Guid constructor throw
-            // before any lookup or write happens.
-            var Id = new Guid(IdAsString);
+            // The Id string is parsed before anything else. A blank value gives Guid.Empty; a
+            // malformed one makes the Guid constructor throw before any lookup or write happens.
+            var Id = string.IsNullOrWhiteSpace(IdAsString) ? Guid.Empty : new Guid(IdAsString);
             var Code = CodeAsString;
 
             // An empty IsNewAsString gives null and means "decide by lookup". Any other text goes
@@ -322,14 +321,14 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 );
             }
 
-            // Every field is parsed again from the same strings, including Id and Code. On an
-            // existing record this replaces stored values with whatever the strings hold, and a
-            // blank string yields the parser's empty value.
+            // Every field but Id is parsed again from the same strings, including Code. On an
+            // existing record this replaces stored values, other than its Id, with whatever the
+            // strings hold, and a blank string yields the parser's empty value.
             await CastCsActionManagerT.PopulateFromStringValuesAsync(
                   csContext
                   , csWksCsUserContext
                   , utcNow
-            , IdAsString
+            , csWksCsUserContext.Id.ToString()
             , CodeAsString
             , IntegrationCodeAsString
             , PersistenceCsDatabaseEnumAsString
@@ -475,9 +474,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             }
             
 
-            // Id is always taken from the parameter, so an existing record found by Code gets the
-            // caller's Id written over its own.
-            csWksCsUserContext.Id = Id;
+            // Id is taken from the parameter only for a new record; an existing record found by
+            // Code keeps its own.
+            if (isNew) csWksCsUserContext.Id = Id;
             csWksCsUserContext.Code = Code;
             csWksCsUserContext.IntegrationCode = IntegrationCode;
             csWksCsUserContext.PersistenceCsDatabaseEnum = PersistenceCsDatabaseEnum;
