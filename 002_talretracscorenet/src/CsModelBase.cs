@@ -96,7 +96,7 @@ namespace talretra.cs.core.net
                         break;
                 }
             }
-            Guid localCsConceptId = (localCsConceptCode != null) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id : Guid.Empty;
+            Guid localCsConceptId = (!string.IsNullOrEmpty(localCsConceptCode)) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id : Guid.Empty;
             Id = localId;
             Code = localCode;
             IntegrationCode = localIntegrationCode;

@@ -216,9 +216,9 @@ namespace talretra.cs.core.net.Models
 
             Guid localCsConceptId;
 
-            // Only null skips the lookup. An empty code, which is the starting value when the row
-            // has no CsConceptCode field, is still passed to GetModelByCodeAsync.
-            if (localCsConceptCode != null)
+            // A null or empty code, the starting value when the row has no CsConceptCode field,
+            // skips the lookup.
+            if (!string.IsNullOrEmpty(localCsConceptCode))
             {
                 // The concept is read from the concept's own default database, which may differ
                 // from this model's target database. The caller's connection container is passed
@@ -302,11 +302,10 @@ namespace talretra.cs.core.net.Models
 
 
 
-            // The same code-to-Id resolution as the import path. Only null skips it, so an empty
-            // code is still looked up.
+            // The same code-to-Id resolution as the import path. A null or empty code skips it.
             Guid localCsConceptId;
 
-            if (localCsConceptCode != null)
+            if (!string.IsNullOrEmpty(localCsConceptCode))
             {
                 localCsConceptId = (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext , CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum , existingCsPersistenceConnectionWrappersContainer , localCsConceptCode)).Id  ;
             }

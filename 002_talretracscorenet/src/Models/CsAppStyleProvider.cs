@@ -152,13 +152,12 @@ namespace talretra.cs.core.net.Models
                 }
             }
 
-            // Only a null code skips the lookup and gives Guid.Empty. An empty code (the starting
-            // value when the row has no CsConceptCode field) still goes through
-            // GetModelByCodeAsync. The lookup reads CsConcept's own default database, not this
-            // model's PersistenceCsDatabaseEnum.
+            // A null or empty code (the starting value when the row has no CsConceptCode field)
+            // skips the lookup and gives Guid.Empty. The lookup reads CsConcept's own default
+            // database, not this model's PersistenceCsDatabaseEnum.
             var localCsConceptId = localCsConceptCode switch
             {
-                null    => Guid.Empty,
+                null or "" => Guid.Empty,
                 _       => (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id
             };
 
@@ -231,11 +230,11 @@ namespace talretra.cs.core.net.Models
             localCreationDateTimeUTC        = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, true, nameof(DateTime), CreationDateTimeUTCAsString);
             localLastModifiedDateTimeUTC    = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, true, nameof(DateTime), LastModifiedDateTimeUTCAsString);
 
-            // This is the same concept resolution as in the row import. Only a null code maps to
-            // Guid.Empty.
+            // This is the same concept resolution as in the row import. A null or empty code maps
+            // to Guid.Empty.
             var localCsConceptId = localCsConceptCode switch
             {
-                null    => Guid.Empty,
+                null or "" => Guid.Empty,
                 _       => (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id
             };
 

@@ -757,9 +757,9 @@ namespace talretra.cs.core.net.Models
             // this path.
             System.Guid localCsConceptId;
 
-            // An empty code is not null. When the row has no CsConceptCode column, the lookup
-            // still runs with an empty string; only a null value from GetValueTyped skips it.
-            if (localCsConceptCode != null)
+            // A null or empty code skips the lookup, so a row without a CsConceptCode column
+            // gives Guid.Empty.
+            if (!string.IsNullOrEmpty(localCsConceptCode))
             {
                 // The Id is read directly from whatever GetModelByCodeAsync returns. The existing
                 // connection container is passed through, so the lookup can share the caller's
@@ -965,7 +965,7 @@ namespace talretra.cs.core.net.Models
             // before any lookup is made.
             System.Guid localCsConceptId;
 
-            if (localCsConceptCode != null)
+            if (!string.IsNullOrEmpty(localCsConceptCode))
             {
                 // As in the row import, the lookup targets CsConcept's default database and reads
                 // Id from the returned model.

@@ -200,9 +200,8 @@ namespace talretra.cs.core.net.Models
       }
 
       Guid localCsConceptId;
-      // The null test catches only a null conversion result; an empty code still goes to the
-      // lookup.
-      if(localCsConceptCode != null)
+      // A null or empty code skips the lookup.
+      if(!string.IsNullOrEmpty(localCsConceptCode))
       {
         // Looks in the concept's default database; a missing concept is not handled here before
         // .Id is read.
@@ -266,7 +265,7 @@ namespace talretra.cs.core.net.Models
 
       Guid localCsConceptId;
       // Resolves the concept code exactly as the row import does.
-      if(localCsConceptCode != null)
+      if(!string.IsNullOrEmpty(localCsConceptCode))
       {
         localCsConceptId = (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode))
         .Id;

@@ -390,12 +390,12 @@ namespace talretra.cs.core.net.Models
                 } // switch (csDataImportTableRowField.FieldNameAsString)
             } // foreach (var csDataImportTableRowField in csDataImportTableRow.Fields)
 
-            // The concept is looked up by code in the CsConcept default database. Only a null code
-            // skips the lookup and yields Guid.Empty. An empty code, which is the default when the
-            // column is absent, still goes to GetModelByCodeAsync, and .Id is then read from
-            // whatever that returns.
+            // The concept is looked up by code in the CsConcept default database. A null or empty
+            // code, the default when the column is absent, skips the lookup and yields Guid.Empty.
+            // Any other code goes to GetModelByCodeAsync, and .Id is then read from whatever that
+            // returns.
             var localCsConceptId
-                            = localCsConceptCode == null
+                            = String.IsNullOrEmpty(localCsConceptCode)
                                         ? Guid.Empty
                                         : (await csContext.
                                                 CsModelHelper.
@@ -410,10 +410,10 @@ namespace talretra.cs.core.net.Models
                                                 ConfigureAwait(false)).Id;
 
             // The provider type is resolved by code against the Cs database default of
-            // CsDataSourceProviderType. Its Id becomes CsDataSourceProviderTypeId. The null-only
-            // check has the same effect as for the concept code above.
+            // CsDataSourceProviderType. Its Id becomes CsDataSourceProviderTypeId. The null or
+            // empty check has the same effect as for the concept code above.
             var localCsDataSourceProviderId
-                            = localCsDataSourceProviderTypeCode == null
+                            = String.IsNullOrEmpty(localCsDataSourceProviderTypeCode)
                                         ? Guid.Empty
                                         : (await csContext.
                                                 CsModelHelper.
@@ -622,11 +622,10 @@ namespace talretra.cs.core.net.Models
                             , LastModifiedDateTimeUTCAsString
                             );
 
-            // This is the same concept lookup as on the import path. Since the default for
-            // CsConceptCodeAsString is an empty string, the lookup runs unless the helper turns
-            // that text into null.
+            // This is the same concept lookup as on the import path. The empty-string default for
+            // CsConceptCodeAsString skips the lookup.
             var localCsConceptId
-                            = localCsConceptCode == null
+                            = String.IsNullOrEmpty(localCsConceptCode)
                                         ? Guid.Empty
                                         : (await csContext.
                                                 CsModelHelper.
@@ -641,9 +640,9 @@ namespace talretra.cs.core.net.Models
                                                 ConfigureAwait(false)).Id;
 
             // This resolves the provider type code to its id in the Cs database, with the same
-            // null-only skip as the concept lookup.
+            // null or empty skip as the concept lookup.
             var localCsDataSourceProviderId
-                            = localCsDataSourceProviderTypeCode == null
+                            = String.IsNullOrEmpty(localCsDataSourceProviderTypeCode)
                                         ? Guid.Empty
                                         : (await csContext.
                                                 CsModelHelper.

@@ -407,7 +407,7 @@ namespace talretra.cs.core.net.Models
             // Codes in the row are resolved to ids by looking each one up in its own type's
             // default database.
             Guid localCsConceptId;
-            if (localCsConceptCode != null)
+            if (!String.IsNullOrEmpty(localCsConceptCode))
             {
                 // Every lookup finishes before any property is assigned, so a lookup that throws
                 // leaves this record unchanged.
@@ -419,7 +419,7 @@ namespace talretra.cs.core.net.Models
             }
 
             Guid localCsDeviceId;
-            if (localCsDeviceCode != null)
+            if (!String.IsNullOrEmpty(localCsDeviceCode))
             {
                 localCsDeviceId = (await csContext.CsModelHelper.CsDeviceDataManager.GetModelByCodeAsync(csContext, CsDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsDeviceCode)).Id;
             }
@@ -429,7 +429,7 @@ namespace talretra.cs.core.net.Models
             }
 
             Guid localFilterCsWorkspaceId;
-            if (localFilterCsWorkspaceCode != null)
+            if (!String.IsNullOrEmpty(localFilterCsWorkspaceCode))
             {
                 localFilterCsWorkspaceId = (await csContext.CsModelHelper.CsWorkspaceDataManager.GetModelByCodeAsync(csContext, CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localFilterCsWorkspaceCode)).Id;
             }
@@ -439,7 +439,7 @@ namespace talretra.cs.core.net.Models
             }
 
             Guid localFilterCsUserId;
-            if (localFilterCsUserCode != null)
+            if (!String.IsNullOrEmpty(localFilterCsUserCode))
             {
                 localFilterCsUserId = (await csContext.CsModelHelper.CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localFilterCsUserCode)).Id;
             }
@@ -451,7 +451,7 @@ namespace talretra.cs.core.net.Models
             // The added item's concept is resolved the same way as the record's own concept,
             // through the concept data manager.
             Guid localAddedCsConceptId;
-            if (localAddedCsConceptCode != null)
+            if (!String.IsNullOrEmpty(localAddedCsConceptCode))
             {
                 localAddedCsConceptId = (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localAddedCsConceptCode)).Id;
             }
@@ -551,7 +551,7 @@ namespace talretra.cs.core.net.Models
             // Codes are resolved to ids in the same order, and against the same default databases,
             // as in the import path.
             Guid localCsConceptId;
-            if (localCsConceptCode != null)
+            if (!String.IsNullOrEmpty(localCsConceptCode))
             {
                 localCsConceptId = (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id;
             }
@@ -561,7 +561,7 @@ namespace talretra.cs.core.net.Models
             }
 
             Guid localCsDeviceId;
-            if (localCsDeviceCode != null)
+            if (!String.IsNullOrEmpty(localCsDeviceCode))
             {
                 localCsDeviceId = (await csContext.CsModelHelper.CsDeviceDataManager.GetModelByCodeAsync(csContext, CsDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsDeviceCode)).Id;
             }
@@ -571,7 +571,7 @@ namespace talretra.cs.core.net.Models
             }
 
             Guid localFilterCsWorkspaceId;
-            if (localFilterCsWorkspaceCode != null)
+            if (!String.IsNullOrEmpty(localFilterCsWorkspaceCode))
             {
                 localFilterCsWorkspaceId = (await csContext.CsModelHelper.CsWorkspaceDataManager.GetModelByCodeAsync(csContext, CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localFilterCsWorkspaceCode)).Id;
             }
@@ -581,7 +581,7 @@ namespace talretra.cs.core.net.Models
             }
 
             Guid localFilterCsUserId;
-            if (localFilterCsUserCode != null)
+            if (!String.IsNullOrEmpty(localFilterCsUserCode))
             {
                 localFilterCsUserId = (await csContext.CsModelHelper.CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localFilterCsUserCode)).Id;
             }
@@ -591,7 +591,7 @@ namespace talretra.cs.core.net.Models
             }
 
             Guid localAddedCsConceptId;
-            if (localAddedCsConceptCode != null)
+            if (!String.IsNullOrEmpty(localAddedCsConceptCode))
             {
                 localAddedCsConceptId = (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localAddedCsConceptCode)).Id;
             }

@@ -326,12 +326,11 @@ namespace talretra.cs.core.net.Models
                 }
             }
 
-            // Each code is looked up only when it is non-null; an empty string is still passed to
-            // the lookup, so only a null code yields Guid.Empty here. The .Id is read straight off
-            // the lookup result, so a code with no matching model surfaces here rather than being
-            // skipped.
+            // Each code is looked up only when it is non-empty; a null or empty code yields
+            // Guid.Empty here. The .Id is read straight off the lookup result, so a code with no
+            // matching model surfaces here rather than being skipped.
             Guid localCsConceptId;
-            if (localCsConceptCode != null)
+            if (!string.IsNullOrEmpty(localCsConceptCode))
             {
                 localCsConceptId = (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id;
             }
@@ -340,7 +339,7 @@ namespace talretra.cs.core.net.Models
                 localCsConceptId = System.Guid.Empty;
             }
             Guid localCsDeviceId;
-            if (localCsDeviceCode != null)
+            if (!string.IsNullOrEmpty(localCsDeviceCode))
             {
                 localCsDeviceId = (await csContext.CsModelHelper.CsDeviceDataManager.GetModelByCodeAsync(csContext, CsDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsDeviceCode)).Id;
             }
@@ -349,7 +348,7 @@ namespace talretra.cs.core.net.Models
                 localCsDeviceId = System.Guid.Empty;
             }
             Guid localFilterCsWorkspaceId;
-            if (localFilterCsWorkspaceCode != null)
+            if (!string.IsNullOrEmpty(localFilterCsWorkspaceCode))
             {
                 localFilterCsWorkspaceId = (await csContext.CsModelHelper.CsWorkspaceDataManager.GetModelByCodeAsync(csContext, CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localFilterCsWorkspaceCode)).Id;
             }
@@ -358,7 +357,7 @@ namespace talretra.cs.core.net.Models
                 localFilterCsWorkspaceId = System.Guid.Empty;
             }
             Guid localFilterCsUserId;
-            if (localFilterCsUserCode != null)
+            if (!string.IsNullOrEmpty(localFilterCsUserCode))
             {
                 localFilterCsUserId = (await csContext.CsModelHelper.CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localFilterCsUserCode)).Id;
             }
@@ -367,7 +366,7 @@ namespace talretra.cs.core.net.Models
                 localFilterCsUserId = System.Guid.Empty;
             }
             Guid localChangedCsConceptId;
-            if (localChangedCsConceptCode != null)
+            if (!string.IsNullOrEmpty(localChangedCsConceptCode))
             {
                 localChangedCsConceptId = (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localChangedCsConceptCode)).Id;
             }
@@ -444,10 +443,10 @@ namespace talretra.cs.core.net.Models
             localCreationDateTimeUTC = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, true, "DateTime", CreationDateTimeUTCAsString);
             localLastModifiedDateTimeUTC = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, true, "DateTime", LastModifiedDateTimeUTCAsString);
 
-            // Same resolution rule as the imported-row path: each non-null code triggers a lookup
-            // whose .Id is read directly, and only a null code gives Guid.Empty.
+            // Same resolution rule as the imported-row path: each non-empty code triggers a lookup
+            // whose .Id is read directly, and a null or empty code gives Guid.Empty.
             Guid localCsConceptId;
-            if (localCsConceptCode != null)
+            if (!string.IsNullOrEmpty(localCsConceptCode))
             {
                 localCsConceptId = (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id;
             }
@@ -456,7 +455,7 @@ namespace talretra.cs.core.net.Models
                 localCsConceptId = System.Guid.Empty;
             }
             Guid localCsDeviceId;
-            if (localCsDeviceCode != null)
+            if (!string.IsNullOrEmpty(localCsDeviceCode))
             {
                 localCsDeviceId = (await csContext.CsModelHelper.CsDeviceDataManager.GetModelByCodeAsync(csContext, CsDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsDeviceCode)).Id;
             }
@@ -465,7 +464,7 @@ namespace talretra.cs.core.net.Models
                 localCsDeviceId = System.Guid.Empty;
             }
             Guid localFilterCsWorkspaceId;
-            if (localFilterCsWorkspaceCode != null)
+            if (!string.IsNullOrEmpty(localFilterCsWorkspaceCode))
             {
                 localFilterCsWorkspaceId = (await csContext.CsModelHelper.CsWorkspaceDataManager.GetModelByCodeAsync(csContext, CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localFilterCsWorkspaceCode)).Id;
             }
@@ -474,7 +473,7 @@ namespace talretra.cs.core.net.Models
                 localFilterCsWorkspaceId = System.Guid.Empty;
             }
             Guid localFilterCsUserId;
-            if (localFilterCsUserCode != null)
+            if (!string.IsNullOrEmpty(localFilterCsUserCode))
             {
                 localFilterCsUserId = (await csContext.CsModelHelper.CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localFilterCsUserCode)).Id;
             }
@@ -483,7 +482,7 @@ namespace talretra.cs.core.net.Models
                 localFilterCsUserId = System.Guid.Empty;
             }
             Guid localChangedCsConceptId;
-            if (localChangedCsConceptCode != null)
+            if (!string.IsNullOrEmpty(localChangedCsConceptCode))
             {
                 localChangedCsConceptId = (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localChangedCsConceptCode)).Id;
             }

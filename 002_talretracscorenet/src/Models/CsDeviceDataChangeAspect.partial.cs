@@ -228,13 +228,13 @@ namespace talretra.cs.core.net.Models
 
             // Each Code is turned into the related Id before any property is set. If a lookup
             // throws, the record is left as it was rather than half filled.
-            var localCsConceptId = localCsConceptCode != null ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(
+            var localCsConceptId = !String.IsNullOrEmpty(localCsConceptCode) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(
                     csContext
                     , CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum
                     , existingCsPersistenceConnectionWrappersContainer
                     , localCsConceptCode)).Id : Guid.Empty;
 
-            var localCsDeviceId = localCsDeviceCode != null ? (await csContext.CsModelHelper.CsDeviceDataManager.GetModelByCodeAsync(
+            var localCsDeviceId = !String.IsNullOrEmpty(localCsDeviceCode) ? (await csContext.CsModelHelper.CsDeviceDataManager.GetModelByCodeAsync(
                     csContext
                     , CsDevice.StaticDefaultTargetPersistenceCsDatabaseEnum
                     , existingCsPersistenceConnectionWrappersContainer
@@ -242,31 +242,31 @@ namespace talretra.cs.core.net.Models
 
             // Workspace and user codes are looked up in the same way as the other related codes.
             // The result sets the filter Ids that the fourth index uses.
-            var localFilterCsWorkspaceId = localFilterCsWorkspaceCode != null ? (await csContext.CsModelHelper.CsWorkspaceDataManager.GetModelByCodeAsync(
+            var localFilterCsWorkspaceId = !String.IsNullOrEmpty(localFilterCsWorkspaceCode) ? (await csContext.CsModelHelper.CsWorkspaceDataManager.GetModelByCodeAsync(
                     csContext
                     , CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum
                     , existingCsPersistenceConnectionWrappersContainer
                     , localFilterCsWorkspaceCode)).Id : Guid.Empty;
 
-            var localFilterCsUserId = localFilterCsUserCode != null ? (await csContext.CsModelHelper.CsUserDataManager.GetModelByCodeAsync(
+            var localFilterCsUserId = !String.IsNullOrEmpty(localFilterCsUserCode) ? (await csContext.CsModelHelper.CsUserDataManager.GetModelByCodeAsync(
                     csContext
                     , CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum
                     , existingCsPersistenceConnectionWrappersContainer
                     , localFilterCsUserCode)).Id : Guid.Empty;
 
-            var localCsDeviceDataChangeId = localCsDeviceDataChangeCode != null ? (await csContext.CsModelHelper.CsDeviceDataChangeDataManager.GetModelByCodeAsync(
+            var localCsDeviceDataChangeId = !String.IsNullOrEmpty(localCsDeviceDataChangeCode) ? (await csContext.CsModelHelper.CsDeviceDataChangeDataManager.GetModelByCodeAsync(
                     csContext
                     , CsDeviceDataChange.StaticDefaultTargetPersistenceCsDatabaseEnum
                     , existingCsPersistenceConnectionWrappersContainer
                     , localCsDeviceDataChangeCode)).Id : Guid.Empty;
 
-            var localChangedCsConceptId = localChangedCsConceptCode != null ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(
+            var localChangedCsConceptId = !String.IsNullOrEmpty(localChangedCsConceptCode) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(
                     csContext
                     , CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum
                     , existingCsPersistenceConnectionWrappersContainer
                     , localChangedCsConceptCode)).Id : Guid.Empty;
 
-            var localChangedAspectId = localChangedAspectCode != null ? (await csContext.CsModelHelper.CsConceptAspectDataManager.GetModelByCodeAsync(
+            var localChangedAspectId = !String.IsNullOrEmpty(localChangedAspectCode) ? (await csContext.CsModelHelper.CsConceptAspectDataManager.GetModelByCodeAsync(
                     csContext
                     , CsConceptAspect.StaticDefaultTargetPersistenceCsDatabaseEnum
                     , existingCsPersistenceConnectionWrappersContainer
@@ -274,7 +274,7 @@ namespace talretra.cs.core.net.Models
 
             // The last device data change is looked up with the same data manager as
             // CsDeviceDataChangeCode, but for a different property.
-            var localLastCsDeviceDataChangeId = localLastCsDeviceDataChangeCode != null ? (await csContext.CsModelHelper.CsDeviceDataChangeDataManager.GetModelByCodeAsync(
+            var localLastCsDeviceDataChangeId = !String.IsNullOrEmpty(localLastCsDeviceDataChangeCode) ? (await csContext.CsModelHelper.CsDeviceDataChangeDataManager.GetModelByCodeAsync(
                     csContext
                     , CsDeviceDataChange.StaticDefaultTargetPersistenceCsDatabaseEnum
                     , existingCsPersistenceConnectionWrappersContainer
@@ -367,49 +367,49 @@ namespace talretra.cs.core.net.Models
             // Codes are turned into Ids in the same order and with the same default databases as
             // in PopulateFromCsDataImportTableRowAsync. A change to one method should be copied to
             // the other.
-            var localCsConceptId = localCsConceptCode != null ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(
+            var localCsConceptId = !String.IsNullOrEmpty(localCsConceptCode) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(
                     csContext
                     , CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum
                     , existingCsPersistenceConnectionWrappersContainer
                     , localCsConceptCode)).Id : Guid.Empty;
 
-            var localCsDeviceId = localCsDeviceCode != null ? (await csContext.CsModelHelper.CsDeviceDataManager.GetModelByCodeAsync(
+            var localCsDeviceId = !String.IsNullOrEmpty(localCsDeviceCode) ? (await csContext.CsModelHelper.CsDeviceDataManager.GetModelByCodeAsync(
                     csContext
                     , CsDevice.StaticDefaultTargetPersistenceCsDatabaseEnum
                     , existingCsPersistenceConnectionWrappersContainer
                     , localCsDeviceCode)).Id : Guid.Empty;
 
-            var localFilterCsWorkspaceId = localFilterCsWorkspaceCode != null ? (await csContext.CsModelHelper.CsWorkspaceDataManager.GetModelByCodeAsync(
+            var localFilterCsWorkspaceId = !String.IsNullOrEmpty(localFilterCsWorkspaceCode) ? (await csContext.CsModelHelper.CsWorkspaceDataManager.GetModelByCodeAsync(
                     csContext
                     , CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum
                     , existingCsPersistenceConnectionWrappersContainer
                     , localFilterCsWorkspaceCode)).Id : Guid.Empty;
 
-            var localFilterCsUserId = localFilterCsUserCode != null ? (await csContext.CsModelHelper.CsUserDataManager.GetModelByCodeAsync(
+            var localFilterCsUserId = !String.IsNullOrEmpty(localFilterCsUserCode) ? (await csContext.CsModelHelper.CsUserDataManager.GetModelByCodeAsync(
                     csContext
                     , CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum
                     , existingCsPersistenceConnectionWrappersContainer
                     , localFilterCsUserCode)).Id : Guid.Empty;
 
-            var localCsDeviceDataChangeId = localCsDeviceDataChangeCode != null ? (await csContext.CsModelHelper.CsDeviceDataChangeDataManager.GetModelByCodeAsync(
+            var localCsDeviceDataChangeId = !String.IsNullOrEmpty(localCsDeviceDataChangeCode) ? (await csContext.CsModelHelper.CsDeviceDataChangeDataManager.GetModelByCodeAsync(
                     csContext
                     , CsDeviceDataChange.StaticDefaultTargetPersistenceCsDatabaseEnum
                     , existingCsPersistenceConnectionWrappersContainer
                     , localCsDeviceDataChangeCode)).Id : Guid.Empty;
 
-            var localChangedCsConceptId = localChangedCsConceptCode != null ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(
+            var localChangedCsConceptId = !String.IsNullOrEmpty(localChangedCsConceptCode) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(
                     csContext
                     , CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum
                     , existingCsPersistenceConnectionWrappersContainer
                     , localChangedCsConceptCode)).Id : Guid.Empty;
 
-            var localChangedAspectId = localChangedAspectCode != null ? (await csContext.CsModelHelper.CsConceptAspectDataManager.GetModelByCodeAsync(
+            var localChangedAspectId = !String.IsNullOrEmpty(localChangedAspectCode) ? (await csContext.CsModelHelper.CsConceptAspectDataManager.GetModelByCodeAsync(
                     csContext
                     , CsConceptAspect.StaticDefaultTargetPersistenceCsDatabaseEnum
                     , existingCsPersistenceConnectionWrappersContainer
                     , localChangedAspectCode)).Id : Guid.Empty;
 
-            var localLastCsDeviceDataChangeId = localLastCsDeviceDataChangeCode != null ? (await csContext.CsModelHelper.CsDeviceDataChangeDataManager.GetModelByCodeAsync(
+            var localLastCsDeviceDataChangeId = !String.IsNullOrEmpty(localLastCsDeviceDataChangeCode) ? (await csContext.CsModelHelper.CsDeviceDataChangeDataManager.GetModelByCodeAsync(
                     csContext
                     , CsDeviceDataChange.StaticDefaultTargetPersistenceCsDatabaseEnum
                     , existingCsPersistenceConnectionWrappersContainer

@@ -318,16 +318,16 @@ namespace talretra.cs.core.net.Models
                 }
             }
 
-            // Codes are turned into Ids through the data managers. A lookup is skipped only when
-            // the code is null. A field missing from the row leaves string.Empty, and that value
-            // is still looked up. The result's Id is read straight off the returned model.
-            Guid localCsConceptId = localCsConceptCode == null ? Guid.Empty : (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id;
-            Guid localCsDeviceId = localCsDeviceCode == null ? Guid.Empty : (await csContext.CsModelHelper.CsDeviceDataManager.GetModelByCodeAsync(csContext, CsDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsDeviceCode)).Id;
-            Guid localFilterCsWorkspaceId = localFilterCsWorkspaceCode == null ? Guid.Empty : (await csContext.CsModelHelper.CsWorkspaceDataManager.GetModelByCodeAsync(csContext, CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localFilterCsWorkspaceCode)).Id;
-            Guid localFilterCsUserId = localFilterCsUserCode == null ? Guid.Empty : (await csContext.CsModelHelper.CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localFilterCsUserCode)).Id;
+            // Codes are turned into Ids through the data managers. A lookup is skipped when the
+            // code is null or empty, as it is when the field is missing from the row. The result's
+            // Id is read straight off the returned model.
+            Guid localCsConceptId = string.IsNullOrEmpty(localCsConceptCode) ? Guid.Empty : (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id;
+            Guid localCsDeviceId = string.IsNullOrEmpty(localCsDeviceCode) ? Guid.Empty : (await csContext.CsModelHelper.CsDeviceDataManager.GetModelByCodeAsync(csContext, CsDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsDeviceCode)).Id;
+            Guid localFilterCsWorkspaceId = string.IsNullOrEmpty(localFilterCsWorkspaceCode) ? Guid.Empty : (await csContext.CsModelHelper.CsWorkspaceDataManager.GetModelByCodeAsync(csContext, CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localFilterCsWorkspaceCode)).Id;
+            Guid localFilterCsUserId = string.IsNullOrEmpty(localFilterCsUserCode) ? Guid.Empty : (await csContext.CsModelHelper.CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localFilterCsUserCode)).Id;
             // DeletedCsConceptCode is resolved through the concept data manager, the same one used
             // for CsConceptCode.
-            Guid localDeletedCsConceptId = localDeletedCsConceptCode == null ? Guid.Empty : (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localDeletedCsConceptCode)).Id;
+            Guid localDeletedCsConceptId = string.IsNullOrEmpty(localDeletedCsConceptCode) ? Guid.Empty : (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localDeletedCsConceptCode)).Id;
 
             // Assignments happen only after every lookup has finished, so a lookup that throws
             // leaves this instance unchanged.
@@ -396,13 +396,13 @@ namespace talretra.cs.core.net.Models
             localCreationDateTimeUTC = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, true, "DateTime", CreationDateTimeUTCAsString);
             localLastModifiedDateTimeUTC = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, true, "DateTime", LastModifiedDateTimeUTCAsString);
 
-            // The same null-only check as in the import path applies; an empty code from a
-            // defaulted argument is still looked up.
-            Guid localCsConceptId = localCsConceptCode == null ? Guid.Empty : (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id;
-            Guid localCsDeviceId = localCsDeviceCode == null ? Guid.Empty : (await csContext.CsModelHelper.CsDeviceDataManager.GetModelByCodeAsync(csContext, CsDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsDeviceCode)).Id;
-            Guid localFilterCsWorkspaceId = localFilterCsWorkspaceCode == null ? Guid.Empty : (await csContext.CsModelHelper.CsWorkspaceDataManager.GetModelByCodeAsync(csContext, CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localFilterCsWorkspaceCode)).Id;
-            Guid localFilterCsUserId = localFilterCsUserCode == null ? Guid.Empty : (await csContext.CsModelHelper.CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localFilterCsUserCode)).Id;
-            Guid localDeletedCsConceptId = localDeletedCsConceptCode == null ? Guid.Empty : (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localDeletedCsConceptCode)).Id;
+            // The same check as in the import path applies; an empty code from a defaulted
+            // argument skips the lookup.
+            Guid localCsConceptId = string.IsNullOrEmpty(localCsConceptCode) ? Guid.Empty : (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id;
+            Guid localCsDeviceId = string.IsNullOrEmpty(localCsDeviceCode) ? Guid.Empty : (await csContext.CsModelHelper.CsDeviceDataManager.GetModelByCodeAsync(csContext, CsDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsDeviceCode)).Id;
+            Guid localFilterCsWorkspaceId = string.IsNullOrEmpty(localFilterCsWorkspaceCode) ? Guid.Empty : (await csContext.CsModelHelper.CsWorkspaceDataManager.GetModelByCodeAsync(csContext, CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localFilterCsWorkspaceCode)).Id;
+            Guid localFilterCsUserId = string.IsNullOrEmpty(localFilterCsUserCode) ? Guid.Empty : (await csContext.CsModelHelper.CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localFilterCsUserCode)).Id;
+            Guid localDeletedCsConceptId = string.IsNullOrEmpty(localDeletedCsConceptCode) ? Guid.Empty : (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localDeletedCsConceptCode)).Id;
 
             // As in the import path, nothing is assigned until every lookup has completed.
             this.Id = localId;

@@ -79,9 +79,9 @@ namespace talretra.cs.core.net.Models
                 }
             }
 
-            // The check is against null, not empty, so a missing concept column still triggers a
-            // lookup with an empty code, and a failed lookup throws on the dereference.
-            Guid localCsConceptId = localCsConceptCode != null ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)!).Id : Guid.Empty;
+            // A null or empty code, as when the concept column is missing, gives an empty concept
+            // id; a failed lookup for a given code throws on the dereference.
+            Guid localCsConceptId = !String.IsNullOrEmpty(localCsConceptCode) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)!).Id : Guid.Empty;
 
             // Properties are only assigned after every parse and the lookup have succeeded, so a
             // failing field leaves the model untouched.
@@ -121,9 +121,9 @@ namespace talretra.cs.core.net.Models
             localCreationDateTimeUTC = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, true, "DateTime", CreationDateTimeUTCAsString);
             localLastModifiedDateTimeUTC = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, true, "DateTime", LastModifiedDateTimeUTCAsString);
 
-            // As in the import path, an empty concept code still reaches the lookup, and the
-            // lookup must find a concept or this line throws.
-            Guid localCsConceptId = localCsConceptCode != null ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)!).Id : Guid.Empty;
+            // As in the import path, an empty concept code skips the lookup; a given code must
+            // find a concept or this line throws.
+            Guid localCsConceptId = !String.IsNullOrEmpty(localCsConceptCode) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)!).Id : Guid.Empty;
 
             // Assignment waits until all conversions and the concept lookup are done, so a failure
             // leaves the previous values intact.

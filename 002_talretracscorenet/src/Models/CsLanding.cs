@@ -87,9 +87,9 @@ namespace talretra.cs.core.net.Models
                 }
             }
 
-            // Only null skips the lookup, and the local starts empty, so a row without a concept
-            // column still looks up an empty code; a lookup that finds nothing throws here.
-            Guid localCsConceptId = localCsConceptCode != null ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)!).Id : Guid.Empty;
+            // A null or empty code skips the lookup, so a row without a concept column gives an
+            // empty concept id; a lookup that finds nothing throws here.
+            Guid localCsConceptId = !String.IsNullOrEmpty(localCsConceptCode) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)!).Id : Guid.Empty;
 
             // Nothing is written to the model until parsing and lookup succeed, so an exception
             // leaves it unchanged.
@@ -129,9 +129,9 @@ namespace talretra.cs.core.net.Models
             localCreationDateTimeUTC = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, true, "DateTime", CreationDateTimeUTCAsString);
             localLastModifiedDateTimeUTC = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, true, "DateTime", LastModifiedDateTimeUTCAsString);
 
-            // An empty concept code is still looked up, and a missing concept makes this line
-            // throw instead of leaving the id empty.
-            Guid localCsConceptId = localCsConceptCode != null ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)!).Id : Guid.Empty;
+            // An empty concept code skips the lookup; for a given code, a missing concept makes
+            // this line throw instead of leaving the id empty.
+            Guid localCsConceptId = !String.IsNullOrEmpty(localCsConceptCode) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)!).Id : Guid.Empty;
 
             // Properties change only after all conversions succeed, keeping the model consistent
             // if one fails.

@@ -266,9 +266,8 @@ public class CsPlatformType : CsModelBaseT<CsPlatformType>, ICsPlatformType
         // unchanged.
         var localCsConceptId = Guid.Empty;
 
-        // Only a null code is skipped. An empty code still triggers a lookup, and a missing match
-        // throws when Id is read.
-        if (localCsConceptCode != null)
+        // A null or empty code is skipped. A given code with no match throws when Id is read.
+        if (!string.IsNullOrEmpty(localCsConceptCode))
         {
             localCsConceptId = (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext,  CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id;
         }
@@ -340,8 +339,8 @@ public class CsPlatformType : CsModelBaseT<CsPlatformType>, ICsPlatformType
 
         var localCsConceptId = Guid.Empty;
 
-        // Only a null concept code skips the lookup.
-        if (localCsConceptCode != null)
+        // A null or empty concept code skips the lookup.
+        if (!string.IsNullOrEmpty(localCsConceptCode))
         {
             localCsConceptId = (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext,  CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id;
         }

@@ -276,24 +276,23 @@ namespace talretra.cs.core.net.Models
 
 
 
-            // The lookup runs for any non-null code, including an empty string, because the check
-            // is against null only. Concept, workspace and role type codes default to an empty
-            // string, so they are looked up even when the row lacks those fields.
-            var localObjectFromCsConcept = (localCsConceptCode != null) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)) : null;
+            // The lookup runs only for a non-empty code. Concept, workspace and role type codes
+            // default to an empty string, so a row lacking those fields gives Guid.Empty.
+            var localObjectFromCsConcept = (!string.IsNullOrEmpty(localCsConceptCode)) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)) : null;
             // Reads Id from the lookup result without a null check, so a code that matches no
             // model makes this line throw.
-            var localCsConceptId = ((localCsConceptCode != null) ? localObjectFromCsConcept.Id : Guid.Empty);
+            var localCsConceptId = ((!string.IsNullOrEmpty(localCsConceptCode)) ? localObjectFromCsConcept.Id : Guid.Empty);
 
-            var localObjectFromCsWorkspace = (localCsWorkspaceCode != null) ? (await csContext.CsModelHelper.CsWorkspaceDataManager.GetModelByCodeAsync(csContext, CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsWorkspaceCode)) : null;
-            var localCsWorkspaceId = ((localCsWorkspaceCode != null) ? localObjectFromCsWorkspace.Id : Guid.Empty);
+            var localObjectFromCsWorkspace = (!string.IsNullOrEmpty(localCsWorkspaceCode)) ? (await csContext.CsModelHelper.CsWorkspaceDataManager.GetModelByCodeAsync(csContext, CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsWorkspaceCode)) : null;
+            var localCsWorkspaceId = ((!string.IsNullOrEmpty(localCsWorkspaceCode)) ? localObjectFromCsWorkspace.Id : Guid.Empty);
 
-            var localObjectFromCsRoleType = (localCsRoleTypeCode != null) ? (await csContext.CsModelHelper.CsRoleTypeDataManager.GetModelByCodeAsync(csContext, CsRoleType.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsRoleTypeCode)) : null;
-            var localCsRoleTypeId = ((localCsRoleTypeCode != null) ? localObjectFromCsRoleType.Id : Guid.Empty);
+            var localObjectFromCsRoleType = (!string.IsNullOrEmpty(localCsRoleTypeCode)) ? (await csContext.CsModelHelper.CsRoleTypeDataManager.GetModelByCodeAsync(csContext, CsRoleType.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsRoleTypeCode)) : null;
+            var localCsRoleTypeId = ((!string.IsNullOrEmpty(localCsRoleTypeCode)) ? localObjectFromCsRoleType.Id : Guid.Empty);
 
-            var localObjectFromParentCsRole = (localParentCsRoleCode != null) ? (await csContext.CsModelHelper.CsRoleDataManager.GetModelByCodeAsync(csContext, CsRole.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localParentCsRoleCode)) : null;
+            var localObjectFromParentCsRole = (!string.IsNullOrEmpty(localParentCsRoleCode)) ? (await csContext.CsModelHelper.CsRoleDataManager.GetModelByCodeAsync(csContext, CsRole.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localParentCsRoleCode)) : null;
             // With no parent code this gives Guid.Empty, not null, so ParentCsRoleId is set to an
             // empty Guid rather than left unset.
-            var localParentCsRoleId = ((localParentCsRoleCode != null) ? localObjectFromParentCsRole.Id : Guid.Empty);
+            var localParentCsRoleId = ((!string.IsNullOrEmpty(localParentCsRoleCode)) ? localObjectFromParentCsRole.Id : Guid.Empty);
 
             // SET INSERTION STUFF ************************************************
 
@@ -335,8 +334,8 @@ namespace talretra.cs.core.net.Models
             DateTime localLastModifiedDateTimeUTC = DateTime.MinValue;
 
 
-            // Each argument defaults to an empty string. What that yields depends on how
-            // GetValueTyped converts empty text, so the null checks below hinge on it.
+            // Each argument defaults to an empty string, which the code checks below treat like
+            // null.
             localId = (Guid)csContext.CsModelHelper.GetValueTyped(csContext, true, nameof(Guid), IdAsString);
             localCode = (string)csContext.CsModelHelper.GetValueTyped(csContext, true, "string", CodeAsString);
             localIntegrationCode = (string)csContext.CsModelHelper.GetValueTyped(csContext, true, "string", IntegrationCodeAsString);
@@ -344,8 +343,8 @@ namespace talretra.cs.core.net.Models
             localPersistenceCsDatabaseEnum = (CsDatabaseEnum)csContext.CsModelHelper.GetValueTyped(csContext, true, nameof(CsDatabaseEnum), PersistenceCsDatabaseEnumAsString);
             localCsWorkspaceCode = (string)csContext.CsModelHelper.GetValueTyped(csContext, true, "string", CsWorkspaceCodeAsString);
             localCsRoleTypeCode = (string)csContext.CsModelHelper.GetValueTyped(csContext, true, "string", CsRoleTypeCodeAsString);
-            // Declared here instead of with the other locals, but it follows the same null-only
-            // rule: a null result skips the parent lookup and yields Guid.Empty.
+            // Declared here instead of with the other locals, but it follows the same rule: a null
+            // or empty result skips the parent lookup and yields Guid.Empty.
             string localParentCsRoleCode = (string)csContext.CsModelHelper.GetValueTyped(csContext, true, "string", ParentCsRoleCodeAsString);
             localRoleName = (string)csContext.CsModelHelper.GetValueTyped(csContext, true, "string", RoleNameAsString);
             localIsActive = (bool)csContext.CsModelHelper.GetValueTyped(csContext, true, "bool", IsActiveAsString);
@@ -354,18 +353,18 @@ namespace talretra.cs.core.net.Models
 
 
 
-            var localObjectFromCsConcept = (localCsConceptCode != null) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)) : null;
-            var localCsConceptId = ((localCsConceptCode != null) ? localObjectFromCsConcept.Id : Guid.Empty);
+            var localObjectFromCsConcept = (!string.IsNullOrEmpty(localCsConceptCode)) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)) : null;
+            var localCsConceptId = ((!string.IsNullOrEmpty(localCsConceptCode)) ? localObjectFromCsConcept.Id : Guid.Empty);
 
-            var localObjectFromCsWorkspace = (localCsWorkspaceCode != null) ? (await csContext.CsModelHelper.CsWorkspaceDataManager.GetModelByCodeAsync(csContext, CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsWorkspaceCode)) : null;
-            var localCsWorkspaceId = ((localCsWorkspaceCode != null) ? localObjectFromCsWorkspace.Id : Guid.Empty);
+            var localObjectFromCsWorkspace = (!string.IsNullOrEmpty(localCsWorkspaceCode)) ? (await csContext.CsModelHelper.CsWorkspaceDataManager.GetModelByCodeAsync(csContext, CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsWorkspaceCode)) : null;
+            var localCsWorkspaceId = ((!string.IsNullOrEmpty(localCsWorkspaceCode)) ? localObjectFromCsWorkspace.Id : Guid.Empty);
 
-            var localObjectFromCsRoleType = (localCsRoleTypeCode != null) ? (await csContext.CsModelHelper.CsRoleTypeDataManager.GetModelByCodeAsync(csContext, CsRoleType.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsRoleTypeCode)) : null;
-            var localCsRoleTypeId = ((localCsRoleTypeCode != null) ? localObjectFromCsRoleType.Id : Guid.Empty);
+            var localObjectFromCsRoleType = (!string.IsNullOrEmpty(localCsRoleTypeCode)) ? (await csContext.CsModelHelper.CsRoleTypeDataManager.GetModelByCodeAsync(csContext, CsRoleType.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsRoleTypeCode)) : null;
+            var localCsRoleTypeId = ((!string.IsNullOrEmpty(localCsRoleTypeCode)) ? localObjectFromCsRoleType.Id : Guid.Empty);
 
-            var localObjectFromParentCsRole = (localParentCsRoleCode != null) ? (await csContext.CsModelHelper.CsRoleDataManager.GetModelByCodeAsync(csContext, CsRole.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localParentCsRoleCode)) : null;
-            // A non-null code that resolves to nothing throws here, as in the row-based version.
-            var localParentCsRoleId = ((localParentCsRoleCode != null) ? localObjectFromParentCsRole.Id : Guid.Empty);
+            var localObjectFromParentCsRole = (!string.IsNullOrEmpty(localParentCsRoleCode)) ? (await csContext.CsModelHelper.CsRoleDataManager.GetModelByCodeAsync(csContext, CsRole.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localParentCsRoleCode)) : null;
+            // A non-empty code that resolves to nothing throws here, as in the row-based version.
+            var localParentCsRoleId = ((!string.IsNullOrEmpty(localParentCsRoleCode)) ? localObjectFromParentCsRole.Id : Guid.Empty);
 
             // SET INSERTION STUFF ************************************************
 

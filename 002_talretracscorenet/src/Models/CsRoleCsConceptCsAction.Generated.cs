@@ -256,17 +256,14 @@ namespace talretra.cs.core.net.Models
                 }
             }
 
-            // Each code is resolved only when it is non-null, and then to the Id of the model
-            // found by that code. A null code, meaning the field was absent from the row, leaves
-            // Guid.Empty, and Guid.Empty is what gets stored, not null. The concept-code local
-            // starts as String.Empty, not null, so it is always looked up even when the row has no
-            // CsConceptCode field. The role and control locals start as null, so they are only
-            // looked up when their field appears.
-            var localCsConceptId = localCsConceptCode != null ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id : Guid.Empty;
-            var localCsRoleId = localCsRoleCode != null ? (await csContext.CsModelHelper.CsRoleDataManager.GetModelByCodeAsync(csContext, CsRole.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsRoleCode)).Id : Guid.Empty;
-            var localControlCsConceptId = localControlCsConceptCode != null ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localControlCsConceptCode)).Id : Guid.Empty;
-            var localControlCsConceptAspectId = localControlCsConceptAspectCode != null ? (await csContext.CsModelHelper.CsConceptAspectDataManager.GetModelByCodeAsync(csContext, CsConceptAspect.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localControlCsConceptAspectCode)).Id : Guid.Empty;
-            var localControlCsActionId = localControlCsActionCode != null ? (await csContext.CsModelHelper.CsActionDataManager.GetModelByCodeAsync(csContext, CsAction.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localControlCsActionCode)).Id : Guid.Empty;
+            // Each code is resolved only when it is non-empty, and then to the Id of the model
+            // found by that code. A null or empty code, as when the field is absent from the row,
+            // leaves Guid.Empty, and Guid.Empty is what gets stored, not null.
+            var localCsConceptId = !String.IsNullOrEmpty(localCsConceptCode) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id : Guid.Empty;
+            var localCsRoleId = !String.IsNullOrEmpty(localCsRoleCode) ? (await csContext.CsModelHelper.CsRoleDataManager.GetModelByCodeAsync(csContext, CsRole.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsRoleCode)).Id : Guid.Empty;
+            var localControlCsConceptId = !String.IsNullOrEmpty(localControlCsConceptCode) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localControlCsConceptCode)).Id : Guid.Empty;
+            var localControlCsConceptAspectId = !String.IsNullOrEmpty(localControlCsConceptAspectCode) ? (await csContext.CsModelHelper.CsConceptAspectDataManager.GetModelByCodeAsync(csContext, CsConceptAspect.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localControlCsConceptAspectCode)).Id : Guid.Empty;
+            var localControlCsActionId = !String.IsNullOrEmpty(localControlCsActionCode) ? (await csContext.CsModelHelper.CsActionDataManager.GetModelByCodeAsync(csContext, CsAction.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localControlCsActionCode)).Id : Guid.Empty;
 
             // Every property is assigned only after all lookups have finished. A lookup that
             // throws therefore leaves this instance untouched. A field missing from the row
@@ -324,14 +321,13 @@ namespace talretra.cs.core.net.Models
             localCreationDateTimeUTC = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, true, "DateTime", CreationDateTimeUTCAsString);
             localLastModifiedDateTimeUTC = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, true, "DateTime", LastModifiedDateTimeUTCAsString);
 
-            // The lookup uses the same rule as the import-row path. It is skipped only when
-            // GetValueTyped returned null for a code; an empty string is still passed to
-            // GetModelByCodeAsync.
-            var localCsConceptId = localCsConceptCode != null ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id : Guid.Empty;
-            var localCsRoleId = localCsRoleCode != null ? (await csContext.CsModelHelper.CsRoleDataManager.GetModelByCodeAsync(csContext, CsRole.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsRoleCode)).Id : Guid.Empty;
-            var localControlCsConceptId = localControlCsConceptCode != null ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localControlCsConceptCode)).Id : Guid.Empty;
-            var localControlCsConceptAspectId = localControlCsConceptAspectCode != null ? (await csContext.CsModelHelper.CsConceptAspectDataManager.GetModelByCodeAsync(csContext, CsConceptAspect.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localControlCsConceptAspectCode)).Id : Guid.Empty;
-            var localControlCsActionId = localControlCsActionCode != null ? (await csContext.CsModelHelper.CsActionDataManager.GetModelByCodeAsync(csContext, CsAction.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localControlCsActionCode)).Id : Guid.Empty;
+            // The lookup uses the same rule as the import-row path. It is skipped when
+            // GetValueTyped returned a null or empty code.
+            var localCsConceptId = !String.IsNullOrEmpty(localCsConceptCode) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id : Guid.Empty;
+            var localCsRoleId = !String.IsNullOrEmpty(localCsRoleCode) ? (await csContext.CsModelHelper.CsRoleDataManager.GetModelByCodeAsync(csContext, CsRole.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsRoleCode)).Id : Guid.Empty;
+            var localControlCsConceptId = !String.IsNullOrEmpty(localControlCsConceptCode) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localControlCsConceptCode)).Id : Guid.Empty;
+            var localControlCsConceptAspectId = !String.IsNullOrEmpty(localControlCsConceptAspectCode) ? (await csContext.CsModelHelper.CsConceptAspectDataManager.GetModelByCodeAsync(csContext, CsConceptAspect.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localControlCsConceptAspectCode)).Id : Guid.Empty;
+            var localControlCsActionId = !String.IsNullOrEmpty(localControlCsActionCode) ? (await csContext.CsModelHelper.CsActionDataManager.GetModelByCodeAsync(csContext, CsAction.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localControlCsActionCode)).Id : Guid.Empty;
 
             // Assignment follows the same order as the import-row path, so both entry points leave
             // the model in the same shape for the same inputs.

@@ -163,15 +163,15 @@ namespace talretra.cs.core.net.Models
             }
 
             // Codes are resolved to ids only after the loop, because a code field may appear
-            // anywhere in the row. The null check does not catch an empty code, which is still
-            // looked up, and the lookup result is dereferenced directly.
-            var localCsConceptId = (localCsConceptCode != null) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id : Guid.Empty;
+            // anywhere in the row. A null or empty code gives Guid.Empty; any other code is looked
+            // up and the lookup result is dereferenced directly.
+            var localCsConceptId = (!String.IsNullOrEmpty(localCsConceptCode)) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id : Guid.Empty;
 
-            var localCsRoleId = (localCsRoleCode != null) ? (await csContext.CsModelHelper.CsRoleDataManager.GetModelByCodeAsync(csContext, CsRole.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsRoleCode)).Id : Guid.Empty;
+            var localCsRoleId = (!String.IsNullOrEmpty(localCsRoleCode)) ? (await csContext.CsModelHelper.CsRoleDataManager.GetModelByCodeAsync(csContext, CsRole.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsRoleCode)).Id : Guid.Empty;
 
-            // A member code that stays null gives Guid.Empty here, not null, so MemberCsUserId
-            // ends up as an empty Guid rather than unset.
-            var localMemberCsUserId = (localMemberCsUserCode != null) ? (await csContext.CsModelHelper.CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localMemberCsUserCode)).Id : Guid.Empty;
+            // A member code that stays null or empty gives Guid.Empty here, not null, so
+            // MemberCsUserId ends up as an empty Guid rather than unset.
+            var localMemberCsUserId = (!String.IsNullOrEmpty(localMemberCsUserCode)) ? (await csContext.CsModelHelper.CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localMemberCsUserCode)).Id : Guid.Empty;
 
 
             // All properties are assigned only after every lookup has finished, so an exception in
@@ -215,18 +215,18 @@ namespace talretra.cs.core.net.Models
             localCsRoleCode = (String)csContext.CsModelHelper.GetValueTyped(csContext, true, "string", CsRoleCodeAsString);
             localPersistenceCsDatabaseEnum = (CsDatabaseEnum)csContext.CsModelHelper.GetValueTyped(csContext, true, "CsDatabaseEnum", PersistenceCsDatabaseEnumAsString);
             // Unlike the import path, this local starts from the converted string and has no null
-            // default; if it is null, the same Guid.Empty fallback applies.
+            // default; if it is null or empty, the same Guid.Empty fallback applies.
             String localMemberCsUserCode = (String)csContext.CsModelHelper.GetValueTyped(csContext, true, "string", MemberCsUserCodeAsString);
             localIsAccessGranted = (Boolean)csContext.CsModelHelper.GetValueTyped(csContext, true, "bool", IsAccessGrantedAsString);
             localCreationDateTimeUTC = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, true, "DateTime", CreationDateTimeUTCAsString);
             localLastModifiedDateTimeUTC = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, true, "DateTime", LastModifiedDateTimeUTCAsString);
 
 
-            var localCsConceptId = (localCsConceptCode != null) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id : Guid.Empty;
+            var localCsConceptId = (!String.IsNullOrEmpty(localCsConceptCode)) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id : Guid.Empty;
 
-            var localCsRoleId = (localCsRoleCode != null) ? (await csContext.CsModelHelper.CsRoleDataManager.GetModelByCodeAsync(csContext, CsRole.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsRoleCode)).Id : Guid.Empty;
+            var localCsRoleId = (!String.IsNullOrEmpty(localCsRoleCode)) ? (await csContext.CsModelHelper.CsRoleDataManager.GetModelByCodeAsync(csContext, CsRole.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsRoleCode)).Id : Guid.Empty;
 
-            var localMemberCsUserId = (localMemberCsUserCode != null) ? (await csContext.CsModelHelper.CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localMemberCsUserCode)).Id : Guid.Empty;
+            var localMemberCsUserId = (!String.IsNullOrEmpty(localMemberCsUserCode)) ? (await csContext.CsModelHelper.CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localMemberCsUserCode)).Id : Guid.Empty;
 
 
             // Assignment order and the final modification notice match the import populate, so

@@ -165,9 +165,9 @@ namespace talretra.cs.core.net.Models
             
             // The concept is resolved before any property is assigned, so a failed lookup leaves
             // the model untouched. The lookup goes to the concept's own default database, not to
-            // this record's PersistenceCsDatabaseEnum. A null code maps to Guid.Empty instead of
-            // being looked up.
-            var localCsConceptId = localCsConceptCode != null
+            // this record's PersistenceCsDatabaseEnum. A null or empty code maps to Guid.Empty
+            // instead of being looked up.
+            var localCsConceptId = !string.IsNullOrEmpty(localCsConceptCode)
                 ? (await csContext.CsModelHelper.CsConceptDataManager
                     .GetModelByCodeAsync(
                         csContext,
@@ -264,9 +264,9 @@ namespace talretra.cs.core.net.Models
             localLastModifiedDateTimeUTC = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, true, nameof(DateTime), LastModifiedDateTimeUTCAsString);
             
             // Same resolution as the import path: the concept is looked up by code in CsConcept's
-            // default database, and a null code gives Guid.Empty. It runs before any property is
-            // written.
-            var localCsConceptId = localCsConceptCode != null
+            // default database, and a null or empty code gives Guid.Empty. It runs before any
+            // property is written.
+            var localCsConceptId = !string.IsNullOrEmpty(localCsConceptCode)
                 ? (await csContext.CsModelHelper.CsConceptDataManager
                     .GetModelByCodeAsync(
                         csContext,

@@ -389,15 +389,14 @@ namespace talretra.cs.core.net.Models
             #region Convert Codes to SDIDs, where appropriate, to be able not only to assign the properties, but also dependencies to separate tables
 
             // Each code is resolved through its data manager and only the resolved Id is stored.
-            // Codes left as String.Empty are not null, so the lookup still runs for them. An
-            // absent or unmatched code therefore reaches the lookup result instead of falling back
-            // to Guid.Empty directly. Any change to how a missing code behaves belongs here or in
-            // the data manager.
-            localCsConceptId = localCsConceptCode != null ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id : Guid.Empty;
-            localCsUserTypeId = localCsUserTypeCode != null ? (await csContext.CsModelHelper.CsUserTypeDataManager.GetModelByCodeAsync(csContext, CsUserType.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsUserTypeCode)).Id : Guid.Empty;
-            localPrimaryCsDeviceId = localPrimaryDeviceCode != null ? (await csContext.CsModelHelper.CsDeviceDataManager.GetModelByCodeAsync(csContext, CsDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localPrimaryDeviceCode)).Id : Guid.Empty;
-            localCsUserRegistrationResponseId = localCsUserRegistrationResponseCode != null ? (await csContext.CsModelHelper.CsUserRegistrationResponseDataManager.GetModelByCodeAsync(csContext, CsUserRegistrationResponse.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsUserRegistrationResponseCode)).Id : Guid.Empty;
-            localCsLanguageId = localCsLanguageCode != null ? (await csContext.CsModelHelper.CsLanguageDataManager.GetModelByCodeAsync(csContext, CsLanguage.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsLanguageCode)).Id : Guid.Empty;
+            // Codes left as String.Empty skip the lookup and give Guid.Empty; an unmatched code
+            // still reaches the lookup result. Any change to how a missing code behaves belongs
+            // here or in the data manager.
+            localCsConceptId = !String.IsNullOrEmpty(localCsConceptCode) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id : Guid.Empty;
+            localCsUserTypeId = !String.IsNullOrEmpty(localCsUserTypeCode) ? (await csContext.CsModelHelper.CsUserTypeDataManager.GetModelByCodeAsync(csContext, CsUserType.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsUserTypeCode)).Id : Guid.Empty;
+            localPrimaryCsDeviceId = !String.IsNullOrEmpty(localPrimaryDeviceCode) ? (await csContext.CsModelHelper.CsDeviceDataManager.GetModelByCodeAsync(csContext, CsDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localPrimaryDeviceCode)).Id : Guid.Empty;
+            localCsUserRegistrationResponseId = !String.IsNullOrEmpty(localCsUserRegistrationResponseCode) ? (await csContext.CsModelHelper.CsUserRegistrationResponseDataManager.GetModelByCodeAsync(csContext, CsUserRegistrationResponse.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsUserRegistrationResponseCode)).Id : Guid.Empty;
+            localCsLanguageId = !String.IsNullOrEmpty(localCsLanguageCode) ? (await csContext.CsModelHelper.CsLanguageDataManager.GetModelByCodeAsync(csContext, CsLanguage.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsLanguageCode)).Id : Guid.Empty;
 
             #endregion
 
@@ -502,13 +501,13 @@ namespace talretra.cs.core.net.Models
             #endregion
 
             // The code-to-Id lookups run after every string has been converted, so each lookup
-            // sees the final converted code. An empty or unmatched code goes to the data manager
-            // just as in the import path, because String.Empty passes the null check.
-            localCsConceptId = localCsConceptCode != null ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id : Guid.Empty;
-            localCsUserTypeId = localCsUserTypeCode != null ? (await csContext.CsModelHelper.CsUserTypeDataManager.GetModelByCodeAsync(csContext, CsUserType.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsUserTypeCode)).Id : Guid.Empty;
-            localPrimaryCsDeviceId = localPrimaryDeviceCode != null ? (await csContext.CsModelHelper.CsDeviceDataManager.GetModelByCodeAsync(csContext, CsDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localPrimaryDeviceCode)).Id : Guid.Empty;
-            localCsUserRegistrationResponseId = localCsUserRegistrationResponseCode != null ? (await csContext.CsModelHelper.CsUserRegistrationResponseDataManager.GetModelByCodeAsync(csContext, CsUserRegistrationResponse.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsUserRegistrationResponseCode)).Id : Guid.Empty;
-            localCsLanguageId = localCsLanguageCode != null ? (await csContext.CsModelHelper.CsLanguageDataManager.GetModelByCodeAsync(csContext, CsLanguage.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsLanguageCode)).Id : Guid.Empty;
+            // sees the final converted code. As in the import path, an empty code gives
+            // Guid.Empty and an unmatched code goes to the data manager.
+            localCsConceptId = !String.IsNullOrEmpty(localCsConceptCode) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id : Guid.Empty;
+            localCsUserTypeId = !String.IsNullOrEmpty(localCsUserTypeCode) ? (await csContext.CsModelHelper.CsUserTypeDataManager.GetModelByCodeAsync(csContext, CsUserType.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsUserTypeCode)).Id : Guid.Empty;
+            localPrimaryCsDeviceId = !String.IsNullOrEmpty(localPrimaryDeviceCode) ? (await csContext.CsModelHelper.CsDeviceDataManager.GetModelByCodeAsync(csContext, CsDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localPrimaryDeviceCode)).Id : Guid.Empty;
+            localCsUserRegistrationResponseId = !String.IsNullOrEmpty(localCsUserRegistrationResponseCode) ? (await csContext.CsModelHelper.CsUserRegistrationResponseDataManager.GetModelByCodeAsync(csContext, CsUserRegistrationResponse.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsUserRegistrationResponseCode)).Id : Guid.Empty;
+            localCsLanguageId = !String.IsNullOrEmpty(localCsLanguageCode) ? (await csContext.CsModelHelper.CsLanguageDataManager.GetModelByCodeAsync(csContext, CsLanguage.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsLanguageCode)).Id : Guid.Empty;
 
             #region Assign the local variables to this instance's properties
 

@@ -331,9 +331,9 @@ public partial class CsUserDevice
         }
 
         Guid localCsConceptId;
-        // Codes start as empty strings, not null, so a missing code field still triggers a lookup
-        // by the empty code; only an explicit null value skips it and yields an empty Guid.
-        if (localCsConceptCode != null)
+        // Codes start as empty strings, so a missing code field, like a null value, skips the
+        // lookup and yields an empty Guid.
+        if (!String.IsNullOrEmpty(localCsConceptCode))
         {
             // The null-forgiving access throws when no model has the given code, so every
             // referenced concept, user and device must exist before the row is imported.
@@ -345,7 +345,7 @@ public partial class CsUserDevice
         }
 
         Guid localCsUserId;
-        if (localCsUserCode != null)
+        if (!String.IsNullOrEmpty(localCsUserCode))
         {
             localCsUserId = (await csContext.CsModelHelper.CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsUserCode))!.Id;
         }
@@ -355,7 +355,7 @@ public partial class CsUserDevice
         }
 
         Guid localCsDeviceId;
-        if (localCsDeviceCode != null)
+        if (!String.IsNullOrEmpty(localCsDeviceCode))
         {
             localCsDeviceId = (await csContext.CsModelHelper.CsDeviceDataManager.GetModelByCodeAsync(csContext, CsDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsDeviceCode))!.Id;
         }
@@ -365,7 +365,7 @@ public partial class CsUserDevice
         }
 
         Guid localBlockedByCsUserId;
-        if (localBlockedByCsUserCode != null)
+        if (!String.IsNullOrEmpty(localBlockedByCsUserCode))
         {
             // The blocker is resolved through the user data manager like CsUserCode, so it must be
             // an existing user code as well.
@@ -420,8 +420,8 @@ public partial class CsUserDevice
         localId = (Guid)csContext!.CsModelHelper!.GetValueTyped(csContext, true, "Guid", IdAsString)!;
         localCode = (String)csContext!.CsModelHelper!.GetValueTyped(csContext, true, "string", CodeAsString)!;
         localIntegrationCode = (String)csContext!.CsModelHelper!.GetValueTyped(csContext, true, "string", IntegrationCodeAsString)!;
-        // Only the code fields are read as nullable; a null result here is the only way to get an
-        // empty reference id below.
+        // Only the code fields are read as nullable; a null or empty result here gives an empty
+        // reference id below.
         localCsConceptCode = (String?)csContext!.CsModelHelper!.GetValueTyped(csContext, true, "string", CsConceptCodeAsString);
         localPersistenceCsDatabaseEnum = (CsEnums.CsDatabaseEnum)csContext!.CsModelHelper!.GetValueTyped(csContext, true, "CsDatabaseEnum", PersistenceCsDatabaseEnumAsString)!;
         localCsUserCode = (String?)csContext!.CsModelHelper!.GetValueTyped(csContext, true, "string", CsUserCodeAsString);
@@ -433,7 +433,7 @@ public partial class CsUserDevice
         localLastModifiedDateTimeUTC = (DateTime)csContext!.CsModelHelper!.GetValueTyped(csContext, true, "DateTime", LastModifiedDateTimeUTCAsString)!;
 
         Guid localCsConceptId;
-        if (localCsConceptCode != null)
+        if (!String.IsNullOrEmpty(localCsConceptCode))
         {
             localCsConceptId = (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode))!.Id;
         }
@@ -443,7 +443,7 @@ public partial class CsUserDevice
         }
 
         Guid localCsUserId;
-        if (localCsUserCode != null)
+        if (!String.IsNullOrEmpty(localCsUserCode))
         {
             localCsUserId = (await csContext.CsModelHelper.CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsUserCode))!.Id;
         }
@@ -452,7 +452,7 @@ public partial class CsUserDevice
             localCsUserId = Guid.Empty;
         }
         Guid localCsDeviceId;
-        if (localCsDeviceCode != null)
+        if (!String.IsNullOrEmpty(localCsDeviceCode))
         {
             localCsDeviceId = (await csContext.CsModelHelper.CsDeviceDataManager.GetModelByCodeAsync(csContext, CsDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsDeviceCode))!.Id;
         }
@@ -462,7 +462,7 @@ public partial class CsUserDevice
         }
 
         Guid localBlockedByCsUserId;
-        if (localBlockedByCsUserCode != null)
+        if (!String.IsNullOrEmpty(localBlockedByCsUserCode))
         {
             localBlockedByCsUserId = (await csContext.CsModelHelper.CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localBlockedByCsUserCode))!.Id;
         }

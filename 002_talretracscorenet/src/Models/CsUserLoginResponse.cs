@@ -288,15 +288,14 @@ public class CsUserLoginResponse : CsModelBaseT<CsUserLoginResponse>, ICsUserLog
 		}
 
 		// Codes are resolved to Ids only after every field is read, so the column order in the row
-		// does not matter. Only a null code gives Guid.Empty; an empty string is still looked up
-		// by code.
-		var localCsConceptId = localCsConceptCode == null ? Guid.Empty : (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(
+		// does not matter. A null or empty code gives Guid.Empty without a lookup.
+		var localCsConceptId = string.IsNullOrEmpty(localCsConceptCode) ? Guid.Empty : (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(
 			csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id;
-		var localCsUserLoginRequestId = localCsUserLoginRequestCode == null ? Guid.Empty : (await csContext.CsModelHelper.CsUserLoginRequestDataManager.GetModelByCodeAsync(
+		var localCsUserLoginRequestId = string.IsNullOrEmpty(localCsUserLoginRequestCode) ? Guid.Empty : (await csContext.CsModelHelper.CsUserLoginRequestDataManager.GetModelByCodeAsync(
 			csContext, CsUserLoginRequest.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsUserLoginRequestCode)).Id;
-		var localCsDataRegionId = localCsDataRegionCode == null ? Guid.Empty : (await csContext.CsModelHelper.CsDataRegionDataManager.GetModelByCodeAsync(
+		var localCsDataRegionId = string.IsNullOrEmpty(localCsDataRegionCode) ? Guid.Empty : (await csContext.CsModelHelper.CsDataRegionDataManager.GetModelByCodeAsync(
 			csContext, CsDataRegion.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsDataRegionCode)).Id;
-		var localCsUserId = localCsUserCode == null ? Guid.Empty : (await csContext.CsModelHelper.CsUserDataManager.GetModelByCodeAsync(
+		var localCsUserId = string.IsNullOrEmpty(localCsUserCode) ? Guid.Empty : (await csContext.CsModelHelper.CsUserDataManager.GetModelByCodeAsync(
 			csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsUserCode)).Id;
 		// All properties are assigned only after every lookup has finished, so a failing lookup
 		// leaves this instance unchanged.
@@ -376,13 +375,13 @@ public class CsUserLoginResponse : CsModelBaseT<CsUserLoginResponse>, ICsUserLog
 		{
 			localLastModifiedDateTimeUTC = (System.DateTime)csContext.CsModelHelper.GetValueTyped(csContext, true, "DateTime", LastModifiedDateTimeUTCAsString);
 		}
-		var localCsConceptId = localCsConceptCode == null ? Guid.Empty : (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(
+		var localCsConceptId = string.IsNullOrEmpty(localCsConceptCode) ? Guid.Empty : (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(
 			csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id;
-		var localCsUserLoginRequestId = localCsUserLoginRequestCode == null ? Guid.Empty : (await csContext.CsModelHelper.CsUserLoginRequestDataManager.GetModelByCodeAsync(
+		var localCsUserLoginRequestId = string.IsNullOrEmpty(localCsUserLoginRequestCode) ? Guid.Empty : (await csContext.CsModelHelper.CsUserLoginRequestDataManager.GetModelByCodeAsync(
 			csContext, CsUserLoginRequest.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsUserLoginRequestCode)).Id;
-		var localCsDataRegionId = localCsDataRegionCode == null ? Guid.Empty : (await csContext.CsModelHelper.CsDataRegionDataManager.GetModelByCodeAsync(
+		var localCsDataRegionId = string.IsNullOrEmpty(localCsDataRegionCode) ? Guid.Empty : (await csContext.CsModelHelper.CsDataRegionDataManager.GetModelByCodeAsync(
 			csContext, CsDataRegion.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsDataRegionCode)).Id;
-		var localCsUserId = localCsUserCode == null ? Guid.Empty : (await csContext.CsModelHelper.CsUserDataManager.GetModelByCodeAsync(
+		var localCsUserId = string.IsNullOrEmpty(localCsUserCode) ? Guid.Empty : (await csContext.CsModelHelper.CsUserDataManager.GetModelByCodeAsync(
 			csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsUserCode)).Id;
 		Id = localId;
 		Code = localCode;

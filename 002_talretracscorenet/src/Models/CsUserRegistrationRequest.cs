@@ -288,15 +288,15 @@ namespace talretra.cs.core.net.Models
             #region CsConcept, CsDataRegion and CsLanguage
 
             // Codes are turned into ids only after the whole row has been read, so the order of
-            // fields in the row does not matter. A code that was absent from the row is still
-            // looked up, as string.Empty.
-            Guid localCsConceptId = localCsConceptCode != null ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id : Guid.Empty;
+            // fields in the row does not matter. A code that was absent from the row stays
+            // string.Empty and gives Guid.Empty without a lookup.
+            Guid localCsConceptId = !string.IsNullOrEmpty(localCsConceptCode) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id : Guid.Empty;
             // The region is looked up in the database that CsDataRegion declares for itself, not
             // in this record's own target.
-            Guid localCsDataRegionId = localCsDataRegionCode != null ? (await csContext.CsModelHelper.CsDataRegionDataManager.GetModelByCodeAsync(csContext, CsDataRegion.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsDataRegionCode)).Id : Guid.Empty;
+            Guid localCsDataRegionId = !string.IsNullOrEmpty(localCsDataRegionCode) ? (await csContext.CsModelHelper.CsDataRegionDataManager.GetModelByCodeAsync(csContext, CsDataRegion.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsDataRegionCode)).Id : Guid.Empty;
             // The language is looked up in CsLanguage's own default database, in the same way as
             // the region.
-            Guid localCsLanguageId = localCsLanguageCode != null ? (await csContext.CsModelHelper.CsLanguageDataManager.GetModelByCodeAsync(csContext, CsLanguage.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsLanguageCode)).Id : Guid.Empty;
+            Guid localCsLanguageId = !string.IsNullOrEmpty(localCsLanguageCode) ? (await csContext.CsModelHelper.CsLanguageDataManager.GetModelByCodeAsync(csContext, CsLanguage.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsLanguageCode)).Id : Guid.Empty;
 
             #endregion
 
@@ -398,9 +398,9 @@ namespace talretra.cs.core.net.Models
 
             // The lookups run only after every text value has parsed, so a parse failure stops the
             // method before any store is queried.
-            Guid localCsConceptId = localCsConceptCode != null ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id : Guid.Empty;
-            Guid localCsDataRegionId = localCsDataRegionCode != null ? (await csContext.CsModelHelper.CsDataRegionDataManager.GetModelByCodeAsync(csContext, CsDataRegion.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsDataRegionCode)).Id : Guid.Empty;
-            Guid localCsLanguageId = localCsLanguageCode != null ? (await csContext.CsModelHelper.CsLanguageDataManager.GetModelByCodeAsync(csContext, CsLanguage.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsLanguageCode)).Id : Guid.Empty;
+            Guid localCsConceptId = !string.IsNullOrEmpty(localCsConceptCode) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id : Guid.Empty;
+            Guid localCsDataRegionId = !string.IsNullOrEmpty(localCsDataRegionCode) ? (await csContext.CsModelHelper.CsDataRegionDataManager.GetModelByCodeAsync(csContext, CsDataRegion.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsDataRegionCode)).Id : Guid.Empty;
+            Guid localCsLanguageId = !string.IsNullOrEmpty(localCsLanguageCode) ? (await csContext.CsModelHelper.CsLanguageDataManager.GetModelByCodeAsync(csContext, CsLanguage.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsLanguageCode)).Id : Guid.Empty;
 
             #endregion
 

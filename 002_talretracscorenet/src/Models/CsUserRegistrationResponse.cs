@@ -17,8 +17,8 @@ namespace talretra.cs.core.net.Models
         #region Private members for properties (that are transferred to the csmodel_definition.xml file)
 
         /// <summary>
-        /// Each link Id is Guid.Empty when the populate methods got a null code for it. It is never
-        /// cleared by setting the matching Selected_ method's cache.
+        /// Each link Id is Guid.Empty when the populate methods got a null or empty code for it. It
+        /// is never cleared by setting the matching Selected_ method's cache.
         /// </summary>
         private Guid _CsUserRegistrationRequestId; // [aa_cs_net_generator_include_in_csmodel_definition_property]
         private Guid _CsDeviceCsValidationResultId; // [aa_cs_net_generator_include_in_csmodel_definition_property]
@@ -262,17 +262,17 @@ namespace talretra.cs.core.net.Models
             }
             // Now resolve any supplied Codes values AND perform any required (actual) foreign-key contraint validations...
 
-            localCsConceptId = (localCsConceptCode == null) ? Guid.Empty : (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id;
+            localCsConceptId = (String.IsNullOrEmpty(localCsConceptCode)) ? Guid.Empty : (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id;
 
-            // Lookups are skipped only for a null code. An empty code still goes to
+            // Lookups are skipped for a null or empty code. Any other code goes to
             // GetModelByCodeAsync, and the returned model's Id is read straight away. The lookups
             // run one after another in the order concept, request, validation result, user, so a
             // failure stops the later ones.
-            localCsUserRegistrationRequestId = (localCsUserRegistrationRequestCode == null) ? Guid.Empty : (await csContext.CsModelHelper.CsUserRegistrationRequestDataManager.GetModelByCodeAsync(csContext, CsUserRegistrationRequest.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsUserRegistrationRequestCode)).Id;
+            localCsUserRegistrationRequestId = (String.IsNullOrEmpty(localCsUserRegistrationRequestCode)) ? Guid.Empty : (await csContext.CsModelHelper.CsUserRegistrationRequestDataManager.GetModelByCodeAsync(csContext, CsUserRegistrationRequest.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsUserRegistrationRequestCode)).Id;
 
-            localCsDeviceCsValidationResultId = (localCsDeviceCsValidationResultCode == null) ? Guid.Empty : (await csContext.CsModelHelper.CsValidationResultDataManager.GetModelByCodeAsync(csContext, CsValidationResult.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsDeviceCsValidationResultCode)).Id;
+            localCsDeviceCsValidationResultId = (String.IsNullOrEmpty(localCsDeviceCsValidationResultCode)) ? Guid.Empty : (await csContext.CsModelHelper.CsValidationResultDataManager.GetModelByCodeAsync(csContext, CsValidationResult.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsDeviceCsValidationResultCode)).Id;
 
-            localRegistrationCsUserId = (localRegistrationCsUserCode == null) ? Guid.Empty : (await csContext.CsModelHelper.CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localRegistrationCsUserCode)).Id;
+            localRegistrationCsUserId = (String.IsNullOrEmpty(localRegistrationCsUserCode)) ? Guid.Empty : (await csContext.CsModelHelper.CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localRegistrationCsUserCode)).Id;
 
             #endregion
             // Finally, set the properties on the new CsModel object...
@@ -343,15 +343,14 @@ namespace talretra.cs.core.net.Models
             localLastModifiedDateTimeUTC = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "DateTime", fieldValueAsString: LastModifiedDateTimeUTCAsString);
             // Now resolve any supplied Codes values AND perform any required (actual) foreign-key contraint validations...
 
-            localCsConceptId = (localCsConceptCode == null) ? Guid.Empty : (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id;
+            localCsConceptId = (String.IsNullOrEmpty(localCsConceptCode)) ? Guid.Empty : (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id;
 
-            // The same null-only rule as the row import applies. An empty code string is passed to
-            // the lookup.
-            localCsUserRegistrationRequestId = (localCsUserRegistrationRequestCode == null) ? Guid.Empty : (await csContext.CsModelHelper.CsUserRegistrationRequestDataManager.GetModelByCodeAsync(csContext, CsUserRegistrationRequest.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsUserRegistrationRequestCode)).Id;
+            // The same rule as the row import applies. An empty code string skips the lookup.
+            localCsUserRegistrationRequestId = (String.IsNullOrEmpty(localCsUserRegistrationRequestCode)) ? Guid.Empty : (await csContext.CsModelHelper.CsUserRegistrationRequestDataManager.GetModelByCodeAsync(csContext, CsUserRegistrationRequest.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsUserRegistrationRequestCode)).Id;
 
-            localCsDeviceCsValidationResultId = (localCsDeviceCsValidationResultCode == null) ? Guid.Empty : (await csContext.CsModelHelper.CsValidationResultDataManager.GetModelByCodeAsync(csContext, CsValidationResult.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsDeviceCsValidationResultCode)).Id;
+            localCsDeviceCsValidationResultId = (String.IsNullOrEmpty(localCsDeviceCsValidationResultCode)) ? Guid.Empty : (await csContext.CsModelHelper.CsValidationResultDataManager.GetModelByCodeAsync(csContext, CsValidationResult.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsDeviceCsValidationResultCode)).Id;
 
-            localRegistrationCsUserId = (localRegistrationCsUserCode == null) ? Guid.Empty : (await csContext.CsModelHelper.CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localRegistrationCsUserCode)).Id;
+            localRegistrationCsUserId = (String.IsNullOrEmpty(localRegistrationCsUserCode)) ? Guid.Empty : (await csContext.CsModelHelper.CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localRegistrationCsUserCode)).Id;
 
             #endregion
             #region Set CsModel properties to appropriately-typed local variables

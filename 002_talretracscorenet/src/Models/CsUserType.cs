@@ -86,7 +86,7 @@ namespace talretra.cs.core.net.Models
 
         /// <summary>
         /// Fills every stored property from one imported row. The concept code is the only code
-        /// resolved to an Id. A null code gives Guid.Empty, while an empty code is still looked up
+        /// resolved to an Id. A null or empty code gives Guid.Empty; any other code is looked up
         /// and its model's Id read.
         /// </summary>
         public override async Task PopulateFromCsDataImportTableRowAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer, CsDataImportTableRow csDataImportTableRow)
@@ -154,7 +154,7 @@ namespace talretra.cs.core.net.Models
             }
             // Now resolve any supplied Codes values AND perform any required (actual) foreign-key contraint validations...
 
-            localCsConceptId = (localCsConceptCode == null) ? Guid.Empty : (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id;
+            localCsConceptId = (String.IsNullOrEmpty(localCsConceptCode)) ? Guid.Empty : (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id;
 
             #endregion
             // Finally, set the properties on the new CsModel object...
@@ -214,7 +214,7 @@ namespace talretra.cs.core.net.Models
             localLastModifiedDateTimeUTC = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, throwErrorOnMissingType: true, fieldDataTypeAsString: "DateTime", fieldValueAsString: LastModifiedDateTimeUTCAsString);
             // Now resolve any supplied Codes values AND perform any required (actual) foreign-key contraint validations...
 
-            localCsConceptId = (localCsConceptCode == null) ? Guid.Empty : (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id;
+            localCsConceptId = (String.IsNullOrEmpty(localCsConceptCode)) ? Guid.Empty : (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id;
 
             #endregion
             #region Set CsModel properties to appropriately-typed local variables

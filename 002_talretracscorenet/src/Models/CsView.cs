@@ -313,10 +313,10 @@ namespace talretra.cs.core.net.Models
 		} // END - foreach(CsDataImportTableRowField csDataImportTableRowField in csDataImportTableRow.Fields)
 		
 		//BEGIN - For missing foreign keys
-		Guid localCsConceptId = localCsConceptCode != null ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext,CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum,existingCsPersistenceConnectionWrappersContainer,localCsConceptCode)).Id : Guid.Empty;
+		Guid localCsConceptId = !string.IsNullOrEmpty(localCsConceptCode) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext,CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum,existingCsPersistenceConnectionWrappersContainer,localCsConceptCode)).Id : Guid.Empty;
 		// When no code was read, PrimaryCsConceptId becomes Guid.Empty, not null, even though the
 		// property is nullable.
-		Guid localPrimaryCsConceptId = localPrimaryCsConceptCode != null ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext,CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum,existingCsPersistenceConnectionWrappersContainer,localPrimaryCsConceptCode)).Id : Guid.Empty; 
+		Guid localPrimaryCsConceptId = !string.IsNullOrEmpty(localPrimaryCsConceptCode) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext,CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum,existingCsPersistenceConnectionWrappersContainer,localPrimaryCsConceptCode)).Id : Guid.Empty; 
 		//END - For missing foreign keys
 
 		//BEGIN - Assign to model's properties
@@ -394,9 +394,9 @@ namespace talretra.cs.core.net.Models
 		localIntegrationCode = (string)csContext.CsModelHelper.GetValueTyped(csContext,true,"string",IntegrationCodeAsString);
 		localCsConceptCode = (string)csContext.CsModelHelper.GetValueTyped(csContext,true,"string",CsConceptCodeAsString);
 		localPersistenceCsDatabaseEnum = (CsDatabaseEnum)csContext.CsModelHelper.GetValueTyped(csContext,true,"CsDatabaseEnum",PersistenceCsDatabaseEnumAsString);
-		// Unlike the import path, this code comes from a parameter, so it is only null if the
-		// conversion returns null. In that case the lookup is skipped and PrimaryCsConceptId
-		// becomes Guid.Empty.
+		// Unlike the import path, this code comes from a parameter, which defaults to an empty
+		// string. A null or empty code skips the lookup and PrimaryCsConceptId becomes
+		// Guid.Empty.
 		string localPrimaryCsConceptCode = (string)csContext.CsModelHelper.GetValueTyped(csContext,true,"string",PrimaryCsConceptCodeAsString);
 		localAppNavigationName = (string)csContext.CsModelHelper.GetValueTyped(csContext,true,"string",AppNavigationNameAsString);
 		localAppViewName = (string)csContext.CsModelHelper.GetValueTyped(csContext,true,"string",AppViewNameAsString);
@@ -406,8 +406,8 @@ namespace talretra.cs.core.net.Models
 		localLastModifiedDateTimeUTC = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext,true,"DateTime",LastModifiedDateTimeUTCAsString);		
 
 		//BEGIN - For missing foreign keys
-		Guid localCsConceptId = localCsConceptCode != null ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext,CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum,existingCsPersistenceConnectionWrappersContainer,localCsConceptCode)).Id : Guid.Empty;
-		Guid localPrimaryCsConceptId = localPrimaryCsConceptCode != null ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext,CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum,existingCsPersistenceConnectionWrappersContainer,localPrimaryCsConceptCode)).Id : Guid.Empty; 
+		Guid localCsConceptId = !string.IsNullOrEmpty(localCsConceptCode) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext,CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum,existingCsPersistenceConnectionWrappersContainer,localCsConceptCode)).Id : Guid.Empty;
+		Guid localPrimaryCsConceptId = !string.IsNullOrEmpty(localPrimaryCsConceptCode) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext,CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum,existingCsPersistenceConnectionWrappersContainer,localPrimaryCsConceptCode)).Id : Guid.Empty; 
 		//END - For missing foreign keys
 
 		//BEGIN - Assign to model's properties

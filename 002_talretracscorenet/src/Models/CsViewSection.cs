@@ -243,10 +243,10 @@ namespace talretra.cs.core.net.Models
             }
 
             // Referenced rows are resolved by code after the field loop, because the fields can
-            // arrive in any order. A null code gives Guid.Empty; any other value, including an
-            // empty string, causes a lookup whose result's Id is read.
+            // arrive in any order. A null or empty code gives Guid.Empty; any other value causes a
+            // lookup whose result's Id is read.
             Guid localCsConceptId;
-            if (localCsConceptCode != null)
+            if (!string.IsNullOrEmpty(localCsConceptCode))
             {
                 CsConcept referencedCsConcept = await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode);
                 localCsConceptId = referencedCsConcept.Id;
@@ -257,7 +257,7 @@ namespace talretra.cs.core.net.Models
             // The owning view is found by its code in the CsView default database, so the code
             // must already exist there before this row is imported.
             Guid localCsViewId;
-            if (localCsViewCode != null)
+            if (!string.IsNullOrEmpty(localCsViewCode))
             {
                 CsView referencedCsView = await csContext.CsModelHelper.CsViewDataManager.GetModelByCodeAsync(csContext, CsView.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsViewCode);
                 localCsViewId = referencedCsView.Id;
@@ -268,7 +268,7 @@ namespace talretra.cs.core.net.Models
             // The concept shown in the section uses the same concept data manager as CsConceptCode
             // above, but it is a separate reference and may point to a different concept.
             Guid localAppViewSectionCsConceptId;
-            if (localAppViewSectionCsConceptCode != null)
+            if (!string.IsNullOrEmpty(localAppViewSectionCsConceptCode))
             {
                 CsConcept referencedCsConcept = await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localAppViewSectionCsConceptCode);
                 localAppViewSectionCsConceptId = referencedCsConcept.Id;
@@ -280,7 +280,7 @@ namespace talretra.cs.core.net.Models
             // Id goes into FilterAppViewSectionCsConceptAspect, which has no "Id" suffix but still
             // holds an id.
             Guid localFilterAppViewSectionCsConceptAspectId;
-            if (localFilterAppViewSectionCsConceptAspectCode != null)
+            if (!string.IsNullOrEmpty(localFilterAppViewSectionCsConceptAspectCode))
             {
                 CsConceptAspect referencedCsConceptAspect = await csContext.CsModelHelper.CsConceptAspectDataManager.GetModelByCodeAsync(csContext, CsConceptAspect.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localFilterAppViewSectionCsConceptAspectCode);
                 localFilterAppViewSectionCsConceptAspectId = referencedCsConceptAspect.Id;
@@ -365,7 +365,7 @@ namespace talretra.cs.core.net.Models
             // change to one method's lookup rules has to be made in the other as well to keep them
             // in line.
             Guid localCsConceptId;
-            if (localCsConceptCode != null)
+            if (!string.IsNullOrEmpty(localCsConceptCode))
             {
                 CsConcept referencedCsConcept = await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode);
                 localCsConceptId = referencedCsConcept.Id;
@@ -374,7 +374,7 @@ namespace talretra.cs.core.net.Models
                 localCsConceptId = Guid.Empty;
 
             Guid localCsViewId;
-            if (localCsViewCode != null)
+            if (!string.IsNullOrEmpty(localCsViewCode))
             {
                 CsView referencedCsView = await csContext.CsModelHelper.CsViewDataManager.GetModelByCodeAsync(csContext, CsView.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsViewCode);
                 localCsViewId = referencedCsView.Id;
@@ -383,7 +383,7 @@ namespace talretra.cs.core.net.Models
                 localCsViewId = Guid.Empty;
 
             Guid localAppViewSectionCsConceptId;
-            if (localAppViewSectionCsConceptCode != null)
+            if (!string.IsNullOrEmpty(localAppViewSectionCsConceptCode))
             {
                 CsConcept referencedCsConcept = await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localAppViewSectionCsConceptCode);
                 localAppViewSectionCsConceptId = referencedCsConcept.Id;
@@ -392,7 +392,7 @@ namespace talretra.cs.core.net.Models
                 localAppViewSectionCsConceptId = Guid.Empty;
 
             Guid localFilterAppViewSectionCsConceptAspectId;
-            if (localFilterAppViewSectionCsConceptAspectCode != null)
+            if (!string.IsNullOrEmpty(localFilterAppViewSectionCsConceptAspectCode))
             {
                 CsConceptAspect referencedCsConceptAspect = await csContext.CsModelHelper.CsConceptAspectDataManager.GetModelByCodeAsync(csContext, CsConceptAspect.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localFilterAppViewSectionCsConceptAspectCode);
                 localFilterAppViewSectionCsConceptAspectId = referencedCsConceptAspect.Id;

@@ -229,9 +229,9 @@ namespace talretra.cs.core.net.Models
 
             // We now have our data loaded from CsDataImportTableRow, now we need to:
             // Get objects from DB
-            Guid localCsConceptId = (localCsConceptCode == null) ? Guid.Empty : (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id;
-            Guid localCsViewSectionId = (localCsViewSectionCode == null) ? Guid.Empty : (await csContext.CsModelHelper.CsViewSectionDataManager.GetModelByCodeAsync(csContext, CsViewSection.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsViewSectionCode)).Id;
-            Guid localAppViewSectionCsConceptAspectCsConceptAspectId = (localAppViewSectionCsConceptAspectCode == null) ? Guid.Empty : (await csContext.CsModelHelper.CsConceptAspectDataManager.GetModelByCodeAsync(csContext, CsConceptAspect.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localAppViewSectionCsConceptAspectCode)).Id;
+            Guid localCsConceptId = (String.IsNullOrEmpty(localCsConceptCode)) ? Guid.Empty : (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id;
+            Guid localCsViewSectionId = (String.IsNullOrEmpty(localCsViewSectionCode)) ? Guid.Empty : (await csContext.CsModelHelper.CsViewSectionDataManager.GetModelByCodeAsync(csContext, CsViewSection.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsViewSectionCode)).Id;
+            Guid localAppViewSectionCsConceptAspectCsConceptAspectId = (String.IsNullOrEmpty(localAppViewSectionCsConceptAspectCode)) ? Guid.Empty : (await csContext.CsModelHelper.CsConceptAspectDataManager.GetModelByCodeAsync(csContext, CsConceptAspect.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localAppViewSectionCsConceptAspectCode)).Id;
 
             // Assign all values
             this.Id = localId;
@@ -284,9 +284,9 @@ namespace talretra.cs.core.net.Models
 
             // We now have our data loaded from the string values, now we need to:
             // Get objects from DB
-            Guid localCsConceptId = (localCsConceptCode == null) ? Guid.Empty : (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id;
-            Guid localCsViewSectionId = (localCsViewSectionCode == null) ? Guid.Empty : (await csContext.CsModelHelper.CsViewSectionDataManager.GetModelByCodeAsync(csContext, CsViewSection.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsViewSectionCode)).Id;
-            Guid localAppViewSectionCsConceptAspectCsConceptAspectId = (localAppViewSectionCsConceptAspectCode == null) ? Guid.Empty : (await csContext.CsModelHelper.CsConceptAspectDataManager.GetModelByCodeAsync(csContext, CsConceptAspect.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localAppViewSectionCsConceptAspectCode)).Id;
+            Guid localCsConceptId = (String.IsNullOrEmpty(localCsConceptCode)) ? Guid.Empty : (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsConceptCode)).Id;
+            Guid localCsViewSectionId = (String.IsNullOrEmpty(localCsViewSectionCode)) ? Guid.Empty : (await csContext.CsModelHelper.CsViewSectionDataManager.GetModelByCodeAsync(csContext, CsViewSection.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localCsViewSectionCode)).Id;
+            Guid localAppViewSectionCsConceptAspectCsConceptAspectId = (String.IsNullOrEmpty(localAppViewSectionCsConceptAspectCode)) ? Guid.Empty : (await csContext.CsModelHelper.CsConceptAspectDataManager.GetModelByCodeAsync(csContext, CsConceptAspect.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, localAppViewSectionCsConceptAspectCode)).Id;
 
             // Assign all values
             this.Id = localId;

@@ -10,10 +10,10 @@ namespace talretra.cs.core.net.Models {
     using talretra.cs.core.net.Attributes;
 
     /// <summary>
-    /// The generic argument is CsViewSectionAspect, not this type, so members of the base typed by
-    /// that argument refer to CsViewSectionAspect.
+    /// The generic argument is this type, so members of the base typed by that argument refer to
+    /// CsViewSectionRelation.
     /// </summary>
-    public class CsViewSectionRelation : CsModelBaseT<CsViewSectionAspect> {
+    public class CsViewSectionRelation : CsModelBaseT<CsViewSectionRelation> {
 
         public CsViewSectionRelation() { }
 	}

@@ -352,7 +352,7 @@ namespace talretra.cs.core.net.Models
             // Related records arrive as codes and are stored as ids. Each code is looked up in the
             // database that its model defaults to.
             Guid localCsConceptId = Guid.Empty;
-            if (localCsConceptCode != null)
+            if (!string.IsNullOrEmpty(localCsConceptCode))
             {
                 localCsConceptId = (
                     await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(
@@ -370,7 +370,7 @@ namespace talretra.cs.core.net.Models
 
 
             Guid localCsUserId = Guid.Empty;
-            if (localCsUserCode != null)
+            if (!string.IsNullOrEmpty(localCsUserCode))
             {
                 localCsUserId = (
                     await csContext.CsModelHelper.CsUserDataManager.GetModelByCodeAsync(
@@ -388,7 +388,7 @@ namespace talretra.cs.core.net.Models
 
 
             Guid localCsWorkspaceId = Guid.Empty;
-            if (localCsWorkspaceCode != null)
+            if (!string.IsNullOrEmpty(localCsWorkspaceCode))
             {
                 localCsWorkspaceId = (
                     await csContext.CsModelHelper.CsWorkspaceDataManager.GetModelByCodeAsync(
@@ -550,7 +550,7 @@ namespace talretra.cs.core.net.Models
             // Codes are resolved to ids here exactly as in the row import, before any property is
             // touched.
             Guid localCsConceptId = Guid.Empty;
-            if (localCsConceptCode != null)
+            if (!string.IsNullOrEmpty(localCsConceptCode))
             {
                 localCsConceptId = (
                     await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(
@@ -567,7 +567,7 @@ namespace talretra.cs.core.net.Models
             }
 
             Guid localCsUserId = Guid.Empty;
-            if (localCsUserCode != null)
+            if (!string.IsNullOrEmpty(localCsUserCode))
             {
                 localCsUserId = (
                     await csContext.CsModelHelper.CsUserDataManager.GetModelByCodeAsync(
@@ -584,7 +584,7 @@ namespace talretra.cs.core.net.Models
             }
 
             Guid localCsWorkspaceId = Guid.Empty;
-            if (localCsWorkspaceCode != null)
+            if (!string.IsNullOrEmpty(localCsWorkspaceCode))
             {
                 localCsWorkspaceId = (
                     await csContext.CsModelHelper.CsWorkspaceDataManager.GetModelByCodeAsync(

@@ -178,11 +178,11 @@ namespace talretra.cs.core.net.Models
 
 
             // Codes are resolved to ids only after every column has been read, so column order
-            // does not matter. The null check does not skip an empty code, which still goes to a
-            // lookup, and a lookup that finds nothing would fault when .Id is read.
-            var localCsConceptId = (localCsConceptCode != null) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext: csContext, persistenceCsDatabaseEnum: CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer, code: localCsConceptCode)).Id : Guid.Empty;
-            var localCsWorkspaceId = (localCsWorkspaceCode != null) ? (await csContext.CsModelHelper.CsWorkspaceDataManager.GetModelByCodeAsync(csContext: csContext, persistenceCsDatabaseEnum: CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer, code: localCsWorkspaceCode)).Id : Guid.Empty;
-            var localCsWorkspaceCsUserId = (localCsWorkspaceCsUserCode != null) ? (await csContext.CsModelHelper.CsWorkspaceCsUserDataManager.GetModelByCodeAsync(csContext: csContext, persistenceCsDatabaseEnum: CsWorkspaceCsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer, code: localCsWorkspaceCsUserCode)).Id : Guid.Empty;
+            // does not matter. A null or empty code skips the lookup, and a lookup that finds
+            // nothing would fault when .Id is read.
+            var localCsConceptId = (!string.IsNullOrEmpty(localCsConceptCode)) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext: csContext, persistenceCsDatabaseEnum: CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer, code: localCsConceptCode)).Id : Guid.Empty;
+            var localCsWorkspaceId = (!string.IsNullOrEmpty(localCsWorkspaceCode)) ? (await csContext.CsModelHelper.CsWorkspaceDataManager.GetModelByCodeAsync(csContext: csContext, persistenceCsDatabaseEnum: CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer, code: localCsWorkspaceCode)).Id : Guid.Empty;
+            var localCsWorkspaceCsUserId = (!string.IsNullOrEmpty(localCsWorkspaceCsUserCode)) ? (await csContext.CsModelHelper.CsWorkspaceCsUserDataManager.GetModelByCodeAsync(csContext: csContext, persistenceCsDatabaseEnum: CsWorkspaceCsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer, code: localCsWorkspaceCsUserCode)).Id : Guid.Empty;
 
             // All properties are assigned only after every lookup has finished, so a failed lookup
             // leaves the model as it was.
@@ -232,9 +232,9 @@ namespace talretra.cs.core.net.Models
 
             // Lookups run in a fixed order, concept then workspace then user, each on the shared
             // connection container.
-            var localCsConceptId = (localCsConceptCode != null) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext: csContext, persistenceCsDatabaseEnum: CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer, code: localCsConceptCode)).Id : Guid.Empty;
-            var localCsWorkspaceId = (localCsWorkspaceCode != null) ? (await csContext.CsModelHelper.CsWorkspaceDataManager.GetModelByCodeAsync(csContext: csContext, persistenceCsDatabaseEnum: CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer, code: localCsWorkspaceCode)).Id : Guid.Empty;
-            var localCsWorkspaceCsUserId = (localCsWorkspaceCsUserCode != null) ? (await csContext.CsModelHelper.CsWorkspaceCsUserDataManager.GetModelByCodeAsync(csContext: csContext, persistenceCsDatabaseEnum: CsWorkspaceCsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer, code: localCsWorkspaceCsUserCode)).Id : Guid.Empty;
+            var localCsConceptId = (!string.IsNullOrEmpty(localCsConceptCode)) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext: csContext, persistenceCsDatabaseEnum: CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer, code: localCsConceptCode)).Id : Guid.Empty;
+            var localCsWorkspaceId = (!string.IsNullOrEmpty(localCsWorkspaceCode)) ? (await csContext.CsModelHelper.CsWorkspaceDataManager.GetModelByCodeAsync(csContext: csContext, persistenceCsDatabaseEnum: CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer, code: localCsWorkspaceCode)).Id : Guid.Empty;
+            var localCsWorkspaceCsUserId = (!string.IsNullOrEmpty(localCsWorkspaceCsUserCode)) ? (await csContext.CsModelHelper.CsWorkspaceCsUserDataManager.GetModelByCodeAsync(csContext: csContext, persistenceCsDatabaseEnum: CsWorkspaceCsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer, code: localCsWorkspaceCsUserCode)).Id : Guid.Empty;
 
             this.Id = localId;
             this.Code = localCode;
