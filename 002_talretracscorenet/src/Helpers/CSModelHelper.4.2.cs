@@ -43,10 +43,9 @@ namespace talretra.cs.core.net.Helpers
             if (!wasModelUpdatedElseIfModelIsNew)
                 csModel = GetNew<CSLanguage>(csContext, CSLanguage.DefaultTargetPersistenceCSDatabaseEnum, parentCSModel, existingCSPersistenceConnectionWrappersContainer, Id, Code);
 
-            // Id is written even when an existing record was found, so a caller passing a
-            // different Id for the same Code replaces the stored Id rather than creating a second
-            // record.
-            csModel.Id = Id;
+            // Id is written only to a new record; an existing record found by Code keeps its
+            // stored Id whatever Id the caller passes.
+            if (!wasModelUpdatedElseIfModelIsNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.LanguageName = LanguageName;
@@ -91,7 +90,7 @@ namespace talretra.cs.core.net.Helpers
             if (!wasModelUpdatedElseIfModelIsNew)
                 csModel = GetNew<CSUserType>(csContext, CSUserType.DefaultTargetPersistenceCSDatabaseEnum, parentCSModel, existingCSPersistenceConnectionWrappersContainer, Id, Code);
 
-            csModel.Id = Id;
+            if (!wasModelUpdatedElseIfModelIsNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.PersistenceCSDatabaseEnum = PersistenceCSDatabaseEnum;
@@ -142,7 +141,7 @@ namespace talretra.cs.core.net.Helpers
 
 
             
-            csModel.Id = Id;
+            if (!wasModelUpdatedElseIfModelIsNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.CSUserTypeId = csUserTypeId;
@@ -204,7 +203,7 @@ namespace talretra.cs.core.net.Helpers
 
 
 
-            csModel.Id = Id;
+            if (!wasModelUpdatedElseIfModelIsNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.PersistenceCSDatabaseEnum = PersistenceCSDatabaseEnum;
@@ -250,7 +249,7 @@ namespace talretra.cs.core.net.Helpers
 
 
 
-            csModel.Id = Id;
+            if (!wasModelUpdatedElseIfModelIsNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.AppName = AppName;
@@ -299,7 +298,7 @@ namespace talretra.cs.core.net.Helpers
             var csDataRegionId = CSDataRegionCode != null ? CSDataRegionDataManager.GetModelByCode(csContext, CSDataRegion.DefaultTargetPersistenceCSDatabaseEnum, existingCSPersistenceConnectionWrappersContainer, CSDataRegionCode).Id : Guid.Empty;
             
 
-            csModel.Id = Id;
+            if (!wasModelUpdatedElseIfModelIsNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.PersistenceCSDatabaseEnum = PersistenceCSDatabaseEnum;
@@ -345,7 +344,7 @@ namespace talretra.cs.core.net.Helpers
             var csDataRegionId = CSDataRegionCode != null ? CSDataRegionDataManager.GetModelByCode(csContext, CSDataRegion.DefaultTargetPersistenceCSDatabaseEnum, existingCSPersistenceConnectionWrappersContainer, CSDataRegionCode).Id : Guid.Empty;
             var csLanguageId = CSLanguageCode != null ? CSLanguageDataManager.GetModelByCode(csContext, CSLanguage.DefaultTargetPersistenceCSDatabaseEnum, existingCSPersistenceConnectionWrappersContainer, CSLanguageCode).Id : Guid.Empty;
 
-            csModel.Id = Id;
+            if (!wasModelUpdatedElseIfModelIsNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.PersistenceCSDatabaseEnum = PersistenceCSDatabaseEnum;
@@ -390,7 +389,7 @@ namespace talretra.cs.core.net.Helpers
                 csModel = GetNew<CSAppStyleProvider>(csContext, CSAppStyleProvider.DefaultTargetPersistenceCSDatabaseEnum, parentCSModel, existingCSPersistenceConnectionWrappersContainer, Id, Code);
 
 
-            csModel.Id = Id;
+            if (!wasModelUpdatedElseIfModelIsNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.PersistenceCSDatabaseEnum = PersistenceCSDatabaseEnum;

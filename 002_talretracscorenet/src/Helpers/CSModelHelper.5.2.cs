@@ -47,9 +47,9 @@ namespace talretra.cs.core.net.Helpers
 			var CSDataRegionId = (CSDataRegionCode == null) ? Guid.Empty : CSDataRegionDataManager.GetModelByCode(csContext, CSDataRegion.DefaultTargetPersistenceCSDatabaseEnum, existingCSPersistenceConnectionWrappersContainer, CSDataRegionCode).Id;
 			var CSUserId = (CSUserCode == null) ? Guid.Empty : CSUserDataManager.GetModelByCode(csContext, CSUser.DefaultTargetPersistenceCSDatabaseEnum, existingCSPersistenceConnectionWrappersContainer, CSUserCode).Id;
 
-			// The caller's Id is written even onto a record found by Code. The stored record ends
-			// up with this Id, whatever Id it had before.
-			csUserLoginResponse.Id = Id;
+			// The caller's Id is written only to a new record. A record found by Code keeps the Id
+			// it had before.
+			if (isNewUserLoginResponse) csUserLoginResponse.Id = Id;
 			csUserLoginResponse.Code = Code;
 			csUserLoginResponse.IntegrationCode = IntegrationCode; 
 			csUserLoginResponse.CSUserLoginRequestId = CSUserLoginRequestId; 
@@ -107,8 +107,8 @@ namespace talretra.cs.core.net.Helpers
 			var CSDeviceCSValidationResultId = (CSDeviceCSValidationResultCode == null) ? Guid.Empty : CSValidationResultDataManager.GetModelByCode(csContext, CSValidationResult.DefaultTargetPersistenceCSDatabaseEnum, existingCSPersistenceConnectionWrappersContainer, CSDeviceCSValidationResultCode).Id; 
 			var RegistrationCSUserId = (RegistrationCSUserCode == null) ? Guid.Empty : CSUserDataManager.GetModelByCode(csContext, CSUser.DefaultTargetPersistenceCSDatabaseEnum, existingCSPersistenceConnectionWrappersContainer, RegistrationCSUserCode).Id;
 
-			// The caller's Id replaces the stored Id when the record was found by Code.
-			csUserRegistrationResponse.Id = Id;
+			// The caller's Id applies only to a new record, not one found by Code.
+			if (isNewRegistrationResponse) csUserRegistrationResponse.Id = Id;
 			csUserRegistrationResponse.Code = Code;
 			csUserRegistrationResponse.IntegrationCode = IntegrationCode; 
 			csUserRegistrationResponse.CSUserRegistrationRequestId = CSUserRegistrationRequestId; 
@@ -154,8 +154,8 @@ namespace talretra.cs.core.net.Helpers
 			//find the Id for the entities below, for the Codes
 			var PrimaryCSConceptId = ((PrimaryCSConceptCode == null) ? Guid.Empty : (Guid?)CSConceptDataManager.GetModelByCode(csContext, CSConcept.DefaultTargetPersistenceCSDatabaseEnum, existingCSPersistenceConnectionWrappersContainer, PrimaryCSConceptCode).Id);
 
-			// The Id passed in overrides the Id of a record found by Code.
-			csView.Id = Id;
+			// The Id passed in applies only to a new record, not one found by Code.
+			if (isNewCSView) csView.Id = Id;
 			csView.Code = Code;
 			csView.IntegrationCode = IntegrationCode; 
 			csView.PersistenceCSDatabaseEnum = PersistenceCSDatabaseEnum; 
@@ -205,7 +205,7 @@ namespace talretra.cs.core.net.Helpers
 			// suffix. A null code stores Guid.Empty.
 			var FilterAppViewSectionCSConceptAspect = (FilterAppViewSectionCSConceptAspectCode == null) ? Guid.Empty : CSConceptAspectDataManager.GetModelByCode(csContext, CSConceptAspect.DefaultTargetPersistenceCSDatabaseEnum, existingCSPersistenceConnectionWrappersContainer, FilterAppViewSectionCSConceptAspectCode).Id;
 
-			csViewSection.Id = Id;
+			if (isNewViewSection) csViewSection.Id = Id;
 			csViewSection.Code = Code;
 			csViewSection.IntegrationCode = IntegrationCode; 
 			csViewSection.CSViewId = CSViewId; 
@@ -255,7 +255,7 @@ namespace talretra.cs.core.net.Helpers
 			var CSActionId = (CSActionCode == null) ? Guid.Empty : CSActionDataManager.GetModelByCode(csContext, CSAction.DefaultTargetPersistenceCSDatabaseEnum, existingCSPersistenceConnectionWrappersContainer, CSActionCode).Id;
 			var RestrictForCSActionId = (RestrictForCSActionCode == null) ? Guid.Empty : CSActionDataManager.GetModelByCode(csContext, CSAction.DefaultTargetPersistenceCSDatabaseEnum, existingCSPersistenceConnectionWrappersContainer, RestrictForCSActionCode).Id;
 
-			csViewSectionCSAction.Id = Id;
+			if (isNewViewSectionCSAction) csViewSectionCSAction.Id = Id;
 			csViewSectionCSAction.Code = Code;
 			csViewSectionCSAction.IntegrationCode = IntegrationCode; 
 			csViewSectionCSAction.CSViewSectionId = CSViewSectionId; 
@@ -306,7 +306,7 @@ namespace talretra.cs.core.net.Helpers
 			// aspect.
 			var AppViewSectionCSConceptAspectId = (AppViewSectionCSConceptAspectCode == null) ? Guid.Empty : CSConceptAspectDataManager.GetModelByCode(csContext, CSConceptAspect.DefaultTargetPersistenceCSDatabaseEnum, existingCSPersistenceConnectionWrappersContainer, AppViewSectionCSConceptAspectCode).Id;
 
-			csViewSectionAspect.Id = Id;
+			if (isNewViewSectionAspect) csViewSectionAspect.Id = Id;
 			csViewSectionAspect.Code = Code;
 			csViewSectionAspect.IntegrationCode = IntegrationCode; 
 			csViewSectionAspect.CSViewSectionId = CSViewSectionId; 
@@ -354,7 +354,7 @@ namespace talretra.cs.core.net.Helpers
 			// is read directly.
 			var WorkspaceAdminCSUserId = (WorkspaceAdminCSUserCode == null) ? Guid.Empty : CSUserDataManager.GetModelByCode(csContext, CSUser.DefaultTargetPersistenceCSDatabaseEnum, existingCSPersistenceConnectionWrappersContainer, WorkspaceAdminCSUserCode).Id;
 			
-			csWorkspace.Id = Id;
+			if (isNewWorkspace) csWorkspace.Id = Id;
 			csWorkspace.Code = Code;
 			csWorkspace.IntegrationCode = IntegrationCode; 
 			csWorkspace.PersistenceCSDatabaseEnum = PersistenceCSDatabaseEnum; 

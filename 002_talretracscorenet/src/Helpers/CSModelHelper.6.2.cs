@@ -13,8 +13,8 @@ namespace talretra.cs.core.net.Helpers
 
         /// <summary>
         /// Adds or updates the workspace user matched by Code. The caller's values overwrite every
-        /// field, including Id and both timestamps, so an update is a full replacement, not a
-        /// merge.
+        /// field but Id, including both timestamps, so an update is a full replacement, not a
+        /// merge. Id is set only on a new record.
         /// </summary>
         public ICSWorkspaceCSUser CSWorkspaceCSUser_AddOrUpdate(ICSContext csContext, ICSPersistenceConnectionWrappersContainer existingCSPersistenceConnectionWrappersContainer, Guid Id, string? Code, string? IntegrationCode, CSDatabaseEnum PersistenceCSDatabaseEnum, string? CSUserCode, string? CSLicenceCode, bool IsAppOfflineModeAllowed, bool IsActive, DateTime CreationDateTimeUTC, DateTime LastModifiedDateTimeUTC, ICSModel? parentCSModel, bool createCSDeviceDataRecords)
         {
@@ -27,8 +27,7 @@ namespace talretra.cs.core.net.Helpers
 
             if (IsAdd == true)
             {
-                // GetNew is given the caller's Id and Code. The same Id is written again below, so
-                // the add path and the update path leave identical field values.
+                // GetNew is given the caller's Id and Code. The same Id is written again below.
                 cSWorkspaceCSUser = GetNew<CSWorkspaceCSUser>(csContext, CSWorkspaceCSUser.DefaultTargetPersistenceCSDatabaseEnum, parentCSModel, existingCSPersistenceConnectionWrappersContainer, Id, Code);
             }
 
@@ -40,9 +39,9 @@ namespace talretra.cs.core.net.Helpers
             Guid CSLicenceId = (CSLicenceCode != null) ? CSLicenceDataManager.GetModelByCode(csContext, CSLicence.DefaultTargetPersistenceCSDatabaseEnum, existingCSPersistenceConnectionWrappersContainer, CSLicenceCode).Id : Guid.Empty;
 
 
-            // This overwrites the Id even when the record was found by Code. A caller whose Id
-            // differs from the stored one changes the record's identity on update.
-            cSWorkspaceCSUser.Id = Id;
+            // The Id is set only on the add path. A record found by Code keeps its identity on
+            // update, whatever Id the caller passes.
+            if (IsAdd) cSWorkspaceCSUser.Id = Id;
             cSWorkspaceCSUser.Code = Code;
             cSWorkspaceCSUser.IntegrationCode = IntegrationCode;
             // This value is only stored on the model. Every load and save in this method uses
@@ -109,8 +108,8 @@ namespace talretra.cs.core.net.Helpers
             Guid CSWorkspaceCSUserId = (CSWorkspaceCSUserCode != null) ? CSWorkspaceCSUserDataManager.GetModelByCode(csContext, CSWorkspaceCSUser.DefaultTargetPersistenceCSDatabaseEnum, existingCSPersistenceConnectionWrappersContainer, CSWorkspaceCSUserCode).Id : Guid.Empty;
 
 
-            // The caller's Id replaces the stored Id even on the update path.
-            cSWorkspaceCSUserContext.Id = Id;
+            // The caller's Id applies only on the add path; an update keeps the stored Id.
+            if (IsAdd) cSWorkspaceCSUserContext.Id = Id;
             cSWorkspaceCSUserContext.Code = Code;
             cSWorkspaceCSUserContext.IntegrationCode = IntegrationCode;
             cSWorkspaceCSUserContext.PersistenceCSDatabaseEnum = PersistenceCSDatabaseEnum;
@@ -171,7 +170,7 @@ namespace talretra.cs.core.net.Helpers
             Guid AddedCSConceptId = (AddedCSConceptCode != null) ? CSConceptDataManager.GetModelByCode(csContext, CSConcept.DefaultTargetPersistenceCSDatabaseEnum, existingCSPersistenceConnectionWrappersContainer, AddedCSConceptCode).Id : Guid.Empty;
 
 
-            cSDeviceDataAdd.Id = Id;
+            if (IsAdd) cSDeviceDataAdd.Id = Id;
             cSDeviceDataAdd.Code = Code;
             cSDeviceDataAdd.IntegrationCode = IntegrationCode;
             cSDeviceDataAdd.PersistenceCSDatabaseEnum = PersistenceCSDatabaseEnum;
@@ -238,7 +237,7 @@ namespace talretra.cs.core.net.Helpers
             Guid ChangedCSConceptId = (ChangedCSConceptCode != null) ? CSConceptDataManager.GetModelByCode(csContext, CSConcept.DefaultTargetPersistenceCSDatabaseEnum, existingCSPersistenceConnectionWrappersContainer, ChangedCSConceptCode).Id : Guid.Empty;
 
 
-            cSDeviceDataChange.Id = Id;
+            if (IsAdd) cSDeviceDataChange.Id = Id;
             cSDeviceDataChange.Code = Code;
             cSDeviceDataChange.IntegrationCode = IntegrationCode;
             cSDeviceDataChange.PersistenceCSDatabaseEnum = PersistenceCSDatabaseEnum;
@@ -312,7 +311,7 @@ namespace talretra.cs.core.net.Helpers
             Guid LastCSDeviceDataChangeId = (LastCSDeviceDataChangeCode != null) ? CSDeviceDataChangeDataManager.GetModelByCode(csContext, CSDeviceDataChange.DefaultTargetPersistenceCSDatabaseEnum, existingCSPersistenceConnectionWrappersContainer, LastCSDeviceDataChangeCode).Id : Guid.Empty;
 
 
-            cSDeviceDataChangeAspect.Id = Id;
+            if (IsAdd) cSDeviceDataChangeAspect.Id = Id;
             cSDeviceDataChangeAspect.Code = Code;
             cSDeviceDataChangeAspect.IntegrationCode = IntegrationCode;
             cSDeviceDataChangeAspect.PersistenceCSDatabaseEnum = PersistenceCSDatabaseEnum;
@@ -381,7 +380,7 @@ namespace talretra.cs.core.net.Helpers
             Guid DeletedCSConceptId = (DeletedCSConceptCode != null) ? CSConceptDataManager.GetModelByCode(csContext, CSConcept.DefaultTargetPersistenceCSDatabaseEnum, existingCSPersistenceConnectionWrappersContainer, DeletedCSConceptCode).Id : Guid.Empty;
 
 
-            cSDeviceDataDelete.Id = Id;
+            if (IsAdd) cSDeviceDataDelete.Id = Id;
             cSDeviceDataDelete.Code = Code;
             cSDeviceDataDelete.IntegrationCode = IntegrationCode;
             cSDeviceDataDelete.PersistenceCSDatabaseEnum = PersistenceCSDatabaseEnum;

@@ -1,4 +1,4 @@
-using talretra.cs.core.net.Enums.CSEnums;
+using static talretra.cs.core.net.Enums.CSEnums;
 using talretra.cs.core.net.Interfaces;
 using talretra.cs.core.net.Models;
 using System;
@@ -27,10 +27,9 @@ namespace talretra.cs.core.net.Helpers
 			// lookup result, so that code must match an existing data source provider type.
 			Guid idForCSDataSourceProviderTypeCode = CSDataSourceProviderTypeCode != null?CSDataSourceProviderTypeDataManager.GetModelByCode(csContext, CSDataSourceProviderType.DefaultTargetPersistenceCSDatabaseEnum, existingCSPersistenceConnectionWrappersContainer, CSDataSourceProviderTypeCode).Id:Guid.Empty;
 			
-			// The caller's Id replaces the stored Id even when an existing record was found by
-			// Code. Code is the only match key, and passing a different Id here changes the Id of
-			// the matched record.
-			csDataSourceProvider.Id = Id;
+			// The caller's Id applies only to a new record. Code is the only match key, and a
+			// matched record keeps its stored Id whatever Id is passed here.
+			if (csDataSourceProviderIsNewFlag) csDataSourceProvider.Id = Id;
 			csDataSourceProvider.Code = Code;
 			csDataSourceProvider.IntegrationCode = IntegrationCode;
 			 
@@ -83,7 +82,7 @@ namespace talretra.cs.core.net.Helpers
 				csRoleType = this.GetNew<CSRoleType>(csContext, CSRoleType.DefaultTargetPersistenceCSDatabaseEnum, parentCSModel, existingCSPersistenceConnectionWrappersContainer, Id, Code);
 			}
 			
-			csRoleType.Id = Id;
+			if (csRoleTypeIsNewFlag) csRoleType.Id = Id;
 			csRoleType.Code = Code;
 			csRoleType.IntegrationCode = IntegrationCode;
 			 
@@ -133,7 +132,7 @@ namespace talretra.cs.core.net.Helpers
 			// children.
 			Guid idForParentCSRoleCode = ParentCSRoleCode != null?CSRoleDataManager.GetModelByCode(csContext, CSRole.DefaultTargetPersistenceCSDatabaseEnum, existingCSPersistenceConnectionWrappersContainer, ParentCSRoleCode).Id:Guid.Empty;
 			
-			csRole.Id = Id;
+			if (csRoleIsNewFlag) csRole.Id = Id;
 			csRole.Code = Code;
 			csRole.IntegrationCode = IntegrationCode;
 			 
@@ -175,7 +174,7 @@ namespace talretra.cs.core.net.Helpers
 			Guid idForCSRoleCode = CSRoleCode != null?CSRoleDataManager.GetModelByCode(csContext, CSRole.DefaultTargetPersistenceCSDatabaseEnum, existingCSPersistenceConnectionWrappersContainer, CSRoleCode).Id:Guid.Empty;
 			Guid idForMemberCSUserCode = MemberCSUserCode != null?CSUserDataManager.GetModelByCode(csContext, CSUser.DefaultTargetPersistenceCSDatabaseEnum, existingCSPersistenceConnectionWrappersContainer, MemberCSUserCode).Id:Guid.Empty;
 			
-			csRoleMember.Id = Id;
+			if (csRoleMemberIsNewFlag) csRoleMember.Id = Id;
 			csRoleMember.Code = Code;
 			csRoleMember.IntegrationCode = IntegrationCode;
 			 
@@ -217,7 +216,7 @@ namespace talretra.cs.core.net.Helpers
 			Guid idForControlCSConceptAspectCode = ControlCSConceptAspectCode != null?CSConceptAspectDataManager.GetModelByCode(csContext, CSConceptAspect.DefaultTargetPersistenceCSDatabaseEnum, existingCSPersistenceConnectionWrappersContainer, ControlCSConceptAspectCode).Id:Guid.Empty;
 			Guid idForControlCSActionCode = ControlCSActionCode != null?CSActionDataManager.GetModelByCode(csContext, CSAction.DefaultTargetPersistenceCSDatabaseEnum, existingCSPersistenceConnectionWrappersContainer, ControlCSActionCode).Id:Guid.Empty;
 			
-			csRoleCSConceptCSAction.Id = Id;
+			if (csRoleCSConceptCSActionIsNewFlag) csRoleCSConceptCSAction.Id = Id;
 			csRoleCSConceptCSAction.Code = Code;
 			csRoleCSConceptCSAction.IntegrationCode = IntegrationCode;
 			 

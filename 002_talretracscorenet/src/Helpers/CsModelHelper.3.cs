@@ -216,10 +216,9 @@ namespace talretra.cs.core.net.Helpers
                 ParentCsConceptId = System.Guid.Empty;
             }
 			
-			// Records are matched by Code, not by Id. On update, the Id passed in replaces
-			// whatever Id the stored record had, and CreationDateTimeUTC below is likewise
-			// overwritten from the argument rather than kept.
-			csModel.Id = Id;
+			// Records are matched by Code, not by Id. On update the stored Id is kept, while
+			// CreationDateTimeUTC below is overwritten from the argument rather than kept.
+			if (isNew) csModel.Id = Id;
 			csModel.Code = Code;
 			csModel.IntegrationCode = IntegrationCode;
 			// This only stores the value on the record. The lookup and the add or update always go
@@ -267,9 +266,10 @@ namespace talretra.cs.core.net.Helpers
 
 		/// <summary>
 		/// Adds or updates the action identified by Code in its default database, following the
-		/// same rules as the concept method. Matching is by Code, and the passed Id and creation
-		/// time replace the stored ones. There is no parent lookup. PersistenceCsDatabaseEnum is
-		/// stored on the record but does not choose where it is written.
+		/// same rules as the concept method. Matching is by Code, the passed Id applies only to a
+		/// new record and the passed creation time replaces the stored one. There is no parent
+		/// lookup. PersistenceCsDatabaseEnum is stored on the record but does not choose where it
+		/// is written.
 		/// </summary>
 		public async Task<ICsModel> CsAction_AddOrUpdateAsync(ICsContext csContext, 
                                                                 ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer,
@@ -294,9 +294,8 @@ namespace talretra.cs.core.net.Helpers
             if (isNew)
 				csModel = (ICsAction)await GetNewAsync<CsAction>(csContext, CsAction.DefaultTargetPersistenceCsDatabaseEnum, parentCsModel, existingCsPersistenceConnectionWrappersContainer, Id, Code);
 
-			// Replaces the stored Id with the caller's even when an existing record matched by
-			// Code.
-			csModel.Id = Id;
+			// The caller's Id applies only to a new record; one matched by Code keeps its Id.
+			if (isNew) csModel.Id = Id;
 			csModel.Code = Code;
 			csModel.IntegrationCode = IntegrationCode;
 			csModel.ActionName = ActionName;

@@ -45,15 +45,12 @@ namespace talretra.cs.core.net.Helpers
             bool isNew = (csModel == null || csModel.Id == Guid.Empty);
             if (isNew)
             {
-                // A new model gets Id and Code from GetNewAsync and again just below, so both
-                // paths end with the same values.
+                // A new model gets Id and Code from GetNewAsync and again just below.
                 csModel = await GetNewAsync<CsConceptAspectType>(csContext, CsConceptAspectType.DefaultTargetPersistenceCsDatabaseEnum, parentCsModel, existingCsPersistenceConnectionWrappersContainer, newId: Id, newCode: Code);
             }
-            // Id is written again even when the record came from the code lookup. The stored Id is
-            // replaced by the caller's Id, so the caller's Id wins over the stored one for a
-            // record with this code. Callers should pass the same Id each time for a given Code,
-            // or the update will target a different key.
-            csModel.Id = Id;
+            // Id is written only to a new record. A record that came from the code lookup keeps
+            // its stored Id, so the update targets that key.
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.AspectTypeName = AspectTypeName;
@@ -123,7 +120,7 @@ namespace talretra.cs.core.net.Helpers
             {
                 csModel = await GetNewAsync<CsPlatformType>(csContext, CsPlatformType.DefaultTargetPersistenceCsDatabaseEnum, parentCsModel, existingCsPersistenceConnectionWrappersContainer, newId: Id, newCode: Code);
             }
-            csModel.Id = Id;
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.PersistenceCsDatabaseEnum = PersistenceCsDatabaseEnum;
@@ -161,7 +158,7 @@ namespace talretra.cs.core.net.Helpers
             {
                 csModel = await GetNewAsync<CsDataRegion>(csContext, CsDataRegion.DefaultTargetPersistenceCsDatabaseEnum, parentCsModel, existingCsPersistenceConnectionWrappersContainer, newId: Id, newCode: Code);
             }
-            csModel.Id = Id;
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.DataRegionName = DataRegionName;
@@ -197,7 +194,7 @@ namespace talretra.cs.core.net.Helpers
             {
                 csModel = await GetNewAsync<CsVersionMigration>(csContext, CsVersionMigration.DefaultTargetPersistenceCsDatabaseEnum, parentCsModel, existingCsPersistenceConnectionWrappersContainer, newId: Id, newCode: Code);
             }
-            csModel.Id = Id;
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.PersistenceCsDatabaseEnum = PersistenceCsDatabaseEnum;
@@ -238,7 +235,7 @@ namespace talretra.cs.core.net.Helpers
             // dereferenced for its Id, so the platform type must already be saved before a
             // platform that names it.
             Guid CsPlatformTypeId = (CsPlatformTypeCode != null ? (await CsPlatformTypeDataManager.GetModelByCodeAsync(csContext, CsPlatformType.DefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsPlatformTypeCode)).Id : Guid.Empty);
-            csModel.Id = Id;
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.CsPlatformTypeId = CsPlatformTypeId;
@@ -287,7 +284,7 @@ namespace talretra.cs.core.net.Helpers
             // points to it, unless it is null.
             Guid RelatedCsConceptAspectId = (RelatedCsConceptAspectCode != null ? (await CsConceptAspectDataManager.GetModelByCodeAsync(csContext, CsConceptAspect.DefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, RelatedCsConceptAspectCode)).Id : Guid.Empty);
             Guid RelatedCsConceptId = (RelatedCsConceptCode != null ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.DefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, RelatedCsConceptCode)).Id : Guid.Empty);
-            csModel.Id = Id;
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.PersistenceCsDatabaseEnum = PersistenceCsDatabaseEnum;
@@ -343,7 +340,7 @@ namespace talretra.cs.core.net.Helpers
             {
                 csModel = await GetNewAsync<CsLocationSource>(csContext, CsLocationSource.DefaultTargetPersistenceCsDatabaseEnum, parentCsModel, existingCsPersistenceConnectionWrappersContainer, newId: Id, newCode: Code);
             }
-            csModel.Id = Id;
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.PersistenceCsDatabaseEnum = PersistenceCsDatabaseEnum;

@@ -83,10 +83,9 @@ namespace talretra.cs.core.net.Helpers
             // resolve to a stored user.
             Guid BlockedByCsUserId = (BlockedByCsUserCode == null ? Guid.Empty : (await CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.DefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, BlockedByCsUserCode)).Id);
 
-            // The Id is overwritten with the caller's value on both paths. On an update, a
-            // different Id than the stored one changes the identifier of the record that was found
-            // by code.
-            csModel.Id = Id;
+            // The Id is set to the caller's value only on the add path. On an update, the record
+            // that was found by code keeps its stored identifier.
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.CsPlatformId = CsPlatformId;
@@ -186,9 +185,8 @@ namespace talretra.cs.core.net.Helpers
             // code must match a stored concept, whose Id is read from the result.
             Guid ValidatingCsConceptId = (ValidatingCsConceptCode == null ? Guid.Empty : (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.DefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, ValidatingCsConceptCode)).Id);
 
-            // The caller's Id replaces the stored one even when an existing record was found by
-            // code.
-            csModel.Id = Id;
+            // The caller's Id applies only to a new record, not one found by code.
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.PersistenceCsDatabaseEnum = PersistenceCsDatabaseEnum;
@@ -276,7 +274,7 @@ namespace talretra.cs.core.net.Helpers
 
             // A language has no referenced codes, so no lookups run between creation and
             // assignment.
-            csModel.Id = Id;
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.LanguageName = LanguageName;
@@ -356,9 +354,8 @@ namespace talretra.cs.core.net.Helpers
                 csModel = await GetNewAsync<CsCurrency>(csContext, CsCurrency.DefaultTargetPersistenceCsDatabaseEnum, parentCsModel, existingCsPersistenceConnectionWrappersContainer, Id, Code);
             }
 
-            // Assigning the caller's Id on update can change the identifier of the stored currency
-            // found by code.
-            csModel.Id = Id;
+            // The caller's Id is assigned only to a new currency; one found by code keeps its Id.
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.CurrencyName = CurrencyName;
@@ -435,8 +432,8 @@ namespace talretra.cs.core.net.Helpers
                 csModel = await GetNewAsync<CsUserType>(csContext, CsUserType.DefaultTargetPersistenceCsDatabaseEnum, parentCsModel, existingCsPersistenceConnectionWrappersContainer, Id, Code);
             }
 
-            // The caller's Id is written even onto an existing record found by code.
-            csModel.Id = Id;
+            // The caller's Id is written only to a new record, not one found by code.
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.PersistenceCsDatabaseEnum = PersistenceCsDatabaseEnum;
@@ -547,8 +544,8 @@ namespace talretra.cs.core.net.Helpers
             // The language must already be stored for a non-null language code.
             Guid CsLanguageId = (CsLanguageCode == null ? Guid.Empty : (await CsLanguageDataManager.GetModelByCodeAsync(csContext, CsLanguage.DefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsLanguageCode)).Id);
 
-            // The caller's Id replaces the stored Id even when an existing user was found by code.
-            csModel.Id = Id;
+            // The caller's Id applies only to a new user; one found by code keeps its stored Id.
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.CsUserTypeId = CsUserTypeId;
@@ -653,8 +650,8 @@ namespace talretra.cs.core.net.Helpers
             // Guid.Empty.
             Guid BlockedByCsUserId = (BlockedByCsUserCode == null ? Guid.Empty : (await CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.DefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, BlockedByCsUserCode)).Id);
 
-            // The caller's Id replaces the stored Id on update.
-            csModel.Id = Id;
+            // The caller's Id applies only to a new link; an update keeps the stored Id.
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.PersistenceCsDatabaseEnum = PersistenceCsDatabaseEnum;

@@ -88,10 +88,10 @@ namespace talretra.cs.core.net.Helpers
                     csModelCode: FilterAppViewSectionCsConceptAspectCode
                     )).Id;
 
-            // Every field is overwritten, Id included, so an existing record found by Code takes
-            // on the caller's Id. Fields not listed here keep what the fetched or new instance
+            // Every field is overwritten, but Id only on a new record, so an existing record found
+            // by Code keeps its Id. Fields not listed here keep what the fetched or new instance
             // already held.
-            csModel.Id = Id;
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.CsViewId = CsViewId;
@@ -220,9 +220,8 @@ namespace talretra.cs.core.net.Helpers
                     csModelCode: RestrictForCsActionCode
                     )).Id;
 
-            // Id is taken from the caller on both paths, replacing the Id of a record found by
-            // Code.
-            csModel.Id = Id;
+            // Id is taken from the caller only for a new record, not one found by Code.
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.CsViewSectionId = CsViewSectionId;
@@ -330,8 +329,8 @@ namespace talretra.cs.core.net.Helpers
                     csModelCode: AppViewSectionCsConceptAspectCode
                     )).Id;
 
-            // All values, Id included, replace those on the found or new instance.
-            csModel.Id = Id;
+            // All values replace those on the found or new instance; Id is set only on a new one.
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.CsViewSectionId = CsViewSectionId;
@@ -445,9 +444,8 @@ namespace talretra.cs.core.net.Helpers
                     csModelCode: WorkspaceAdminCsUserCode
                     )).Id;
 
-            // Id is overwritten on the update path too, so the caller's Id replaces the Id of the
-            // record found by Code.
-            csModel.Id = Id;
+            // Id is set only on the insert path, so the record found by Code keeps its Id.
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.PersistenceCsDatabaseEnum = PersistenceCsDatabaseEnum;
@@ -586,8 +584,8 @@ namespace talretra.cs.core.net.Helpers
                     existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer,
                     csModelCode: IsApprovedByCsUserCode)).Id;
 
-            // Every field, Id included, replaces the value on the found or new instance.
-            csModel.Id = Id;
+            // Every field replaces the value on the found or new instance; Id only on a new one.
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.PersistenceCsDatabaseEnum = PersistenceCsDatabaseEnum;
@@ -696,8 +694,8 @@ namespace talretra.cs.core.net.Helpers
                     csModelCode: CsWorkspaceCsUserCode
                     )).Id;
 
-            // Id is overwritten from the argument on both paths.
-            csModel.Id = Id;
+            // Id is set from the argument only on the insert path.
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.PersistenceCsDatabaseEnum = PersistenceCsDatabaseEnum;

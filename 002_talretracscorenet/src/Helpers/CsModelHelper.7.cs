@@ -49,10 +49,10 @@ namespace talretra.cs.core.net.Helpers
 
             Guid AddedCsConceptId = AddedCsConceptCode != null ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.DefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, AddedCsConceptCode)).Id : Guid.Empty;
 
-            // Every field is overwritten from the arguments, including Id and both timestamps,
-            // even on an existing record found by Code. Callers must pass the full intended state,
-            // not only the changed values.
-            csModel.Id = Id;
+            // Every field is overwritten from the arguments, including both timestamps, even on an
+            // existing record found by Code; Id is set only on a new record. Callers must pass the
+            // full intended state, not only the changed values.
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.PersistenceCsDatabaseEnum = PersistenceCsDatabaseEnum;
@@ -115,9 +115,9 @@ namespace talretra.cs.core.net.Helpers
 
             Guid ChangedCsConceptId = ChangedCsConceptCode != null ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.DefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, ChangedCsConceptCode)).Id : Guid.Empty;
 
-            // All fields, including Id and the timestamps, are replaced from the arguments on both
-            // the insert and the update path.
-            csModel.Id = Id;
+            // All fields, including the timestamps, are replaced from the arguments on both the
+            // insert and the update path; Id only on the insert path.
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.PersistenceCsDatabaseEnum = PersistenceCsDatabaseEnum;
@@ -185,9 +185,9 @@ namespace talretra.cs.core.net.Helpers
             // stores Guid.Empty, the same as for the owning change.
             Guid LastCsDeviceDataChangeId = LastCsDeviceDataChangeCode != null ? (await CsDeviceDataChangeDataManager.GetModelByCodeAsync(csContext, CsDeviceDataChange.DefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, LastCsDeviceDataChangeCode)).Id : Guid.Empty;
 
-            // All fields are replaced from the arguments on both paths, including Id and the
-            // timestamps.
-            csModel.Id = Id;
+            // All fields are replaced from the arguments on both paths, including the timestamps;
+            // Id only on the insert path.
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.PersistenceCsDatabaseEnum = PersistenceCsDatabaseEnum;
@@ -250,9 +250,9 @@ namespace talretra.cs.core.net.Helpers
 
             Guid DeletedCsConceptId = DeletedCsConceptCode != null ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.DefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, DeletedCsConceptCode)).Id : Guid.Empty;
 
-            // All fields are replaced from the arguments on both paths, including Id and the
-            // timestamps.
-            csModel.Id = Id;
+            // All fields are replaced from the arguments on both paths, including the timestamps;
+            // Id only on the insert path.
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.PersistenceCsDatabaseEnum = PersistenceCsDatabaseEnum;
@@ -313,9 +313,9 @@ namespace talretra.cs.core.net.Helpers
 
             Guid FilterCsWorkspaceId = FilterCsWorkspaceCode != null ? (await CsWorkspaceDataManager.GetModelByCodeAsync(csContext, CsWorkspace.DefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, FilterCsWorkspaceCode)).Id : Guid.Empty;
 
-            // All fields are replaced from the arguments on both paths, including Id, the sync
-            // direction and the timestamps.
-            csModel.Id = Id;
+            // All fields are replaced from the arguments on both paths, including the sync
+            // direction and the timestamps; Id only on the insert path.
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.PersistenceCsDatabaseEnum = PersistenceCsDatabaseEnum;

@@ -74,10 +74,9 @@ namespace talretra.cs.core.net.Helpers
 			//Populate updated/new model.
 			#region //Populate updated/new model.
 
-            csModel.Id = Id;
-            // The Id argument is written onto the model even when an existing record was found by
-            // Code. The stored record then takes the caller's Id, so callers should pass the Id
-            // that record already has.
+            if (isNew) csModel.Id = Id;
+            // The Id argument is written onto a new model only. An existing record found by Code
+            // keeps the Id it already has.
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.CsDataSourceProviderTypeId = CsDataSourceProviderTypeId;
@@ -169,7 +168,7 @@ namespace talretra.cs.core.net.Helpers
 			//Populate updated/new model.
 			#region //Populate updated/new model.
 
-            csModel.Id = Id;
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             // This value is stored on the record only. The data manager calls always use
@@ -268,9 +267,9 @@ namespace talretra.cs.core.net.Helpers
 			//Populate updated/new model.
 			#region //Populate updated/new model.
 
-            csModel.Id = Id;
-            // The caller's Id replaces the stored Id even when a record with this Code already
-            // exists.
+            if (isNew) csModel.Id = Id;
+            // The caller's Id applies only to a new record; one with this Code already stored
+            // keeps its Id.
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             // This value is only stored on the record. Reads and writes use
@@ -358,8 +357,8 @@ namespace talretra.cs.core.net.Helpers
 			//Populate updated/new model.
 			#region //Populate updated/new model.
 
-            csModel.Id = Id;
-            // The caller's Id overwrites the Id of an existing record found by Code.
+            if (isNew) csModel.Id = Id;
+            // The caller's Id applies only to a new record, not one found by Code.
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.CsRoleId = CsRoleId;
@@ -456,8 +455,8 @@ namespace talretra.cs.core.net.Helpers
 			//Populate updated/new model.
 			#region //Populate updated/new model.
 
-            csModel.Id = Id;
-            // The caller's Id replaces the stored Id when a record with this Code exists.
+            if (isNew) csModel.Id = Id;
+            // The caller's Id applies only to a new record; a stored one with this Code keeps its Id.
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.PersistenceCsDatabaseEnum = PersistenceCsDatabaseEnum;

@@ -195,9 +195,10 @@ namespace talretra.cs.core.net.Helpers
 				}
 
 				// The creation user is stamped only when a logged-in user with a non-empty Id
-				// exists. Otherwise the field keeps whatever it held.
+				// exists and the record is new or has no creator. Otherwise the field keeps
+				// whatever it held.
 				var csUser = await csContext.GetLoggedInCsUserAsync(existingCsPersistenceConnectionWrappersContainer);
-				if (IsModelNotNullAndIdNotEmpty(csUser))
+				if (IsModelNotNullAndIdNotEmpty(csUser) && (appModel.IsNew || appModel.CreationCsUserId.Equals(Guid.Empty)))
 				{
 					appModel.CreationCsUserId = csUser.Id;
 				}

@@ -46,9 +46,8 @@ namespace talretra.cs.core.net.Helpers
                 ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id
                 : Guid.Empty;
 
-            // The given Id replaces the Id of a record found by code, so on update the stored Id
-            // follows the caller's value.
-            csModel.Id = Id;
+            // The given Id applies only to a new record; one found by code keeps its stored Id.
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.CsConceptId = CsConceptId;
@@ -174,7 +173,7 @@ namespace talretra.cs.core.net.Helpers
                 ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id
                 : Guid.Empty;
 
-            csModel.Id = Id;
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.CsConceptId = CsConceptId;
@@ -234,7 +233,7 @@ namespace talretra.cs.core.net.Helpers
                 ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id
                 : Guid.Empty;
 
-            csModel.Id = Id;
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.CsConceptId = CsConceptId;
@@ -306,7 +305,7 @@ namespace talretra.cs.core.net.Helpers
                 ? (await CsDataSourceProviderTypeDataManager.GetModelByCodeAsync(csContext, CsDataSourceProviderType.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsDataSourceProviderTypeCode)).Id
                 : Guid.Empty;
 
-            csModel.Id = Id;
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.CsConceptId = CsConceptId;
@@ -377,7 +376,7 @@ namespace talretra.cs.core.net.Helpers
                 ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id
                 : Guid.Empty;
 
-            csModel.Id = Id;
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.CsConceptId = CsConceptId;
@@ -462,7 +461,7 @@ namespace talretra.cs.core.net.Helpers
                 ? (await CsRoleDataManager.GetModelByCodeAsync(csContext, CsRole.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, ParentCsRoleCode)).Id
                 : Guid.Empty;
 
-            csModel.Id = Id;
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.CsConceptId = CsConceptId;

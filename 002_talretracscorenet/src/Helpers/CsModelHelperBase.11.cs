@@ -35,9 +35,8 @@ namespace talretra.cs.core.net.Helpers
             Guid CsRoleId = CsRoleCode is null ? Guid.Empty : (await CsRoleDataManager.GetModelByCodeAsync(csContext, CsRole.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsRoleCode)).Id;
             Guid MemberCsUserId = MemberCsUserCode is null ? Guid.Empty : (await CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, MemberCsUserCode)).Id;
 
-            // Id is overwritten even on the update path, so callers updating an existing record
-            // must pass that record's Id or the stored Id changes.
-            csModel.Id = Id;
+            // Id is written only on the add path; a record found by Code keeps its stored Id.
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             // Every field is assigned unconditionally, so a null code or a null IntegrationCode
@@ -98,7 +97,7 @@ namespace talretra.cs.core.net.Helpers
             Guid ControlCsConceptAspectId = ControlCsConceptAspectCode is null ? Guid.Empty : (await CsConceptAspectDataManager.GetModelByCodeAsync(csContext, CsConceptAspect.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, ControlCsConceptAspectCode)).Id;
             Guid ControlCsActionId = ControlCsActionCode is null ? Guid.Empty : (await CsActionDataManager.GetModelByCodeAsync(csContext, CsAction.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, ControlCsActionCode)).Id;
 
-            csModel.Id = Id;
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.CsConceptId = CsConceptId;

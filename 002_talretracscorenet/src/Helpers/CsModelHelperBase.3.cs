@@ -328,10 +328,9 @@ namespace talretra.cs.core.net.Helpers
             // whatever PersistenceCsDatabaseEnum says.
             Guid CsConceptId = CsConceptCode != null ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id : Guid.Empty;
             Guid ParentCsConceptId = ParentCsConceptCode != null ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, ParentCsConceptCode)).Id : Guid.Empty;
-            // The Id argument always overwrites the model's Id, even for a record found by Code.
-            // The Code lookup decides whether to add or update, and the caller's Id is what gets
-            // written in both cases.
-            csModel.Id = Id;
+            // The Id argument applies only to a new record. A record found by Code keeps its
+            // stored Id; the Code lookup decides whether to add or update.
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.CsConceptId = CsConceptId;
@@ -426,10 +425,9 @@ namespace talretra.cs.core.net.Helpers
             // null CsConceptCode leaves CsConceptId as Guid.Empty, so the action is stored without
             // a concept link.
             Guid CsConceptId = CsConceptCode != null ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id : Guid.Empty;
-            // The Id argument always overwrites the action's Id, even when the action was found by
-            // Code. The Code lookup decides add or update, and the caller's Id is what gets
-            // persisted.
-            csModel.Id = Id;
+            // The Id argument applies only to a new action. An action found by Code keeps its
+            // stored Id; the Code lookup decides add or update.
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.ActionName = ActionName;

@@ -39,9 +39,9 @@ namespace talretra.cs.core.net.Helpers
 			// is assigned.
 			var CsConceptId = CsConceptCode == null ? Guid.Empty : (await this.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id;
 
-			// The caller's Id always replaces the Id of the record found by Code. To keep an
-			// existing record's identity on update, pass its current Id.
-			csModel.Id = Id;
+			// The caller's Id applies only to a new record. A record found by Code keeps its
+			// stored Id.
+			if (isNew) csModel.Id = Id;
 			csModel.Code = Code;
 			csModel.IntegrationCode = IntegrationCode;
 			csModel.AspectTypeName = AspectTypeName;
@@ -117,8 +117,8 @@ namespace talretra.cs.core.net.Helpers
 			// as it does in the other methods.
 			var CsConceptId = CsConceptCode == null ? Guid.Empty : (await this.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id;
 
-			// The supplied Id replaces the Id of the record found by Code.
-			csModel.Id = Id;
+			// The supplied Id applies only to a new record, not one found by Code.
+			if (isNew) csModel.Id = Id;
 			csModel.Code = Code;
 			csModel.IntegrationCode = IntegrationCode;
 			csModel.CsConceptId = CsConceptId;
@@ -171,8 +171,8 @@ namespace talretra.cs.core.net.Helpers
 			// PersistenceCsDatabaseEnum argument, which is only stored on the model.
 			var CsConceptId = CsConceptCode == null ? Guid.Empty : (await this.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id;
 
-			// The supplied Id replaces the Id of the record found by Code.
-			csModel.Id = Id;
+			// The supplied Id applies only to a new record, not one found by Code.
+			if (isNew) csModel.Id = Id;
 			csModel.Code = Code;
 			csModel.IntegrationCode = IntegrationCode;
 			csModel.CsConceptId = CsConceptId;
@@ -222,8 +222,8 @@ namespace talretra.cs.core.net.Helpers
 			// Null means no concept. An unmatched non-null code fails when .Id is read.
 			var CsConceptId = CsConceptCode == null ? Guid.Empty : (await this.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id;
 
-			// The supplied Id replaces the Id of the record found by Code.
-			csModel.Id = Id;
+			// The supplied Id applies only to a new record, not one found by Code.
+			if (isNew) csModel.Id = Id;
 			csModel.Code = Code;
 			csModel.IntegrationCode = IntegrationCode;
 			csModel.CsConceptId = CsConceptId;
@@ -276,8 +276,8 @@ namespace talretra.cs.core.net.Helpers
 		// platform type first, or reading .Id on a null result throws.
 		var CsPlatformTypeId = CsPlatformTypeCode == null ? Guid.Empty : (await this.CsPlatformTypeDataManager.GetModelByCodeAsync(csContext, CsPlatformType.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsPlatformTypeCode)).Id;
 
-			// The supplied Id replaces the Id of the record found by Code.
-			csModel.Id = Id;
+			// The supplied Id applies only to a new record, not one found by Code.
+			if (isNew) csModel.Id = Id;
 			csModel.Code = Code;
 			csModel.IntegrationCode = IntegrationCode;
 			csModel.CsConceptId = CsConceptId;
@@ -342,8 +342,8 @@ namespace talretra.cs.core.net.Helpers
 		// Null means no related concept, and that is stored as Guid.Empty.
 		var RelatedCsConceptId = RelatedCsConceptCode == null ? Guid.Empty : (await this.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, RelatedCsConceptCode)).Id;
 
-			// The supplied Id replaces the Id of the record found by Code.
-			csModel.Id = Id;
+			// The supplied Id applies only to a new record, not one found by Code.
+			if (isNew) csModel.Id = Id;
 			csModel.Code = Code;
 			csModel.IntegrationCode = IntegrationCode;
 			csModel.CsConceptId = CsConceptId;

@@ -36,10 +36,9 @@ namespace talretra.cs.core.net.Helpers
             // triggers a lookup by that code.
             var CsConceptId = (CsConceptCode != null) ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id : Guid.Empty;
             
-            // The caller's Id is written even onto a record that already exists. For example,
-            // finding Code "A" with a stored Id X and passing Id Y leaves the model carrying Y
-            // when it is updated.
-            csModel.Id = Id;
+            // The caller's Id is written only to a new record. For example, finding Code "A"
+            // with a stored Id X and passing Id Y leaves the model carrying X when it is updated.
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.CsConceptId = CsConceptId;
@@ -95,8 +94,8 @@ namespace talretra.cs.core.net.Helpers
             // BlockedByCsUserId as Guid.Empty whatever IsBlocked says.
             var BlockedByCsUserId = (BlockedByCsUserCode != null) ? (await CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, BlockedByCsUserCode)).Id : Guid.Empty;
             
-            // The existing record's Id is replaced with the caller's Id here as well.
-            csModel.Id = Id;
+            // Here too the caller's Id applies only to a new record; an existing one keeps its Id.
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.CsConceptId = CsConceptId;
@@ -151,7 +150,7 @@ namespace talretra.cs.core.net.Helpers
             // Both concept links resolve through the same concept data manager and default store.
             var ValidatingCsConceptId = (ValidatingCsConceptCode != null) ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, ValidatingCsConceptCode)).Id : Guid.Empty;
             
-            csModel.Id = Id;
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.CsConceptId = CsConceptId;
@@ -202,7 +201,7 @@ namespace talretra.cs.core.net.Helpers
             
             var CsConceptId = (CsConceptCode != null) ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id : Guid.Empty;
             
-            csModel.Id = Id;
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.CsConceptId = CsConceptId;
@@ -251,7 +250,7 @@ namespace talretra.cs.core.net.Helpers
             
             var CsConceptId = (CsConceptCode != null) ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id : Guid.Empty;
             
-            csModel.Id = Id;
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.CsConceptId = CsConceptId;
@@ -296,7 +295,7 @@ namespace talretra.cs.core.net.Helpers
             
             var CsConceptId = (CsConceptCode != null) ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id : Guid.Empty;
             
-            csModel.Id = Id;
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.CsConceptId = CsConceptId;
@@ -350,7 +349,7 @@ namespace talretra.cs.core.net.Helpers
             var CsUserRegistrationResponseId = (CsUserRegistrationResponseCode != null) ? (await CsUserRegistrationResponseDataManager.GetModelByCodeAsync(csContext, CsUserRegistrationResponse.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsUserRegistrationResponseCode)).Id : Guid.Empty;
             var CsLanguageId = (CsLanguageCode != null) ? (await CsLanguageDataManager.GetModelByCodeAsync(csContext, CsLanguage.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsLanguageCode)).Id : Guid.Empty;
             
-            csModel.Id = Id;
+            if (isNew) csModel.Id = Id;
             csModel.Code = Code;
             csModel.IntegrationCode = IntegrationCode;
             csModel.CsConceptId = CsConceptId;

@@ -43,7 +43,7 @@ namespace talretra.cs.core.net.Helpers
       Guid BlockedByCsUserId = ((BlockedByCsUserCode == null) ? Guid.Empty : (await CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, BlockedByCsUserCode)).Id);
 
       // Set the values into the model.
-      csModel.Id = Id;
+      if (isNew) csModel.Id = Id;
       csModel.Code = Code;
       csModel.IntegrationCode = IntegrationCode;
       csModel.CsConceptId = CsConceptId;
@@ -108,7 +108,7 @@ namespace talretra.cs.core.net.Helpers
       Guid BaseCsLanguageId = ((BaseCsLanguageCode == null) ? Guid.Empty : (await CsLanguageDataManager.GetModelByCodeAsync(csContext, CsLanguage.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, BaseCsLanguageCode)).Id);
 
       // Set the values into the model.
-      csModel.Id = Id;
+      if (isNew) csModel.Id = Id;
       csModel.Code = Code;
       csModel.IntegrationCode = IntegrationCode;
       csModel.AppName = AppName;
@@ -174,7 +174,7 @@ namespace talretra.cs.core.net.Helpers
       Guid CsDataRegionId = ((CsDataRegionCode == null) ? Guid.Empty : (await CsDataRegionDataManager.GetModelByCodeAsync(csContext, CsDataRegion.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsDataRegionCode)).Id);
 
       // Set the values into the model.
-      csModel.Id = Id;
+      if (isNew) csModel.Id = Id;
       csModel.Code = Code;
       csModel.IntegrationCode = IntegrationCode;
       csModel.CsConceptId = CsConceptId;
@@ -243,7 +243,7 @@ namespace talretra.cs.core.net.Helpers
       Guid CsLanguageId = ((CsLanguageCode == null) ? Guid.Empty : (await CsLanguageDataManager.GetModelByCodeAsync(csContext, CsLanguage.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsLanguageCode)).Id);
 
       // Set the values into the model.
-      csModel.Id = Id;
+      if (isNew) csModel.Id = Id;
       csModel.Code = Code;
       csModel.IntegrationCode = IntegrationCode;
       csModel.CsConceptId = CsConceptId;
@@ -308,7 +308,7 @@ namespace talretra.cs.core.net.Helpers
       Guid CsConceptId = ((CsConceptCode == null) ? Guid.Empty : (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id);
 
       // Set the values into the model.
-      csModel.Id = Id;
+      if (isNew) csModel.Id = Id;
       csModel.Code = Code;
       csModel.IntegrationCode = IntegrationCode;
       csModel.CsConceptId = CsConceptId;
@@ -373,7 +373,7 @@ namespace talretra.cs.core.net.Helpers
       Guid CsUserId = ((CsUserCode == null) ? Guid.Empty : (await CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsUserCode)).Id);
 
       // Set the values into the model.
-      csModel.Id = Id;
+      if (isNew) csModel.Id = Id;
       csModel.Code = Code;
       csModel.IntegrationCode = IntegrationCode;
       csModel.CsConceptId = CsConceptId;

@@ -81,9 +81,9 @@ namespace talretra.cs.core.net.Helpers
             Guid RegistrationCsUserId = RegistrationCsUserCode == null ? Guid.Empty : (await CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, RegistrationCsUserCode)).Id;
 
             //This is a CsCreatable and CsModifiable Model, so let's indicate that it has been modified.
-            localCsUserRegistrationResponseCsModel.Id = Id;
-            // The caller's Id is assigned on both paths, so on update it replaces the Id of the
-            // record found by Code. Matching is by Code alone; Id is never used for the lookup.
+            if (isNew) localCsUserRegistrationResponseCsModel.Id = Id;
+            // The caller's Id is assigned only on the add path; a record found by Code keeps its
+            // Id. Matching is by Code alone; Id is never used for the lookup.
             localCsUserRegistrationResponseCsModel.Code = Code;
             localCsUserRegistrationResponseCsModel.IntegrationCode = IntegrationCode;
             localCsUserRegistrationResponseCsModel.CsConceptId = CsConceptId;
@@ -182,8 +182,8 @@ namespace talretra.cs.core.net.Helpers
             Guid PrimaryCsConceptId = PrimaryCsConceptCode == null ? Guid.Empty : (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, PrimaryCsConceptCode)).Id;
 
             //This is a CsCreatable and CsModifiable Model, so let's indicate that it has been modified.
-            localCsViewCsModel.Id = Id;
-            // The caller's Id is assigned on both paths, replacing the Id of a view found by Code.
+            if (isNew) localCsViewCsModel.Id = Id;
+            // The caller's Id is assigned only to a new view; a view found by Code keeps its Id.
             localCsViewCsModel.Code = Code;
             localCsViewCsModel.IntegrationCode = IntegrationCode;
             localCsViewCsModel.CsConceptId = CsConceptId;
@@ -286,8 +286,8 @@ namespace talretra.cs.core.net.Helpers
             Guid FilterAppViewSectionCsConceptAspectId = FilterAppViewSectionCsConceptAspectCode == null ? Guid.Empty : (await CsConceptAspectDataManager.GetModelByCodeAsync(csContext, CsConceptAspect.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, FilterAppViewSectionCsConceptAspectCode)).Id;
 
             //This is a CsCreatable and CsModifiable Model, so let's indicate that it has been modified.
-            localCsViewSectionCsModel.Id = Id;
-            // The caller's Id replaces the Id of a section found by Code.
+            if (isNew) localCsViewSectionCsModel.Id = Id;
+            // The caller's Id applies only to a new section, not one found by Code.
             localCsViewSectionCsModel.Code = Code;
             localCsViewSectionCsModel.IntegrationCode = IntegrationCode;
             localCsViewSectionCsModel.CsConceptId = CsConceptId;
@@ -391,8 +391,8 @@ namespace talretra.cs.core.net.Helpers
             Guid RestrictForCsActionId = RestrictForCsActionCode == null ? Guid.Empty : (await CsActionDataManager.GetModelByCodeAsync(csContext, CsAction.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, RestrictForCsActionCode)).Id;
 
             //This is a CsCreatable and CsModifiable Model, so let's indicate that it has been modified.
-            localCsViewSectionCsActionCsModel.Id = Id;
-            // The caller's Id replaces the Id of a link found by Code.
+            if (isNew) localCsViewSectionCsActionCsModel.Id = Id;
+            // The caller's Id applies only to a new link, not one found by Code.
             localCsViewSectionCsActionCsModel.Code = Code;
             localCsViewSectionCsActionCsModel.IntegrationCode = IntegrationCode;
             localCsViewSectionCsActionCsModel.CsActionHorizontalPositionEnum = CsActionHorizontalPositionEnum;
@@ -491,8 +491,8 @@ namespace talretra.cs.core.net.Helpers
             Guid AppViewSectionCsConceptAspectId = AppViewSectionCsConceptAspectCode == null ? Guid.Empty : (await CsConceptAspectDataManager.GetModelByCodeAsync(csContext, CsConceptAspect.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, AppViewSectionCsConceptAspectCode)).Id;
 
             //This is a CsCreatable and CsModifiable Model, so let's indicate that it has been modified.
-            localCsViewSectionAspectCsModel.Id = Id;
-            // The caller's Id replaces the Id of an aspect found by Code.
+            if (isNew) localCsViewSectionAspectCsModel.Id = Id;
+            // The caller's Id applies only to a new aspect, not one found by Code.
             localCsViewSectionAspectCsModel.Code = Code;
             localCsViewSectionAspectCsModel.IntegrationCode = IntegrationCode;
             localCsViewSectionAspectCsModel.CsConceptId = CsConceptId;
@@ -595,8 +595,8 @@ namespace talretra.cs.core.net.Helpers
             Guid WorkspaceAdminCsUserId = WorkspaceAdminCsUserCode == null ? Guid.Empty : (await CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, WorkspaceAdminCsUserCode)).Id;
 
             //This is a CsCreatable and CsModifiable Model, so let's indicate that it has been modified.
-            localCsWorkspaceCsModel.Id = Id;
-            // The caller's Id replaces the Id of a workspace found by Code.
+            if (isNew) localCsWorkspaceCsModel.Id = Id;
+            // The caller's Id applies only to a new workspace, not one found by Code.
             localCsWorkspaceCsModel.Code = Code;
             localCsWorkspaceCsModel.IntegrationCode = IntegrationCode;
             localCsWorkspaceCsModel.CsConceptId = CsConceptId;

@@ -178,8 +178,8 @@ namespace talretra.cs.core.net.Helpers
                 ICsUser csUser = await csContext.GetLoggedInCsUserAsync(existingCsPersistenceConnectionWrappersContainer);
 
                 // A missing user, or one with an empty id, leaves CreationCsUserId unchanged
-                // rather than clearing it.
-                if (IsModelNotNullAndIdNotEmpty(csUser))
+                // rather than clearing it. An existing record keeps a creator it already has.
+                if (IsModelNotNullAndIdNotEmpty(csUser) && (appModel.IsNew || appModel.CreationCsUserId.Equals(Guid.Empty)))
                 {
                     appModel.CreationCsUserId = csUser.Id;
                 }

@@ -47,9 +47,9 @@ namespace talretra.cs.core.net.Helpers
             // looked up in the language store, and the Id of the record found is stored.
             var csLanguageId = BaseCsLanguageCode != null ? (await CsLanguageDataManager.GetModelByCodeAsync(csContext, CsLanguage.DefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, BaseCsLanguageCode)).Id : System.Guid.Empty;
 
-            // The caller's Id is always written, even over a record found by Code. After this call
-            // the stored Id is whatever the caller passed, not the Id the record had before.
-            csModel.Id = Id;
+            // The caller's Id is written only to a new record. A record found by Code keeps the Id
+            // it had before.
+            if (isNew) csModel.Id = Id;
 
             csModel.Code = Code;
 
@@ -133,8 +133,8 @@ namespace talretra.cs.core.net.Helpers
             // the data region that has that code.
             var csDataRegionId = CsDataRegionCode != null ? (await CsDataRegionDataManager.GetModelByCodeAsync(csContext, CsDataRegion.DefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsDataRegionCode)).Id : System.Guid.Empty;
 
-            // The caller's Id replaces the Id of any record found by Code.
-            csModel.Id = Id;
+            // The caller's Id applies only to a new record, not one found by Code.
+            if (isNew) csModel.Id = Id;
 
             csModel.Code = Code;
 
@@ -208,8 +208,8 @@ namespace talretra.cs.core.net.Helpers
 
             var csLanguageId = CsLanguageCode != null ? (await CsLanguageDataManager.GetModelByCodeAsync(csContext, CsLanguage.DefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsLanguageCode)).Id : System.Guid.Empty;
 
-            // The caller's Id replaces the Id of any record found by Code.
-            csModel.Id = Id;
+            // The caller's Id applies only to a new record, not one found by Code.
+            if (isNew) csModel.Id = Id;
 
             csModel.Code = Code;
 
@@ -280,8 +280,8 @@ namespace talretra.cs.core.net.Helpers
                 csModel = await GetNewAsync<CsAppStyleProvider>(csContext, CsAppStyleProvider.DefaultTargetPersistenceCsDatabaseEnum, parentCsModel, existingCsPersistenceConnectionWrappersContainer, Id, Code);
             }
 
-            // The caller's Id replaces the Id of any record found by Code.
-            csModel.Id = Id;
+            // The caller's Id applies only to a new record, not one found by Code.
+            if (isNew) csModel.Id = Id;
 
             csModel.Code = Code;
 
@@ -351,8 +351,8 @@ namespace talretra.cs.core.net.Helpers
 
             var csUserId = CsUserCode != null ? (await CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.DefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsUserCode)).Id : System.Guid.Empty;
 
-            // The caller's Id replaces the Id of any record found by Code.
-            csModel.Id = Id;
+            // The caller's Id applies only to a new record, not one found by Code.
+            if (isNew) csModel.Id = Id;
 
             csModel.Code = Code;
 
@@ -424,8 +424,8 @@ namespace talretra.cs.core.net.Helpers
             // Guid.Empty.
             var registrationCsUserId = RegistrationCsUserCode != null ? (await CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.DefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, RegistrationCsUserCode)).Id : System.Guid.Empty;
 
-            // The caller's Id replaces the Id of any record found by Code.
-            csModel.Id = Id;
+            // The caller's Id applies only to a new record, not one found by Code.
+            if (isNew) csModel.Id = Id;
 
             csModel.Code = Code;
 
@@ -491,8 +491,8 @@ namespace talretra.cs.core.net.Helpers
             // view with Guid.Empty as its primary concept.
             var csConceptId = PrimaryCsConceptCode != null ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.DefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, PrimaryCsConceptCode)).Id : System.Guid.Empty;
 
-            // The caller's Id replaces the Id of any record found by Code.
-            csModel.Id = Id;
+            // The caller's Id applies only to a new record, not one found by Code.
+            if (isNew) csModel.Id = Id;
 
             csModel.Code = Code;
 
