@@ -66,6 +66,7 @@ namespace talretra.cs.core.net.Providers
                 else
                 {
                     string json = CsSerializationHelper.SharedInstance.SerializeObject(toSave);
+                    if (json == null && toSave != null) { return; }
                     
                     var regularFile = new CsRegularFile
                     {
@@ -183,7 +184,9 @@ namespace talretra.cs.core.net.Providers
                 }
                 else
                 {
-                    await SaveObjectToFileAsync(null, path, fileName, new CsRegularFile { StringData = CsSerializationHelper.SharedInstance.SerializeObject(toSave) });
+                    string json = CsSerializationHelper.SharedInstance.SerializeObject(toSave);
+                    if (json == null && toSave != null) { return; }
+                    await SaveObjectToFileAsync(null, path, fileName, new CsRegularFile { StringData = json });
                 }
 
                 CsLogHelper.Log(CsEnums.CsLogTypeEnum.INFO, isDebugging, ClassName, "SaveFileOfTAsync", "SUCCESSFUL");

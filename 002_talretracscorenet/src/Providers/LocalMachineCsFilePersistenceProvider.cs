@@ -196,6 +196,7 @@ namespace talretra.cs.core.net.Providers
             string fullFilePath = Path.Combine(directory, fileName);
 
             string json = CsSerializationHelper.SharedInstance.SerializeObject(objectToWrite);
+            if (json == null && objectToWrite != null) { return; }
             
             File.WriteAllText(fullFilePath, json);
         }      
@@ -218,6 +219,7 @@ namespace talretra.cs.core.net.Providers
                 objects.Add(objectToWrite);
 
                 string json2 = CsSerializationHelper.SharedInstance.SerializeObject(objects);
+                if (json2 == null) { return; }
                 File.WriteAllText(fullFilePath, json2);
             }
             else
