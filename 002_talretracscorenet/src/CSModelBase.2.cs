@@ -1,5 +1,5 @@
 using talretra.cs.core.net.Attributes;
-using talretra.cs.core.net.Enums.CSEnums;
+using static talretra.cs.core.net.Enums.CSEnums;
 using talretra.cs.core.net.Exceptions;
 using talretra.cs.core.net.Extensions;
 using talretra.cs.core.net.Helpers;

@@ -3,7 +3,7 @@ using talretra.cs.core.net.Exceptions;
 using talretra.cs.core.net.Extensions;
 using talretra.cs.core.net.Interfaces;
 using talretra.cs.core.net.Comparers;
-using talretra.cs.core.net.Enums.CSEnums;
+using static talretra.cs.core.net.Enums.CSEnums;
 using talretra.cs.core.net.Enums;
 
 namespace talretra.cs.core.net.Helpers

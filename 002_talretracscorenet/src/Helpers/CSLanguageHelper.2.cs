@@ -1,6 +1,6 @@
 using System;
 using talretra.cs.core.net.Enums;
-using talretra.cs.core.net.Enums.CSEnums;
+using static talretra.cs.core.net.Enums.CSEnums;
 using talretra.cs.core.net.Extensions;
 using talretra.cs.core.net.Interfaces;
 

@@ -1,5 +1,5 @@
 using talretra.cs.core.net.Enums;
-using talretra.cs.core.net.Enums.CSEnums;
+using static talretra.cs.core.net.Enums.CSEnums;
 using talretra.cs.core.net.Enums.GeneralEnums;
 using talretra.cs.core.net.Helpers.Enums;
 using talretra.cs.core.net.Interfaces;

@@ -8,7 +8,7 @@ using talretra.cs.core.net.Helpers;
 using talretra.cs.core.net.Interfaces;
 using GalaSoft.MvvmLight.Ioc;
 using Newtonsoft.Json;
-using talretra.cs.core.net.Enums.CSEnums;
+using static talretra.cs.core.net.Enums.CSEnums;
 
 
 
