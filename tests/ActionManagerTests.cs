@@ -203,6 +203,24 @@ public class ActionManagerTests
     }
 
     [Fact]
+    public async Task AddOrUpdateFromText_BlankIdAdds_ExplicitFalseUpdatesTheRecordFoundByCode()
+    {
+        Seeds seeds = Start();
+        using ICsConceptCsActionManagerT concepts = seeds.CsContext.CsModelHelper.GetNewCsConceptCsActionManagerT(null);
+
+        Task<ICsModel> AddOrUpdate(string idAsString, string conceptName, string isNewAsString) => concepts.AddOrUpdateByStringParametersAsync(seeds.CsContext, null, false, null, idAsString, "Thing",
+            DefaultTargetPersistenceCsDatabaseEnumAsString: "Cs", ConceptNameAsString: conceptName, ConceptMultipleNameAsString: conceptName + "s", DependencyOrderAsString: "1",
+            ModelBaseInterfaceExpressionAsString: "ICsModel", ModelBaseClassExpressionAsString: "CsModelBase", IsNewAsString: isNewAsString);
+
+        ICsModel added = await AddOrUpdate("", "Thing", "");
+        ICsModel updated = await AddOrUpdate(Guid.NewGuid().ToString(), "Item", "false");
+
+        Assert.NotEqual(Guid.Empty, added.Id);
+        Assert.Equal(added.Id, updated.Id);
+        Assert.Equal("Item", SdkCaller.Store<CsConcept>().Models[added.Id].ConceptName);
+    }
+
+    [Fact]
     public async Task NewAppRecord_WithLoggedInUser_IsOwnedByThatUser()
     {
         Seeds seeds = Start();
@@ -324,7 +342,7 @@ public class SdkCallerCsActionManagerT<T> : CsActionManagerTBase<T> where T : cl
     }
 
     public override Task<bool> UpdateModelAsync(ICsContext csContext, CsEnums.CsDatabaseEnum persistenceCsDatabaseEnum, ICsModel csModel, CsUpdateModelOptions csUpdateModelOptions = null)
-        => throw new NotSupportedException();
+        => DataManager.UpdateModelAsync(csContext, persistenceCsDatabaseEnum, Container, csModel, false, true);
 
     public override Task<bool> UpdateModelsAsync(ICsContext csContext, CsEnums.CsDatabaseEnum persistenceCsDatabaseEnum, List<ICsModel> csModels, CsUpdateModelOptions csUpdateModelOptions = null)
         => throw new NotSupportedException();

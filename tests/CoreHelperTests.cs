@@ -31,6 +31,7 @@ public class CoreModelHelperTests
         await SeedCsConceptAsync(csContext, container, Guid.NewGuid(), CsCodes.CsConcept, null, "Concept");
         await SeedCsConceptAsync(csContext, container, aspectTypeConceptId, nameof(CsConceptAspectType), CsCodes.CsConcept, "Aspect Type");
         ICsModel updated = await SeedCsConceptAsync(csContext, container, aspectTypeConceptId, nameof(CsConceptAspectType), CsCodes.CsConcept, "Field Type");
+        await SeedCsConceptAsync(csContext, container, Guid.NewGuid(), nameof(CsConceptAspectType), CsCodes.CsConcept, "Field Type");
 
         var concepts = SdkCaller.Store<CsConcept>().Models;
         Assert.Equal(2, concepts.Count);
