@@ -5,9 +5,6 @@ using talretra.cs.core.net.Interfaces;
 using talretra.cs.core.net.Models;
 using talretra.cs.core.net.Models.Helper;
 using talretra.cs.core.net.Types;
-using CsCodesCsProperty = talretra.cs.core.net.Models.CsCodes;
-using AaCsCoreNetInterfaces = talretra.cs.core.net.Interfaces;
-using AaCsCoreNetModels = talretra.cs.core.net.Models;
 
 namespace talretra.cs.core.net.CsActionManagerTShared
 {
@@ -17,7 +14,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
     /// Implements the <see cref="talretra.cs.core.net.CsActionManagerTShared.CsActionManagerTSharedBase{talretra.cs.core.net.Models.CsAppStyleProvider}" />
     /// </summary>
     /// <seealso cref="talretra.cs.core.net.CsActionManagerTShared.CsActionManagerTSharedBase{talretra.cs.core.net.Models.CsAppStyleProvider}" />
-    public class CsAppStyleProviderCsActionManagerTShared : CsActionManagerTSharedBase<AaCsCoreNetModels::CsAppStyleProvider>
+    public class CsAppStyleProviderCsActionManagerTShared : CsActionManagerTSharedBase<Models.CsAppStyleProvider>
     {
         /// <summary>
         /// Gets the name used to list the instance in the UI.
@@ -30,8 +27,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         /// </param>
         /// <returns>Task&lt;string&gt;.</returns>
         public override Task<string> GetUiListNameAsync(
-            AaCsCoreNetInterfaces::ICsContext csContext,
-            AaCsCoreNetInterfaces::ICsModel csModel)
+            Interfaces.ICsContext csContext,
+            Interfaces.ICsModel csModel)
         {
             // This is the list name shown in the UI. CastToT must yield a CsAppStyleProvider for
             // the name to be read.
@@ -42,13 +39,13 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         /// Gets the casted version of the current CsActionManager instance.
         /// </summary>
         /// <value>The cast cs action manager t.</value>
-        protected AaCsCoreNetInterfaces::ICsAppStyleProviderCsActionManagerT CastCsActionManagerT
+        protected Interfaces.ICsAppStyleProviderCsActionManagerT CastCsActionManagerT
         {
             get
             {
                 // A direct cast, so it throws InvalidCastException if the wrapped manager does not
                 // implement ICsAppStyleProviderCsActionManagerT.
-                return (AaCsCoreNetInterfaces::ICsAppStyleProviderCsActionManagerT)CsActionManager;
+                return (Interfaces.ICsAppStyleProviderCsActionManagerT)CsActionManager;
             }
         }
         
@@ -61,7 +58,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         /// The cs action manager.
         /// </param>
         public CsAppStyleProviderCsActionManagerTShared(
-            AaCsCoreNetInterfaces::ICsActionManager csActionManager) : base (csActionManager)
+            Interfaces.ICsActionManager csActionManager) : base (csActionManager)
         {
         }
 
@@ -114,9 +111,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 	        /// The Last Modified Date Time Utc.
 	        /// </param>
         	/// <returns>Task&lt;CsAppStyleProvider&gt;.</returns>
-        	public async Task<AaCsCoreNetModels::CsAppStyleProvider> GetNewTAsync(
-	            AaCsCoreNetInterfaces::ICsContext csContext,
-	            AaCsCoreNetInterfaces::ICsModel parentCsModel,
+        	public async Task<Models.CsAppStyleProvider> GetNewTAsync(
+	            Interfaces.ICsContext csContext,
+	            Interfaces.ICsModel parentCsModel,
 	            bool createCsDeviceDataRecords,
 	            DateTime? utcNow,
 	            string AppStyleProviderClassName,
@@ -135,7 +132,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 	            // The new model starts from the type's static default persistence database. The
 	            // PersistenceCsDatabaseEnum argument is applied only afterwards by the field
 	            // assignments.
-	            AaCsCoreNetModels::CsAppStyleProvider localCsModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, AaCsCoreNetModels::CsAppStyleProvider.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
+	            Models.CsAppStyleProvider localCsModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, Models.CsAppStyleProvider.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
 	            
 	                    localCsModel.AppStyleProviderClassName = AppStyleProviderClassName;
 	            localCsModel.AppStyleProviderName = AppStyleProviderName;
@@ -159,7 +156,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 // recorded.
                 await CastCsActionManagerT.ApplyDefaultsAsync(
                     csContext, 
-                    AaCsCoreNetModels::CsAppStyleProvider.StaticDefaultTargetPersistenceCsDatabaseEnum,
+                    Models.CsAppStyleProvider.StaticDefaultTargetPersistenceCsDatabaseEnum,
                     localCsModel,
                     Code,
                     parentCsModel,
@@ -224,9 +221,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 			/// Force a new instance to be added (add vs. update).
 			/// </param>        
         	/// <returns>ICsAppStyleProvider.</returns>
-        	public async Task<AaCsCoreNetInterfaces::ICsModel> AddOrUpdateByStringParametersAsync(
-	            AaCsCoreNetInterfaces::ICsContext csContext,
-	            AaCsCoreNetInterfaces::ICsModel parentCsModel,
+        	public async Task<Interfaces.ICsModel> AddOrUpdateByStringParametersAsync(
+	            Interfaces.ICsContext csContext,
+	            Interfaces.ICsModel parentCsModel,
 	            bool createCsDeviceDataRecords,
 	            DateTime? utcNow,
 	            string IdAsString = "",
@@ -247,7 +244,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 	            Guid Id = string.IsNullOrWhiteSpace(IdAsString) ? Guid.Empty : new Guid(IdAsString);
 				string Code = CodeAsString;
                 
-				AaCsCoreNetInterfaces::ICsAppStyleProvider localCsModel = null;
+				Interfaces.ICsAppStyleProvider localCsModel = null;
 				// An empty or whitespace IsNewAsString leaves the add-or-update decision open, so
 				// the code lookup below decides it. Any other text is parsed as a boolean, and an
 				// explicit value decides it as given.
@@ -274,7 +271,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 {
                     // The instance is created without its required aspects. The populate call that
                     // follows is what sets every field.
-                    localCsModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, AaCsCoreNetModels::CsAppStyleProvider.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
+                    localCsModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, Models.CsAppStyleProvider.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
                 }
                 else if (localCsModel == null)
                 {
@@ -361,9 +358,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 			/// Force a new instance to be added (add vs. update).
 			/// </param>
 	        /// <returns>Task&lt;ICsAppStyleProvider&gt;.</returns>
-	        public async Task<AaCsCoreNetInterfaces::ICsModel> AddOrUpdateByParametersAsync(
-				AaCsCoreNetInterfaces::ICsContext csContext,
-	            AaCsCoreNetInterfaces::ICsModel parentCsModel,
+	        public async Task<Interfaces.ICsModel> AddOrUpdateByParametersAsync(
+				Interfaces.ICsContext csContext,
+	            Interfaces.ICsModel parentCsModel,
 	            bool createCsDeviceDataRecords,
 	            DateTime? utcNow,
 				Guid Id,
@@ -380,7 +377,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 				bool? IsNew
 			)
 	        {
-				AaCsCoreNetInterfaces::ICsAppStyleProvider localCsModel = null;
+				Interfaces.ICsAppStyleProvider localCsModel = null;
 				Guid localCsConceptId = new Guid();
 								
 				// If model is not new (user specified to force a new instance) then
@@ -401,7 +398,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 {
                     // When forcing or detecting a new instance, a new model is created from Id and
                     // code, and the assignments below then overwrite every field.
-                    localCsModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, AaCsCoreNetModels::CsAppStyleProvider.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
+                    localCsModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, Models.CsAppStyleProvider.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
                 }
                 else if (localCsModel == null)
                 {
@@ -412,11 +409,11 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 				localCsConceptId = Guid.Empty;
                 // A separate concept action manager is created for the lookup. The using block
                 // disposes it as soon as the Id has been resolved.
-                using (AaCsCoreNetInterfaces::ICsConceptCsActionManagerT localCsConceptIdCsConceptCsActionManagerT = csContext.CsModelHelper.GetNewCsConceptCsActionManagerT(CastCsActionManagerT))
+                using (Interfaces.ICsConceptCsActionManagerT localCsConceptIdCsConceptCsActionManagerT = csContext.CsModelHelper.GetNewCsConceptCsActionManagerT(CastCsActionManagerT))
                 {
                     // The concept Id is resolved from CsConceptCode before any field is assigned.
                     // The using block disposes the concept manager even when this lookup fails.
-                    localCsConceptId = await CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, localCsConceptIdCsConceptCsActionManagerT, CsCodesCsProperty.CsConcept.ToString(), CsConceptCode);
+                    localCsConceptId = await CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, localCsConceptIdCsConceptCsActionManagerT, CsCodes.CsConcept.ToString(), CsConceptCode);
                 };
 				// Every field is assigned from the parameters; Id only on add, so an existing
 				// model found by code keeps its own Id.
@@ -473,8 +470,8 @@ localCsModel.LastModifiedDateTimeUtc = LastModifiedDateTimeUtc;
 			/// </param>
 	        /// <returns>Task.</returns>
 	        public async Task PopulateFromCsDataImportTableRowAsync(
-				AaCsCoreNetInterfaces::ICsContext csContext, 
-				AaCsCoreNetInterfaces::ICsModel csModel, 
+				Interfaces.ICsContext csContext, 
+				Interfaces.ICsModel csModel, 
 				DateTime? utcNow, 
 				CsDataImportTableRow csDataImportTableRow
 				)
@@ -494,7 +491,7 @@ localCsModel.LastModifiedDateTimeUtc = LastModifiedDateTimeUtc;
 				DateTime localLastModifiedDateTimeUtc = DateTime.MinValue;
 				                
 				// The model is cast with "as", so a model of another type yields null here.
-				AaCsCoreNetInterfaces::ICsAppStyleProvider populateCsAppStyleProvider = csModel as AaCsCoreNetInterfaces::ICsAppStyleProvider; 
+				Interfaces.ICsAppStyleProvider populateCsAppStyleProvider = csModel as Interfaces.ICsAppStyleProvider; 
 				
                 // The loop runs over every field in the row. When a field name repeats, the later
                 // field's value wins.
@@ -574,14 +571,14 @@ localCsModel.LastModifiedDateTimeUtc = LastModifiedDateTimeUtc;
 				// type is named the same, the row's own Id is used as the concept Id instead of
 				// looking it up by code. Otherwise the concept Id is resolved from the concept
 				// code column.
-				if ((localCode.Value.Equals(CsCodesCsProperty.CsConcept)) && (CastCsActionManagerT.DefaultInstance.GetType().Name.Equals(CsCodesCsProperty.CsConcept))) {
+				if ((localCode.Value.Equals(CsCodes.CsConcept)) && (CastCsActionManagerT.DefaultInstance.GetType().Name.Equals(CsCodes.CsConcept))) {
 					localCsConceptId = localId;
 				}
 				else
 				{
-					using (AaCsCoreNetInterfaces::ICsConceptCsActionManagerT localCsConceptIdCsConceptCsActionManagerT = csContext.CsModelHelper.GetNewCsConceptCsActionManagerT(CastCsActionManagerT))
+					using (Interfaces.ICsConceptCsActionManagerT localCsConceptIdCsConceptCsActionManagerT = csContext.CsModelHelper.GetNewCsConceptCsActionManagerT(CastCsActionManagerT))
 					{
-						localCsConceptId = await CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, localCsConceptIdCsConceptCsActionManagerT, CsCodesCsProperty.CsConcept.ToString(), localCsConceptCode);
+						localCsConceptId = await CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, localCsConceptIdCsConceptCsActionManagerT, CsCodes.CsConcept.ToString(), localCsConceptCode);
 					};
 				};
 				
@@ -655,8 +652,8 @@ localCsModel.LastModifiedDateTimeUtc = LastModifiedDateTimeUtc;
 			/// </param>
 	        /// <returns>Task.</returns>
 	        public async Task PopulateFromStringValuesAsync(
-				AaCsCoreNetInterfaces::ICsContext csContext, 
-				AaCsCoreNetInterfaces::ICsModel csModel, 
+				Interfaces.ICsContext csContext, 
+				Interfaces.ICsModel csModel, 
 				DateTime? utcNow, 
 				string IdAsString = "",
 				string CodeAsString = "",
@@ -686,7 +683,7 @@ localCsModel.LastModifiedDateTimeUtc = LastModifiedDateTimeUtc;
 				DateTime localLastModifiedDateTimeUtc = DateTime.MinValue;
 				                
 				// The model is cast with "as", matching the import row path.
-				AaCsCoreNetInterfaces::ICsAppStyleProvider populateCsAppStyleProvider = csModel as AaCsCoreNetInterfaces::ICsAppStyleProvider; 
+				Interfaces.ICsAppStyleProvider populateCsAppStyleProvider = csModel as Interfaces.ICsAppStyleProvider; 
 				
 				// Each string is converted through the model helper using a target type name, and
 				// the result is cast directly to the matching type.
@@ -707,14 +704,14 @@ localCsModel.LastModifiedDateTimeUtc = LastModifiedDateTimeUtc;
 				// The same concept Id rule as the import row path. A row whose code and default
 				// instance type both match the concept code uses its own Id; every other row
 				// resolves the concept Id from the concept code string.
-				if ((localCode.Value.Equals(CsCodesCsProperty.CsConcept)) && (CastCsActionManagerT.DefaultInstance.GetType().Name.Equals(CsCodesCsProperty.CsConcept))) {
+				if ((localCode.Value.Equals(CsCodes.CsConcept)) && (CastCsActionManagerT.DefaultInstance.GetType().Name.Equals(CsCodes.CsConcept))) {
 					localCsConceptId = localId;
 				}
 				else
 				{
-					using (AaCsCoreNetInterfaces::ICsConceptCsActionManagerT localCsConceptIdCsConceptCsActionManagerT = csContext.CsModelHelper.GetNewCsConceptCsActionManagerT(CastCsActionManagerT))
+					using (Interfaces.ICsConceptCsActionManagerT localCsConceptIdCsConceptCsActionManagerT = csContext.CsModelHelper.GetNewCsConceptCsActionManagerT(CastCsActionManagerT))
 					{
-						localCsConceptId = await CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, localCsConceptIdCsConceptCsActionManagerT, CsCodesCsProperty.CsConcept.ToString(), localCsConceptCode);
+						localCsConceptId = await CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, localCsConceptIdCsConceptCsActionManagerT, CsCodes.CsConcept.ToString(), localCsConceptCode);
 					};
 				};
 				
@@ -751,13 +748,13 @@ localCsModel.LastModifiedDateTimeUtc = LastModifiedDateTimeUtc;
 		    /// A Task resulting in updated selected properties.
 		    /// </returns>
         	public async Task UpdateSelectedPropertiesAsync(
-					AaCsCoreNetInterfaces::ICsContext csContext,
-					AaCsCoreNetInterfaces::ICsModel csModel)
+					Interfaces.ICsContext csContext,
+					Interfaces.ICsModel csModel)
 	        {
             
 			    // Update Selected_CsConcept
 				
-			    await UpdateAndGetSelected_CsConceptId_CsConceptAsync(csContext, (AaCsCoreNetInterfaces::ICsAppStyleProvider)csModel);
+			    await UpdateAndGetSelected_CsConceptId_CsConceptAsync(csContext, (Interfaces.ICsAppStyleProvider)csModel);
             
             
 	        }
@@ -774,12 +771,12 @@ localCsModel.LastModifiedDateTimeUtc = LastModifiedDateTimeUtc;
 	        /// <returns>
 	        /// A Task resulting in a CsConcept.
 	        /// </returns>
-			public async Task<AaCsCoreNetModels::CsConcept> UpdateAndGetSelected_CsConceptId_CsConceptAsync(
-						AaCsCoreNetInterfaces::ICsContext csContext,
-						AaCsCoreNetInterfaces::ICsAppStyleProvider csModelT)
+			public async Task<Models.CsConcept> UpdateAndGetSelected_CsConceptId_CsConceptAsync(
+						Interfaces.ICsContext csContext,
+						Interfaces.ICsAppStyleProvider csModelT)
 		    {
 				// A new concept manager is created for each call and disposed when the block ends.
-				using (AaCsCoreNetInterfaces::ICsConceptCsActionManagerT genericCsConceptCsActionManagerT = csContext.CsModelHelper.GetNewCsConceptCsActionManagerT(CastCsActionManagerT))
+				using (Interfaces.ICsConceptCsActionManagerT genericCsConceptCsActionManagerT = csContext.CsModelHelper.GetNewCsConceptCsActionManagerT(CastCsActionManagerT))
                 {
                     // The selected concept is cached on the model and also returned. The lookup is
                     // by CsConceptId, which may be Guid.Empty when no concept was resolved.
@@ -802,10 +799,10 @@ localCsModel.LastModifiedDateTimeUtc = LastModifiedDateTimeUtc;
 	        /// <returns>
 	        /// A Task resulting in a ICsValidationResult.
 	        /// </returns>
-	        public override async Task<AaCsCoreNetInterfaces::ICsValidationResult> ValidateAspectsAsync(
-					AaCsCoreNetInterfaces::ICsContext csContext,
-					AaCsCoreNetInterfaces::ICsModel csModel,
-					AaCsCoreNetInterfaces::ICsValidationResult csValidationResult)
+	        public override async Task<Interfaces.ICsValidationResult> ValidateAspectsAsync(
+					Interfaces.ICsContext csContext,
+					Interfaces.ICsModel csModel,
+					Interfaces.ICsValidationResult csValidationResult)
 	        {
 			    // Base validation runs first. The checks below run only if it succeeded, and the
 			    // first failure returns immediately with its message.
@@ -817,7 +814,7 @@ localCsModel.LastModifiedDateTimeUtc = LastModifiedDateTimeUtc;
                 {
                     // This is a direct cast, so a model of another type throws instead of failing
                     // validation.
-                    AaCsCoreNetModels::CsAppStyleProvider localCsModel = (AaCsCoreNetModels::CsAppStyleProvider)csModel;
+                    Models.CsAppStyleProvider localCsModel = (Models.CsAppStyleProvider)csModel;
 
 if (csValidationResult.ResultIsSuccessful == true) {
     // Null is treated as empty, so a missing class name fails here before the length checks.

@@ -1,13 +1,5 @@
 #pragma warning disable CS1591 // Missing XML comment for publicly visible type or member
 using System.Threading.Tasks;
-using aaDateTime = System.DateTime;
-using aaAsString = System.String;
-using aaInt32 = System.Int32;
-using aaGuid = System.Guid;
-using aaConvert = System.Convert;
-using aaTask = System.Threading.Tasks.Task;
-using aaGuidOrNull = System.Nullable<System.Guid>;
-using aaDateTimeOrNull = System.Nullable<System.DateTime>;
 
 namespace talretra.cs.core.net.CsActionManagerTShared
 {
@@ -23,9 +15,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         /// The list name is the record Id in the default Guid format, so records with equal codes
         /// still show up separately.
         /// </summary>
-        public override Task<aaAsString> GetUiListNameAsync(Interfaces.ICsContext csContext, Interfaces.ICsModel csModel)
+        public override Task<string> GetUiListNameAsync(Interfaces.ICsContext csContext, Interfaces.ICsModel csModel)
         {
-            return aaTask.FromResult(((Models.CsDeviceDataChange)csModel).Id.ToString());
+            return Task.FromResult(((Models.CsDeviceDataChange)csModel).Id.ToString());
         }
 
 
@@ -51,28 +43,28 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         /// <summary>
         /// Gets a new instance of the CsDeviceDataChange.
         /// </summary>
-        public async Task<Models.CsDeviceDataChange> GetNewTAsync(Interfaces.ICsContext csContext, Interfaces.ICsModel parentCsModel, bool createCsDeviceDataRecords, aaDateTimeOrNull utcNow, aaGuid ChangedId, aaGuid ChangedCsConceptId, Types.CsLongString ChangedJSON, Types.CsLongString Code = null, Types.CsLongString IntegrationCode = null, aaGuidOrNull Id = default, aaGuidOrNull CsConceptId = default, Enums.CsEnums.CsDatabaseEnum? PersistenceCsDatabaseEnum = default, Enums.CsEnums.CsDatabaseEnum? TargetCsDatabaseEnum = default, aaGuidOrNull CsDeviceId = default, aaGuidOrNull FilterCsWksId = default, aaGuidOrNull FilterCsUserId = default, bool? IsSyncApplied = default, aaDateTimeOrNull CreationDateTimeUtc = default, aaDateTimeOrNull LastModifiedDateTimeUtc = default)
+        public async Task<Models.CsDeviceDataChange> GetNewTAsync(Interfaces.ICsContext csContext, Interfaces.ICsModel parentCsModel, bool createCsDeviceDataRecords, DateTime? utcNow, Guid ChangedId, Guid ChangedCsConceptId, Types.CsLongString ChangedJSON, Types.CsLongString Code = null, Types.CsLongString IntegrationCode = null, Guid? Id = default, Guid? CsConceptId = default, Enums.CsEnums.CsDatabaseEnum? PersistenceCsDatabaseEnum = default, Enums.CsEnums.CsDatabaseEnum? TargetCsDatabaseEnum = default, Guid? CsDeviceId = default, Guid? FilterCsWksId = default, Guid? FilterCsUserId = default, bool? IsSyncApplied = default, DateTime? CreationDateTimeUtc = default, DateTime? LastModifiedDateTimeUtc = default)
         {
             // The model is first created without required aspects, using the static default
             // persistence database. Explicit values are then written over it, and
             // ApplyDefaultsAsync runs afterwards, once those values are in place.
-            Models.CsDeviceDataChange csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, Models.CsDeviceDataChange.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, (aaAsString)Code, utcNow);
+            Models.CsDeviceDataChange csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, Models.CsDeviceDataChange.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, (string)Code, utcNow);
             csModel.ChangedId = ChangedId;
 
             csModel.ChangedCsConceptId = ChangedCsConceptId;
 
-            csModel.ChangedJSON = (aaAsString)ChangedJSON;
+            csModel.ChangedJSON = (string)ChangedJSON;
 
             // A null IntegrationCode is stored as the CsLongString empty value rather than as
             // null.
-            csModel.IntegrationCode = (aaAsString)(IntegrationCode ?? Types.CsLongString.Empty);
+            csModel.IntegrationCode = (string)(IntegrationCode ?? Types.CsLongString.Empty);
 
 
             // Each omitted optional id becomes Guid.Empty. For CsConceptId, CsDeviceId and the two
             // filters, Guid.Empty stands for "not linked". ChangedId and ChangedCsConceptId are
             // required parameters, so callers must supply real values for them, because
             // ValidateAspectsAsync rejects Guid.Empty in both.
-            csModel.CsConceptId = CsConceptId == null ? aaGuid.Empty : CsConceptId.GetValueOrDefault();
+            csModel.CsConceptId = CsConceptId == null ? Guid.Empty : CsConceptId.GetValueOrDefault();
 
 
             // An omitted enum falls back to default(CsDatabaseEnum), the member whose value is
@@ -83,13 +75,13 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             csModel.TargetCsDatabaseEnum = TargetCsDatabaseEnum.GetValueOrDefault();
 
 
-            csModel.CsDeviceId = CsDeviceId == null ? aaGuid.Empty : CsDeviceId.GetValueOrDefault();
+            csModel.CsDeviceId = CsDeviceId == null ? Guid.Empty : CsDeviceId.GetValueOrDefault();
 
 
-            csModel.FilterCsWksId = FilterCsWksId == null ? aaGuid.Empty : FilterCsWksId.GetValueOrDefault();
+            csModel.FilterCsWksId = FilterCsWksId == null ? Guid.Empty : FilterCsWksId.GetValueOrDefault();
 
 
-            csModel.FilterCsUserId = FilterCsUserId == null ? aaGuid.Empty : FilterCsUserId.GetValueOrDefault();
+            csModel.FilterCsUserId = FilterCsUserId == null ? Guid.Empty : FilterCsUserId.GetValueOrDefault();
 
 
             // An omitted IsSyncApplied means the change has not been applied yet.
@@ -98,15 +90,15 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
             // DateTime.MinValue marks a timestamp that has not been set. Both creation and
             // last-modified use it when omitted.
-            csModel.CreationDateTimeUtc = CreationDateTimeUtc == null ? aaDateTime.MinValue : CreationDateTimeUtc.GetValueOrDefault();
+            csModel.CreationDateTimeUtc = CreationDateTimeUtc == null ? DateTime.MinValue : CreationDateTimeUtc.GetValueOrDefault();
 
 
-            csModel.LastModifiedDateTimeUtc = LastModifiedDateTimeUtc == null ? aaDateTime.MinValue : LastModifiedDateTimeUtc.GetValueOrDefault();
+            csModel.LastModifiedDateTimeUtc = LastModifiedDateTimeUtc == null ? DateTime.MinValue : LastModifiedDateTimeUtc.GetValueOrDefault();
 
 
             // Defaults are applied after the explicit assignments, so ApplyDefaultsAsync sees the
             // values the caller chose.
-            await CsActionManager.ApplyDefaultsAsync(csContext, Models.CsDeviceDataChange.StaticDefaultTargetPersistenceCsDatabaseEnum, csModel, (aaAsString)Code, parentCsModel, utcNow);
+            await CsActionManager.ApplyDefaultsAsync(csContext, Models.CsDeviceDataChange.StaticDefaultTargetPersistenceCsDatabaseEnum, csModel, (string)Code, parentCsModel, utcNow);
             // Marking the record as modified comes last, after defaults, so the recorded
             // modification covers the final state.
             await CastCsActionManagerT.IndicateModificationAsync(csContext, csModel, utcNow);
@@ -120,24 +112,24 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         /// createCsDeviceDataRecords flag controls whether adding or updating also emits device
         /// data records.
         /// </summary>
-        public async Task<Interfaces.ICsModel> AddOrUpdateByStringParametersAsync(Interfaces.ICsContext csContext, Interfaces.ICsModel parentCsModel, bool createCsDeviceDataRecords, aaDateTimeOrNull utcNow, aaAsString IdAsString = "", aaAsString CodeAsString = "", aaAsString IntegrationCodeAsString = "", aaAsString CsConceptCodeAsString = "", aaAsString PersistenceCsDatabaseEnumAsString = "", aaAsString TargetCsDatabaseEnumAsString = "", aaAsString CsDeviceCodeAsString = "", aaAsString FilterCsWksCodeAsString = "", aaAsString FilterCsUserCodeAsString = "", aaAsString ChangedIdAsString = "", aaAsString ChangedCsConceptCodeAsString = "", aaAsString ChangedJSONAsString = "", aaAsString IsSyncAppliedAsString = "", aaAsString CreationDateTimeUtcAsString = "", aaAsString LastModifiedDateTimeUtcAsString = "", aaAsString IsNewAsString = "")
+        public async Task<Interfaces.ICsModel> AddOrUpdateByStringParametersAsync(Interfaces.ICsContext csContext, Interfaces.ICsModel parentCsModel, bool createCsDeviceDataRecords, DateTime? utcNow, string IdAsString = "", string CodeAsString = "", string IntegrationCodeAsString = "", string CsConceptCodeAsString = "", string PersistenceCsDatabaseEnumAsString = "", string TargetCsDatabaseEnumAsString = "", string CsDeviceCodeAsString = "", string FilterCsWksCodeAsString = "", string FilterCsUserCodeAsString = "", string ChangedIdAsString = "", string ChangedCsConceptCodeAsString = "", string ChangedJSONAsString = "", string IsSyncAppliedAsString = "", string CreationDateTimeUtcAsString = "", string LastModifiedDateTimeUtcAsString = "", string IsNewAsString = "")
         {
 
             // A blank IdAsString gives Guid.Empty, so a new record gets a fresh Id and a found
             // record keeps its own. Other text must be a GUID the Guid constructor can parse, or it
             // throws FormatException before any lookup takes place.
-            aaGuid Id = string.IsNullOrWhiteSpace(IdAsString) ? aaGuid.Empty : new aaGuid(IdAsString);
+            Guid Id = string.IsNullOrWhiteSpace(IdAsString) ? Guid.Empty : new Guid(IdAsString);
 
 
 
-            aaAsString Code = CodeAsString;
+            string Code = CodeAsString;
 
             Interfaces.ICsDeviceDataChange? csModel = null;
 
             // A blank IsNewAsString leaves the state unknown, and the code decides by looking the
             // record up. Otherwise Convert.ToBoolean accepts only "True" or "False", in any case
             // and with surrounding spaces, and throws FormatException on any other text.
-            bool? isNew = string.IsNullOrWhiteSpace(IsNewAsString) == false ? aaConvert.ToBoolean(IsNewAsString) : (bool?)null;
+            bool? isNew = string.IsNullOrWhiteSpace(IsNewAsString) == false ? Convert.ToBoolean(IsNewAsString) : (bool?)null;
             // This covers both "false" and unknown. Either way the record is looked up by Code. An
             // explicit "false" can therefore still end up as a new record when nothing matches.
             if (isNew != true)
@@ -145,7 +137,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code);
                 // A hit whose Id is Guid.Empty is treated like no hit, so such a placeholder is
                 // never updated in place.
-                isNew = csModel == null || csModel.Id == aaGuid.Empty;
+                isNew = csModel == null || csModel.Id == Guid.Empty;
             }
 
             if (isNew == true)
@@ -186,7 +178,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         /// This is the typed twin of AddOrUpdateByStringParametersAsync. Linked records arrive as
         /// codes and are resolved to ids here.
         /// </summary>
-        public async Task<Interfaces.ICsModel> AddOrUpdateByParametersAsync(Interfaces.ICsContext csContext, Interfaces.ICsModel parentCsModel, bool createCsDeviceDataRecords, aaDateTimeOrNull utcNow, aaGuid Id, Types.CsLongString Code, Types.CsLongString IntegrationCode, string CsConceptCode, Enums.CsEnums.CsDatabaseEnum PersistenceCsDatabaseEnum, Enums.CsEnums.CsDatabaseEnum TargetCsDatabaseEnum, string CsDeviceCode, string FilterCsWksCode, string FilterCsUserCode, aaGuid ChangedId, string ChangedCsConceptCode, Types.CsLongString ChangedJSON, bool IsSyncApplied, aaDateTime CreationDateTimeUtc, aaDateTime LastModifiedDateTimeUtc, bool? IsNew)
+        public async Task<Interfaces.ICsModel> AddOrUpdateByParametersAsync(Interfaces.ICsContext csContext, Interfaces.ICsModel parentCsModel, bool createCsDeviceDataRecords, DateTime? utcNow, Guid Id, Types.CsLongString Code, Types.CsLongString IntegrationCode, string CsConceptCode, Enums.CsEnums.CsDatabaseEnum PersistenceCsDatabaseEnum, Enums.CsEnums.CsDatabaseEnum TargetCsDatabaseEnum, string CsDeviceCode, string FilterCsWksCode, string FilterCsUserCode, Guid ChangedId, string ChangedCsConceptCode, Types.CsLongString ChangedJSON, bool IsSyncApplied, DateTime CreationDateTimeUtc, DateTime LastModifiedDateTimeUtc, bool? IsNew)
         {
 
 
@@ -199,15 +191,15 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             bool isNew = IsNew ?? true;
             if (IsNew != true)
             {
-                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, (aaAsString)Code);
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, (string)Code);
                 // Only an explicit IsNew of true skips the lookup. In every other case a missing
                 // match or an empty Id makes the record new.
-                isNew = csModel == null || csModel.Id == aaGuid.Empty;
+                isNew = csModel == null || csModel.Id == Guid.Empty;
             }
 
             if (isNew == true)
             {
-                csModel = (Interfaces.ICsDeviceDataChange) await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, Models.CsDeviceDataChange.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, (aaAsString)Code, utcNow);
+                csModel = (Interfaces.ICsDeviceDataChange) await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, Models.CsDeviceDataChange.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, (string)Code, utcNow);
             }
 
 
@@ -215,28 +207,28 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             // Each related code is resolved through a short-lived manager for that entity. The
             // using declaration disposes it when the braces close, so each lookup gets a fresh
             // manager.
-            aaGuid CsConceptId = aaGuid.Empty;
+            Guid CsConceptId = Guid.Empty;
             {
                 using var localCsConceptIdCsConceptCsActionManagerT = csContext.CsModelHelper.GetNewCsConceptCsActionManagerT(CastCsActionManagerT);
                 CsConceptId = await CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, localCsConceptIdCsConceptCsActionManagerT, Models.CsCodes.CsConcept.ToString(), CsConceptCode);
             }
 
 
-            aaGuid CsDeviceId = aaGuid.Empty;
+            Guid CsDeviceId = Guid.Empty;
             {
                 using var localCsDeviceIdCsDeviceCsActionManagerT = csContext.CsModelHelper.GetNewCsDeviceCsActionManagerT(CastCsActionManagerT);
                 CsDeviceId = await CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, localCsDeviceIdCsDeviceCsActionManagerT, Models.CsCodes.CsDevice.ToString(), CsDeviceCode);
             }
 
 
-            aaGuid FilterCsWksId = aaGuid.Empty;
+            Guid FilterCsWksId = Guid.Empty;
             {
                 using var localFilterCsWksIdCsWksCsActionManagerT = csContext.CsModelHelper.GetNewCsWksCsActionManagerT(CastCsActionManagerT);
                 FilterCsWksId = await CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, localFilterCsWksIdCsWksCsActionManagerT, Models.CsCodes.CsWks.ToString(), FilterCsWksCode);
             }
 
 
-            aaGuid FilterCsUserId = aaGuid.Empty;
+            Guid FilterCsUserId = Guid.Empty;
             {
                 using var localFilterCsUserIdCsUserCsActionManagerT = csContext.CsModelHelper.GetNewCsUserCsActionManagerT(CastCsActionManagerT);
                 FilterCsUserId = await CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, localFilterCsUserIdCsUserCsActionManagerT, Models.CsCodes.CsUser.ToString(), FilterCsUserCode);
@@ -245,7 +237,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
             // ChangedCsConceptCode is resolved against concepts, the same entity as CsConceptCode,
             // but it fills the separate ChangedCsConceptId.
-            aaGuid ChangedCsConceptId = aaGuid.Empty;
+            Guid ChangedCsConceptId = Guid.Empty;
             {
                 using var localCsConceptIdCsConceptCsActionManagerT = csContext.CsModelHelper.GetNewCsConceptCsActionManagerT(CastCsActionManagerT);
                 ChangedCsConceptId = await CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, localCsConceptIdCsConceptCsActionManagerT, Models.CsCodes.CsConcept.ToString(), ChangedCsConceptCode);
@@ -256,9 +248,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             // model unchanged.
             if (isNew) csModel.Id = Id;
 
-            csModel.Code = (aaAsString)Code;
+            csModel.Code = (string)Code;
 
-            csModel.IntegrationCode = (aaAsString)IntegrationCode;
+            csModel.IntegrationCode = (string)IntegrationCode;
 
             csModel.CsConceptId = CsConceptId;
 
@@ -276,7 +268,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
             csModel.ChangedCsConceptId = ChangedCsConceptId;
 
-            csModel.ChangedJSON = (aaAsString)ChangedJSON;
+            csModel.ChangedJSON = (string)ChangedJSON;
 
             csModel.IsSyncApplied = IsSyncApplied;
 
@@ -306,39 +298,39 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         /// Names not listed are ignored, and fields missing from the row keep the empty defaults
         /// declared below. If a name appears twice, the later field wins.
         /// </summary>
-        public async aaTask PopulateFromCsDataImportTableRowAsync(Interfaces.ICsContext csContext, Interfaces.ICsModel csModel, aaDateTimeOrNull utcNow, Models.Helper.CsDataImportTableRow csDataImportTableRow)
+        public async Task PopulateFromCsDataImportTableRowAsync(Interfaces.ICsContext csContext, Interfaces.ICsModel csModel, DateTime? utcNow, Models.Helper.CsDataImportTableRow csDataImportTableRow)
         {
             // These locals hold the defaults for columns absent from the row: Guid.Empty, empty
             // strings, the Empty enum member, false and DateTime.MinValue.
-            aaGuid localId = aaGuid.Empty;
+            Guid localId = Guid.Empty;
 
             Types.CsLongString localCode = Types.CsLongString.Empty;
 
             Types.CsLongString localIntegrationCode = Types.CsLongString.Empty;
 
-            aaAsString localCsConceptCode = aaAsString.Empty;
+            string localCsConceptCode = string.Empty;
 
             Enums.CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = Enums.CsEnums.CsDatabaseEnum.Empty;
 
             Enums.CsEnums.CsDatabaseEnum localTargetCsDatabaseEnum = Enums.CsEnums.CsDatabaseEnum.Empty;
 
-            aaAsString localCsDeviceCode = aaAsString.Empty;
+            string localCsDeviceCode = string.Empty;
 
-            aaAsString localFilterCsWksCode = aaAsString.Empty;
+            string localFilterCsWksCode = string.Empty;
 
-            aaAsString localFilterCsUserCode = aaAsString.Empty;
+            string localFilterCsUserCode = string.Empty;
 
-            aaGuid localChangedId = aaGuid.Empty;
+            Guid localChangedId = Guid.Empty;
 
-            aaAsString localChangedCsConceptCode = aaAsString.Empty;
+            string localChangedCsConceptCode = string.Empty;
 
             Types.CsLongString localChangedJSON = Types.CsLongString.Empty;
 
             bool localIsSyncApplied = default;
 
-            aaDateTime localCreationDateTimeUtc = aaDateTime.MinValue;
+            DateTime localCreationDateTimeUtc = DateTime.MinValue;
 
-            aaDateTime localLastModifiedDateTimeUtc = aaDateTime.MinValue;
+            DateTime localLastModifiedDateTimeUtc = DateTime.MinValue;
 
             // With as, a model that does not implement ICsDeviceDataChange yields null. The
             // assignments further down would then throw NullReferenceException, after the lookups
@@ -357,7 +349,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
                         case "Id":
                             {
-                                localId = (aaGuid)localCsDataImportTableRowField.GetValueTyped(csContext, true, "Guid");
+                                localId = (Guid)localCsDataImportTableRowField.GetValueTyped(csContext, true, "Guid");
                                 break;
                             }
 
@@ -378,7 +370,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
                         case "CsConceptCode":
                             {
-                                localCsConceptCode = (aaAsString)localCsDataImportTableRowField.GetValueTyped(csContext, true, "string");
+                                localCsConceptCode = (string)localCsDataImportTableRowField.GetValueTyped(csContext, true, "string");
                                 break;
                             }
 
@@ -399,35 +391,35 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
                         case "CsDeviceCode":
                             {
-                                localCsDeviceCode = (aaAsString)localCsDataImportTableRowField.GetValueTyped(csContext, true, "string");
+                                localCsDeviceCode = (string)localCsDataImportTableRowField.GetValueTyped(csContext, true, "string");
                                 break;
                             }
 
 
                         case "FilterCsWksCode":
                             {
-                                localFilterCsWksCode = (aaAsString)localCsDataImportTableRowField.GetValueTyped(csContext, true, "string");
+                                localFilterCsWksCode = (string)localCsDataImportTableRowField.GetValueTyped(csContext, true, "string");
                                 break;
                             }
 
 
                         case "FilterCsUserCode":
                             {
-                                localFilterCsUserCode = (aaAsString)localCsDataImportTableRowField.GetValueTyped(csContext, true, "string");
+                                localFilterCsUserCode = (string)localCsDataImportTableRowField.GetValueTyped(csContext, true, "string");
                                 break;
                             }
 
 
                         case "ChangedId":
                             {
-                                localChangedId = (aaGuid)localCsDataImportTableRowField.GetValueTyped(csContext, true, "Guid");
+                                localChangedId = (Guid)localCsDataImportTableRowField.GetValueTyped(csContext, true, "Guid");
                                 break;
                             }
 
 
                         case "ChangedCsConceptCode":
                             {
-                                localChangedCsConceptCode = (aaAsString)localCsDataImportTableRowField.GetValueTyped(csContext, true, "string");
+                                localChangedCsConceptCode = (string)localCsDataImportTableRowField.GetValueTyped(csContext, true, "string");
                                 break;
                             }
 
@@ -448,14 +440,14 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
                         case "CreationDateTimeUtc":
                             {
-                                localCreationDateTimeUtc = (aaDateTime)localCsDataImportTableRowField.GetValueTyped(csContext, true, "DateTime");
+                                localCreationDateTimeUtc = (DateTime)localCsDataImportTableRowField.GetValueTyped(csContext, true, "DateTime");
                                 break;
                             }
 
 
                         case "LastModifiedDateTimeUtc":
                             {
-                                localLastModifiedDateTimeUtc = (aaDateTime)localCsDataImportTableRowField.GetValueTyped(csContext, true, "DateTime");
+                                localLastModifiedDateTimeUtc = (DateTime)localCsDataImportTableRowField.GetValueTyped(csContext, true, "DateTime");
                                 break;
                             }
 
@@ -463,7 +455,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 }
             }
 
-            aaGuid localCsConceptId = aaGuid.Empty;
+            Guid localCsConceptId = Guid.Empty;
             // The resolved id is replaced by the row's own Id only when the row's Code equals the
             // CsConcept code and the default instance's type is named CsConcept. Otherwise the id
             // comes from a lookup by code.
@@ -477,7 +469,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 localCsConceptId = await CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, localCsConceptIdCsConceptCsActionManagerT, Models.CsCodes.CsConcept.ToString(), localCsConceptCode);
             }
 
-            aaGuid localCsDeviceId = aaGuid.Empty;
+            Guid localCsDeviceId = Guid.Empty;
             if (localCode.Value.Equals(Models.CsCodes.CsConcept) && CastCsActionManagerT.DefaultInstance.GetType().Name.Equals(Models.CsCodes.CsConcept))
             {
                 localCsDeviceId = localId;
@@ -488,7 +480,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 localCsDeviceId = await CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, localCsDeviceIdCsDeviceCsActionManagerT, Models.CsCodes.CsDevice.ToString(), localCsDeviceCode);
             }
 
-            aaGuid localFilterCsWksId = aaGuid.Empty;
+            Guid localFilterCsWksId = Guid.Empty;
             if (localCode.Value.Equals(Models.CsCodes.CsConcept) && CastCsActionManagerT.DefaultInstance.GetType().Name.Equals(Models.CsCodes.CsConcept))
             {
                 localFilterCsWksId = localId;
@@ -499,7 +491,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 localFilterCsWksId = await CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, localFilterCsWksIdCsWksCsActionManagerT, Models.CsCodes.CsWks.ToString(), localFilterCsWksCode);
             }
 
-            aaGuid localFilterCsUserId = aaGuid.Empty;
+            Guid localFilterCsUserId = Guid.Empty;
             if (localCode.Value.Equals(Models.CsCodes.CsConcept) && CastCsActionManagerT.DefaultInstance.GetType().Name.Equals(Models.CsCodes.CsConcept))
             {
                 localFilterCsUserId = localId;
@@ -510,7 +502,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 localFilterCsUserId = await CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, localFilterCsUserIdCsUserCsActionManagerT, Models.CsCodes.CsUser.ToString(), localFilterCsUserCode);
             }
 
-            aaGuid localChangedCsConceptId = aaGuid.Empty;
+            Guid localChangedCsConceptId = Guid.Empty;
             if (localCode.Value.Equals(Models.CsCodes.CsConcept) && CastCsActionManagerT.DefaultInstance.GetType().Name.Equals(Models.CsCodes.CsConcept))
             {
                 localChangedCsConceptId = localId;
@@ -525,9 +517,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             // half-filled by a failed lookup.
             populateCsDeviceDataChange.Id = localId;
 
-            populateCsDeviceDataChange.Code = (aaAsString)localCode;
+            populateCsDeviceDataChange.Code = (string)localCode;
 
-            populateCsDeviceDataChange.IntegrationCode = (aaAsString)localIntegrationCode;
+            populateCsDeviceDataChange.IntegrationCode = (string)localIntegrationCode;
 
             populateCsDeviceDataChange.CsConceptId = localCsConceptId;
 
@@ -545,7 +537,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
             populateCsDeviceDataChange.ChangedCsConceptId = localChangedCsConceptId;
 
-            populateCsDeviceDataChange.ChangedJSON = (aaAsString)localChangedJSON;
+            populateCsDeviceDataChange.ChangedJSON = (string)localChangedJSON;
 
             populateCsDeviceDataChange.IsSyncApplied = localIsSyncApplied;
 
@@ -562,37 +554,37 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         /// CsModelHelper.GetValueTyped by type name. Parameters left at "" are converted from empty
         /// text rather than skipped, so calling with only some values resets the others.
         /// </summary>
-        public async aaTask PopulateFromStringValuesAsync(Interfaces.ICsContext csContext, Interfaces.ICsModel csModel, aaDateTimeOrNull utcNow, aaAsString IdAsString = "", aaAsString CodeAsString = "", aaAsString IntegrationCodeAsString = "", aaAsString CsConceptCodeAsString = "", aaAsString PersistenceCsDatabaseEnumAsString = "", aaAsString TargetCsDatabaseEnumAsString = "", aaAsString CsDeviceCodeAsString = "", aaAsString FilterCsWksCodeAsString = "", aaAsString FilterCsUserCodeAsString = "", aaAsString ChangedIdAsString = "", aaAsString ChangedCsConceptCodeAsString = "", aaAsString ChangedJSONAsString = "", aaAsString IsSyncAppliedAsString = "", aaAsString CreationDateTimeUtcAsString = "", aaAsString LastModifiedDateTimeUtcAsString = "", aaAsString IsNewAsString = "")
+        public async Task PopulateFromStringValuesAsync(Interfaces.ICsContext csContext, Interfaces.ICsModel csModel, DateTime? utcNow, string IdAsString = "", string CodeAsString = "", string IntegrationCodeAsString = "", string CsConceptCodeAsString = "", string PersistenceCsDatabaseEnumAsString = "", string TargetCsDatabaseEnumAsString = "", string CsDeviceCodeAsString = "", string FilterCsWksCodeAsString = "", string FilterCsUserCodeAsString = "", string ChangedIdAsString = "", string ChangedCsConceptCodeAsString = "", string ChangedJSONAsString = "", string IsSyncAppliedAsString = "", string CreationDateTimeUtcAsString = "", string LastModifiedDateTimeUtcAsString = "", string IsNewAsString = "")
         {
-            aaGuid localId = aaGuid.Empty;
+            Guid localId = Guid.Empty;
 
             Types.CsLongString localCode = Types.CsLongString.Empty;
 
             Types.CsLongString localIntegrationCode = Types.CsLongString.Empty;
 
-            aaAsString localCsConceptCode = aaAsString.Empty;
+            string localCsConceptCode = string.Empty;
 
             Enums.CsEnums.CsDatabaseEnum localPersistenceCsDatabaseEnum = Enums.CsEnums.CsDatabaseEnum.Empty;
 
             Enums.CsEnums.CsDatabaseEnum localTargetCsDatabaseEnum = Enums.CsEnums.CsDatabaseEnum.Empty;
 
-            aaAsString localCsDeviceCode = aaAsString.Empty;
+            string localCsDeviceCode = string.Empty;
 
-            aaAsString localFilterCsWksCode = aaAsString.Empty;
+            string localFilterCsWksCode = string.Empty;
 
-            aaAsString localFilterCsUserCode = aaAsString.Empty;
+            string localFilterCsUserCode = string.Empty;
 
-            aaGuid localChangedId = aaGuid.Empty;
+            Guid localChangedId = Guid.Empty;
 
-            aaAsString localChangedCsConceptCode = aaAsString.Empty;
+            string localChangedCsConceptCode = string.Empty;
 
             Types.CsLongString localChangedJSON = Types.CsLongString.Empty;
 
             bool localIsSyncApplied = default;
 
-            aaDateTime localCreationDateTimeUtc = aaDateTime.MinValue;
+            DateTime localCreationDateTimeUtc = DateTime.MinValue;
 
-            aaDateTime localLastModifiedDateTimeUtc = aaDateTime.MinValue;
+            DateTime localLastModifiedDateTimeUtc = DateTime.MinValue;
 
             // As in the import path, a model without ICsDeviceDataChange gives null here and fails
             // at the first assignment below.
@@ -600,37 +592,37 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
             // Conversions run in property order. The first value that fails to convert stops the
             // method before any lookup or assignment.
-            localId = (aaGuid)csContext.CsModelHelper.GetValueTyped(csContext, true, "Guid", IdAsString);
+            localId = (Guid)csContext.CsModelHelper.GetValueTyped(csContext, true, "Guid", IdAsString);
 
             localCode = (Types.CsLongString)csContext.CsModelHelper.GetValueTyped(csContext, true, "CsLongString", CodeAsString);
 
             localIntegrationCode = (Types.CsLongString)csContext.CsModelHelper.GetValueTyped(csContext, true, "CsLongString", IntegrationCodeAsString);
 
-            localCsConceptCode = (aaAsString)csContext.CsModelHelper.GetValueTyped(csContext, true, "string", CsConceptCodeAsString);
+            localCsConceptCode = (string)csContext.CsModelHelper.GetValueTyped(csContext, true, "string", CsConceptCodeAsString);
 
             localPersistenceCsDatabaseEnum = (Enums.CsEnums.CsDatabaseEnum)csContext.CsModelHelper.GetValueTyped(csContext, true, "CsEnums.CsDatabaseEnum", PersistenceCsDatabaseEnumAsString);
 
             localTargetCsDatabaseEnum = (Enums.CsEnums.CsDatabaseEnum)csContext.CsModelHelper.GetValueTyped(csContext, true, "CsEnums.CsDatabaseEnum", TargetCsDatabaseEnumAsString);
 
-            localCsDeviceCode = (aaAsString)csContext.CsModelHelper.GetValueTyped(csContext, true, "string", CsDeviceCodeAsString);
+            localCsDeviceCode = (string)csContext.CsModelHelper.GetValueTyped(csContext, true, "string", CsDeviceCodeAsString);
 
-            localFilterCsWksCode = (aaAsString)csContext.CsModelHelper.GetValueTyped(csContext, true, "string", FilterCsWksCodeAsString);
+            localFilterCsWksCode = (string)csContext.CsModelHelper.GetValueTyped(csContext, true, "string", FilterCsWksCodeAsString);
 
-            localFilterCsUserCode = (aaAsString)csContext.CsModelHelper.GetValueTyped(csContext, true, "string", FilterCsUserCodeAsString);
+            localFilterCsUserCode = (string)csContext.CsModelHelper.GetValueTyped(csContext, true, "string", FilterCsUserCodeAsString);
 
-            localChangedId = (aaGuid)csContext.CsModelHelper.GetValueTyped(csContext, true, "Guid", ChangedIdAsString);
+            localChangedId = (Guid)csContext.CsModelHelper.GetValueTyped(csContext, true, "Guid", ChangedIdAsString);
 
-            localChangedCsConceptCode = (aaAsString)csContext.CsModelHelper.GetValueTyped(csContext, true, "string", ChangedCsConceptCodeAsString);
+            localChangedCsConceptCode = (string)csContext.CsModelHelper.GetValueTyped(csContext, true, "string", ChangedCsConceptCodeAsString);
 
             localChangedJSON = (Types.CsLongString)csContext.CsModelHelper.GetValueTyped(csContext, true, "CsLongString", ChangedJSONAsString);
 
             localIsSyncApplied = (bool)csContext.CsModelHelper.GetValueTyped(csContext, true, "bool", IsSyncAppliedAsString);
 
-            localCreationDateTimeUtc = (aaDateTime)csContext.CsModelHelper.GetValueTyped(csContext, true, "DateTime", CreationDateTimeUtcAsString);
+            localCreationDateTimeUtc = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, true, "DateTime", CreationDateTimeUtcAsString);
 
-            localLastModifiedDateTimeUtc = (aaDateTime)csContext.CsModelHelper.GetValueTyped(csContext, true, "DateTime", LastModifiedDateTimeUtcAsString);
+            localLastModifiedDateTimeUtc = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, true, "DateTime", LastModifiedDateTimeUtcAsString);
 
-            aaGuid localCsConceptId = aaGuid.Empty;
+            Guid localCsConceptId = Guid.Empty;
             // The row's own Id is used in place of a lookup under the same condition as the import
             // path: Code equals the CsConcept code and the default instance type is named
             // CsConcept.
@@ -644,7 +636,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 localCsConceptId = await CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, localCsConceptIdCsConceptCsActionManagerT, Models.CsCodes.CsConcept.ToString(), localCsConceptCode);
             }
 
-            aaGuid localCsDeviceId = aaGuid.Empty;
+            Guid localCsDeviceId = Guid.Empty;
             if (localCode.Value.Equals(Models.CsCodes.CsConcept) && CastCsActionManagerT.DefaultInstance.GetType().Name.Equals(Models.CsCodes.CsConcept))
             {
                 localCsDeviceId = localId;
@@ -655,7 +647,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 localCsDeviceId = await CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, localCsDeviceIdCsDeviceCsActionManagerT, Models.CsCodes.CsDevice.ToString(), localCsDeviceCode);
             }
 
-            aaGuid localFilterCsWksId = aaGuid.Empty;
+            Guid localFilterCsWksId = Guid.Empty;
             if (localCode.Value.Equals(Models.CsCodes.CsConcept) && CastCsActionManagerT.DefaultInstance.GetType().Name.Equals(Models.CsCodes.CsConcept))
             {
                 localFilterCsWksId = localId;
@@ -666,7 +658,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 localFilterCsWksId = await CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, localFilterCsWksIdCsWksCsActionManagerT, Models.CsCodes.CsWks.ToString(), localFilterCsWksCode);
             }
 
-            aaGuid localFilterCsUserId = aaGuid.Empty;
+            Guid localFilterCsUserId = Guid.Empty;
             if (localCode.Value.Equals(Models.CsCodes.CsConcept) && CastCsActionManagerT.DefaultInstance.GetType().Name.Equals(Models.CsCodes.CsConcept))
             {
                 localFilterCsUserId = localId;
@@ -677,7 +669,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 localFilterCsUserId = await CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, localFilterCsUserIdCsUserCsActionManagerT, Models.CsCodes.CsUser.ToString(), localFilterCsUserCode);
             }
 
-            aaGuid localChangedCsConceptId = aaGuid.Empty;
+            Guid localChangedCsConceptId = Guid.Empty;
             if (localCode.Value.Equals(Models.CsCodes.CsConcept) && CastCsActionManagerT.DefaultInstance.GetType().Name.Equals(Models.CsCodes.CsConcept))
             {
                 localChangedCsConceptId = localId;
@@ -693,9 +685,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             // caller's Id.
             populateCsDeviceDataChange.Id = localId;
 
-            populateCsDeviceDataChange.Code = (aaAsString)localCode;
+            populateCsDeviceDataChange.Code = (string)localCode;
 
-            populateCsDeviceDataChange.IntegrationCode = (aaAsString)localIntegrationCode;
+            populateCsDeviceDataChange.IntegrationCode = (string)localIntegrationCode;
 
             populateCsDeviceDataChange.CsConceptId = localCsConceptId;
 
@@ -713,7 +705,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
             populateCsDeviceDataChange.ChangedCsConceptId = localChangedCsConceptId;
 
-            populateCsDeviceDataChange.ChangedJSON = (aaAsString)localChangedJSON;
+            populateCsDeviceDataChange.ChangedJSON = (string)localChangedJSON;
 
             populateCsDeviceDataChange.IsSyncApplied = localIsSyncApplied;
 
@@ -814,7 +806,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 {
                     // A null ChangedJSON is treated as empty and fails here, before the length
                     // checks are reached.
-                    if ((data.ChangedJSON ?? (aaAsString)Types.CsLongString.Empty).Equals((aaAsString)Types.CsLongString.Empty)) // is empty!
+                    if ((data.ChangedJSON ?? (string)Types.CsLongString.Empty).Equals((string)Types.CsLongString.Empty)) // is empty!
                     {
                         csValidationResult.ResultMessage = "ChangedJSON Not Specified!";
                         csValidationResult.ResultIsSuccessful = false;
@@ -828,7 +820,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                     // ChangedId must point at a real record. GetNewTAsync requires it as a
                     // parameter, and the other paths leave it at Guid.Empty when the value is
                     // missing.
-                    if (data.ChangedId.Equals(aaGuid.Empty)) // is empty!
+                    if (data.ChangedId.Equals(Guid.Empty)) // is empty!
                     {
                         csValidationResult.ResultMessage = "ChangedId Not Specified!";
                         csValidationResult.ResultIsSuccessful = false;
@@ -841,7 +833,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 {
                     // ChangedCsConceptId must be resolved. An unknown concept code that resolves
                     // to Guid.Empty is rejected here.
-                    if (data.ChangedCsConceptId.Equals(aaGuid.Empty)) // is empty!
+                    if (data.ChangedCsConceptId.Equals(Guid.Empty)) // is empty!
                     {
                         csValidationResult.ResultMessage = "ChangedCsConceptId Not Specified!";
                         csValidationResult.ResultIsSuccessful = false;
@@ -852,7 +844,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
                 if (csValidationResult.ResultIsSuccessful)
                 {
-                    if ((data.ChangedJSON ?? (aaAsString)Types.CsLongString.Empty).ToString().Length < 1)
+                    if ((data.ChangedJSON ?? (string)Types.CsLongString.Empty).ToString().Length < 1)
                     {
                         csValidationResult.ResultMessage = "ChangedJSON Does not meet minimum number of characters!";
                         csValidationResult.ResultIsSuccessful = false;
@@ -863,7 +855,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
                 if (csValidationResult.ResultIsSuccessful)
                 {
-                    if ((data.ChangedJSON ?? (aaAsString)Types.CsLongString.Empty).ToString().Length > aaInt32.MaxValue)
+                    if ((data.ChangedJSON ?? (string)Types.CsLongString.Empty).ToString().Length > int.MaxValue)
                     {
                         csValidationResult.ResultMessage = "ChangedJSON exceeds the maximum number of characters allowed!";
                         csValidationResult.ResultIsSuccessful = false;
