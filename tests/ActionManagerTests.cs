@@ -1,4 +1,4 @@
-// C7 and C9: the action managers' shared rules and the device data change records, through the
+// The action managers' shared rules and the device data change records, through the
 // caller's action managers. A caller of the SDK writes one action manager per record kind: a
 // CsActionManagerTBase<T> over its data manager, joined to the SDK's Cs{X}CsActionManagerTShared,
 // and registered as ICs{X}CsActionManagerT for the model helper's GetNew{X}CsActionManagerT
@@ -35,7 +35,7 @@ public class ActionManagerTests
     /// <summary>
     /// Starts the SDK with the caller's action managers, one concept per kind used, the app of the
     /// context's SystemCode and the logged-out user (the owner of records made without a login).
-    /// Setup mode is on, so no role permission is asked for (that is C8).
+    /// Setup mode is on, so no role permission is asked for (the permission check is tested on its own).
     /// </summary>
     private static Seeds Start()
     {
@@ -174,7 +174,7 @@ public class ActionManagerTests
         Assert.Equal("csDeviceValidationResult is null!", noDevice.Message);
     }
 
-    // C7 through the user's action manager (CsUserCsActionManagerTShared): the defaults of a new
+    // Through the user's action manager (CsUserCsActionManagerTShared): the defaults of a new
     // user, the e-mail query, and the logged-in user as the owner of new app records.
     [Fact]
     public async Task NewUser_StartsActiveVerifiedAndNotLockedOut()

@@ -1,4 +1,4 @@
-// The core SDK as a client of its back end (jobs C1-C5): started the way the example program starts
+// The core SDK as a client of its back end: started the way the example program starts
 // it (examples/ExampleSdk.cs), against the stand-in back end (stubs/BackEnd) on
 // https://localhost:5001/, which the fixture starts in this process.
 using System.Reflection;
@@ -60,7 +60,7 @@ public class ClientServerTests : IClassFixture<ClientServerFixture>
     }
 
     [Fact]
-    public void C1_StartsFromTheCallersEmbeddedConfiguration()
+    public void StartsFromTheCallersEmbeddedConfiguration()
     {
         ExampleCsContext csContext = _Fixture.CsContext;
 
@@ -79,7 +79,7 @@ public class ClientServerTests : IClassFixture<ClientServerFixture>
     }
 
     [Fact]
-    public void C2_ApiServerPerEnvironmentAndRegion()
+    public void ApiServerPerEnvironmentAndRegion()
     {
         ExampleCsContext csContext = _Fixture.CsContext;
 
@@ -113,7 +113,7 @@ public class ClientServerTests : IClassFixture<ClientServerFixture>
     }
 
     [Fact]
-    public async Task C3_RecordsOnTheBackEnd()
+    public async Task RecordsOnTheBackEnd()
     {
         ExampleCsContext csContext = _Fixture.CsContext;
         var currencies = SimpleIoc.Default.GetInstance<ICsClientServiceT<CsCurrency>>();
@@ -157,7 +157,7 @@ public class ClientServerTests : IClassFixture<ClientServerFixture>
     }
 
     [Fact]
-    public void C4_SdkLicenceStaysInForce()
+    public void SdkLicenceStaysInForce()
     {
         var csBreakoutException = Assert.Throws<CsBreakoutException>(() => _Fixture.CsContext.CsSdkIdentifiers.CsSdkClientApp.Validate());
 
@@ -165,7 +165,7 @@ public class ClientServerTests : IClassFixture<ClientServerFixture>
     }
 
     [Fact]
-    public async Task C5_LocalFilesAndTheCachedContextKey()
+    public async Task LocalFilesAndTheCachedContextKey()
     {
         ExampleCsContext csContext = _Fixture.CsContext;
         string dataHome = Path.Combine(Path.GetTempPath(), "talretra-tests-" + Guid.NewGuid());

@@ -9,7 +9,7 @@ using Xunit;
 namespace talretra.Tests;
 
 /// <summary>
-/// C6 new records with defaults and metadata seeding, through the caller's registered data managers.
+/// New records with defaults and metadata seeding, through the caller's registered data managers.
 /// </summary>
 [Collection("Sdk")]
 public class CoreModelHelperTests
@@ -65,7 +65,7 @@ public class CoreModelHelperTests
 }
 
 /// <summary>
-/// C8 permission check: CsModelBase.IsCsActionAllowedAsync through CsRoleHelper and the caller's data managers.
+/// The permission check: CsModelBase.IsCsActionAllowedAsync through CsRoleHelper and the caller's data managers.
 /// </summary>
 [Collection("Sdk")]
 public class CorePermissionTests
@@ -124,7 +124,7 @@ public class CorePermissionTests
 }
 
 /// <summary>
-/// C10 login e-mail validation: the rules come from the stored EmailAddress aspect and its type's mask.
+/// Login e-mail validation: the rules come from the stored EmailAddress aspect and its type's mask.
 /// </summary>
 [Collection("Sdk")]
 public class CoreEmailValidationTests
@@ -170,7 +170,7 @@ public class CoreEmailValidationTests
 }
 
 /// <summary>
-/// C12 small helpers.
+/// Small helpers.
 /// </summary>
 public class CoreSmallHelperTests
 {

@@ -12,7 +12,7 @@ using SharedAttributes = talretra.cs.shared.net.Attributes;
 namespace talretra.Tests;
 
 /// <summary>
-/// A1: the persistence attributes on the core's models, found by reflection through
+/// The persistence attributes on the core's models, found by reflection through
 /// CsReflectionHelper (the core's attribute set) and CsReflectionHelperT (the 001 set).
 /// </summary>
 public class CoreModelReflectionTests
@@ -55,7 +55,7 @@ public class CoreModelReflectionTests
 }
 
 /// <summary>
-/// C11: a model's JSON through CsJsonSerializerSettings and CsSerializationHelper, and the XML files
+/// A model's JSON through CsJsonSerializerSettings and CsSerializationHelper, and the XML files
 /// of SerializationManager.
 /// </summary>
 [Collection("Sdk")]
