@@ -208,7 +208,7 @@ namespace talretra.cs.core.net
 				{
 					// Concept codes are matched against the model name, so renaming the model
 					// class changes which concept is found.
-					CsConcept cc = await ((ICsActionManagerT<CsConcept>)csConceptCsActionManagerT).GetModelTByCodeAsync(csContext, csModel.ModelNameViaReflection, false);
+					CsConcept cc = await csConceptCsActionManagerT.GetModelTByCodeAsync(csContext, csModel.ModelNameViaReflection, false);
 
 					if (cc?.IsIdNotEmpty() == true)
 					{

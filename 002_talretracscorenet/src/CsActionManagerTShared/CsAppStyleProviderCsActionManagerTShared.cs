@@ -139,7 +139,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 	            localCsModel.IsActive = IsActive;
 	            localCsModel.IsDefault = IsDefault;
                 // A null integration code becomes CsLongString.Empty rather than null.
-                localCsModel.IntegrationCode = (CsLongString)(IntegrationCode ?? CsLongString.Empty);
+                localCsModel.IntegrationCode = IntegrationCode ?? CsLongString.Empty;
                             // A null concept Id is stored as Guid.Empty, so the model never holds
                             // a null concept reference.
                             localCsModel.CsConceptId = (Guid)(CsConceptId != null ? CsConceptId : Guid.Empty);
@@ -248,7 +248,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 				// An empty or whitespace IsNewAsString leaves the add-or-update decision open, so
 				// the code lookup below decides it. Any other text is parsed as a boolean, and an
 				// explicit value decides it as given.
-				bool? isNew = (bool?)(string.IsNullOrWhiteSpace(IsNewAsString) ? (bool?)null : Convert.ToBoolean(IsNewAsString));
+				bool? isNew = string.IsNullOrWhiteSpace(IsNewAsString) ? null : Convert.ToBoolean(IsNewAsString);
 								
 				// If model is not new (user specified to force a new instance) then
 				// try to find by code or id

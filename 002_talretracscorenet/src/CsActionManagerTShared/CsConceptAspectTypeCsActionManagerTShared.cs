@@ -41,7 +41,7 @@ public async Task<CsConceptAspectType> GetNewTAsync(ICsContext csContext, ICsMod
 {
 #region Populate New CsModel
 // Id and Code go to the base factory so the new model carries them before any field is set.
-var csModel = (CsConceptAspectType) (await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsConceptAspectType.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow));
+var csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsConceptAspectType.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
 csModel.AspectTypeName=AspectTypeName;
 csModel.DefaultValuePrecision=DefaultValuePrecision;
 csModel.IsActive=IsActive;
@@ -736,7 +736,7 @@ if(csValidationResult.ResultIsSuccessful)
 {
 // A null name is treated as empty, so both null and "" fail here with the "Not Specified" message
 // before the length checks.
-if(((string) (csConceptAspectType.AspectTypeName ?? string.Empty)).Equals(string.Empty))
+if((csConceptAspectType.AspectTypeName ?? string.Empty).Equals(string.Empty))
 {
 csValidationResult.ResultMessage="Aspect Type Name Not Specified!";
 csValidationResult.ResultIsSuccessful=false;
@@ -745,7 +745,7 @@ return csValidationResult;
 }
 if(csValidationResult.ResultIsSuccessful)
 {
-if(((string) (csConceptAspectType.AspectTypeName ?? string.Empty)).ToString().Length<1)
+if((csConceptAspectType.AspectTypeName ?? string.Empty).ToString().Length<1)
 {
 csValidationResult.ResultMessage="Aspect Type Name Does not meet minimum number of characters!";
 csValidationResult.ResultIsSuccessful=false;
@@ -755,7 +755,7 @@ return csValidationResult;
 if(csValidationResult.ResultIsSuccessful)
 {
 // Names up to 255 characters pass; 256 or more fail. For example, a 300-character name fails here.
-if(((string) (csConceptAspectType.AspectTypeName ?? string.Empty)).ToString().Length>255)
+if((csConceptAspectType.AspectTypeName ?? string.Empty).ToString().Length>255)
 {
 csValidationResult.ResultMessage="Aspect Type Name exceeds the maximum number of characters allowed!";
 csValidationResult.ResultIsSuccessful=false;
@@ -764,7 +764,7 @@ return csValidationResult;
 }
 if(csValidationResult.ResultIsSuccessful)
 {
-if(((string) (csConceptAspectType.AspectTypeUIClassName ?? string.Empty)).ToString().Length<0)
+if((csConceptAspectType.AspectTypeUIClassName ?? string.Empty).ToString().Length<0)
 {
 csValidationResult.ResultMessage="Field Type Class Name Does not meet minimum number of characters!";
 csValidationResult.ResultIsSuccessful=false;
@@ -774,7 +774,7 @@ return csValidationResult;
 if(csValidationResult.ResultIsSuccessful)
 {
 // The class name is optional but limited to 255 characters; null counts as empty.
-if(((string) (csConceptAspectType.AspectTypeUIClassName ?? string.Empty)).ToString().Length>255)
+if((csConceptAspectType.AspectTypeUIClassName ?? string.Empty).ToString().Length>255)
 {
 csValidationResult.ResultMessage="Field Type Class Name exceeds the maximum number of characters allowed!";
 csValidationResult.ResultIsSuccessful=false;
@@ -783,7 +783,7 @@ return csValidationResult;
 }
 if(csValidationResult.ResultIsSuccessful)
 {
-if(((string) (csConceptAspectType.DefaultValueMask ?? string.Empty)).ToString().Length<0)
+if((csConceptAspectType.DefaultValueMask ?? string.Empty).ToString().Length<0)
 {
 csValidationResult.ResultMessage="Default Value Mask ? Does not meet minimum number of characters!";
 csValidationResult.ResultIsSuccessful=false;
@@ -793,7 +793,7 @@ return csValidationResult;
 if(csValidationResult.ResultIsSuccessful)
 {
 // The mask is optional, treated as empty when null, and limited to 255 characters.
-if(((string) (csConceptAspectType.DefaultValueMask ?? string.Empty)).ToString().Length>255)
+if((csConceptAspectType.DefaultValueMask ?? string.Empty).ToString().Length>255)
 {
 csValidationResult.ResultMessage="Default Value Mask ? exceeds the maximum number of characters allowed!";
 csValidationResult.ResultIsSuccessful=false;

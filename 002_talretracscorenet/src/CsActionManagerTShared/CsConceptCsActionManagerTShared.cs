@@ -75,7 +75,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             // fields are set. The defaults step runs after the assignments below, so it sees the
             // supplied values. The modification stamp is applied last, so it covers the completed
             // record.
-            var csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext,CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum,parentCsModel,(Guid?)Id,(string)Code,utcNow);
+            var csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext,CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum,parentCsModel, Id, (string)Code,utcNow);
 			csModel.DefaultTargetPersistenceCsDatabaseEnum = DefaultTargetPersistenceCsDatabaseEnum;
                 csModel.ParentCsConceptId = ParentCsConceptId;
                 csModel.ConceptName = ConceptName;
@@ -137,7 +137,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
             if (isNew)
             {
-                csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, (Guid?)Id, (string)Code, utcNow);
+                csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, (Guid?)Id, Code, utcNow);
             }
             else if (csModel == null)
             {

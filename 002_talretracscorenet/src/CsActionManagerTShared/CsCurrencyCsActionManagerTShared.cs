@@ -59,9 +59,9 @@ public class CsCurrencyCsActionManagerTShared : CsActionManagerTSharedBase<CsCur
         csModel.LastModifiedDateTimeUtc = LastModifiedDateTimeUtc.GetValueOrDefault();
         // Defaults are applied after the caller's values have been set. Whatever
         // ApplyDefaultsAsync assigns therefore has the final say over those fields.
-        await ((ICsActionManager)CastCsActionManagerT).ApplyDefaultsAsync(csContext, CsCurrency.StaticDefaultTargetPersistenceCsDatabaseEnum, csModel, Code, parentCsModel, utcNow);
+        await CastCsActionManagerT.ApplyDefaultsAsync(csContext, CsCurrency.StaticDefaultTargetPersistenceCsDatabaseEnum, csModel, Code, parentCsModel, utcNow);
         // The record is marked as modified last, so that mark covers every field set above.
-        await ((ICsActionManager)CastCsActionManagerT).IndicateModificationAsync(csContext, csModel, utcNow);
+        await CastCsActionManagerT.IndicateModificationAsync(csContext, csModel, utcNow);
         return csModel;
 
     }
@@ -103,13 +103,13 @@ public class CsCurrencyCsActionManagerTShared : CsActionManagerTSharedBase<CsCur
         // keeps its own Id.
         await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow, csModel.Id.ToString(), CodeAsString, IntegrationCodeAsString, CsConceptCodeAsString, PersistenceCsDatabaseEnumAsString, CurrencySymbolAsString, CurrencyNameAsString, IsActiveAsString, CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString, IsNewAsString);
 
-        await ((ICsActionManager)CastCsActionManagerT).IndicateModificationAsync(csContext, csModel, utcNow);
+        await CastCsActionManagerT.IndicateModificationAsync(csContext, csModel, utcNow);
 
         if (isNew)
         {
             // createCsDeviceDataRecords is inverted into the Disable flag. With false, the add is
             // saved without a device data add record.
-            await ((ICsActionManager)CastCsActionManagerT).AddModelAsync(csContext, csModel, new CsAddModelOptions() { DisableCreateDataAddModel = !createCsDeviceDataRecords });
+            await CastCsActionManagerT.AddModelAsync(csContext, csModel, new CsAddModelOptions() { DisableCreateDataAddModel = !createCsDeviceDataRecords });
             // IsNew is cleared after the add so the in-memory model is treated as existing from
             // now on.
             csModel.IsNew = false;
@@ -118,7 +118,7 @@ public class CsCurrencyCsActionManagerTShared : CsActionManagerTSharedBase<CsCur
         {
             // As with the add, false for createCsDeviceDataRecords suppresses the data change
             // record.
-            await ((ICsActionManager)CastCsActionManagerT).UpdateModelAsync(csContext, csModel, new CsUpdateModelOptions() { DisableCreateDataChangeModel = !createCsDeviceDataRecords });
+            await CastCsActionManagerT.UpdateModelAsync(csContext, csModel, new CsUpdateModelOptions() { DisableCreateDataChangeModel = !createCsDeviceDataRecords });
         }
 
         return csModel;
@@ -172,16 +172,16 @@ public class CsCurrencyCsActionManagerTShared : CsActionManagerTSharedBase<CsCur
         csModel.CreationDateTimeUtc = CreationDateTimeUtc;
         csModel.LastModifiedDateTimeUtc = LastModifiedDateTimeUtc;
 
-        await ((ICsActionManager)CastCsActionManagerT).IndicateModificationAsync(csContext, csModel, utcNow);
+        await CastCsActionManagerT.IndicateModificationAsync(csContext, csModel, utcNow);
 
         if (isNew)
         {
-            await ((ICsActionManager)CastCsActionManagerT).AddModelAsync(csContext, csModel, new CsAddModelOptions() { DisableCreateDataAddModel = !createCsDeviceDataRecords });
+            await CastCsActionManagerT.AddModelAsync(csContext, csModel, new CsAddModelOptions() { DisableCreateDataAddModel = !createCsDeviceDataRecords });
             csModel.IsNew = false;
         }
         else
         {
-            await ((ICsActionManager)CastCsActionManagerT).UpdateModelAsync(csContext, csModel, new CsUpdateModelOptions() { DisableCreateDataChangeModel = !createCsDeviceDataRecords });
+            await CastCsActionManagerT.UpdateModelAsync(csContext, csModel, new CsUpdateModelOptions() { DisableCreateDataChangeModel = !createCsDeviceDataRecords });
         }
 
         return csModel;
@@ -280,7 +280,7 @@ public class CsCurrencyCsActionManagerTShared : CsActionManagerTSharedBase<CsCur
         populateCsCurrency.LastModifiedDateTimeUtc = localLastModifiedDateTimeUtc;
 
         // Marked as modified so the caller's later add or update sees the new values.
-        await ((ICsActionManager)CastCsActionManagerT).IndicateModificationAsync(csContext, populateCsCurrency, utcNow);
+        await CastCsActionManagerT.IndicateModificationAsync(csContext, populateCsCurrency, utcNow);
 
     }
     #endregion
@@ -342,7 +342,7 @@ public class CsCurrencyCsActionManagerTShared : CsActionManagerTSharedBase<CsCur
         populateCsCurrency.CreationDateTimeUtc = localCreationDateTimeUtc;
         populateCsCurrency.LastModifiedDateTimeUtc = localLastModifiedDateTimeUtc;
 
-        await ((ICsActionManager)CastCsActionManagerT).IndicateModificationAsync(csContext, populateCsCurrency, utcNow);
+        await CastCsActionManagerT.IndicateModificationAsync(csContext, populateCsCurrency, utcNow);
 
     }
     #endregion

@@ -141,7 +141,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         ICsDataSourceProvider csModel = null;
         // Convert.ToBoolean accepts only "true" or "false" in any letter case. Any other non-blank
         // text throws FormatException. Blank text means the record's state is unknown.
-        bool? isNewValue = string.IsNullOrWhiteSpace(IsNewAsString) ? (bool?)null : Convert.ToBoolean(IsNewAsString);
+        bool? isNewValue = string.IsNullOrWhiteSpace(IsNewAsString) ? null : Convert.ToBoolean(IsNewAsString);
         // Starts as true, so an unknown state leans toward insert until the lookup below decides.
         bool isNew = isNewValue ?? true;
         // The new-ness check by Code runs only when the caller did not say whether the record is new.
@@ -157,11 +157,11 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         if (isNew)
         {
             //Manager will take into account defaults especially in regards to cs concept
-            csModel = (ICsDataSourceProvider)await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(
+            csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(
                     csContext: csContext
                     , persistenceCsDatabaseEnum: CsDataSourceProvider.StaticDefaultTargetPersistenceCsDatabaseEnum
-                    , parentCsModel: parentCsModel 
-                    , id: Id 
+                    , parentCsModel: parentCsModel
+                    , id: Id
                     , code: Code
                     , utcNow: utcNow
                     );
@@ -269,7 +269,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         if (isNew)
         {
             //Manager will take into account defaults especially in regards to cs concept
-            csModel = (ICsDataSourceProvider)await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(
+            csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(
                     csContext: csContext
                     , persistenceCsDatabaseEnum: CsDataSourceProvider.StaticDefaultTargetPersistenceCsDatabaseEnum
                     , parentCsModel: parentCsModel /*parentCsModel pertains to the Code assignment*/

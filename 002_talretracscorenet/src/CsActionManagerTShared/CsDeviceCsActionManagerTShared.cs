@@ -240,7 +240,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         {
             // The new model takes its Id and Code from the optional arguments; defaults for the
             // rest are applied later by ApplyDefaultsAsync.
-            CsDevice csModel = await ((ICsDeviceCsActionManagerT)CastCsActionManagerT).GetNewTWithoutRequiredAspectsAsync(csContext, CsDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
+            CsDevice csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
             csModel.CsDevicePlatformId = CsDevicePlatformId;
             csModel.DeviceName = DeviceName;
             csModel.OperatingSystemName = OperatingSystemName;

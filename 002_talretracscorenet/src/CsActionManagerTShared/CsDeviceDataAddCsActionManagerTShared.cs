@@ -144,7 +144,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared;
 			// skips the lookup, so an existing code is added again rather than updated.
 			if (!isNewValue.HasValue || !isNew)
 			{
-				csModel = (ICsDeviceDataAdd)await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
+				csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
 				// A miss, or a hit whose Id is Guid.Empty, counts as new. Only a found record with
 				// a real Id is updated.
 				isNew = csModel == null || csModel.Id == Guid.Empty;
@@ -154,26 +154,26 @@ namespace talretra.cs.core.net.CsActionManagerTShared;
 			{
 				// A new record gets the Id parsed above and the given Code. The string values
 				// applied next then set every other field, Code included.
-				csModel = (ICsDeviceDataAdd)await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsDeviceDataAdd.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow) ;
+				csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsDeviceDataAdd.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
 			}
 
 			// Overwrites every field but Id from the strings, including ones already on a looked-up
 			// record. A blank string here resets that field to whatever GetValueTyped returns for
 			// blank input.
-			await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, (ICsModel)csModel, utcNow
+			await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow
 				,csModel.Id.ToString() , CodeAsString , IntegrationCodeAsString , CsConceptCodeAsString , PersistenceCsDatabaseEnumAsString , TargetCsDatabaseEnumAsString , CsDeviceCodeAsString , FilterCsWksCodeAsString , FilterCsUserCodeAsString , AddedIdAsString , AddedCsConceptCodeAsString , AddedJSONAsString , IsSyncAppliedAsString , CreationDateTimeUtcAsString , LastModifiedDateTimeUtcAsString , IsNewAsString
 			);
 
 			// Marks the record modified with utcNow before it is saved, in both the add and the
 			// update path.
-			await CastCsActionManagerT.IndicateModificationAsync(csContext, (ICsModel)csModel, utcNow );
+			await CastCsActionManagerT.IndicateModificationAsync(csContext, csModel, utcNow );
 
 
 			if (isNew)
 			{
 				// When createCsDeviceDataRecords is false, the add is saved without creating its
 				// companion data-add record.
-				await CastCsActionManagerT.AddModelAsync(csContext, (ICsModel)csModel, new CsAddModelOptions(){ DisableCreateDataAddModel = !createCsDeviceDataRecords }); 
+				await CastCsActionManagerT.AddModelAsync(csContext, csModel, new CsAddModelOptions(){ DisableCreateDataAddModel = !createCsDeviceDataRecords }); 
 				// Cleared only after a successful add, so the same instance is treated as existing
 				// if it is passed on for later updates.
 				csModel.IsNew = false;
@@ -182,10 +182,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared;
 			{
 				// When createCsDeviceDataRecords is false, the update is saved without creating
 				// its data-change record.
-				await CastCsActionManagerT.UpdateModelAsync(csContext, (ICsModel)csModel, new CsUpdateModelOptions(){ DisableCreateDataChangeModel = !createCsDeviceDataRecords });
+				await CastCsActionManagerT.UpdateModelAsync(csContext, csModel, new CsUpdateModelOptions(){ DisableCreateDataChangeModel = !createCsDeviceDataRecords });
 			}
 
-			return (ICsModel)csModel;	
+			return csModel;	
 		}
 
 		#endregion AddOrUpdateByStringParametersAsync  - Adds or Updates CsDeviceDataAdd by primitive string typed parameters
@@ -223,14 +223,14 @@ namespace talretra.cs.core.net.CsActionManagerTShared;
 			// Looks the record up by Code unless IsNew is explicitly true.
 			if (!IsNew.HasValue || !isNew)
 			{
-				csModel = (ICsDeviceDataAdd)await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
+				csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
 				// A miss, or a hit with an empty Id, is treated as new.
 				isNew = csModel == null || csModel.Id == Guid.Empty;
 			}
 
 			if (isNew)
 			{
-				csModel = (ICsDeviceDataAdd)await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsDeviceDataAdd.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow) ;
+				csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsDeviceDataAdd.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
 			}
 
 			// Each related code is turned into an Id through a short-lived manager for that model
@@ -302,15 +302,15 @@ namespace talretra.cs.core.net.CsActionManagerTShared;
 
 			if (isNew)
 			{
-				await CastCsActionManagerT.AddModelAsync(csContext, (ICsModel)csModel,new CsAddModelOptions(){ DisableCreateDataAddModel = !createCsDeviceDataRecords }); 
+				await CastCsActionManagerT.AddModelAsync(csContext, csModel, new CsAddModelOptions(){ DisableCreateDataAddModel = !createCsDeviceDataRecords }); 
 				csModel.IsNew = false;
 			}
 			else
 			{
-				await CastCsActionManagerT.UpdateModelAsync(csContext, (ICsModel)csModel, new CsUpdateModelOptions(){ DisableCreateDataChangeModel = !createCsDeviceDataRecords });
+				await CastCsActionManagerT.UpdateModelAsync(csContext, csModel, new CsUpdateModelOptions(){ DisableCreateDataChangeModel = !createCsDeviceDataRecords });
 			}
 
-			return (ICsModel)csModel;
+			return csModel;
 		}
 		#endregion AddOrUpdateByParametersAsync  - Adds or Updates CsDeviceDataAdd by primitive typed parameters
 

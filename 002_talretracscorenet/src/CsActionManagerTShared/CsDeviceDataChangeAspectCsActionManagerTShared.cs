@@ -173,7 +173,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             // An empty or whitespace IsNewAsString means "not stated", and the record is then
             // looked up by code. Any other text goes through Convert.ToBoolean, which accepts only
             // "true" or "false" (ignoring case) and throws a FormatException otherwise.
-            bool? isNewParsed = string.IsNullOrWhiteSpace(IsNewAsString) ? (bool?)null : Convert.ToBoolean(IsNewAsString);
+            bool? isNewParsed = string.IsNullOrWhiteSpace(IsNewAsString) ? null : Convert.ToBoolean(IsNewAsString);
             bool isNew = isNewParsed ?? true;
 
             if (isNewParsed == null)

@@ -129,7 +129,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             // A blank IsNewAsString leaves the state unknown, and the code decides by looking the
             // record up. Otherwise Convert.ToBoolean accepts only "True" or "False", in any case
             // and with surrounding spaces, and throws FormatException on any other text.
-            bool? isNew = string.IsNullOrWhiteSpace(IsNewAsString) == false ? Convert.ToBoolean(IsNewAsString) : (bool?)null;
+            bool? isNew = string.IsNullOrWhiteSpace(IsNewAsString) == false ? Convert.ToBoolean(IsNewAsString) : null;
             // This covers both "false" and unknown. Either way the record is looked up by Code. An
             // explicit "false" can therefore still end up as a new record when nothing matches.
             if (isNew != true)
@@ -144,7 +144,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             {
                 // The new instance takes the parsed Id and the given Code. Every other field comes
                 // from PopulateFromStringValuesAsync.
-                csModel = (Interfaces.ICsDeviceDataChange) await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, Models.CsDeviceDataChange.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
+                csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, Models.CsDeviceDataChange.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
             }
 
             // Every field but Id is overwritten from the strings, even on an existing record.
@@ -199,7 +199,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
             if (isNew == true)
             {
-                csModel = (Interfaces.ICsDeviceDataChange) await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, Models.CsDeviceDataChange.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, (string)Code, utcNow);
+                csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, Models.CsDeviceDataChange.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, (string)Code, utcNow);
             }
 
 

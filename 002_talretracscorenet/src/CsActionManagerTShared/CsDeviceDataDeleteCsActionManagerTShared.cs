@@ -147,7 +147,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
             ICsDeviceDataDelete csModel = null;
             // Enables ability to override/explictly determine whether record is IsNew
-            bool? IsNew = !string.IsNullOrWhiteSpace(IsNewAsString) ? Convert.ToBoolean(IsNewAsString) : (bool?)null;
+            bool? IsNew = !string.IsNullOrWhiteSpace(IsNewAsString) ? Convert.ToBoolean(IsNewAsString) : null;
             // An explicit IsNewAsString of true skips the lookup by code. Convert.ToBoolean accepts only
             // "True" or "False" in any letter case and throws on other text.
             bool isNew = IsNew ?? true;

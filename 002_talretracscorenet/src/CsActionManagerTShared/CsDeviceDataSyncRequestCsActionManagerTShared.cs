@@ -194,13 +194,13 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 LastModifiedDateTimeUtc ?? DateTime.MinValue;
 
             //perform this like so
-            await ((ICsActionManager)CastCsActionManagerT).ApplyDefaultsAsync(csContext,
+            await CastCsActionManagerT.ApplyDefaultsAsync(csContext,
                 CsDeviceDataSyncRequest.StaticDefaultTargetPersistenceCsDatabaseEnum,
                 csDeviceDataSyncRequest, Code,
                 parentCsModel, utcNow).ConfigureAwait(false);
 
             //perform this like so
-            await ((ICsActionManager)CastCsActionManagerT).IndicateModificationAsync(csContext,
+            await CastCsActionManagerT.IndicateModificationAsync(csContext,
                 csDeviceDataSyncRequest, utcNow).ConfigureAwait(false);
 
             return csDeviceDataSyncRequest;
@@ -268,16 +268,16 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 LastModifiedDateTimeUtcAsString, IsNewAsString).ConfigureAwait(false);
 
             //perform this like so
-            await ((ICsActionManager)CastCsActionManagerT).IndicateModificationAsync(csContext,
-                (ICsModel)csModel, utcNow).ConfigureAwait(false);
+            await CastCsActionManagerT.IndicateModificationAsync(csContext,
+                csModel, utcNow).ConfigureAwait(false);
 
             //now perform AddModel or UpdateModel as appropriate
             if (isNew.Value)
             {
                 // createCsDeviceDataRecords is inverted into the Disable option. Passing false
                 // suppresses the device data record that the add would otherwise create.
-                await ((ICsActionManager)CastCsActionManagerT).AddModelAsync(csContext,
-                    (ICsModel)csModel, new CsAddModelOptions
+                await CastCsActionManagerT.AddModelAsync(csContext,
+                    csModel, new CsAddModelOptions
                     {
                         DisableCreateDataAddModel = !createCsDeviceDataRecords
                     }).ConfigureAwait(false);
@@ -289,8 +289,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             {
                 // The update path has the same inversion: false for createCsDeviceDataRecords
                 // suppresses the change record.
-                await ((ICsActionManager)CastCsActionManagerT).UpdateModelAsync(csContext,
-                    (ICsModel)csModel, new CsUpdateModelOptions
+                await CastCsActionManagerT.UpdateModelAsync(csContext,
+                    csModel, new CsUpdateModelOptions
                     {
                         DisableCreateDataChangeModel = !createCsDeviceDataRecords
                     }).ConfigureAwait(false);
@@ -419,13 +419,13 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             csModel.LastModifiedDateTimeUtc = LastModifiedDateTimeUtc;
 
             //perform this like so
-            await ((ICsActionManager)CastCsActionManagerT).IndicateModificationAsync(csContext,
+            await CastCsActionManagerT.IndicateModificationAsync(csContext,
                 csModel, utcNow).ConfigureAwait(false);
 
             //now perform AddModel or UpdateModel as appropriate
             if (isNew)
             {
-                await ((ICsActionManager)CastCsActionManagerT).AddModelAsync(csContext, csModel,
+                await CastCsActionManagerT.AddModelAsync(csContext, csModel,
                     new CsAddModelOptions
                     {
                         DisableCreateDataAddModel = !createCsDeviceDataRecords
@@ -436,7 +436,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             }
             else
             {
-                await ((ICsActionManager)CastCsActionManagerT).UpdateModelAsync(csContext, csModel,
+                await CastCsActionManagerT.UpdateModelAsync(csContext, csModel,
                     new CsUpdateModelOptions
                     {
                         DisableCreateDataChangeModel = !createCsDeviceDataRecords
@@ -692,7 +692,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 localLastModifiedDateTimeUtc;
 
             //perform this like so
-            await ((ICsActionManager)CastCsActionManagerT).IndicateModificationAsync(csContext,
+            await CastCsActionManagerT.IndicateModificationAsync(csContext,
                 populateCsDeviceDataSyncRequest, utcNow).ConfigureAwait(false);
         }
 
@@ -892,7 +892,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 localLastModifiedDateTimeUtc;
 
             //perform this like so
-            await ((ICsActionManager)CastCsActionManagerT).IndicateModificationAsync(csContext,
+            await CastCsActionManagerT.IndicateModificationAsync(csContext,
                 populateCsDeviceDataSyncRequest, utcNow).ConfigureAwait(false);
         }
 

@@ -61,7 +61,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             string PlatformImageFolder = default(String))
         {
             var typedCsActionManager = CastCsActionManagerT;
-            var genericCsContext = (ICsContext)csContext;
+            var genericCsContext = csContext;
             var defaultTargetPersistenceCsDatabaseEnum = CsDevicePlatform.StaticDefaultTargetPersistenceCsDatabaseEnum;
             var IdAsCorrectNullableType = Id;
             var CodeAsCorrectType = (string)Code;
@@ -130,7 +130,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             var isNew = string.IsNullOrWhiteSpace(IsNewAsString) ? (bool?)null : Convert.ToBoolean(IsNewAsString);
             if (!isNew.HasValue)
             {
-                csModel = (ICsDevicePlatform)await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
                 // A stored record with an empty id counts as new, the same as no match at all.
                 isNew = (csModel == null) || (csModel.Id == Guid.Empty);
             }
@@ -138,17 +138,17 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             if (isNew.Value)
             {
                 var typedCsActionManager = CastCsActionManagerT;
-                var genericCsContext = (ICsContext)csContext;
+                var genericCsContext = csContext;
                 var defaultTargetPersistenceCsDatabaseEnum = CsDevicePlatform.StaticDefaultTargetPersistenceCsDatabaseEnum;
                 var IdAsCorrectNullableType = new Guid?(Id);
                 var CodeAsCorrectType = Code;
                 // For a new record the parsed id and the raw code seed the base record before the
                 // string values are applied.
-                csModel = (ICsDevicePlatform)await typedCsActionManager.GetNewTWithoutRequiredAspectsAsync(genericCsContext, defaultTargetPersistenceCsDatabaseEnum, parentCsModel, IdAsCorrectNullableType, CodeAsCorrectType, utcNow);
+                csModel = await typedCsActionManager.GetNewTWithoutRequiredAspectsAsync(genericCsContext, defaultTargetPersistenceCsDatabaseEnum, parentCsModel, IdAsCorrectNullableType, CodeAsCorrectType, utcNow);
             }
             else if (csModel == null)
             {
-                csModel = (ICsDevicePlatform)await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
             }
 
             // Every field but Id is overwritten from the strings, including Code. Empty strings
@@ -204,22 +204,22 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             var isNew = IsNew ?? true;
             if (!IsNew.HasValue)
             {
-                csModel = (ICsDevicePlatform)await CastCsActionManagerT.GetModelTByCodeAsync(csContext, (string)Code, false);
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, (string)Code, false);
                 isNew = (csModel == null) || (csModel.Id == Guid.Empty);
             }
 
             if (isNew)
             {
                 var typedCsActionManager = CastCsActionManagerT;
-                var genericCsContext = (ICsContext)csContext;
+                var genericCsContext = csContext;
                 var defaultTargetPersistenceCsDatabaseEnum = CsDevicePlatform.StaticDefaultTargetPersistenceCsDatabaseEnum;
                 var IdAsCorrectNullableType = new Guid?(Id);
                 var CodeAsCorrectType = (string)Code;
-                csModel = (ICsDevicePlatform)await typedCsActionManager.GetNewTWithoutRequiredAspectsAsync(genericCsContext, defaultTargetPersistenceCsDatabaseEnum, parentCsModel, IdAsCorrectNullableType, CodeAsCorrectType, utcNow);
+                csModel = await typedCsActionManager.GetNewTWithoutRequiredAspectsAsync(genericCsContext, defaultTargetPersistenceCsDatabaseEnum, parentCsModel, IdAsCorrectNullableType, CodeAsCorrectType, utcNow);
             }
             else if (csModel == null)
             {
-                csModel = (ICsDevicePlatform)await CastCsActionManagerT.GetModelTByCodeAsync(csContext, (string)Code, false);
+                csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, (string)Code, false);
             }
 
             var CsConceptId = Guid.Empty;
@@ -485,7 +485,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             using var genericCsConceptCsActionManagerT = csContext.CsModelHelper.GetNewCsConceptCsActionManagerT(CastCsActionManagerT);
             // The linked concept is loaded by the stored id and cached on the model. The returned
             // value is the same object that was stored.
-            csModelT.Selected_CsConceptId_CsConcept = (CsConcept)await genericCsConceptCsActionManagerT.GetModelTAsync(csContext, csModelT.CsConceptId, false);
+            csModelT.Selected_CsConceptId_CsConcept = await genericCsConceptCsActionManagerT.GetModelTAsync(csContext, csModelT.CsConceptId, false);
             return csModelT.Selected_CsConceptId_CsConcept;
         }
 
@@ -493,7 +493,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         {
             using var genericCsDevicePlatformTypeCsActionManagerT = csContext.CsModelHelper.GetNewCsDevicePlatformTypeCsActionManagerT(CastCsActionManagerT);
             // The linked platform type is loaded by the stored id and cached on the model.
-            csModelT.Selected_CsDevicePlatformTypeId_CsDevicePlatformType = (CsDevicePlatformType)await genericCsDevicePlatformTypeCsActionManagerT.GetModelTAsync(csContext, csModelT.CsDevicePlatformTypeId, false);
+            csModelT.Selected_CsDevicePlatformTypeId_CsDevicePlatformType = await genericCsDevicePlatformTypeCsActionManagerT.GetModelTAsync(csContext, csModelT.CsDevicePlatformTypeId, false);
             return csModelT.Selected_CsDevicePlatformTypeId_CsDevicePlatformType;
         }
 

@@ -125,24 +125,24 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 			{
 				// The lookup is by code, not by id. Two inputs with the same code resolve to the
 				// same stored record.
-				csModel = (ICsDevicePlatformType?)await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
+				csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
 				// A found record with an empty id counts as new, the same as no record at all.
 				isNew = csModel == null || csModel.Id == Guid.Empty;
 			}
 			if (isNew) csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsDevicePlatformType.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
-			else if (csModel == null) csModel = (ICsDevicePlatformType?)await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
+			else if (csModel == null) csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code, false);
 			// All text values but the id, code included, are written onto the record, so for an
 			// existing record they replace what was loaded; it keeps its own id.
 			await CastCsActionManagerT.PopulateFromStringValuesAsync(csContext, csModel, utcNow, csModel.Id.ToString(), CodeAsString, IntegrationCodeAsString, PersistenceCsDatabaseEnumAsString, CsConceptCodeAsString, PlatformTypeNameAsString, IsActiveAsString, IsDesktopAsString, IsMDIEnabledAsString, IsMobileAsString, IsServerAsString, IsWebBrowserAsString, CreationDateTimeUtcAsString, LastModifiedDateTimeUtcAsString, IsNewAsString);
 			await CastCsActionManagerT.IndicateModificationAsync(csContext, csModel, utcNow);
 			if (isNew) {
 				// With createCsDeviceDataRecords false, no device data record is made for the add.
-				await CastCsActionManagerT.AddModelAsync(csContext, (ICsModel)csModel, new CsAddModelOptions { DisableCreateDataAddModel = !createCsDeviceDataRecords});
+				await CastCsActionManagerT.AddModelAsync(csContext, csModel, new CsAddModelOptions { DisableCreateDataAddModel = !createCsDeviceDataRecords});
 				// Cleared only after a successful add. If AddModelAsync throws, the record stays
 				// marked as new.
 				csModel.IsNew = false;
 			} else {
-				await CastCsActionManagerT.UpdateModelAsync(csContext, (ICsModel)csModel, new CsUpdateModelOptions { DisableCreateDataChangeModel = !createCsDeviceDataRecords});
+				await CastCsActionManagerT.UpdateModelAsync(csContext, csModel, new CsUpdateModelOptions { DisableCreateDataChangeModel = !createCsDeviceDataRecords});
 			}
 			return csModel;
 		}
@@ -175,13 +175,13 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 			bool isNew = IsNew == null ? true : (bool)IsNew;
 			if (IsNew == null)
 			{
-				csModel = (ICsDevicePlatformType)await CastCsActionManagerT.GetModelTByCodeAsync(csContext, (string)Code, false);
+				csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, (string)Code, false);
 				isNew = csModel == null || csModel.Id == Guid.Empty;
 			}
 			// The lookup result is replaced by a fresh instance when the record is new, so the
 			// search only informs the add or update choice.
 			if (isNew) csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsDevicePlatformType.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, (string)Code, utcNow);
-			else if (csModel == null) csModel = (ICsDevicePlatformType)await CastCsActionManagerT.GetModelTByCodeAsync(csContext, (string)Code, false);
+			else if (csModel == null) csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, (string)Code, false);
 
 			Guid localCsConceptId = Guid.Empty;
 			// The concept manager is disposed as soon as the id is resolved.
@@ -212,10 +212,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 			csModel.LastModifiedDateTimeUtc = LastModifiedDateTimeUtc;
 			await CastCsActionManagerT.IndicateModificationAsync(csContext, csModel, utcNow);
 			if (isNew) {
-				await CastCsActionManagerT.AddModelAsync(csContext, (ICsModel)csModel, new CsAddModelOptions { DisableCreateDataAddModel = !createCsDeviceDataRecords});
+				await CastCsActionManagerT.AddModelAsync(csContext, csModel, new CsAddModelOptions { DisableCreateDataAddModel = !createCsDeviceDataRecords});
 				csModel.IsNew = false;
 			} else {
-				await CastCsActionManagerT.UpdateModelAsync(csContext, (ICsModel)csModel, new CsUpdateModelOptions { DisableCreateDataChangeModel = !createCsDeviceDataRecords });
+				await CastCsActionManagerT.UpdateModelAsync(csContext, csModel, new CsUpdateModelOptions { DisableCreateDataChangeModel = !createCsDeviceDataRecords });
 			}
 			return csModel;
 		}

@@ -400,7 +400,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         // The selected concept is reloaded from CsConceptId each time, so it follows any change to
         // the Id. Guid.Empty gives whatever the concept manager returns for an unknown Id.
         csModelT.Selected_CsConceptId_CsConcept = await genericCsConceptCsActionManagerT.GetModelTAsync(csContext, csModelT.CsConceptId, false);
-        return (CsConcept)csModelT.Selected_CsConceptId_CsConcept;
+        return csModelT.Selected_CsConceptId_CsConcept;
       }
     }
 

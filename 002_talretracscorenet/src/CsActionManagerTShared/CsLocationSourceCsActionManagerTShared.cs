@@ -81,7 +81,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 			ICsLocationSource csModel = null;
 			// Any non-blank IsNewAsString must read as "True" or "False" (any case). Other text
 			// makes Convert.ToBoolean throw FormatException.
-			bool? IsNew = string.IsNullOrWhiteSpace(IsNewAsString) == false ? Convert.ToBoolean(IsNewAsString) : (bool?)null;
+			bool? IsNew = string.IsNullOrWhiteSpace(IsNewAsString) == false ? Convert.ToBoolean(IsNewAsString) : null;
 			// A blank IsNewAsString counts as new for now, but IsNew stays null so the code lookup
 			// below still runs.
 			bool isNew = IsNew != null ? (bool)IsNew : true;

@@ -904,7 +904,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
                 if (csValidationResult.ResultIsSuccessful)
                 {
-                    if (((string)(csMenuItem.CsActionCustomText ?? string.Empty)).ToString().Length < 1)
+                    if ((csMenuItem.CsActionCustomText ?? string.Empty).ToString().Length < 1)
                     {
                         csValidationResult.ResultMessage = "Action Custom Does not meet minimum number of characters!";
                         csValidationResult.ResultIsSuccessful = false;
@@ -916,7 +916,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 {
                     // The action custom text may be at most 255 characters. For example, 256
                     // characters fails and 255 passes.
-                    if (((string)(csMenuItem.CsActionCustomText ?? string.Empty)).ToString().Length > 255)
+                    if ((csMenuItem.CsActionCustomText ?? string.Empty).ToString().Length > 255)
                     {
                         csValidationResult.ResultMessage = "Action Custom exceeds the maximum number of characters allowed!";
                         csValidationResult.ResultIsSuccessful = false;
@@ -926,7 +926,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
                 if (csValidationResult.ResultIsSuccessful)
                 {
-                    if (((string)(csMenuItem.MenuItemIconText ?? string.Empty)).ToString().Length < 0)
+                    if ((csMenuItem.MenuItemIconText ?? string.Empty).ToString().Length < 0)
                     {
                         csValidationResult.ResultMessage = "Icon Text Does not meet minimum number of characters!";
                         csValidationResult.ResultIsSuccessful = false;
@@ -937,7 +937,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 if (csValidationResult.ResultIsSuccessful)
                 {
                     // The icon text may be at most 255 characters. Null counts as length 0.
-                    if (((string)(csMenuItem.MenuItemIconText ?? string.Empty)).ToString().Length > 255)
+                    if ((csMenuItem.MenuItemIconText ?? string.Empty).ToString().Length > 255)
                     {
                         csValidationResult.ResultMessage = "Icon Text exceeds the maximum number of characters allowed!";
                         csValidationResult.ResultIsSuccessful = false;
@@ -947,7 +947,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
                 if (csValidationResult.ResultIsSuccessful)
                 {
-                    if (((string)(csMenuItem.CsMenuId.ToString() ?? string.Empty)).ToString().Length < 1)
+                    if ((csMenuItem.CsMenuId.ToString() ?? string.Empty).ToString().Length < 1)
                     {
                         csValidationResult.ResultMessage = "Menu Does not meet minimum number of characters!";
                         csValidationResult.ResultIsSuccessful = false;
@@ -959,7 +959,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 {
                     // Guid.ToString() in its default format always gives 36 characters, such as
                     // 00000000-0000-0000-0000-000000000000, so a Guid at that length passes.
-                    if (((string)(csMenuItem.CsMenuId.ToString() ?? string.Empty)).ToString().Length > 36)
+                    if ((csMenuItem.CsMenuId.ToString() ?? string.Empty).ToString().Length > 36)
                     {
                         csValidationResult.ResultMessage = "Menu exceeds the maximum number of characters allowed!";
                         csValidationResult.ResultIsSuccessful = false;
@@ -969,7 +969,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
                 if (csValidationResult.ResultIsSuccessful)
                 {
-                    if (((string)(csMenuItem.CsActionEnum.ToString() ?? string.Empty)).ToString().Length < 1)
+                    if ((csMenuItem.CsActionEnum.ToString() ?? string.Empty).ToString().Length < 1)
                     {
                         csValidationResult.ResultMessage = "Action Does not meet minimum number of characters!";
                         csValidationResult.ResultIsSuccessful = false;
@@ -980,7 +980,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 if (csValidationResult.ResultIsSuccessful)
                 {
                     // The action enum is checked by the length of its name.
-                    if (((string)(csMenuItem.CsActionEnum.ToString() ?? string.Empty)).ToString().Length > 255)
+                    if ((csMenuItem.CsActionEnum.ToString() ?? string.Empty).ToString().Length > 255)
                     {
                         csValidationResult.ResultMessage = "Action exceeds the maximum number of characters allowed!";
                         csValidationResult.ResultIsSuccessful = false;
@@ -990,7 +990,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
                 if (csValidationResult.ResultIsSuccessful)
                 {
-                    if (((string)(csMenuItem.TargetCsViewId.ToString() ?? string.Empty)).ToString().Length < 1)
+                    if ((csMenuItem.TargetCsViewId.ToString() ?? string.Empty).ToString().Length < 1)
                     {
                         csValidationResult.ResultMessage = "Target View Does not meet minimum number of characters!";
                         csValidationResult.ResultIsSuccessful = false;
@@ -1000,7 +1000,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
                 if (csValidationResult.ResultIsSuccessful)
                 {
-                    if (((string)(csMenuItem.TargetCsViewId.ToString() ?? string.Empty)).ToString().Length > 36)
+                    if ((csMenuItem.TargetCsViewId.ToString() ?? string.Empty).ToString().Length > 36)
                     {
                         csValidationResult.ResultMessage = "Target View exceeds the maximum number of characters allowed!";
                         csValidationResult.ResultIsSuccessful = false;
@@ -1010,7 +1010,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
                 if (csValidationResult.ResultIsSuccessful)
                 {
-                    if (((string)(csMenuItem.TargetCsConceptId.ToString() ?? string.Empty)).ToString().Length < 1)
+                    if ((csMenuItem.TargetCsConceptId.ToString() ?? string.Empty).ToString().Length < 1)
                     {
                         csValidationResult.ResultMessage = "Target Concept Does not meet minimum number of characters!";
                         csValidationResult.ResultIsSuccessful = false;
@@ -1020,7 +1020,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
                 if (csValidationResult.ResultIsSuccessful)
                 {
-                    if (((string)(csMenuItem.TargetCsConceptId.ToString() ?? string.Empty)).ToString().Length > 36)
+                    if ((csMenuItem.TargetCsConceptId.ToString() ?? string.Empty).ToString().Length > 36)
                     {
                         csValidationResult.ResultMessage = "Target Concept exceeds the maximum number of characters allowed!";
                         csValidationResult.ResultIsSuccessful = false;
@@ -1030,7 +1030,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
                 if (csValidationResult.ResultIsSuccessful)
                 {
-                    if (((string)(csMenuItem.OrderBy.ToString() ?? string.Empty)).ToString().Length < 1)
+                    if ((csMenuItem.OrderBy.ToString() ?? string.Empty).ToString().Length < 1)
                     {
                         csValidationResult.ResultMessage = "Order By Does not meet minimum number of characters!";
                         csValidationResult.ResultIsSuccessful = false;
@@ -1042,7 +1042,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 {
                     // OrderBy is checked by the length of its decimal text. For example,
                     // -2147483648 is 11 characters.
-                    if (((string)(csMenuItem.OrderBy.ToString() ?? string.Empty)).ToString().Length > 255)
+                    if ((csMenuItem.OrderBy.ToString() ?? string.Empty).ToString().Length > 255)
                     {
                         csValidationResult.ResultMessage = "Order By exceeds the maximum number of characters allowed!";
                         csValidationResult.ResultIsSuccessful = false;
@@ -1052,7 +1052,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
                 if (csValidationResult.ResultIsSuccessful)
                 {
-                    if (((string)(csMenuItem.IsTargetNew.ToString() ?? string.Empty)).ToString().Length < 1)
+                    if ((csMenuItem.IsTargetNew.ToString() ?? string.Empty).ToString().Length < 1)
                     {
                         csValidationResult.ResultMessage = "Target New? Does not meet minimum number of characters!";
                         csValidationResult.ResultIsSuccessful = false;
@@ -1064,7 +1064,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 {
                     // bool.ToString() gives "True" or "False", which are 4 and 5 characters, so
                     // both fit the limit of 5.
-                    if (((string)(csMenuItem.IsTargetNew.ToString() ?? string.Empty)).ToString().Length > 5)
+                    if ((csMenuItem.IsTargetNew.ToString() ?? string.Empty).ToString().Length > 5)
                     {
                         csValidationResult.ResultMessage = "Target New? exceeds the maximum number of characters allowed!";
                         csValidationResult.ResultIsSuccessful = false;

@@ -202,7 +202,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 // same way as for adds.
                 await CastCsActionManagerT.UpdateModelAsync(csContext, csModel, new CsUpdateModelOptions { DisableCreateDataChangeModel = !createCsDeviceDataRecords });
             }
-            return (ICsModel)csModel;
+            return csModel;
         }
 
         /// <summary>
@@ -305,7 +305,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             {
                 await CastCsActionManagerT.UpdateModelAsync(csContext, csModel, new CsUpdateModelOptions { DisableCreateDataChangeModel = !createCsDeviceDataRecords });
             }
-            return (ICsModel)csModel;
+            return csModel;
         }
 
         /// <summary>

@@ -168,7 +168,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
 			// An empty or whitespace IsNewAsString means "not stated". Any other value must be
 			// "true" or "false" in any letter case, or Convert.ToBoolean throws FormatException.
-			bool? IsNew = !string.IsNullOrWhiteSpace(IsNewAsString) ? Convert.ToBoolean(IsNewAsString) : (bool?)null;
+			bool? IsNew = !string.IsNullOrWhiteSpace(IsNewAsString) ? Convert.ToBoolean(IsNewAsString) : null;
 			var isNew = IsNew ?? true;
 			// When IsNew is not stated, a lookup by Code decides it. The record counts as new if
 			// no match is found or the match has an empty Id.

@@ -262,8 +262,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         /// </summary>
         public async Task<CsRoleMember> GetNewTAsync(ICsContext csContext, ICsModel parentCsModel, bool createCsDeviceDataRecords, DateTime? utcNow, Guid CsRoleId, bool IsAccessGranted, CsLongString Code = null, CsLongString IntegrationCode = null, Guid? Id = null, Guid? CsConceptId = null, CsEnums.CsDatabaseEnum? PersistenceCsDatabaseEnum = null, bool? IsLockedForEdit = null, bool? IsLockedForDelete = null, DateTime? CreationDateTimeUtc = null, DateTime? LastModifiedDateTimeUtc = null, string SearchMemberCsUserEmailAddress = null, Guid? MemberCsUserId = null)
         {
-            CsRoleMember csModel = (CsRoleMember)await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(
-              csContext, 
+            CsRoleMember csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(
+              csContext,
               CsRoleMember.StaticDefaultTargetPersistenceCsDatabaseEnum,
               parentCsModel,
               Id,
@@ -310,7 +310,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             // A blank IsNewAsString means "unknown", and the code then decides by looking up the
             // code. Any other value must parse as a boolean, such as "True" or "false", or
             // Convert.ToBoolean throws.
-            bool? isNewAsBool = string.IsNullOrWhiteSpace(IsNewAsString) ? null : (bool?)Convert.ToBoolean(IsNewAsString);
+            bool? isNewAsBool = string.IsNullOrWhiteSpace(IsNewAsString) ? null : Convert.ToBoolean(IsNewAsString);
             bool isNew = isNewAsBool ?? true;
             if (isNewAsBool == null)
             {
@@ -324,7 +324,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                 // When a new record is needed, a fresh model replaces any lookup result. The
                 // parsed Id and Code seed it, so the string values populated next start from this
                 // instance.
-                csModel = (CsRoleMember)await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(
+                csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(
                   csContext,
                   CsRoleMember.StaticDefaultTargetPersistenceCsDatabaseEnum,
                   parentCsModel,
@@ -371,7 +371,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             }
             if (isNew)
             {
-                csModel = (CsRoleMember)await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(
+                csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(
                    csContext,
                    CsRoleMember.StaticDefaultTargetPersistenceCsDatabaseEnum,
                    parentCsModel,

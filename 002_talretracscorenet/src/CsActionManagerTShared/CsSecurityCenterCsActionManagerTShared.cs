@@ -38,7 +38,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
     {
       // Created without required aspects so the name and the other fields can be set before
       // defaults are applied.
-      var csModel = (CsSecurityCenter)await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, Models.CsSecurityCenter.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
+      var csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, Models.CsSecurityCenter.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
       csModel.SecurityCenterName = SecurityCenterName;
       // Null optional arguments become empty values: empty code, Guid.Empty, the enum's default
       // and DateTime.MinValue.
@@ -76,7 +76,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
       // When IsNew is given as false the existing record is looked up by code here.
       if (isNew == true)
       {
-        csModel = (ICsSecurityCenter)await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, Models.CsSecurityCenter.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
+        csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, Models.CsSecurityCenter.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
       }        
       else if (csModel == null)
       {
@@ -114,7 +114,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
       }
       if(isNew == true)
       {
-        csModel = (ICsSecurityCenter)await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, Models.CsSecurityCenter.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
+        csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, Models.CsSecurityCenter.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
 
       }
       else if (csModel == null)

@@ -407,7 +407,7 @@ public class CsUserCsActionManagerTShared : CsActionManagerTSharedBase<CsUser>
         if (isNew == true)
             csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext,
                 CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum,
-                parentCsModel, id, (string) code,
+                parentCsModel, id, code,
                 utcNow);
         else if (csModel == null)
             csModel = await CastCsActionManagerT.GetModelTByCodeAsync(csContext, code);

@@ -93,7 +93,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             ICsUserDevice csModel = null;
             // A blank IsNewAsString means "decide by lookup". Any other text must be "True" or
             // "False" in any case, or Convert.ToBoolean throws.
-            bool? IsNew = (!String.IsNullOrWhiteSpace(IsNewAsString) ? (bool?)Convert.ToBoolean(IsNewAsString) : null);
+            bool? IsNew = (!String.IsNullOrWhiteSpace(IsNewAsString) ? Convert.ToBoolean(IsNewAsString) : null);
             if (IsNew == null)
             {
                 // Lookup is by Code only. The Id passed in plays no part in deciding whether the

@@ -64,7 +64,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 					// Result holds the confirmed user as JSON. It is read with the shared
 					// serializer settings, so the writer and this reader must agree on those
 					// settings.
-					authenticatedMfaCsUser = JsonConvert.DeserializeObject<MfaCsUser>(csMfaProcessor.Result, (JsonSerializerSettings)CsJsonSerializerSettings.SharedInstance);
+					authenticatedMfaCsUser = JsonConvert.DeserializeObject<MfaCsUser>(csMfaProcessor.Result, CsJsonSerializerSettings.SharedInstance);
 				}
 			}
 			
@@ -644,7 +644,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 				}
 				if (csValidationResult.ResultIsSuccessful)
 				{
-					if (((string)(csUserLoginRequest.EmailAddress ?? string.Empty)).ToString().Length < 1)
+					if ((csUserLoginRequest.EmailAddress ?? string.Empty).ToString().Length < 1)
 					{
 						csValidationResult.ResultMessage = "Email Address Does not meet minimum number of characters!";
 						csValidationResult.ResultIsSuccessful = false;
@@ -654,7 +654,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 				if (csValidationResult.ResultIsSuccessful)
 				{
 					// Email addresses may be at most 255 characters.
-					if (((string)(csUserLoginRequest.EmailAddress ?? string.Empty)).ToString().Length > 255)
+					if ((csUserLoginRequest.EmailAddress ?? string.Empty).ToString().Length > 255)
 					{
 						csValidationResult.ResultMessage = "Email Address exceeds the maximum number of characters allowed!";
 						csValidationResult.ResultIsSuccessful = false;
@@ -663,7 +663,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 				}
 				if (csValidationResult.ResultIsSuccessful)
 				{
-					if (((string)(csUserLoginRequest.Password ?? string.Empty)).ToString().Length < 0)
+					if ((csUserLoginRequest.Password ?? string.Empty).ToString().Length < 0)
 					{
 						csValidationResult.ResultMessage = "Password Does not meet minimum number of characters!";
 						csValidationResult.ResultIsSuccessful = false;
@@ -673,7 +673,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 				if (csValidationResult.ResultIsSuccessful)
 				{
 					// Passwords may be at most 255 characters. A null password counts as length 0.
-					if (((string)(csUserLoginRequest.Password ?? string.Empty)).ToString().Length > 255)
+					if ((csUserLoginRequest.Password ?? string.Empty).ToString().Length > 255)
 					{
 						csValidationResult.ResultMessage = "Password exceeds the maximum number of characters allowed!";
 						csValidationResult.ResultIsSuccessful = false;

@@ -975,7 +975,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 			// InvalidCastException.
 			csModelT.Selected_CsConceptId_CsConcept = await genericCsConceptCsActionManagerT.GetModelTAsync(csContext, csModelT.CsConceptId);
 
-			return (Models.CsConcept) csModelT.Selected_CsConceptId_CsConcept;
+			return csModelT.Selected_CsConceptId_CsConcept;
 		}
 	}
 
@@ -994,7 +994,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 			// disposable action manager.
 			csModelT.Selected_CsDataRegionId_CsDataRegion = await genericCsDataRegionCsActionManagerT.GetModelTAsync(csContext, csModelT.CsDataRegionId);
 
-			return (Models.CsDataRegion) csModelT.Selected_CsDataRegionId_CsDataRegion;
+			return csModelT.Selected_CsDataRegionId_CsDataRegion;
 		}
 	}
 
@@ -1012,7 +1012,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 			// This refreshes the language selection from CsLanguageId in the same way.
 			csModelT.Selected_CsLanguageId_CsLanguage = await genericCsLanguageCsActionManagerT.GetModelTAsync(csContext, csModelT.CsLanguageId);
 
-			return (Models.CsLanguage) csModelT.Selected_CsLanguageId_CsLanguage;
+			return csModelT.Selected_CsLanguageId_CsLanguage;
 		}
 	}
 

@@ -107,7 +107,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             // An empty or whitespace IsNewAsString means "unknown", and existence is then decided
             // by a code lookup. Any other text goes through Convert.ToBoolean, which accepts
             // "true" or "false" in any case and throws a FormatException for anything else.
-            var isNewAsBool = !string.IsNullOrWhiteSpace(IsNewAsString) ? (bool?)Convert.ToBoolean(IsNewAsString) : (bool?)null;
+            var isNewAsBool = !string.IsNullOrWhiteSpace(IsNewAsString) ? Convert.ToBoolean(IsNewAsString) : (bool?)null;
             var isNew = isNewAsBool ?? true;
             if (isNewAsBool == null)
             {
@@ -120,7 +120,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             {
                 // When the caller says the record is new, no lookup happens and csModel is null
                 // until this line. Every later step relies on this assignment.
-                csModel = (ICsUserRegistrationResponse)await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsUserRegistrationResponse.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
+                csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsUserRegistrationResponse.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
             }
             else if (csModel == null)
             {
@@ -164,7 +164,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
 
             if (isNew == true)
             {
-                csModel = (ICsUserRegistrationResponse)await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsUserRegistrationResponse.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
+                csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsUserRegistrationResponse.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
             }
             else if (csModel == null)
             {
@@ -263,40 +263,40 @@ namespace talretra.cs.core.net.CsActionManagerTShared
                         // Each field is converted with the true flag and an explicit type name.
                         // The cast then assumes GetValueTyped returned exactly that type, and an
                         // unboxing InvalidCastException follows otherwise.
-                        localId = (Guid)csDataImportTableRowField.GetValueTyped(csContext, (bool)true, "Guid");
+                        localId = (Guid)csDataImportTableRowField.GetValueTyped(csContext, true, "Guid");
                         break;
                     case "Code":
-                        localCode = (CsLongString)csDataImportTableRowField.GetValueTyped(csContext, (bool)true, "CsLongString");
+                        localCode = (CsLongString)csDataImportTableRowField.GetValueTyped(csContext, true, "CsLongString");
                         break;
                     case "IntegrationCode":
-                        localIntegrationCode = (CsLongString)csDataImportTableRowField.GetValueTyped(csContext, (bool)true, "CsLongString");
+                        localIntegrationCode = (CsLongString)csDataImportTableRowField.GetValueTyped(csContext, true, "CsLongString");
                         break;
                     case "CsUserRegistrationRequestCode":
-                        localCsUserRegistrationRequestCode = (string)csDataImportTableRowField.GetValueTyped(csContext, (bool)true, "string");
+                        localCsUserRegistrationRequestCode = (string)csDataImportTableRowField.GetValueTyped(csContext, true, "string");
                         break;
                     case "CsConceptCode":
-                        localCsConceptCode = (string)csDataImportTableRowField.GetValueTyped(csContext, (bool)true, "string");
+                        localCsConceptCode = (string)csDataImportTableRowField.GetValueTyped(csContext, true, "string");
                         break;
                     case "PersistenceCsDatabaseEnum":
-                        localPersistenceCsDatabaseEnum = (CsEnums.CsDatabaseEnum)csDataImportTableRowField.GetValueTyped(csContext, (bool)true, "CsEnums.CsDatabaseEnum");
+                        localPersistenceCsDatabaseEnum = (CsEnums.CsDatabaseEnum)csDataImportTableRowField.GetValueTyped(csContext, true, "CsEnums.CsDatabaseEnum");
                         break;
                     case "CsDeviceCsValidationResultCode":
-                        localCsDeviceCsValidationResultCode = (string)csDataImportTableRowField.GetValueTyped(csContext, (bool)true, "string");
+                        localCsDeviceCsValidationResultCode = (string)csDataImportTableRowField.GetValueTyped(csContext, true, "string");
                         break;
                     case "RegistrationCsUserCode":
-                        localRegistrationCsUserCode = (string)csDataImportTableRowField.GetValueTyped(csContext, (bool)true, "string");
+                        localRegistrationCsUserCode = (string)csDataImportTableRowField.GetValueTyped(csContext, true, "string");
                         break;
                     case "IsRegistrationSuccessful":
-                        localIsRegistrationSuccessful = (bool)csDataImportTableRowField.GetValueTyped(csContext, (bool)true, "bool");
+                        localIsRegistrationSuccessful = (bool)csDataImportTableRowField.GetValueTyped(csContext, true, "bool");
                         break;
                     case "RegistrationMessage":
-                        localRegistrationMessage = (string)csDataImportTableRowField.GetValueTyped(csContext, (bool)true, "string");
+                        localRegistrationMessage = (string)csDataImportTableRowField.GetValueTyped(csContext, true, "string");
                         break;
                     case "CreationDateTimeUtc":
-                        localCreationDateTimeUtc = (DateTime)csDataImportTableRowField.GetValueTyped(csContext, (bool)true, "DateTime");
+                        localCreationDateTimeUtc = (DateTime)csDataImportTableRowField.GetValueTyped(csContext, true, "DateTime");
                         break;
                     case "LastModifiedDateTimeUtc":
-                        localLastModifiedDateTimeUtc = (DateTime)csDataImportTableRowField.GetValueTyped(csContext, (bool)true, "DateTime");
+                        localLastModifiedDateTimeUtc = (DateTime)csDataImportTableRowField.GetValueTyped(csContext, true, "DateTime");
                         break;
                     default:
                         // Unknown column names are skipped, so extra columns in an import row are
@@ -414,18 +414,18 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             // Unlike the import path, every value is converted here, so an omitted argument is
             // passed through as an empty string. The result of an empty string depends on
             // GetValueTyped.
-            localId = (Guid)csContext.CsModelHelper.GetValueTyped(csContext, (bool)true, "Guid", IdAsString);
-            localCode = (CsLongString)csContext.CsModelHelper.GetValueTyped(csContext, (bool)true, "CsLongString", CodeAsString);
-            localIntegrationCode = (CsLongString)csContext.CsModelHelper.GetValueTyped(csContext, (bool)true, "CsLongString", IntegrationCodeAsString);
-            localCsUserRegistrationRequestCode = (string)csContext.CsModelHelper.GetValueTyped(csContext, (bool)true, "string", CsUserRegistrationRequestCodeAsString);
-            localCsConceptCode = (string)csContext.CsModelHelper.GetValueTyped(csContext, (bool)true, "string", CsConceptCodeAsString);
-            localPersistenceCsDatabaseEnum = (CsEnums.CsDatabaseEnum)csContext.CsModelHelper.GetValueTyped(csContext, (bool)true, "CsEnums.CsDatabaseEnum", PersistenceCsDatabaseEnumAsString);
-            localCsDeviceCsValidationResultCode = (string)csContext.CsModelHelper.GetValueTyped(csContext, (bool)true, "string", CsDeviceCsValidationResultCodeAsString);
-            localRegistrationCsUserCode = (string)csContext.CsModelHelper.GetValueTyped(csContext, (bool)true, "string", RegistrationCsUserCodeAsString);
-            localIsRegistrationSuccessful = (bool)csContext.CsModelHelper.GetValueTyped(csContext, (bool)true, "bool", IsRegistrationSuccessfulAsString);
-            localRegistrationMessage = (string)csContext.CsModelHelper.GetValueTyped(csContext, (bool)true, "string", RegistrationMessageAsString);
-            localCreationDateTimeUtc = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, (bool)true, "DateTime", CreationDateTimeUtcAsString);
-            localLastModifiedDateTimeUtc = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, (bool)true, "DateTime", LastModifiedDateTimeUtcAsString);
+            localId = (Guid)csContext.CsModelHelper.GetValueTyped(csContext, true, "Guid", IdAsString);
+            localCode = (CsLongString)csContext.CsModelHelper.GetValueTyped(csContext, true, "CsLongString", CodeAsString);
+            localIntegrationCode = (CsLongString)csContext.CsModelHelper.GetValueTyped(csContext, true, "CsLongString", IntegrationCodeAsString);
+            localCsUserRegistrationRequestCode = (string)csContext.CsModelHelper.GetValueTyped(csContext, true, "string", CsUserRegistrationRequestCodeAsString);
+            localCsConceptCode = (string)csContext.CsModelHelper.GetValueTyped(csContext, true, "string", CsConceptCodeAsString);
+            localPersistenceCsDatabaseEnum = (CsEnums.CsDatabaseEnum)csContext.CsModelHelper.GetValueTyped(csContext, true, "CsEnums.CsDatabaseEnum", PersistenceCsDatabaseEnumAsString);
+            localCsDeviceCsValidationResultCode = (string)csContext.CsModelHelper.GetValueTyped(csContext, true, "string", CsDeviceCsValidationResultCodeAsString);
+            localRegistrationCsUserCode = (string)csContext.CsModelHelper.GetValueTyped(csContext, true, "string", RegistrationCsUserCodeAsString);
+            localIsRegistrationSuccessful = (bool)csContext.CsModelHelper.GetValueTyped(csContext, true, "bool", IsRegistrationSuccessfulAsString);
+            localRegistrationMessage = (string)csContext.CsModelHelper.GetValueTyped(csContext, true, "string", RegistrationMessageAsString);
+            localCreationDateTimeUtc = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, true, "DateTime", CreationDateTimeUtcAsString);
+            localLastModifiedDateTimeUtc = (DateTime)csContext.CsModelHelper.GetValueTyped(csContext, true, "DateTime", LastModifiedDateTimeUtcAsString);
 
             var localCsUserRegistrationRequestId = Guid.Empty;
             // The same CsConcept self-reference test as in the import-row path. When it holds,

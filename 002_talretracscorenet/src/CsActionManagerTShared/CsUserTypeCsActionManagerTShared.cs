@@ -76,7 +76,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             ICsUserType csModel = null;
             // IsNew is three-state. Blank text means "decide by looking the code up". Any other
             // text must parse as a bool or Convert.ToBoolean throws FormatException.
-            bool? IsNew = string.IsNullOrWhiteSpace(IsNewAsString) ? (bool?)null! : Convert.ToBoolean(IsNewAsString);
+            bool? IsNew = string.IsNullOrWhiteSpace(IsNewAsString) ? null! : Convert.ToBoolean(IsNewAsString);
             if (IsNew == null)
             {
                 csModel = await this.CastCsActionManagerT.GetModelTByCodeAsync(csContext, Code);

@@ -148,10 +148,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             if (IsNew == null)
             {
                 // New will be set to true if IsNew has not been specified and the Model is not found
-                csVersionMigration = (await CastCsActionManagerT.GetModelTByCodeAsync(
+                csVersionMigration = await CastCsActionManagerT.GetModelTByCodeAsync(
                     csContext,
                     Code,
-                    false)) as ICsVersionMigration;
+                    false);
                 // A record found by code but carrying Guid.Empty as its Id is treated as not yet
                 // persisted, so it goes down the add path rather than the update path.
                 IsNew = csVersionMigration == null || csVersionMigration.Id == Guid.Empty;
@@ -173,10 +173,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             }
             else if (csVersionMigration == null)
             {
-                csVersionMigration = (await CastCsActionManagerT.GetModelTByCodeAsync(
+                csVersionMigration = await CastCsActionManagerT.GetModelTByCodeAsync(
                     csContext,
                     Code,
-                    false)) as ICsVersionMigration;
+                    false);
             }
             // IsNewAsString is passed through but the populate method does not read it; the add or
             // update choice rests only on the local IsNew.
@@ -251,10 +251,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             if (IsNew == null)
             {
                 // New will be set to true if IsNew has not been specified and the Model is not found
-                csVersionMigration = (await CastCsActionManagerT.GetModelTByCodeAsync(
+                csVersionMigration = await CastCsActionManagerT.GetModelTByCodeAsync(
                     csContext,
                     Code,
-                    false)) as ICsVersionMigration;
+                    false);
                 // Same rule as the string overload: not found, or found with an empty Id, means
                 // add.
                 IsNew = csVersionMigration == null || csVersionMigration.Id == Guid.Empty;
@@ -275,10 +275,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             }
             else if (csVersionMigration == null)
             {
-                csVersionMigration = (await CastCsActionManagerT.GetModelTByCodeAsync(
+                csVersionMigration = await CastCsActionManagerT.GetModelTByCodeAsync(
                     csContext,
                     Code,
-                    false)) as ICsVersionMigration;
+                    false);
             }
             Guid CsConceptId = Guid.Empty;
             // The concept manager is scoped to this lookup and disposed as soon as the related Id
@@ -429,7 +429,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             // Self-reference rule: when the row's code is the concept code itself and this
             // manager's default instance type is named after it, the record's own Id is its
             // concept Id, and no lookup is made for a concept that may not exist yet.
-            if (localCode.Value.Equals((string)CsCodes.CsConcept) &&
+            if (localCode.Value.Equals(CsCodes.CsConcept) &&
                 CastCsActionManagerT.DefaultInstance.GetType().Name.Equals(CsCodes.CsConcept))
             {
                 CsConceptId = localId;
@@ -557,7 +557,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             Guid CsConceptId = Guid.Empty;
             // Same self-reference rule as the import path: a concept record keeps its own Id as
             // its concept Id.
-            if (localCode.Value.Equals((string)CsCodes.CsConcept) &&
+            if (localCode.Value.Equals(CsCodes.CsConcept) &&
                 CastCsActionManagerT.DefaultInstance.GetType().Name.Equals(CsCodes.CsConcept))
             {
                 CsConceptId = localId;

@@ -195,7 +195,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared {
             csModel.IsActive = IsActive;
             csModel.CsActionHorizontalPositionEnum = CsActionHorizontalPositionEnum;
             // Null IntegrationCode becomes CsLongString.Empty, so the stored value is never null.
-            csModel.IntegrationCode = (CsLongString?) null == IntegrationCode ? CsLongString.Empty : IntegrationCode;
+            csModel.IntegrationCode = null == IntegrationCode ? CsLongString.Empty : IntegrationCode;
             // With no value, the enum's default (zero) value is stored.
             csModel.PersistenceCsDatabaseEnum = PersistenceCsDatabaseEnum.GetValueOrDefault();
             csModel.CsConceptId = CsConceptId.HasValue ? (Guid)CsConceptId : Guid.Empty;

@@ -171,7 +171,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             // Convert.ToBoolean accepts only "true"/"false" (any case, trimmed) and throws
             // otherwise. Blank or whitespace text gives null, which means "decide by looking up
             // the code".
-            bool? IsNew = !string.IsNullOrWhiteSpace(IsNewAsString) ? (bool?)Convert.ToBoolean(IsNewAsString) : null;
+            bool? IsNew = !string.IsNullOrWhiteSpace(IsNewAsString) ? Convert.ToBoolean(IsNewAsString) : null;
             // An explicit IsNew skips the code lookup that decides new or existing. With IsNew
             // "false" the existing record is looked up by code below.
             bool isNew = IsNew ?? true;

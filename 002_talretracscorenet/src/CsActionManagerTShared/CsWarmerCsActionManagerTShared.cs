@@ -43,7 +43,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         {
             // The model is created without its required aspects first, so the explicit values
             // below are set before defaults are applied.
-            var csModel = await ((ICsActionManagerT<CsWarmer>)CastCsActionManagerT)
+            var csModel = await CastCsActionManagerT
                 .GetNewTWithoutRequiredAspectsAsync(
                     csContext
                     , CsWarmer.StaticDefaultTargetPersistenceCsDatabaseEnum
@@ -112,7 +112,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             // Any non-blank text must read as a boolean ("true"/"false", case-insensitive),
             // otherwise Convert.ToBoolean throws a FormatException.
             bool? isNewQ = string.IsNullOrWhiteSpace(IsNewAsString)
-                ? (bool?)null
+                ? null
                 : Convert.ToBoolean(IsNewAsString);
 
             bool isNew = isNewQ ?? true;

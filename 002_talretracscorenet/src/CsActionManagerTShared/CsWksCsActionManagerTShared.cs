@@ -48,8 +48,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             //** Get The Query
             ICsDataQuery csDataQuery = new CsDataQuery(CsEnums.CsDataQueryTypeEnum.Select, initSelectedAndUiProperties)
                              .AddCsDataQueryAspect(new CsDataQueryAspect(CsEnums.CsDataQueryAspectTypeEnum.Select, "currentModel", "*", CsEnums.CsDataQueryAspectNameTypeEnum.QueryField, CsEnums.CsDataQueryAspectComparisonOperatorEnum.Equals, CsEnums.CsDataQueryAspectValueTypeEnum.LiteralValue, null, null, null, CsEnums.CsDataQueryClauseAppenderEnum.AND, false, false))
-                             .AddCsDataQueryAspect(new CsDataQueryAspect(CsEnums.CsDataQueryAspectTypeEnum.Where, "currentModel", "CsDataRegionId", CsEnums.CsDataQueryAspectNameTypeEnum.QueryField, CsEnums.CsDataQueryAspectComparisonOperatorEnum.Equals, CsEnums.CsDataQueryAspectValueTypeEnum.LiteralValue, null, (object)csDataRegionId, null, CsEnums.CsDataQueryClauseAppenderEnum.AND, false, false))
-                             .AddCsDataQueryAspect(new CsDataQueryAspect(CsEnums.CsDataQueryAspectTypeEnum.Where, "currentModel", "IsDefaultForDataRegion", CsEnums.CsDataQueryAspectNameTypeEnum.QueryField, CsEnums.CsDataQueryAspectComparisonOperatorEnum.Equals, CsEnums.CsDataQueryAspectValueTypeEnum.LiteralValue, null, (object)isDefaultForDataRegion, null, CsEnums.CsDataQueryClauseAppenderEnum.AND, false, false)
+                             .AddCsDataQueryAspect(new CsDataQueryAspect(CsEnums.CsDataQueryAspectTypeEnum.Where, "currentModel", "CsDataRegionId", CsEnums.CsDataQueryAspectNameTypeEnum.QueryField, CsEnums.CsDataQueryAspectComparisonOperatorEnum.Equals, CsEnums.CsDataQueryAspectValueTypeEnum.LiteralValue, null, csDataRegionId, null, CsEnums.CsDataQueryClauseAppenderEnum.AND, false, false))
+                             .AddCsDataQueryAspect(new CsDataQueryAspect(CsEnums.CsDataQueryAspectTypeEnum.Where, "currentModel", "IsDefaultForDataRegion", CsEnums.CsDataQueryAspectNameTypeEnum.QueryField, CsEnums.CsDataQueryAspectComparisonOperatorEnum.Equals, CsEnums.CsDataQueryAspectValueTypeEnum.LiteralValue, null, isDefaultForDataRegion, null, CsEnums.CsDataQueryClauseAppenderEnum.AND, false, false)
                              );
 
             // The query selects every field of the record and filters on both CsDataRegionId and
@@ -57,7 +57,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             // therefore looks up a non-default workspace of the region.
             // GetModelTByCsDataQueryAsync returns a single model, so if several rows match, only
             // one of them comes back.
-            CsWks csModelT = await ((ICsActionManagerT<CsWks>)CastCsActionManagerT).GetModelTByCsDataQueryAsync(csContext, csDataQuery);
+            CsWks csModelT = await CastCsActionManagerT.GetModelTByCsDataQueryAsync(csContext, csDataQuery);
 
             CsLogHelper.Log(CsEnums.CsLogTypeEnum.WARNING, csContext.IsDebugging, ClassName, nameof(GetModelTByCsDataRegionIdAndIsDefaultForDataRegionAsync), "EXITING", null);
 
@@ -104,17 +104,17 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             // A null IntegrationCode is stored as CsLongString.Empty cast to string, never as
             // null.
             csModel.IntegrationCode=(string)(IntegrationCode??CsLongString.Empty);
- 
-            ((CsWks)csModel).CsConceptId=CsConceptId??Guid.Empty;
+
+            csModel.CsConceptId=CsConceptId??Guid.Empty;
  
             // Nullable optional values fall back to sentinels rather than null. These are
             // CsDatabaseEnum.Empty, Guid.Empty for CsConceptId and DateTime.MinValue for both
             // timestamps. Later checks against those sentinels treat them as unset.
             csModel.PersistenceCsDatabaseEnum=PersistenceCsDatabaseEnum??CsEnums.CsDatabaseEnum.Empty;
- 
-            ((CsWks)csModel).CreationDateTimeUtc=CreationDateTimeUtc??DateTime.MinValue;
- 
-            ((CsWks)csModel).LastModifiedDateTimeUtc=LastModifiedDateTimeUtc??DateTime.MinValue;
+
+            csModel.CreationDateTimeUtc=CreationDateTimeUtc??DateTime.MinValue;
+
+            csModel.LastModifiedDateTimeUtc=LastModifiedDateTimeUtc??DateTime.MinValue;
  
             // IsPartOfCs defaults to false when not given. The createCsDeviceDataRecords parameter
             // is accepted here but is not read in this method.

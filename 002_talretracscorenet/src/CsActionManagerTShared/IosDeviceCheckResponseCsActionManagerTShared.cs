@@ -116,7 +116,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             // An explicit IsNewAsString is trusted as given. Convert.ToBoolean accepts "True"
             // or "false" in any case and throws FormatException on other non-blank text. Blank or
             // whitespace means "decide by lookup".
-            bool? isNewValue = !string.IsNullOrWhiteSpace(IsNewAsString) ? System.Convert.ToBoolean(IsNewAsString) : (bool?)null;
+            bool? isNewValue = !string.IsNullOrWhiteSpace(IsNewAsString) ? System.Convert.ToBoolean(IsNewAsString) : null;
             bool isNew = isNewValue ?? true;
 
             if (isNewValue == null)

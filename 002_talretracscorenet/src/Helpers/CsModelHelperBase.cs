@@ -188,7 +188,7 @@ namespace talretra.cs.core.net.Helpers
                 if (! csContext.IsServer && appModel.IsNew && csContext != null && csContext.CsClientConfiguration != null && csContext.CsClientConfiguration.RecordedCsLocation != null)
                 {
                     // setup the default location and assign it to the CsModel
-                    CsLocation csLocation = csContext.CsClientConfiguration.RecordedCsLocation == null ? new CsLocation() : (CsLocation)csContext.CsClientConfiguration.RecordedCsLocation;
+                    CsLocation csLocation = csContext.CsClientConfiguration.RecordedCsLocation == null ? new CsLocation() : csContext.CsClientConfiguration.RecordedCsLocation;
                     // Coordinates are only filled while they are exactly 0, so values set earlier
                     // survive. The source ids below are always overwritten with the recorded
                     // source.

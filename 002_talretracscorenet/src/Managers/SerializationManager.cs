@@ -85,7 +85,7 @@ namespace talretra.cs.core.net.Managers
             if (File.Exists(fullFileName))
             {
                 var str = File.ReadAllText(fullFileName);
-                objectOut = (T)DeSerializeObject<T>(str);
+                objectOut = DeSerializeObject<T>(str);
             }
             return objectOut;
         }
@@ -101,7 +101,7 @@ namespace talretra.cs.core.net.Managers
                 var str = File.ReadAllText(fullFileName);
                 // A missing file gives an empty list; an empty file also gives an empty list
                 // through DeSerializeObject.
-                outList = (List<T>)DeSerializeObject<List<T>>(str);
+                outList = DeSerializeObject<List<T>>(str);
 
             }
             return outList;
@@ -129,7 +129,7 @@ namespace talretra.cs.core.net.Managers
                 // The whole file is read and rewritten for each append, so the cost grows with the
                 // list size.
                 str = File.ReadAllText(fullFileName);
-                var objectsOut = (List<T>)DeSerializeObject<List<T>>(str);
+                var objectsOut = DeSerializeObject<List<T>>(str);
                 objectsOut.Add(objectToWrite);
 
                 var xdoc = SerializeObject<List<T>>(objectsOut);

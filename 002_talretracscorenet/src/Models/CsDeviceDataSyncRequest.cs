@@ -272,7 +272,7 @@ namespace talretra.cs.core.net.Models
         {
             // The cast yields null when this instance does not implement ICsDeviceDataSyncRecord,
             // and then the class default of App is used.
-            ICsDeviceDataSyncRecord thisAsICsDeviceDataSyncRecord = this as ICsDeviceDataSyncRecord;
+            ICsDeviceDataSyncRecord thisAsICsDeviceDataSyncRecord = this;
             return thisAsICsDeviceDataSyncRecord?.TargetCsDatabaseEnum ?? StaticDefaultTargetPersistenceCsDatabaseEnum;
         }
 

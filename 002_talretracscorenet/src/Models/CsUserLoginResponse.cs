@@ -153,8 +153,8 @@ public class CsUserLoginResponse : CsModelBaseT<CsUserLoginResponse>, ICsUserLog
 		// Only the user's primary device is checked; the pairing is looked up by both CsUserId and
 		// CsDeviceId, so another device the user owns does not count.
 		var userDevice = await csContext.CsModelHelper.CsUserDeviceDataManager.GetModelByAspectNamesAsync(csContext, CsUserDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer,
-			nameof(CsUserDevice.CsUserId), (object)csUser.Id,
-			nameof(CsUserDevice.CsDeviceId), (object)csUser.PrimaryCsDeviceId);
+			nameof(CsUserDevice.CsUserId), csUser.Id,
+			nameof(CsUserDevice.CsDeviceId), csUser.PrimaryCsDeviceId);
 		if (!csContext.CsModelHelper.IsModelNotNullAndIdNotEmpty(userDevice))
 		{
 			throw new CsBreakoutException($@"Cs User Device Not Found!");

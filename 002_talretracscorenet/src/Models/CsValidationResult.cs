@@ -223,8 +223,8 @@ namespace talretra.cs.core.net.Models
             // The row carries concept codes, not ids. Each code is resolved against the database
             // that CsConcept persists to, whichever database this record targets. Both lookups run
             // before any property is set.
-            Guid localCsConceptId = !String.IsNullOrEmpty(csConceptCode) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext: csContext, persistenceCsDatabaseEnum: CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer, code: csConceptCode)).Id : (Guid)default;
-            Guid localValidatingCsConceptId = !String.IsNullOrEmpty(validatingCsConceptCode) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext: csContext, persistenceCsDatabaseEnum: CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer, code: validatingCsConceptCode)).Id : (Guid)default;
+            Guid localCsConceptId = !String.IsNullOrEmpty(csConceptCode) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext: csContext, persistenceCsDatabaseEnum: CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer, code: csConceptCode)).Id : default;
+            Guid localValidatingCsConceptId = !String.IsNullOrEmpty(validatingCsConceptCode) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext: csContext, persistenceCsDatabaseEnum: CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer, code: validatingCsConceptCode)).Id : default;
 
             // Assigning in one block after all parsing keeps a half-read row from reaching the
             // model's properties.
@@ -301,8 +301,8 @@ namespace talretra.cs.core.net.Models
 
             // Concept codes are resolved to ids only after all strings are converted. A bad value
             // therefore fails before any database lookup is made.
-            Guid localCsConceptId = !String.IsNullOrEmpty(csConceptCode) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext: csContext, persistenceCsDatabaseEnum: CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer, code: csConceptCode)).Id : (Guid)default;
-            Guid localValidatingCsConceptId = !String.IsNullOrEmpty(validatingCsConceptCode) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext: csContext, persistenceCsDatabaseEnum: CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer, code: validatingCsConceptCode)).Id : (Guid)default;
+            Guid localCsConceptId = !String.IsNullOrEmpty(csConceptCode) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext: csContext, persistenceCsDatabaseEnum: CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer, code: csConceptCode)).Id : default;
+            Guid localValidatingCsConceptId = !String.IsNullOrEmpty(validatingCsConceptCode) ? (await csContext.CsModelHelper.CsConceptDataManager.GetModelByCodeAsync(csContext: csContext, persistenceCsDatabaseEnum: CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer: existingCsPersistenceConnectionWrappersContainer, code: validatingCsConceptCode)).Id : default;
 
             // Properties are assigned only after conversion and lookup have both succeeded.
             Id = localId;
