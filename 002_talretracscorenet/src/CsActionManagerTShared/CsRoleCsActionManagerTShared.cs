@@ -191,7 +191,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         {
             // The id and code are passed to the base constructor so the new model starts with
             // them. All other properties are then overwritten below.
-            var defaultCsModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsRole.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow); var csModel = defaultCsModel;
+            var csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsRole.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
 
             //Set Properties
             csModel.CsRoleTypeId = CsRoleTypeId;
@@ -245,7 +245,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             }
             if (isNew)
             {
-                var defaultCsModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsRole.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow); csModel = defaultCsModel;
+                csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsRole.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
             }
             else if (csModel == null)
             {
@@ -308,7 +308,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             }
             if (isNew)
             {
-                var defaultCsModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsRole.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow); csModel = defaultCsModel;
+                csModel = await CastCsActionManagerT.GetNewTWithoutRequiredAspectsAsync(csContext, CsRole.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, Id, Code, utcNow);
             }
             else if (csModel == null)
             {
