@@ -1,6 +1,6 @@
 using Newtonsoft.Json;
 using talretra.cs.core.net.Enums;
-using talretra.cs.core.net.Enums.CsEnums;
+using static talretra.cs.core.net.Enums.CsEnums;
 
 using talretra.cs.core.net.Interfaces;
 using talretra.cs.core.net.Models;
