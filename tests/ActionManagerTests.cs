@@ -148,6 +148,11 @@ public class ActionManagerTests
             Assert.Equal(CsEnums.CsDatabaseEnum.App, record.TargetCsDatabaseEnum);
         }
 
+        // A sync response item's selected parent is the response whose Id it holds.
+        CsDeviceDataSyncResponse response = Put(new CsDeviceDataSyncResponse { Id = Guid.NewGuid() });
+        var responseItem = new CsDeviceDataSyncResponseItem { CsDeviceDataSyncResponseId = response.Id };
+        Assert.Same(response, await responseItem.Selected_CsDeviceDataSyncResponseId_CsDeviceDataSyncResponseAsync(csContext, null));
+
         // The SDK hands the caller's sync manager to whoever syncs, and turns it off on Reset,
         // which also clears the caller's login values.
         syncManager.IsEnabled = true;

@@ -229,11 +229,10 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             using (ICsConceptCsActionManagerT localCsConceptIdCsConceptCsActionManagerT = csContext.CsModelHelper.GetNewCsConceptCsActionManagerT(CastCsActionManagerT))
                 CsConceptId = await CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, localCsConceptIdCsConceptCsActionManagerT, CsCodes.CsConcept.ToString(), CsConceptCode);
             Guid CsDeviceDataSyncResponseId = Guid.Empty;
-            // CsDeviceDataSyncResponseId is resolved from a CsDeviceDataSyncRequest code, matching
-            // the CsDeviceDataSyncRequest type of
-            // Selected_CsDeviceDataSyncResponseId_CsDeviceDataSyncRequest.
-            using (ICsDeviceDataSyncRequestCsActionManagerT localCsDeviceDataSyncResponseIdCsDeviceDataSyncRequestCsActionManagerT = csContext.CsModelHelper.GetNewCsDeviceDataSyncRequestCsActionManagerT(CastCsActionManagerT))
-                CsDeviceDataSyncResponseId = await CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, localCsDeviceDataSyncResponseIdCsDeviceDataSyncRequestCsActionManagerT, CsCodes.CsDeviceDataSyncRequest.ToString(), CsDeviceDataSyncRequestCode);
+            // CsDeviceDataSyncResponseId is resolved from the code given as CsDeviceDataSyncRequestCode,
+            // looked up among the responses, as the model's own import does.
+            using (ICsDeviceDataSyncResponseCsActionManagerT localCsDeviceDataSyncResponseIdCsDeviceDataSyncResponseCsActionManagerT = csContext.CsModelHelper.GetNewCsDeviceDataSyncResponseCsActionManagerT(CastCsActionManagerT))
+                CsDeviceDataSyncResponseId = await CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, localCsDeviceDataSyncResponseIdCsDeviceDataSyncResponseCsActionManagerT, CsCodes.CsDeviceDataSyncResponse.ToString(), CsDeviceDataSyncRequestCode);
             Guid CsDeviceId = Guid.Empty;
             using (ICsDeviceCsActionManagerT localCsDeviceIdCsDeviceCsActionManagerT = csContext.CsModelHelper.GetNewCsDeviceCsActionManagerT(CastCsActionManagerT))
                 CsDeviceId = await CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, localCsDeviceIdCsDeviceCsActionManagerT, CsCodes.CsDevice.ToString(), CsDeviceCode);
@@ -387,8 +386,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             if (localCode.Value.Equals(CsCodes.CsConcept) && CastCsActionManagerT.DefaultInstance.GetType().Name.Equals(CsCodes.CsConcept))
                 localCsDeviceDataSyncResponseId = localId;
             else
-                using (ICsDeviceDataSyncRequestCsActionManagerT localCsDeviceDataSyncResponseIdCsDeviceDataSyncRequestCsActionManagerT = csContext.CsModelHelper.GetNewCsDeviceDataSyncRequestCsActionManagerT(CastCsActionManagerT))
-                    localCsDeviceDataSyncResponseId = await CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, localCsDeviceDataSyncResponseIdCsDeviceDataSyncRequestCsActionManagerT, CsCodes.CsDeviceDataSyncRequest.ToString(), localCsDeviceDataSyncRequestCode);
+                using (ICsDeviceDataSyncResponseCsActionManagerT localCsDeviceDataSyncResponseIdCsDeviceDataSyncResponseCsActionManagerT = csContext.CsModelHelper.GetNewCsDeviceDataSyncResponseCsActionManagerT(CastCsActionManagerT))
+                    localCsDeviceDataSyncResponseId = await CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, localCsDeviceDataSyncResponseIdCsDeviceDataSyncResponseCsActionManagerT, CsCodes.CsDeviceDataSyncResponse.ToString(), localCsDeviceDataSyncRequestCode);
             Guid localCsDeviceId = Guid.Empty;
             if (localCode.Value.Equals(CsCodes.CsConcept) && CastCsActionManagerT.DefaultInstance.GetType().Name.Equals(CsCodes.CsConcept))
                 localCsDeviceId = localId;
@@ -495,8 +494,8 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             if (localCode.Value.Equals(CsCodes.CsConcept) && CastCsActionManagerT.DefaultInstance.GetType().Name.Equals(CsCodes.CsConcept))
                 localCsDeviceDataSyncResponseId = localId;
             else
-                using (ICsDeviceDataSyncRequestCsActionManagerT localCsDeviceDataSyncResponseIdCsDeviceDataSyncRequestCsActionManagerT = csContext.CsModelHelper.GetNewCsDeviceDataSyncRequestCsActionManagerT(CastCsActionManagerT))
-                    localCsDeviceDataSyncResponseId = await CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, localCsDeviceDataSyncResponseIdCsDeviceDataSyncRequestCsActionManagerT, CsCodes.CsDeviceDataSyncRequest.ToString(), localCsDeviceDataSyncRequestCode);
+                using (ICsDeviceDataSyncResponseCsActionManagerT localCsDeviceDataSyncResponseIdCsDeviceDataSyncResponseCsActionManagerT = csContext.CsModelHelper.GetNewCsDeviceDataSyncResponseCsActionManagerT(CastCsActionManagerT))
+                    localCsDeviceDataSyncResponseId = await CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, localCsDeviceDataSyncResponseIdCsDeviceDataSyncResponseCsActionManagerT, CsCodes.CsDeviceDataSyncResponse.ToString(), localCsDeviceDataSyncRequestCode);
             Guid localCsDeviceId = Guid.Empty;
             if (localCode.Value.Equals(CsCodes.CsConcept) && CastCsActionManagerT.DefaultInstance.GetType().Name.Equals(CsCodes.CsConcept))
                 localCsDeviceId = localId;
@@ -552,7 +551,7 @@ namespace talretra.cs.core.net.CsActionManagerTShared
         public async Task UpdateSelectedPropertiesAsync(ICsContext csContext, ICsModel csModel)
         {
             await UpdateAndGetSelected_CsConceptId_CsConceptAsync(csContext, (ICsDeviceDataSyncResponseItem)csModel);
-            await UpdateAndGetSelected_CsDeviceDataSyncResponseId_CsDeviceDataSyncRequestAsync(csContext, (ICsDeviceDataSyncResponseItem)csModel);
+            await UpdateAndGetSelected_CsDeviceDataSyncResponseId_CsDeviceDataSyncResponseAsync(csContext, (ICsDeviceDataSyncResponseItem)csModel);
             await UpdateAndGetSelected_CsDeviceId_CsDeviceAsync(csContext, (ICsDeviceDataSyncResponseItem)csModel);
             await UpdateAndGetSelected_FilterCsUserId_CsUserAsync(csContext, (ICsDeviceDataSyncResponseItem)csModel);
             await UpdateAndGetSelected_FilterCsWksId_CsWksAsync(csContext, (ICsDeviceDataSyncResponseItem)csModel);
@@ -568,13 +567,13 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             return csModelT.Selected_CsConceptId_CsConcept;
         }
 
-        public async Task<CsDeviceDataSyncRequest> UpdateAndGetSelected_CsDeviceDataSyncResponseId_CsDeviceDataSyncRequestAsync(ICsContext csContext, ICsDeviceDataSyncResponseItem csModelT)
+        public async Task<CsDeviceDataSyncResponse> UpdateAndGetSelected_CsDeviceDataSyncResponseId_CsDeviceDataSyncResponseAsync(ICsContext csContext, ICsDeviceDataSyncResponseItem csModelT)
         {
-            // The record is loaded with the CsDeviceDataSyncRequest manager using
+            // The record is loaded with the CsDeviceDataSyncResponse manager using
             // CsDeviceDataSyncResponseId.
-            using (ICsDeviceDataSyncRequestCsActionManagerT genericCsDeviceDataSyncRequestCsActionManagerT = csContext.CsModelHelper.GetNewCsDeviceDataSyncRequestCsActionManagerT(CastCsActionManagerT))
-                csModelT.Selected_CsDeviceDataSyncResponseId_CsDeviceDataSyncRequest = await genericCsDeviceDataSyncRequestCsActionManagerT.GetModelTAsync(csContext, csModelT.CsDeviceDataSyncResponseId, false);
-            return csModelT.Selected_CsDeviceDataSyncResponseId_CsDeviceDataSyncRequest;
+            using (ICsDeviceDataSyncResponseCsActionManagerT genericCsDeviceDataSyncResponseCsActionManagerT = csContext.CsModelHelper.GetNewCsDeviceDataSyncResponseCsActionManagerT(CastCsActionManagerT))
+                csModelT.Selected_CsDeviceDataSyncResponseId_CsDeviceDataSyncResponse = await genericCsDeviceDataSyncResponseCsActionManagerT.GetModelTAsync(csContext, csModelT.CsDeviceDataSyncResponseId, false);
+            return csModelT.Selected_CsDeviceDataSyncResponseId_CsDeviceDataSyncResponse;
         }
 
         public async Task<CsDevice> UpdateAndGetSelected_CsDeviceId_CsDeviceAsync(ICsContext csContext, ICsDeviceDataSyncResponseItem csModelT)

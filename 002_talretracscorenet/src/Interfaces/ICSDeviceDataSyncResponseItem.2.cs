@@ -29,7 +29,7 @@ namespace talretra.cs.core.net.Interfaces
 
         [ServerIgnoreForPersistence, ClientIgnoreForPersistence]
         [JsonIgnore]
-        ICSDeviceDataSyncRequest Selected_CSDeviceDataSyncResponseId_CSDeviceDataSyncRequest { get; }
+        ICSDeviceDataSyncResponse Selected_CSDeviceDataSyncResponseId_CSDeviceDataSyncResponse { get; }
 
         [ServerIgnoreForPersistence, ClientIgnoreForPersistence]
         [JsonIgnore]

@@ -8,7 +8,7 @@ namespace talretra.cs.core.net.Interfaces
    public interface ICsDeviceDataSyncResponseItem : ICsModelT<ICsDeviceDataSyncResponseItem>, ICsDeviceDataSyncRecord, ICsAppModelT<ICsDeviceDataSyncResponseItem>
    {
 		Models.CsConcept Selected_ItemCsConceptId_CsConcept { get; set; }
-		Models.CsDeviceDataSyncRequest Selected_CsDeviceDataSyncResponseId_CsDeviceDataSyncRequest { get; set; }
+		Models.CsDeviceDataSyncResponse Selected_CsDeviceDataSyncResponseId_CsDeviceDataSyncResponse { get; set; }
 		/// <summary>
 		/// IsDeliveredToClient records whether this item has reached the client.
 		/// </summary>
@@ -20,9 +20,9 @@ namespace talretra.cs.core.net.Interfaces
 		Guid ItemId { get; set; }
 
 		/// <summary>
-		/// Declared to return a request record even though it resolves CsDeviceDataSyncResponseId.
+		/// Resolves CsDeviceDataSyncResponseId to the response the item belongs to.
 		/// </summary>
-		Task <ICsDeviceDataSyncRequest>Selected_CsDeviceDataSyncResponseId_CsDeviceDataSyncRequestAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer);
+		Task <ICsDeviceDataSyncResponse>Selected_CsDeviceDataSyncResponseId_CsDeviceDataSyncResponseAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer);
 		Task <ICsConcept>Selected_ItemCsConceptId_CsConceptAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer);
 		/// <summary>
 		/// The item is given by its concept code and Id string, and the request by its code.

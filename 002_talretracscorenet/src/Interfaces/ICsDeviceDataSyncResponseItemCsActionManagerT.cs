@@ -123,11 +123,10 @@ namespace talretra.cs.core.net.Interfaces
         Task<CsConcept> UpdateAndGetSelected_CsConceptId_CsConceptAsync(
             ICsContext csContext, ICsDeviceDataSyncResponseItem csModelT);
         /// <summary>
-        /// Takes the item's CsDeviceDataSyncResponseId but returns a CsDeviceDataSyncRequest
-        /// record, as declared.
+        /// Resolves the item's CsDeviceDataSyncResponseId to its response record.
         /// </summary>
-        Task<CsDeviceDataSyncRequest>
-            UpdateAndGetSelected_CsDeviceDataSyncResponseId_CsDeviceDataSyncRequestAsync(
+        Task<CsDeviceDataSyncResponse>
+            UpdateAndGetSelected_CsDeviceDataSyncResponseId_CsDeviceDataSyncResponseAsync(
                 ICsContext csContext, ICsDeviceDataSyncResponseItem csModelT);
         Task<CsDevice> UpdateAndGetSelected_CsDeviceId_CsDeviceAsync(
             ICsContext csContext, ICsDeviceDataSyncResponseItem csModelT);

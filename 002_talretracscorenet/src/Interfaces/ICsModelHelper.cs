@@ -86,6 +86,7 @@ namespace talretra.cs.core.net.Interfaces
         ICsDeviceDataChangeCsActionManagerT GetNewCsDeviceDataChangeCsActionManagerT(ICsActionManager callingCsActionManager);
         ICsDeviceDataDeleteCsActionManagerT GetNewCsDeviceDataDeleteCsActionManagerT(ICsActionManager callingCsActionManager);
         ICsDeviceDataSyncRequestCsActionManagerT GetNewCsDeviceDataSyncRequestCsActionManagerT(ICsActionManager callingCsActionManager);
+        ICsDeviceDataSyncResponseCsActionManagerT GetNewCsDeviceDataSyncResponseCsActionManagerT(ICsActionManager callingCsActionManager);
         ICsDevicePlatformCsActionManagerT GetNewCsDevicePlatformCsActionManagerT(ICsActionManager callingCsActionManager);
         ICsDevicePlatformTypeCsActionManagerT GetNewCsDevicePlatformTypeCsActionManagerT(ICsActionManager callingCsActionManager);
         ICsLanguageCsActionManagerT GetNewCsLanguageCsActionManagerT(ICsActionManager callingCsActionManager);

@@ -320,14 +320,14 @@ namespace talretra.cs.core.net.Models
         }
 
 
-		private ICSDeviceDataSyncRequest _Selected_CSDeviceDataSyncResponseId_CSDeviceDataSyncRequest;
+		private ICSDeviceDataSyncResponse _Selected_CSDeviceDataSyncResponseId_CSDeviceDataSyncResponse;
         /// <summary>
         /// Both persistence-ignore attributes and JsonIgnore keep this looked-up record out of
         /// storage and out of serialised JSON. Only the id is stored.
         /// </summary>
         [ServerIgnoreForPersistence, ClientIgnoreForPersistence]
         [JsonIgnore]
-        public ICSDeviceDataSyncRequest Selected_CSDeviceDataSyncResponseId_CSDeviceDataSyncRequest
+        public ICSDeviceDataSyncResponse Selected_CSDeviceDataSyncResponseId_CSDeviceDataSyncResponse
         {
             get
             {
@@ -336,9 +336,9 @@ namespace talretra.cs.core.net.Models
                 ValidateIsInitialized();
                 using (var csPersistenceConnectionWrapperContainer = SimpleIoc.Default.GetInstanceWithoutCaching<ICSPersistenceConnectionWrappersContainer>())
                 {
-                    _Selected_CSDeviceDataSyncResponseId_CSDeviceDataSyncRequest = (ICSDeviceDataSyncRequest)CSContext.CSModelHelper.UpdateSelectedProperty<CSDeviceDataSyncRequest>(CSContext, CSDeviceDataSyncRequest.DefaultTargetPersistenceCSDatabaseEnum, csPersistenceConnectionWrapperContainer, _Selected_CSDeviceDataSyncResponseId_CSDeviceDataSyncRequest, this.CSDeviceDataSyncResponseId);
+                    _Selected_CSDeviceDataSyncResponseId_CSDeviceDataSyncResponse = (ICSDeviceDataSyncResponse)CSContext.CSModelHelper.UpdateSelectedProperty<CSDeviceDataSyncResponse>(CSContext, CSDeviceDataSyncResponse.DefaultTargetPersistenceCSDatabaseEnum, csPersistenceConnectionWrapperContainer, _Selected_CSDeviceDataSyncResponseId_CSDeviceDataSyncResponse, this.CSDeviceDataSyncResponseId);
                 }
-				return _Selected_CSDeviceDataSyncResponseId_CSDeviceDataSyncRequest;
+				return _Selected_CSDeviceDataSyncResponseId_CSDeviceDataSyncResponse;
             }
         }
 

@@ -199,9 +199,9 @@ namespace talretra.cs.core.net.Models
         /// <summary>
         /// These fields cache the related models returned by the Selected methods below.
         /// </summary>
-        private ICsDeviceDataSyncRequest _Selected_CsDeviceDataSyncResponseId_CsDeviceDataSyncRequest;
+        private ICsDeviceDataSyncResponse _Selected_CsDeviceDataSyncResponseId_CsDeviceDataSyncResponse;
         [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
-        public CsDeviceDataSyncRequest Selected_CsDeviceDataSyncResponseId_CsDeviceDataSyncRequest { get => _Selected_CsDeviceDataSyncResponseId_CsDeviceDataSyncRequest as CsDeviceDataSyncRequest; set => _Selected_CsDeviceDataSyncResponseId_CsDeviceDataSyncRequest = value; }
+        public CsDeviceDataSyncResponse Selected_CsDeviceDataSyncResponseId_CsDeviceDataSyncResponse { get => _Selected_CsDeviceDataSyncResponseId_CsDeviceDataSyncResponse as CsDeviceDataSyncResponse; set => _Selected_CsDeviceDataSyncResponseId_CsDeviceDataSyncResponse = value; }
         private ICsConcept _Selected_ItemCsConceptId_CsConcept;
         [Newtonsoft.Json.JsonIgnore, Attributes.ServerIgnoreForPersistence, Attributes.ClientIgnoreForPersistence]
         public CsConcept Selected_ItemCsConceptId_CsConcept { get => _Selected_ItemCsConceptId_CsConcept as CsConcept; set => _Selected_ItemCsConceptId_CsConcept = value; }
@@ -221,20 +221,20 @@ namespace talretra.cs.core.net.Models
         }
 
         /// <summary>
-        /// The parent id is resolved as a CsDeviceDataSyncRequest.
+        /// The parent id is resolved as a CsDeviceDataSyncResponse.
         /// </summary>
-        public async Task<ICsDeviceDataSyncRequest> Selected_CsDeviceDataSyncResponseId_CsDeviceDataSyncRequestAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer)
+        public async Task<ICsDeviceDataSyncResponse> Selected_CsDeviceDataSyncResponseId_CsDeviceDataSyncResponseAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer)
         {
-            // The cached request is handed to the helper together with the current
+            // The cached response is handed to the helper together with the current
             // CsDeviceDataSyncResponseId. Whatever the helper returns replaces the cache, so if
             // the id changes, the next call can refresh the cache.
-            var csModel = await csContext.CsModelHelper.UpdateSelectedPropertyAsync<CsDeviceDataSyncRequest>(csContext, CsDeviceDataSyncRequest.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, _Selected_CsDeviceDataSyncResponseId_CsDeviceDataSyncRequest, CsDeviceDataSyncResponseId);
-            _Selected_CsDeviceDataSyncResponseId_CsDeviceDataSyncRequest = (ICsDeviceDataSyncRequest)csModel;
-            return _Selected_CsDeviceDataSyncResponseId_CsDeviceDataSyncRequest;
+            var csModel = await csContext.CsModelHelper.UpdateSelectedPropertyAsync<CsDeviceDataSyncResponse>(csContext, CsDeviceDataSyncResponse.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, _Selected_CsDeviceDataSyncResponseId_CsDeviceDataSyncResponse, CsDeviceDataSyncResponseId);
+            _Selected_CsDeviceDataSyncResponseId_CsDeviceDataSyncResponse = (ICsDeviceDataSyncResponse)csModel;
+            return _Selected_CsDeviceDataSyncResponseId_CsDeviceDataSyncResponse;
         }
         public async Task<ICsConcept> Selected_ItemCsConceptId_CsConceptAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer)
         {
-            // The same caching rule applies as for the request: whatever the helper returns,
+            // The same caching rule applies as for the response: whatever the helper returns,
             // looked up through ItemCsConceptId, replaces the cached concept.
             var csModel = await csContext.CsModelHelper.UpdateSelectedPropertyAsync<CsConcept>(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, _Selected_ItemCsConceptId_CsConcept, ItemCsConceptId);
             _Selected_ItemCsConceptId_CsConcept = (ICsConcept)csModel;
