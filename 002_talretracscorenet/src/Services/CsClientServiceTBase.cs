@@ -217,7 +217,7 @@ namespace talretra.cs.core.net.Services
 
                 var apiEndpoint = new Uri($"{serverAddress}api/{_GenericType.Name}/Delete/Id/{id}");
 
-                object csRestPayload = new NullCsRestPayload();
+                object csRestPayload = new CsRestDeleteModelContainerT<T>() { CsDeleteModelOptions = csDeleteModelOptions };
                 string mediaType = "text/plain";
 
                 var csHttpClientProvider = GetCsHttpClientProvider(csContext);
