@@ -37,10 +37,10 @@ namespace talretra.cs.core.net.Helpers
       if (isNew) csModel = await GetNewAsync<CsUserDevice>(csContext, CsUserDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, existingCsPersistenceConnectionWrappersContainer, Id, Code);
 
       // Process properties that are foreign key codes.
-      Guid CsConceptId = ((CsConceptCode == null) ? Guid.Empty : (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id);
-      Guid CsUserId = ((CsUserCode == null) ? Guid.Empty : (await CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsUserCode)).Id);
-      Guid CsDeviceId = ((CsDeviceCode == null) ? Guid.Empty : (await CsDeviceDataManager.GetModelByCodeAsync(csContext, CsDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsDeviceCode)).Id);
-      Guid BlockedByCsUserId = ((BlockedByCsUserCode == null) ? Guid.Empty : (await CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, BlockedByCsUserCode)).Id);
+      Guid CsConceptId = ((string.IsNullOrEmpty(CsConceptCode)) ? Guid.Empty : (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id);
+      Guid CsUserId = ((string.IsNullOrEmpty(CsUserCode)) ? Guid.Empty : (await CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsUserCode)).Id);
+      Guid CsDeviceId = ((string.IsNullOrEmpty(CsDeviceCode)) ? Guid.Empty : (await CsDeviceDataManager.GetModelByCodeAsync(csContext, CsDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsDeviceCode)).Id);
+      Guid BlockedByCsUserId = ((string.IsNullOrEmpty(BlockedByCsUserCode)) ? Guid.Empty : (await CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, BlockedByCsUserCode)).Id);
 
       // Set the values into the model.
       if (isNew) csModel.Id = Id;
@@ -104,8 +104,8 @@ namespace talretra.cs.core.net.Helpers
       if (isNew) csModel = await GetNewAsync<CsApp>(csContext, CsApp.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, existingCsPersistenceConnectionWrappersContainer, Id, Code);
 
       // Process properties that are foreign key codes.
-      Guid CsConceptId = ((CsConceptCode == null) ? Guid.Empty : (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id);
-      Guid BaseCsLanguageId = ((BaseCsLanguageCode == null) ? Guid.Empty : (await CsLanguageDataManager.GetModelByCodeAsync(csContext, CsLanguage.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, BaseCsLanguageCode)).Id);
+      Guid CsConceptId = ((string.IsNullOrEmpty(CsConceptCode)) ? Guid.Empty : (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id);
+      Guid BaseCsLanguageId = ((string.IsNullOrEmpty(BaseCsLanguageCode)) ? Guid.Empty : (await CsLanguageDataManager.GetModelByCodeAsync(csContext, CsLanguage.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, BaseCsLanguageCode)).Id);
 
       // Set the values into the model.
       if (isNew) csModel.Id = Id;
@@ -170,8 +170,8 @@ namespace talretra.cs.core.net.Helpers
       if (isNew) csModel = await GetNewAsync<CsUserLoginRequest>(csContext, CsUserLoginRequest.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, existingCsPersistenceConnectionWrappersContainer, Id, Code);
 
       // Process properties that are foreign key codes.
-      Guid CsConceptId = ((CsConceptCode == null) ? Guid.Empty : (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id);
-      Guid CsDataRegionId = ((CsDataRegionCode == null) ? Guid.Empty : (await CsDataRegionDataManager.GetModelByCodeAsync(csContext, CsDataRegion.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsDataRegionCode)).Id);
+      Guid CsConceptId = ((string.IsNullOrEmpty(CsConceptCode)) ? Guid.Empty : (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id);
+      Guid CsDataRegionId = ((string.IsNullOrEmpty(CsDataRegionCode)) ? Guid.Empty : (await CsDataRegionDataManager.GetModelByCodeAsync(csContext, CsDataRegion.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsDataRegionCode)).Id);
 
       // Set the values into the model.
       if (isNew) csModel.Id = Id;
@@ -238,9 +238,9 @@ namespace talretra.cs.core.net.Helpers
       if (isNew) csModel = await GetNewAsync<CsUserRegistrationRequest>(csContext, CsUserRegistrationRequest.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, existingCsPersistenceConnectionWrappersContainer, Id, Code);
 
       // Process properties that are foreign key codes.
-      Guid CsConceptId = ((CsConceptCode == null) ? Guid.Empty : (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id);
-      Guid CsDataRegionId = ((CsDataRegionCode == null) ? Guid.Empty : (await CsDataRegionDataManager.GetModelByCodeAsync(csContext, CsDataRegion.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsDataRegionCode)).Id);
-      Guid CsLanguageId = ((CsLanguageCode == null) ? Guid.Empty : (await CsLanguageDataManager.GetModelByCodeAsync(csContext, CsLanguage.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsLanguageCode)).Id);
+      Guid CsConceptId = ((string.IsNullOrEmpty(CsConceptCode)) ? Guid.Empty : (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id);
+      Guid CsDataRegionId = ((string.IsNullOrEmpty(CsDataRegionCode)) ? Guid.Empty : (await CsDataRegionDataManager.GetModelByCodeAsync(csContext, CsDataRegion.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsDataRegionCode)).Id);
+      Guid CsLanguageId = ((string.IsNullOrEmpty(CsLanguageCode)) ? Guid.Empty : (await CsLanguageDataManager.GetModelByCodeAsync(csContext, CsLanguage.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsLanguageCode)).Id);
 
       // Set the values into the model.
       if (isNew) csModel.Id = Id;
@@ -305,7 +305,7 @@ namespace talretra.cs.core.net.Helpers
       if (isNew) csModel = await GetNewAsync<CsAppStyleProvider>(csContext, CsAppStyleProvider.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, existingCsPersistenceConnectionWrappersContainer, Id, Code);
 
       // Process properties that are foreign key codes.
-      Guid CsConceptId = ((CsConceptCode == null) ? Guid.Empty : (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id);
+      Guid CsConceptId = ((string.IsNullOrEmpty(CsConceptCode)) ? Guid.Empty : (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id);
 
       // Set the values into the model.
       if (isNew) csModel.Id = Id;
@@ -367,10 +367,10 @@ namespace talretra.cs.core.net.Helpers
       if (isNew) csModel = await GetNewAsync<CsUserLoginResponse>(csContext, CsUserLoginResponse.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, existingCsPersistenceConnectionWrappersContainer, Id, Code);
 
       // Process properties that are foreign key codes.
-      Guid CsConceptId = ((CsConceptCode == null) ? Guid.Empty : (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id);
-      Guid CsUserLoginRequestId = ((CsUserLoginRequestCode == null) ? Guid.Empty : (await CsUserLoginRequestDataManager.GetModelByCodeAsync(csContext, CsUserLoginRequest.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsUserLoginRequestCode)).Id);
-      Guid CsDataRegionId = ((CsDataRegionCode == null) ? Guid.Empty : (await CsDataRegionDataManager.GetModelByCodeAsync(csContext, CsDataRegion.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsDataRegionCode)).Id);
-      Guid CsUserId = ((CsUserCode == null) ? Guid.Empty : (await CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsUserCode)).Id);
+      Guid CsConceptId = ((string.IsNullOrEmpty(CsConceptCode)) ? Guid.Empty : (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id);
+      Guid CsUserLoginRequestId = ((string.IsNullOrEmpty(CsUserLoginRequestCode)) ? Guid.Empty : (await CsUserLoginRequestDataManager.GetModelByCodeAsync(csContext, CsUserLoginRequest.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsUserLoginRequestCode)).Id);
+      Guid CsDataRegionId = ((string.IsNullOrEmpty(CsDataRegionCode)) ? Guid.Empty : (await CsDataRegionDataManager.GetModelByCodeAsync(csContext, CsDataRegion.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsDataRegionCode)).Id);
+      Guid CsUserId = ((string.IsNullOrEmpty(CsUserCode)) ? Guid.Empty : (await CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsUserCode)).Id);
 
       // Set the values into the model.
       if (isNew) csModel.Id = Id;

@@ -34,10 +34,10 @@ namespace talretra.cs.core.net.Helpers
 			}
 
 			
-			// A null CsConceptCode yields Guid.Empty, but an empty string is still looked up. If
+			// A null or empty CsConceptCode yields Guid.Empty. If
 			// the lookup returns null, reading .Id throws NullReferenceException before any field
 			// is assigned.
-			var CsConceptId = CsConceptCode == null ? Guid.Empty : (await this.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id;
+			var CsConceptId = string.IsNullOrEmpty(CsConceptCode) ? Guid.Empty : (await this.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id;
 
 			// The caller's Id applies only to a new record. A record found by Code keeps its
 			// stored Id.
@@ -113,9 +113,9 @@ namespace talretra.cs.core.net.Helpers
 			}
 
 			
-			// A null code gives Guid.Empty. A code with no matching concept fails on reading .Id,
+			// A null or empty code gives Guid.Empty. A code with no matching concept fails on reading .Id,
 			// as it does in the other methods.
-			var CsConceptId = CsConceptCode == null ? Guid.Empty : (await this.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id;
+			var CsConceptId = string.IsNullOrEmpty(CsConceptCode) ? Guid.Empty : (await this.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id;
 
 			// The supplied Id applies only to a new record, not one found by Code.
 			if (isNew) csModel.Id = Id;
@@ -169,7 +169,7 @@ namespace talretra.cs.core.net.Helpers
 			
 			// The concept is resolved in its own default database, not in the
 			// PersistenceCsDatabaseEnum argument, which is only stored on the model.
-			var CsConceptId = CsConceptCode == null ? Guid.Empty : (await this.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id;
+			var CsConceptId = string.IsNullOrEmpty(CsConceptCode) ? Guid.Empty : (await this.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id;
 
 			// The supplied Id applies only to a new record, not one found by Code.
 			if (isNew) csModel.Id = Id;
@@ -219,8 +219,8 @@ namespace talretra.cs.core.net.Helpers
 			}
 
 			
-			// Null means no concept. An unmatched non-null code fails when .Id is read.
-			var CsConceptId = CsConceptCode == null ? Guid.Empty : (await this.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id;
+			// Null or empty means no concept. An unmatched non-empty code fails when .Id is read.
+			var CsConceptId = string.IsNullOrEmpty(CsConceptCode) ? Guid.Empty : (await this.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id;
 
 			// The supplied Id applies only to a new record, not one found by Code.
 			if (isNew) csModel.Id = Id;
@@ -270,11 +270,11 @@ namespace talretra.cs.core.net.Helpers
 			}
 
 			
-			var CsConceptId = CsConceptCode == null ? Guid.Empty : (await this.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id;
+			var CsConceptId = string.IsNullOrEmpty(CsConceptCode) ? Guid.Empty : (await this.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id;
 
-		// The platform type must already exist under this code when the code is not null. Add the
+		// The platform type must already exist under this code when the code is not null or empty. Add the
 		// platform type first, or reading .Id on a null result throws.
-		var CsPlatformTypeId = CsPlatformTypeCode == null ? Guid.Empty : (await this.CsPlatformTypeDataManager.GetModelByCodeAsync(csContext, CsPlatformType.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsPlatformTypeCode)).Id;
+		var CsPlatformTypeId = string.IsNullOrEmpty(CsPlatformTypeCode) ? Guid.Empty : (await this.CsPlatformTypeDataManager.GetModelByCodeAsync(csContext, CsPlatformType.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsPlatformTypeCode)).Id;
 
 			// The supplied Id applies only to a new record, not one found by Code.
 			if (isNew) csModel.Id = Id;
@@ -311,7 +311,7 @@ namespace talretra.cs.core.net.Helpers
 
 		/// <summary>
 		/// Adds or updates a concept aspect by Code. Five related records are resolved from codes,
-		/// one after another on the same connection container. Any code that is not null must
+		/// one after another on the same connection container. Any code that is not null or empty must
 		/// already exist, or reading .Id throws before any field is set.
 		/// </summary>
 		public async Task<ICsModel> CsConceptAspect_AddOrUpdateAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer, Guid Id, string Code, string IntegrationCode, string CsConceptCode, CsDatabaseEnum PersistenceCsDatabaseEnum, string ParentCsConceptCode, string CsConceptAspectTypeCode, string AspectName, string AspectDisplayName, string AspectParameterDataType, string AspectParameterName, int AspectUIOrder, bool IsInherited, string RelatedCsConceptAspectCode, string DefaultValue, string ParameterDefaultValue, string ValueMask, string RelatedCsConceptCode, bool IsAspectFilteredByParentId, bool IsAspectFilteredByOwnerId, int MinValueLength, int MaxValueLength, bool IsAspectInstructionsShownByDefault, string AspectHelpText, string AspectInstructions, bool IsAspectActive, bool IsAspectRequired, string AspectCodeDataType, bool IsAspectUIVisible, bool IsPartOfCs, string DependencyOrder, DateTime CreationDateTimeUTC, DateTime LastModifiedDateTimeUTC, ICsModel parentCsModel, bool createCsDeviceDataRecords)
@@ -326,21 +326,21 @@ namespace talretra.cs.core.net.Helpers
 			}
 
 			
-			var CsConceptId = CsConceptCode == null ? Guid.Empty : (await this.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id;
+			var CsConceptId = string.IsNullOrEmpty(CsConceptCode) ? Guid.Empty : (await this.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id;
 
 		// The parent concept goes through the same concept lookup as CsConceptCode, so the same
 		// code may be passed for both.
-		var ParentCsConceptId = ParentCsConceptCode == null ? Guid.Empty : (await this.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, ParentCsConceptCode)).Id;
+		var ParentCsConceptId = string.IsNullOrEmpty(ParentCsConceptCode) ? Guid.Empty : (await this.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, ParentCsConceptCode)).Id;
 
-		// The aspect type named here must be saved before this aspect when the code is not null.
-		var CsConceptAspectTypeId = CsConceptAspectTypeCode == null ? Guid.Empty : (await this.CsConceptAspectTypeDataManager.GetModelByCodeAsync(csContext, CsConceptAspectType.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptAspectTypeCode)).Id;
+		// The aspect type named here must be saved before this aspect when the code is not null or empty.
+		var CsConceptAspectTypeId = string.IsNullOrEmpty(CsConceptAspectTypeCode) ? Guid.Empty : (await this.CsConceptAspectTypeDataManager.GetModelByCodeAsync(csContext, CsConceptAspectType.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptAspectTypeCode)).Id;
 
 		// The lookup runs before this record is added. A new aspect that names its own Code here
 		// is not found, so reading .Id on a null result throws.
-		var RelatedCsConceptAspectId = RelatedCsConceptAspectCode == null ? Guid.Empty : (await this.CsConceptAspectDataManager.GetModelByCodeAsync(csContext, CsConceptAspect.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, RelatedCsConceptAspectCode)).Id;
+		var RelatedCsConceptAspectId = string.IsNullOrEmpty(RelatedCsConceptAspectCode) ? Guid.Empty : (await this.CsConceptAspectDataManager.GetModelByCodeAsync(csContext, CsConceptAspect.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, RelatedCsConceptAspectCode)).Id;
 
-		// Null means no related concept, and that is stored as Guid.Empty.
-		var RelatedCsConceptId = RelatedCsConceptCode == null ? Guid.Empty : (await this.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, RelatedCsConceptCode)).Id;
+		// Null or empty means no related concept, and that is stored as Guid.Empty.
+		var RelatedCsConceptId = string.IsNullOrEmpty(RelatedCsConceptCode) ? Guid.Empty : (await this.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, RelatedCsConceptCode)).Id;
 
 			// The supplied Id applies only to a new record, not one found by Code.
 			if (isNew) csModel.Id = Id;

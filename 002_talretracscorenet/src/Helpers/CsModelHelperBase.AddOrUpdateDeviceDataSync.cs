@@ -32,16 +32,16 @@ namespace talretra.cs.core.net.Helpers
                 csModel = await GetNewAsync<CsDeviceDataDelete>(csContext, CsDeviceDataDelete.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, existingCsPersistenceConnectionWrappersContainer, Id, Code);
             }
 
-            // Each referenced code is resolved to its record's Id. A null code gives Guid.Empty,
-            // so the reference is stored as unset. A non-null code whose lookup returns null
+            // Each referenced code is resolved to its record's Id. A null or empty code gives Guid.Empty,
+            // so the reference is stored as unset. A non-empty code whose lookup returns null
             // throws when Id is read, and nothing has been written by then.
-            var CsConceptId = CsConceptCode != null ? ((await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id) : Guid.Empty;
-            var CsDeviceId = CsDeviceCode != null ? ((await CsDeviceDataManager.GetModelByCodeAsync(csContext, CsDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsDeviceCode)).Id) : Guid.Empty;
-            var FilterCsWorkspaceId = FilterCsWorkspaceCode != null ? ((await CsWorkspaceDataManager.GetModelByCodeAsync(csContext, CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, FilterCsWorkspaceCode)).Id) : Guid.Empty;
-            var FilterCsUserId = FilterCsUserCode != null ? ((await CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, FilterCsUserCode)).Id) : Guid.Empty;
+            var CsConceptId = !string.IsNullOrEmpty(CsConceptCode) ? ((await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id) : Guid.Empty;
+            var CsDeviceId = !string.IsNullOrEmpty(CsDeviceCode) ? ((await CsDeviceDataManager.GetModelByCodeAsync(csContext, CsDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsDeviceCode)).Id) : Guid.Empty;
+            var FilterCsWorkspaceId = !string.IsNullOrEmpty(FilterCsWorkspaceCode) ? ((await CsWorkspaceDataManager.GetModelByCodeAsync(csContext, CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, FilterCsWorkspaceCode)).Id) : Guid.Empty;
+            var FilterCsUserId = !string.IsNullOrEmpty(FilterCsUserCode) ? ((await CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, FilterCsUserCode)).Id) : Guid.Empty;
             // DeletedCsConceptCode is resolved through the same concept lookup as CsConceptCode.
             // The two can point at different concepts.
-            var DeletedCsConceptId = DeletedCsConceptCode != null ? ((await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, DeletedCsConceptCode)).Id) : Guid.Empty;
+            var DeletedCsConceptId = !string.IsNullOrEmpty(DeletedCsConceptCode) ? ((await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, DeletedCsConceptCode)).Id) : Guid.Empty;
 
             // The caller's Id is written only to a new record. An existing record found by Code
             // keeps its Id.
@@ -106,15 +106,15 @@ namespace talretra.cs.core.net.Helpers
                 csModel = await GetNewAsync<CsDeviceDataSyncRequest>(csContext, CsDeviceDataSyncRequest.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, existingCsPersistenceConnectionWrappersContainer, Id, Code);
             }
 
-            // A null code leaves the reference as Guid.Empty. A code whose lookup returns null
+            // A null or empty code leaves the reference as Guid.Empty. A code whose lookup returns null
             // throws on reading Id, before any field is assigned.
-            var CsConceptId = CsConceptCode != null ? ((await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id) : Guid.Empty;
+            var CsConceptId = !string.IsNullOrEmpty(CsConceptCode) ? ((await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id) : Guid.Empty;
             // This concept reference is resolved separately from CsConceptCode and can name a
             // different concept.
-            var CsDeviceDataSyncRequestCsConceptId = CsDeviceDataSyncRequestCsConceptCode != null ? ((await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsDeviceDataSyncRequestCsConceptCode)).Id) : Guid.Empty;
-            var CsDeviceId = CsDeviceCode != null ? ((await CsDeviceDataManager.GetModelByCodeAsync(csContext, CsDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsDeviceCode)).Id) : Guid.Empty;
-            var FilterCsUserId = FilterCsUserCode != null ? ((await CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, FilterCsUserCode)).Id) : Guid.Empty;
-            var FilterCsWorkspaceId = FilterCsWorkspaceCode != null ? ((await CsWorkspaceDataManager.GetModelByCodeAsync(csContext, CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, FilterCsWorkspaceCode)).Id) : Guid.Empty;
+            var CsDeviceDataSyncRequestCsConceptId = !string.IsNullOrEmpty(CsDeviceDataSyncRequestCsConceptCode) ? ((await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsDeviceDataSyncRequestCsConceptCode)).Id) : Guid.Empty;
+            var CsDeviceId = !string.IsNullOrEmpty(CsDeviceCode) ? ((await CsDeviceDataManager.GetModelByCodeAsync(csContext, CsDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsDeviceCode)).Id) : Guid.Empty;
+            var FilterCsUserId = !string.IsNullOrEmpty(FilterCsUserCode) ? ((await CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, FilterCsUserCode)).Id) : Guid.Empty;
+            var FilterCsWorkspaceId = !string.IsNullOrEmpty(FilterCsWorkspaceCode) ? ((await CsWorkspaceDataManager.GetModelByCodeAsync(csContext, CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, FilterCsWorkspaceCode)).Id) : Guid.Empty;
 
             if (isNew) csModel.Id = Id;
             csModel.Code = Code;
@@ -164,13 +164,13 @@ namespace talretra.cs.core.net.Helpers
                 csModel = await GetNewAsync<CsDeviceDataSyncResponse>(csContext, CsDeviceDataSyncResponse.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, existingCsPersistenceConnectionWrappersContainer, Id, Code);
             }
 
-            var CsConceptId = CsConceptCode != null ? ((await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id) : Guid.Empty;
-            // The request code is resolved to the request's Id. A null code stores Guid.Empty, and
+            var CsConceptId = !string.IsNullOrEmpty(CsConceptCode) ? ((await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id) : Guid.Empty;
+            // The request code is resolved to the request's Id. A null or empty code stores Guid.Empty, and
             // a lookup that returns null throws when Id is read.
-            var CsDeviceDataSyncRequestId = CsDeviceDataSyncRequestCode != null ? ((await CsDeviceDataSyncRequestDataManager.GetModelByCodeAsync(csContext, CsDeviceDataSyncRequest.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsDeviceDataSyncRequestCode)).Id) : Guid.Empty;
-            var CsDeviceId = CsDeviceCode != null ? ((await CsDeviceDataManager.GetModelByCodeAsync(csContext, CsDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsDeviceCode)).Id) : Guid.Empty;
-            var FilterCsUserId = FilterCsUserCode != null ? ((await CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, FilterCsUserCode)).Id) : Guid.Empty;
-            var FilterCsWorkspaceId = FilterCsWorkspaceCode != null ? ((await CsWorkspaceDataManager.GetModelByCodeAsync(csContext, CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, FilterCsWorkspaceCode)).Id) : Guid.Empty;
+            var CsDeviceDataSyncRequestId = !string.IsNullOrEmpty(CsDeviceDataSyncRequestCode) ? ((await CsDeviceDataSyncRequestDataManager.GetModelByCodeAsync(csContext, CsDeviceDataSyncRequest.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsDeviceDataSyncRequestCode)).Id) : Guid.Empty;
+            var CsDeviceId = !string.IsNullOrEmpty(CsDeviceCode) ? ((await CsDeviceDataManager.GetModelByCodeAsync(csContext, CsDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsDeviceCode)).Id) : Guid.Empty;
+            var FilterCsUserId = !string.IsNullOrEmpty(FilterCsUserCode) ? ((await CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, FilterCsUserCode)).Id) : Guid.Empty;
+            var FilterCsWorkspaceId = !string.IsNullOrEmpty(FilterCsWorkspaceCode) ? ((await CsWorkspaceDataManager.GetModelByCodeAsync(csContext, CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, FilterCsWorkspaceCode)).Id) : Guid.Empty;
 
             if (isNew) csModel.Id = Id;
             csModel.Code = Code;
@@ -223,16 +223,16 @@ namespace talretra.cs.core.net.Helpers
                 csModel = await GetNewAsync<CsDeviceDataSyncResponseItem>(csContext, CsDeviceDataSyncResponseItem.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, existingCsPersistenceConnectionWrappersContainer, Id, Code);
             }
 
-            var CsConceptId = CsConceptCode != null ? ((await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id) : Guid.Empty;
+            var CsConceptId = !string.IsNullOrEmpty(CsConceptCode) ? ((await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id) : Guid.Empty;
             // The value comes from the response lookup keyed by CsDeviceDataSyncRequestCode and is
-            // stored below as CsDeviceDataSyncResponseId. A null code stores Guid.Empty.
-            var CsDeviceDataSyncResponseId = CsDeviceDataSyncRequestCode != null ? ((await CsDeviceDataSyncResponseDataManager.GetModelByCodeAsync(csContext, CsDeviceDataSyncResponse.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsDeviceDataSyncRequestCode)).Id) : Guid.Empty;
-            var CsDeviceId = CsDeviceCode != null ? ((await CsDeviceDataManager.GetModelByCodeAsync(csContext, CsDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsDeviceCode)).Id) : Guid.Empty;
-            var FilterCsUserId = FilterCsUserCode != null ? ((await CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, FilterCsUserCode)).Id) : Guid.Empty;
-            var FilterCsWorkspaceId = FilterCsWorkspaceCode != null ? ((await CsWorkspaceDataManager.GetModelByCodeAsync(csContext, CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, FilterCsWorkspaceCode)).Id) : Guid.Empty;
+            // stored below as CsDeviceDataSyncResponseId. A null or empty code stores Guid.Empty.
+            var CsDeviceDataSyncResponseId = !string.IsNullOrEmpty(CsDeviceDataSyncRequestCode) ? ((await CsDeviceDataSyncResponseDataManager.GetModelByCodeAsync(csContext, CsDeviceDataSyncResponse.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsDeviceDataSyncRequestCode)).Id) : Guid.Empty;
+            var CsDeviceId = !string.IsNullOrEmpty(CsDeviceCode) ? ((await CsDeviceDataManager.GetModelByCodeAsync(csContext, CsDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsDeviceCode)).Id) : Guid.Empty;
+            var FilterCsUserId = !string.IsNullOrEmpty(FilterCsUserCode) ? ((await CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, FilterCsUserCode)).Id) : Guid.Empty;
+            var FilterCsWorkspaceId = !string.IsNullOrEmpty(FilterCsWorkspaceCode) ? ((await CsWorkspaceDataManager.GetModelByCodeAsync(csContext, CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, FilterCsWorkspaceCode)).Id) : Guid.Empty;
             // The item's concept is resolved apart from CsConceptCode. ItemId is stored as passed
             // without any lookup, so it is not checked against an existing record.
-            var ItemCsConceptId = ItemCsConceptCode != null ? ((await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, ItemCsConceptCode)).Id) : Guid.Empty;
+            var ItemCsConceptId = !string.IsNullOrEmpty(ItemCsConceptCode) ? ((await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, ItemCsConceptCode)).Id) : Guid.Empty;
 
             if (isNew) csModel.Id = Id;
             csModel.Code = Code;
@@ -286,9 +286,9 @@ namespace talretra.cs.core.net.Helpers
                 csModel = await GetNewAsync<CsLanding>(csContext, CsLanding.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, existingCsPersistenceConnectionWrappersContainer, Id, Code);
             }
 
-            // A null CsConceptCode stores Guid.Empty. A code whose lookup returns null throws when
+            // A null or empty CsConceptCode stores Guid.Empty. A code whose lookup returns null throws when
             // Id is read.
-            var CsConceptId = CsConceptCode != null ? ((await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id) : Guid.Empty;
+            var CsConceptId = !string.IsNullOrEmpty(CsConceptCode) ? ((await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id) : Guid.Empty;
 
             // The caller's Id applies only to a new record, not one found by Code.
             if (isNew) csModel.Id = Id;

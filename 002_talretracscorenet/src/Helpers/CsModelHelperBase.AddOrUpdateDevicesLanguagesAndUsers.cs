@@ -32,9 +32,8 @@ namespace talretra.cs.core.net.Helpers
                 csModel = await GetNewAsync<CsLocationSource>(csContext, CsLocationSource.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, existingCsPersistenceConnectionWrappersContainer, Id, Code);
             }
             
-            // A null code stores Guid.Empty as the link. An empty string is not null, so it still
-            // triggers a lookup by that code.
-            var CsConceptId = (CsConceptCode != null) ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id : Guid.Empty;
+            // A null or empty code stores Guid.Empty as the link.
+            var CsConceptId = (!string.IsNullOrEmpty(CsConceptCode)) ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id : Guid.Empty;
             
             // The caller's Id is written only to a new record. For example, finding Code "A"
             // with a stored Id X and passing Id Y leaves the model carrying X when it is updated.
@@ -88,11 +87,11 @@ namespace talretra.cs.core.net.Helpers
             
             // All linked codes are resolved before any field is assigned. If a lookup throws, the
             // in-memory model has not been overwritten yet.
-            var CsConceptId = (CsConceptCode != null) ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id : Guid.Empty;
-            var CsPlatformId = (CsPlatformCode != null) ? (await CsPlatformDataManager.GetModelByCodeAsync(csContext, CsPlatform.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsPlatformCode)).Id : Guid.Empty;
-            // The blocking user is looked up by code in the user store. A null code leaves
+            var CsConceptId = (!string.IsNullOrEmpty(CsConceptCode)) ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id : Guid.Empty;
+            var CsPlatformId = (!string.IsNullOrEmpty(CsPlatformCode)) ? (await CsPlatformDataManager.GetModelByCodeAsync(csContext, CsPlatform.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsPlatformCode)).Id : Guid.Empty;
+            // The blocking user is looked up by code in the user store. A null or empty code leaves
             // BlockedByCsUserId as Guid.Empty whatever IsBlocked says.
-            var BlockedByCsUserId = (BlockedByCsUserCode != null) ? (await CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, BlockedByCsUserCode)).Id : Guid.Empty;
+            var BlockedByCsUserId = (!string.IsNullOrEmpty(BlockedByCsUserCode)) ? (await CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, BlockedByCsUserCode)).Id : Guid.Empty;
             
             // Here too the caller's Id applies only to a new record; an existing one keeps its Id.
             if (isNew) csModel.Id = Id;
@@ -146,9 +145,9 @@ namespace talretra.cs.core.net.Helpers
                 csModel = await GetNewAsync<CsValidationResult>(csContext, CsValidationResult.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, existingCsPersistenceConnectionWrappersContainer, Id, Code);
             }
             
-            var CsConceptId = (CsConceptCode != null) ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id : Guid.Empty;
+            var CsConceptId = (!string.IsNullOrEmpty(CsConceptCode)) ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id : Guid.Empty;
             // Both concept links resolve through the same concept data manager and default store.
-            var ValidatingCsConceptId = (ValidatingCsConceptCode != null) ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, ValidatingCsConceptCode)).Id : Guid.Empty;
+            var ValidatingCsConceptId = (!string.IsNullOrEmpty(ValidatingCsConceptCode)) ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, ValidatingCsConceptCode)).Id : Guid.Empty;
             
             if (isNew) csModel.Id = Id;
             csModel.Code = Code;
@@ -199,7 +198,7 @@ namespace talretra.cs.core.net.Helpers
                 csModel = await GetNewAsync<CsLanguage>(csContext, CsLanguage.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, existingCsPersistenceConnectionWrappersContainer, Id, Code);
             }
             
-            var CsConceptId = (CsConceptCode != null) ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id : Guid.Empty;
+            var CsConceptId = (!string.IsNullOrEmpty(CsConceptCode)) ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id : Guid.Empty;
             
             if (isNew) csModel.Id = Id;
             csModel.Code = Code;
@@ -248,7 +247,7 @@ namespace talretra.cs.core.net.Helpers
                 csModel = await GetNewAsync<CsCurrency>(csContext, CsCurrency.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, existingCsPersistenceConnectionWrappersContainer, Id, Code);
             }
             
-            var CsConceptId = (CsConceptCode != null) ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id : Guid.Empty;
+            var CsConceptId = (!string.IsNullOrEmpty(CsConceptCode)) ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id : Guid.Empty;
             
             if (isNew) csModel.Id = Id;
             csModel.Code = Code;
@@ -293,7 +292,7 @@ namespace talretra.cs.core.net.Helpers
                 csModel = await GetNewAsync<CsUserType>(csContext, CsUserType.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, existingCsPersistenceConnectionWrappersContainer, Id, Code);
             }
             
-            var CsConceptId = (CsConceptCode != null) ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id : Guid.Empty;
+            var CsConceptId = (!string.IsNullOrEmpty(CsConceptCode)) ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id : Guid.Empty;
             
             if (isNew) csModel.Id = Id;
             csModel.Code = Code;
@@ -327,7 +326,7 @@ namespace talretra.cs.core.net.Helpers
         #region CsUser
         /// <summary>
         /// This method resolves five linked codes, each against its own data manager and default
-        /// store, and each null code becomes Guid.Empty.
+        /// store, and each null or empty code becomes Guid.Empty.
         /// </summary>
         public async Task<ICsModel> CsUser_AddOrUpdateAsync(ICsContext csContext, ICsPersistenceConnectionWrappersContainer existingCsPersistenceConnectionWrappersContainer, Guid Id, string? Code, string? IntegrationCode, string? CsConceptCode, string? CsUserTypeCode, CsEnums.CsDatabaseEnum PersistenceCsDatabaseEnum, string? PrimaryDeviceCode, string? CsUserRegistrationResponseCode, string? FirstName, string? LastName, string? EmailAddress, string? CsLanguageCode, string? Password, bool IsActive, bool IsVerified, int IncorrectUserLoginCount, bool IsLockedOut, bool IsBlocked, DateTime CreationDateTimeUTC, DateTime LastModifiedDateTimeUTC, ICsModel? parentCsModel, bool createCsDeviceDataRecords)
         {
@@ -340,14 +339,14 @@ namespace talretra.cs.core.net.Helpers
                 csModel = await GetNewAsync<CsUser>(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, existingCsPersistenceConnectionWrappersContainer, Id, Code);
             }
             
-            var CsConceptId = (CsConceptCode != null) ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id : Guid.Empty;
+            var CsConceptId = (!string.IsNullOrEmpty(CsConceptCode)) ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id : Guid.Empty;
             // User type, device, registration response and language are resolved in order, and all
             // of them are resolved before any field is written.
-            var CsUserTypeId = (CsUserTypeCode != null) ? (await CsUserTypeDataManager.GetModelByCodeAsync(csContext, CsUserType.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsUserTypeCode)).Id : Guid.Empty;
+            var CsUserTypeId = (!string.IsNullOrEmpty(CsUserTypeCode)) ? (await CsUserTypeDataManager.GetModelByCodeAsync(csContext, CsUserType.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsUserTypeCode)).Id : Guid.Empty;
             // PrimaryDeviceCode resolves through the device store to a device id.
-            var PrimaryCsDeviceId = (PrimaryDeviceCode != null) ? (await CsDeviceDataManager.GetModelByCodeAsync(csContext, CsDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, PrimaryDeviceCode)).Id : Guid.Empty;
-            var CsUserRegistrationResponseId = (CsUserRegistrationResponseCode != null) ? (await CsUserRegistrationResponseDataManager.GetModelByCodeAsync(csContext, CsUserRegistrationResponse.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsUserRegistrationResponseCode)).Id : Guid.Empty;
-            var CsLanguageId = (CsLanguageCode != null) ? (await CsLanguageDataManager.GetModelByCodeAsync(csContext, CsLanguage.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsLanguageCode)).Id : Guid.Empty;
+            var PrimaryCsDeviceId = (!string.IsNullOrEmpty(PrimaryDeviceCode)) ? (await CsDeviceDataManager.GetModelByCodeAsync(csContext, CsDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, PrimaryDeviceCode)).Id : Guid.Empty;
+            var CsUserRegistrationResponseId = (!string.IsNullOrEmpty(CsUserRegistrationResponseCode)) ? (await CsUserRegistrationResponseDataManager.GetModelByCodeAsync(csContext, CsUserRegistrationResponse.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsUserRegistrationResponseCode)).Id : Guid.Empty;
+            var CsLanguageId = (!string.IsNullOrEmpty(CsLanguageCode)) ? (await CsLanguageDataManager.GetModelByCodeAsync(csContext, CsLanguage.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsLanguageCode)).Id : Guid.Empty;
             
             if (isNew) csModel.Id = Id;
             csModel.Code = Code;

@@ -40,9 +40,8 @@ namespace talretra.cs.core.net.Helpers
             if (isNew)
                 csModel = await GetNewAsync<CsHome>(csContext, CsHome.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, existingCsPersistenceConnectionWrappersContainer, Id, Code);
 
-            // Only a null code leaves the concept link empty as Guid.Empty. An empty string is not
-            // null, so it still goes to the lookup.
-            var CsConceptId = CsConceptCode != null
+            // Only a null or empty code leaves the concept link empty as Guid.Empty.
+            var CsConceptId = !string.IsNullOrEmpty(CsConceptCode)
                 ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id
                 : Guid.Empty;
 
@@ -168,8 +167,8 @@ namespace talretra.cs.core.net.Helpers
             if (isNew)
                 csModel = await GetNewAsync<CsWarmer>(csContext, CsWarmer.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, existingCsPersistenceConnectionWrappersContainer, Id, Code);
 
-            // Only a null concept code skips the lookup and stores Guid.Empty.
-            var CsConceptId = CsConceptCode != null
+            // Only a null or empty concept code skips the lookup and stores Guid.Empty.
+            var CsConceptId = !string.IsNullOrEmpty(CsConceptCode)
                 ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id
                 : Guid.Empty;
 
@@ -228,8 +227,8 @@ namespace talretra.cs.core.net.Helpers
             if (isNew)
                 csModel = await GetNewAsync<CsDataSourceProviderType>(csContext, CsDataSourceProviderType.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, existingCsPersistenceConnectionWrappersContainer, Id, Code);
 
-            // A null concept code stores Guid.Empty. Any other value is looked up by code.
-            var CsConceptId = CsConceptCode != null
+            // A null or empty concept code stores Guid.Empty. Any other value is looked up by code.
+            var CsConceptId = !string.IsNullOrEmpty(CsConceptCode)
                 ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id
                 : Guid.Empty;
 
@@ -295,13 +294,13 @@ namespace talretra.cs.core.net.Helpers
             if (isNew)
                 csModel = await GetNewAsync<CsDataSourceProvider>(csContext, CsDataSourceProvider.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, existingCsPersistenceConnectionWrappersContainer, Id, Code);
 
-            var CsConceptId = CsConceptCode != null
+            var CsConceptId = !string.IsNullOrEmpty(CsConceptCode)
                 ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id
                 : Guid.Empty;
 
             // The provider type is found by its code, so the type must already be stored before a
-            // provider that names it. A null type code stores Guid.Empty and skips the lookup.
-            var CsDataSourceProviderTypeId = CsDataSourceProviderTypeCode != null
+            // provider that names it. A null or empty type code stores Guid.Empty and skips the lookup.
+            var CsDataSourceProviderTypeId = !string.IsNullOrEmpty(CsDataSourceProviderTypeCode)
                 ? (await CsDataSourceProviderTypeDataManager.GetModelByCodeAsync(csContext, CsDataSourceProviderType.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsDataSourceProviderTypeCode)).Id
                 : Guid.Empty;
 
@@ -371,8 +370,8 @@ namespace talretra.cs.core.net.Helpers
             if (isNew)
                 csModel = await GetNewAsync<CsRoleType>(csContext, CsRoleType.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, existingCsPersistenceConnectionWrappersContainer, Id, Code);
 
-            // Only a null concept code skips the lookup.
-            var CsConceptId = CsConceptCode != null
+            // Only a null or empty concept code skips the lookup.
+            var CsConceptId = !string.IsNullOrEmpty(CsConceptCode)
                 ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id
                 : Guid.Empty;
 
@@ -438,26 +437,26 @@ namespace talretra.cs.core.net.Helpers
             if (isNew)
                 csModel = await GetNewAsync<CsRole>(csContext, CsRole.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, existingCsPersistenceConnectionWrappersContainer, Id, Code);
 
-            var CsConceptId = CsConceptCode != null
+            var CsConceptId = !string.IsNullOrEmpty(CsConceptCode)
                 ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id
                 : Guid.Empty;
 
-            // The workspace is found by code, so it must already be stored. A null code stores
+            // The workspace is found by code, so it must already be stored. A null or empty code stores
             // Guid.Empty.
-            var CsWorkspaceId = CsWorkspaceCode != null
+            var CsWorkspaceId = !string.IsNullOrEmpty(CsWorkspaceCode)
                 ? (await CsWorkspaceDataManager.GetModelByCodeAsync(csContext, CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsWorkspaceCode)).Id
                 : Guid.Empty;
 
             // The role type is found by code, so role types are added before the roles that name
             // them.
-            var CsRoleTypeId = CsRoleTypeCode != null
+            var CsRoleTypeId = !string.IsNullOrEmpty(CsRoleTypeCode)
                 ? (await CsRoleTypeDataManager.GetModelByCodeAsync(csContext, CsRoleType.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsRoleTypeCode)).Id
                 : Guid.Empty;
 
             // The parent is found among stored roles by its code, so a parent role has to be saved
-            // before its children. A null parent code stores Guid.Empty, which makes the role have
+            // before its children. A null or empty parent code stores Guid.Empty, which makes the role have
             // no parent.
-            var ParentCsRoleId = ParentCsRoleCode != null
+            var ParentCsRoleId = !string.IsNullOrEmpty(ParentCsRoleCode)
                 ? (await CsRoleDataManager.GetModelByCodeAsync(csContext, CsRole.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, ParentCsRoleCode)).Id
                 : Guid.Empty;
 

@@ -28,12 +28,12 @@ namespace talretra.cs.core.net.Helpers
                 csModel = await GetNewAsync<CsRoleMember>(csContext, CsRoleMember.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, existingCsPersistenceConnectionWrappersContainer, Id, Code);
             }
 
-            // A null code stores Guid.Empty as the reference. A non-null code that matches nothing
+            // A null or empty code stores Guid.Empty as the reference. A non-empty code that matches nothing
             // leaves the lookup result null, and reading its Id then throws, so a code given here
             // must already exist.
-            Guid CsConceptId = CsConceptCode is null ? Guid.Empty : (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id;
-            Guid CsRoleId = CsRoleCode is null ? Guid.Empty : (await CsRoleDataManager.GetModelByCodeAsync(csContext, CsRole.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsRoleCode)).Id;
-            Guid MemberCsUserId = MemberCsUserCode is null ? Guid.Empty : (await CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, MemberCsUserCode)).Id;
+            Guid CsConceptId = string.IsNullOrEmpty(CsConceptCode) ? Guid.Empty : (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id;
+            Guid CsRoleId = string.IsNullOrEmpty(CsRoleCode) ? Guid.Empty : (await CsRoleDataManager.GetModelByCodeAsync(csContext, CsRole.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsRoleCode)).Id;
+            Guid MemberCsUserId = string.IsNullOrEmpty(MemberCsUserCode) ? Guid.Empty : (await CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, MemberCsUserCode)).Id;
 
             // Id is written only on the add path; a record found by Code keeps its stored Id.
             if (isNew) csModel.Id = Id;
@@ -85,17 +85,17 @@ namespace talretra.cs.core.net.Helpers
                 csModel = await GetNewAsync<CsRoleCsConceptCsAction>(csContext, CsRoleCsConceptCsAction.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, existingCsPersistenceConnectionWrappersContainer, Id, Code);
             }
 
-            // The same null-or-lookup rule applies to all five references. A null code gives
+            // The same null-or-lookup rule applies to all five references. A null or empty code gives
             // Guid.Empty, and an unknown code fails when Id is read.
-            Guid CsConceptId = CsConceptCode is null ? Guid.Empty : (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id;
-            Guid CsRoleId = CsRoleCode is null ? Guid.Empty : (await CsRoleDataManager.GetModelByCodeAsync(csContext, CsRole.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsRoleCode)).Id;
+            Guid CsConceptId = string.IsNullOrEmpty(CsConceptCode) ? Guid.Empty : (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id;
+            Guid CsRoleId = string.IsNullOrEmpty(CsRoleCode) ? Guid.Empty : (await CsRoleDataManager.GetModelByCodeAsync(csContext, CsRole.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsRoleCode)).Id;
             // The control concept resolves through the concept data manager, just as CsConceptCode
             // does, so both draw on the same set of concepts.
-            Guid ControlCsConceptId = ControlCsConceptCode is null ? Guid.Empty : (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, ControlCsConceptCode)).Id;
+            Guid ControlCsConceptId = string.IsNullOrEmpty(ControlCsConceptCode) ? Guid.Empty : (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, ControlCsConceptCode)).Id;
             // The aspect resolves from its own code alone; nothing here checks that it belongs to
             // ControlCsConceptCode.
-            Guid ControlCsConceptAspectId = ControlCsConceptAspectCode is null ? Guid.Empty : (await CsConceptAspectDataManager.GetModelByCodeAsync(csContext, CsConceptAspect.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, ControlCsConceptAspectCode)).Id;
-            Guid ControlCsActionId = ControlCsActionCode is null ? Guid.Empty : (await CsActionDataManager.GetModelByCodeAsync(csContext, CsAction.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, ControlCsActionCode)).Id;
+            Guid ControlCsConceptAspectId = string.IsNullOrEmpty(ControlCsConceptAspectCode) ? Guid.Empty : (await CsConceptAspectDataManager.GetModelByCodeAsync(csContext, CsConceptAspect.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, ControlCsConceptAspectCode)).Id;
+            Guid ControlCsActionId = string.IsNullOrEmpty(ControlCsActionCode) ? Guid.Empty : (await CsActionDataManager.GetModelByCodeAsync(csContext, CsAction.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, ControlCsActionCode)).Id;
 
             if (isNew) csModel.Id = Id;
             csModel.Code = Code;

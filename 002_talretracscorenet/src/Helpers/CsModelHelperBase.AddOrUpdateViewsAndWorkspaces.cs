@@ -65,20 +65,20 @@ namespace talretra.cs.core.net.Helpers
             }
 
             //Let's determine all other ID values from the appropriate data managers
-            Guid CsConceptId = CsConceptCode == null ? Guid.Empty : (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id;
+            Guid CsConceptId = string.IsNullOrEmpty(CsConceptCode) ? Guid.Empty : (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id;
 
-            // Only a null code gives Guid.Empty. Any other code is looked up, and .Id is read
-            // straight off the result with no null check, so a non-null code must name an existing
+            // Only a null or empty code gives Guid.Empty. Any other code is looked up, and .Id is read
+            // straight off the result with no null check, so a non-empty code must name an existing
             // CsUserRegistrationRequest.
-            Guid CsUserRegistrationRequestId = CsUserRegistrationRequestCode == null ? Guid.Empty : (await CsUserRegistrationRequestDataManager.GetModelByCodeAsync(csContext, CsUserRegistrationRequest.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsUserRegistrationRequestCode)).Id;
+            Guid CsUserRegistrationRequestId = string.IsNullOrEmpty(CsUserRegistrationRequestCode) ? Guid.Empty : (await CsUserRegistrationRequestDataManager.GetModelByCodeAsync(csContext, CsUserRegistrationRequest.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsUserRegistrationRequestCode)).Id;
 
             // The code is resolved through the CsValidationResult data manager and its own default
             // database enum, not the CsDevice one.
-            Guid CsDeviceCsValidationResultId = CsDeviceCsValidationResultCode == null ? Guid.Empty : (await CsValidationResultDataManager.GetModelByCodeAsync(csContext, CsValidationResult.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsDeviceCsValidationResultCode)).Id;
+            Guid CsDeviceCsValidationResultId = string.IsNullOrEmpty(CsDeviceCsValidationResultCode) ? Guid.Empty : (await CsValidationResultDataManager.GetModelByCodeAsync(csContext, CsValidationResult.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsDeviceCsValidationResultCode)).Id;
 
-            // Only a null code gives Guid.Empty. A non-null code must resolve to an existing
+            // Only a null or empty code gives Guid.Empty. A non-empty code must resolve to an existing
             // CsUser, or reading .Id fails.
-            Guid RegistrationCsUserId = RegistrationCsUserCode == null ? Guid.Empty : (await CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, RegistrationCsUserCode)).Id;
+            Guid RegistrationCsUserId = string.IsNullOrEmpty(RegistrationCsUserCode) ? Guid.Empty : (await CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, RegistrationCsUserCode)).Id;
 
             //This is a CsCreatable and CsModifiable Model, so let's indicate that it has been modified.
             if (isNew) localCsUserRegistrationResponseCsModel.Id = Id;
@@ -175,11 +175,11 @@ namespace talretra.cs.core.net.Helpers
             }
 
             //Let's determine all other ID values from the appropriate data managers
-            Guid CsConceptId = CsConceptCode == null ? Guid.Empty : (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id;
+            Guid CsConceptId = string.IsNullOrEmpty(CsConceptCode) ? Guid.Empty : (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id;
 
-            // A null PrimaryCsConceptCode stores Guid.Empty. A non-null one must match an existing
+            // A null or empty PrimaryCsConceptCode stores Guid.Empty. A non-empty one must match an existing
             // CsConcept, since .Id is read without a null check.
-            Guid PrimaryCsConceptId = PrimaryCsConceptCode == null ? Guid.Empty : (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, PrimaryCsConceptCode)).Id;
+            Guid PrimaryCsConceptId = string.IsNullOrEmpty(PrimaryCsConceptCode) ? Guid.Empty : (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, PrimaryCsConceptCode)).Id;
 
             //This is a CsCreatable and CsModifiable Model, so let's indicate that it has been modified.
             if (isNew) localCsViewCsModel.Id = Id;
@@ -271,19 +271,19 @@ namespace talretra.cs.core.net.Helpers
             }
 
             //Let's determine all other ID values from the appropriate data managers
-            Guid CsConceptId = CsConceptCode == null ? Guid.Empty : (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id;
+            Guid CsConceptId = string.IsNullOrEmpty(CsConceptCode) ? Guid.Empty : (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id;
 
-            // A null CsViewCode stores Guid.Empty, leaving the section linked to no view. A
-            // non-null code must match an existing view.
-            Guid CsViewId = CsViewCode == null ? Guid.Empty : (await CsViewDataManager.GetModelByCodeAsync(csContext, CsView.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsViewCode)).Id;
+            // A null or empty CsViewCode stores Guid.Empty, leaving the section linked to no view. A
+            // non-empty code must match an existing view.
+            Guid CsViewId = string.IsNullOrEmpty(CsViewCode) ? Guid.Empty : (await CsViewDataManager.GetModelByCodeAsync(csContext, CsView.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsViewCode)).Id;
 
             // This resolves against CsConcept like CsConceptCode, so both lookups may return the
             // same concept.
-            Guid AppViewSectionCsConceptId = AppViewSectionCsConceptCode == null ? Guid.Empty : (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, AppViewSectionCsConceptCode)).Id;
+            Guid AppViewSectionCsConceptId = string.IsNullOrEmpty(AppViewSectionCsConceptCode) ? Guid.Empty : (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, AppViewSectionCsConceptCode)).Id;
 
-            // This resolves against CsConceptAspect, not CsConcept. A non-null code must match an
+            // This resolves against CsConceptAspect, not CsConcept. A non-empty code must match an
             // existing aspect.
-            Guid FilterAppViewSectionCsConceptAspectId = FilterAppViewSectionCsConceptAspectCode == null ? Guid.Empty : (await CsConceptAspectDataManager.GetModelByCodeAsync(csContext, CsConceptAspect.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, FilterAppViewSectionCsConceptAspectCode)).Id;
+            Guid FilterAppViewSectionCsConceptAspectId = string.IsNullOrEmpty(FilterAppViewSectionCsConceptAspectCode) ? Guid.Empty : (await CsConceptAspectDataManager.GetModelByCodeAsync(csContext, CsConceptAspect.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, FilterAppViewSectionCsConceptAspectCode)).Id;
 
             //This is a CsCreatable and CsModifiable Model, so let's indicate that it has been modified.
             if (isNew) localCsViewSectionCsModel.Id = Id;
@@ -377,18 +377,18 @@ namespace talretra.cs.core.net.Helpers
             }
 
             //Let's determine all other ID values from the appropriate data managers
-            Guid CsConceptId = CsConceptCode == null ? Guid.Empty : (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id;
+            Guid CsConceptId = string.IsNullOrEmpty(CsConceptCode) ? Guid.Empty : (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id;
 
-            // A null section code stores Guid.Empty. A non-null one must match an existing
+            // A null or empty section code stores Guid.Empty. A non-empty one must match an existing
             // section.
-            Guid CsViewSectionId = CsViewSectionCode == null ? Guid.Empty : (await CsViewSectionDataManager.GetModelByCodeAsync(csContext, CsViewSection.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsViewSectionCode)).Id;
+            Guid CsViewSectionId = string.IsNullOrEmpty(CsViewSectionCode) ? Guid.Empty : (await CsViewSectionDataManager.GetModelByCodeAsync(csContext, CsViewSection.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsViewSectionCode)).Id;
 
-            // A non-null action code must match an existing CsAction, or reading .Id fails.
-            Guid CsActionId = CsActionCode == null ? Guid.Empty : (await CsActionDataManager.GetModelByCodeAsync(csContext, CsAction.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsActionCode)).Id;
+            // A non-empty action code must match an existing CsAction, or reading .Id fails.
+            Guid CsActionId = string.IsNullOrEmpty(CsActionCode) ? Guid.Empty : (await CsActionDataManager.GetModelByCodeAsync(csContext, CsAction.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsActionCode)).Id;
 
-            // A null restriction code stores Guid.Empty. It may name the same action as
+            // A null or empty restriction code stores Guid.Empty. It may name the same action as
             // CsActionCode.
-            Guid RestrictForCsActionId = RestrictForCsActionCode == null ? Guid.Empty : (await CsActionDataManager.GetModelByCodeAsync(csContext, CsAction.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, RestrictForCsActionCode)).Id;
+            Guid RestrictForCsActionId = string.IsNullOrEmpty(RestrictForCsActionCode) ? Guid.Empty : (await CsActionDataManager.GetModelByCodeAsync(csContext, CsAction.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, RestrictForCsActionCode)).Id;
 
             //This is a CsCreatable and CsModifiable Model, so let's indicate that it has been modified.
             if (isNew) localCsViewSectionCsActionCsModel.Id = Id;
@@ -480,15 +480,15 @@ namespace talretra.cs.core.net.Helpers
             }
 
             //Let's determine all other ID values from the appropriate data managers
-            Guid CsConceptId = CsConceptCode == null ? Guid.Empty : (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id;
+            Guid CsConceptId = string.IsNullOrEmpty(CsConceptCode) ? Guid.Empty : (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id;
 
-            // A null section code stores Guid.Empty. A non-null one must match an existing
+            // A null or empty section code stores Guid.Empty. A non-empty one must match an existing
             // section.
-            Guid CsViewSectionId = CsViewSectionCode == null ? Guid.Empty : (await CsViewSectionDataManager.GetModelByCodeAsync(csContext, CsViewSection.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsViewSectionCode)).Id;
+            Guid CsViewSectionId = string.IsNullOrEmpty(CsViewSectionCode) ? Guid.Empty : (await CsViewSectionDataManager.GetModelByCodeAsync(csContext, CsViewSection.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsViewSectionCode)).Id;
 
-            // This resolves against CsConceptAspect. A non-null code must match an existing
+            // This resolves against CsConceptAspect. A non-empty code must match an existing
             // aspect.
-            Guid AppViewSectionCsConceptAspectId = AppViewSectionCsConceptAspectCode == null ? Guid.Empty : (await CsConceptAspectDataManager.GetModelByCodeAsync(csContext, CsConceptAspect.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, AppViewSectionCsConceptAspectCode)).Id;
+            Guid AppViewSectionCsConceptAspectId = string.IsNullOrEmpty(AppViewSectionCsConceptAspectCode) ? Guid.Empty : (await CsConceptAspectDataManager.GetModelByCodeAsync(csContext, CsConceptAspect.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, AppViewSectionCsConceptAspectCode)).Id;
 
             //This is a CsCreatable and CsModifiable Model, so let's indicate that it has been modified.
             if (isNew) localCsViewSectionAspectCsModel.Id = Id;
@@ -585,14 +585,14 @@ namespace talretra.cs.core.net.Helpers
             }
 
             //Let's determine all other ID values from the appropriate data managers
-            Guid CsConceptId = CsConceptCode == null ? Guid.Empty : (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id;
+            Guid CsConceptId = string.IsNullOrEmpty(CsConceptCode) ? Guid.Empty : (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id;
 
-            // A null region code stores Guid.Empty. A non-null one must match an existing
+            // A null or empty region code stores Guid.Empty. A non-empty one must match an existing
             // CsDataRegion.
-            Guid CsDataRegionId = CsDataRegionCode == null ? Guid.Empty : (await CsDataRegionDataManager.GetModelByCodeAsync(csContext, CsDataRegion.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsDataRegionCode)).Id;
+            Guid CsDataRegionId = string.IsNullOrEmpty(CsDataRegionCode) ? Guid.Empty : (await CsDataRegionDataManager.GetModelByCodeAsync(csContext, CsDataRegion.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsDataRegionCode)).Id;
 
-            // A null admin code stores Guid.Empty. A non-null one must match an existing CsUser.
-            Guid WorkspaceAdminCsUserId = WorkspaceAdminCsUserCode == null ? Guid.Empty : (await CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, WorkspaceAdminCsUserCode)).Id;
+            // A null or empty admin code stores Guid.Empty. A non-empty one must match an existing CsUser.
+            Guid WorkspaceAdminCsUserId = string.IsNullOrEmpty(WorkspaceAdminCsUserCode) ? Guid.Empty : (await CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, WorkspaceAdminCsUserCode)).Id;
 
             //This is a CsCreatable and CsModifiable Model, so let's indicate that it has been modified.
             if (isNew) localCsWorkspaceCsModel.Id = Id;

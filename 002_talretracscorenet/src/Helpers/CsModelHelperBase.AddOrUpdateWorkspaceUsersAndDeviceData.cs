@@ -30,19 +30,18 @@ namespace talretra.cs.core.net.Helpers
 
 
             //*** Resolves...
-            var CsConceptId = CsConceptCode != null ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id : Guid.Empty;
+            var CsConceptId = !string.IsNullOrEmpty(CsConceptCode) ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id : Guid.Empty;
 
-            // Only a null code leaves the link as Guid.Empty. An empty string is still looked up,
-            // and the Id of whatever model comes back is read directly.
-            var CsUserId = CsUserCode != null ? (await CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsUserCode)).Id : Guid.Empty;
+            // A null or empty code leaves the link as Guid.Empty.
+            var CsUserId = !string.IsNullOrEmpty(CsUserCode) ? (await CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsUserCode)).Id : Guid.Empty;
 
-            var CsWorkspaceId = CsWorkspaceCode != null ? (await CsWorkspaceDataManager.GetModelByCodeAsync(csContext, CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsWorkspaceCode)).Id : Guid.Empty;
+            var CsWorkspaceId = !string.IsNullOrEmpty(CsWorkspaceCode) ? (await CsWorkspaceDataManager.GetModelByCodeAsync(csContext, CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsWorkspaceCode)).Id : Guid.Empty;
 
             var CsLicenceId = CsLicenceCode != null ? (await CsLicenceDataManager.GetModelByCodeAsync(csContext, CsLicence.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsLicenceCode)).Id : Guid.Empty;
 
             // The approving user is resolved through the same user lookup as CsUserCode. The two
             // codes may name the same user or different users.
-            var IsApprovedByCsUserId = IsApprovedByCsUserCode != null ? (await CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, IsApprovedByCsUserCode)).Id : Guid.Empty;
+            var IsApprovedByCsUserId = !string.IsNullOrEmpty(IsApprovedByCsUserCode) ? (await CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, IsApprovedByCsUserCode)).Id : Guid.Empty;
 
 
             //*** Update the properties as required...
@@ -112,15 +111,14 @@ namespace talretra.cs.core.net.Helpers
 
 
             //*** Resolves...
-            var CsConceptId = CsConceptCode != null ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id : Guid.Empty;
+            var CsConceptId = !string.IsNullOrEmpty(CsConceptCode) ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id : Guid.Empty;
 
-            // Only a null code yields Guid.Empty. Any other value, including an empty string, is
-            // looked up.
-            var CsWorkspaceId = CsWorkspaceCode != null ? (await CsWorkspaceDataManager.GetModelByCodeAsync(csContext, CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsWorkspaceCode)).Id : Guid.Empty;
+            // Only a null or empty code yields Guid.Empty. Any other value is looked up.
+            var CsWorkspaceId = !string.IsNullOrEmpty(CsWorkspaceCode) ? (await CsWorkspaceDataManager.GetModelByCodeAsync(csContext, CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsWorkspaceCode)).Id : Guid.Empty;
 
             // The workspace user is matched by its own Code, so it must already be stored before
             // this context can be linked to it.
-            var CsWorkspaceCsUserId = CsWorkspaceCsUserCode != null ? (await CsWorkspaceCsUserDataManager.GetModelByCodeAsync(csContext, CsWorkspaceCsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsWorkspaceCsUserCode)).Id : Guid.Empty;
+            var CsWorkspaceCsUserId = !string.IsNullOrEmpty(CsWorkspaceCsUserCode) ? (await CsWorkspaceCsUserDataManager.GetModelByCodeAsync(csContext, CsWorkspaceCsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsWorkspaceCsUserCode)).Id : Guid.Empty;
 
 
             //*** Update the properties as required...
@@ -184,20 +182,20 @@ namespace talretra.cs.core.net.Helpers
 
 
             //*** Resolves...
-            var CsConceptId = CsConceptCode != null ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id : Guid.Empty;
+            var CsConceptId = !string.IsNullOrEmpty(CsConceptCode) ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id : Guid.Empty;
 
-            // Only a null code leaves the device link as Guid.Empty. Every other value is looked
+            // Only a null or empty code leaves the device link as Guid.Empty. Every other value is looked
             // up and its Id read.
-            var CsDeviceId = CsDeviceCode != null ? (await CsDeviceDataManager.GetModelByCodeAsync(csContext, CsDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsDeviceCode)).Id : Guid.Empty;
+            var CsDeviceId = !string.IsNullOrEmpty(CsDeviceCode) ? (await CsDeviceDataManager.GetModelByCodeAsync(csContext, CsDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsDeviceCode)).Id : Guid.Empty;
 
-            // A filter workspace or filter user given as null is stored as Guid.Empty.
-            var FilterCsWorkspaceId = FilterCsWorkspaceCode != null ? (await CsWorkspaceDataManager.GetModelByCodeAsync(csContext, CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, FilterCsWorkspaceCode)).Id : Guid.Empty;
+            // A filter workspace or filter user given as null or empty is stored as Guid.Empty.
+            var FilterCsWorkspaceId = !string.IsNullOrEmpty(FilterCsWorkspaceCode) ? (await CsWorkspaceDataManager.GetModelByCodeAsync(csContext, CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, FilterCsWorkspaceCode)).Id : Guid.Empty;
 
-            var FilterCsUserId = FilterCsUserCode != null ? (await CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, FilterCsUserCode)).Id : Guid.Empty;
+            var FilterCsUserId = !string.IsNullOrEmpty(FilterCsUserCode) ? (await CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, FilterCsUserCode)).Id : Guid.Empty;
 
             // AddedCsConceptCode and CsConceptCode resolve through the same concept lookup but
             // fill separate fields.
-            var AddedCsConceptId = AddedCsConceptCode != null ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, AddedCsConceptCode)).Id : Guid.Empty;
+            var AddedCsConceptId = !string.IsNullOrEmpty(AddedCsConceptCode) ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, AddedCsConceptCode)).Id : Guid.Empty;
 
 
             //*** Update the properties as required...
@@ -260,19 +258,19 @@ namespace talretra.cs.core.net.Helpers
 
 
             //*** Resolves...
-            var CsConceptId = CsConceptCode != null ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id : Guid.Empty;
+            var CsConceptId = !string.IsNullOrEmpty(CsConceptCode) ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id : Guid.Empty;
 
-            // Only a null code gives Guid.Empty here. Any other string is looked up.
-            var CsDeviceId = CsDeviceCode != null ? (await CsDeviceDataManager.GetModelByCodeAsync(csContext, CsDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsDeviceCode)).Id : Guid.Empty;
+            // Only a null or empty code gives Guid.Empty here. Any other string is looked up.
+            var CsDeviceId = !string.IsNullOrEmpty(CsDeviceCode) ? (await CsDeviceDataManager.GetModelByCodeAsync(csContext, CsDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsDeviceCode)).Id : Guid.Empty;
 
-            // A filter link given as null is stored as Guid.Empty.
-            var FilterCsWorkspaceId = FilterCsWorkspaceCode != null ? (await CsWorkspaceDataManager.GetModelByCodeAsync(csContext, CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, FilterCsWorkspaceCode)).Id : Guid.Empty;
+            // A filter link given as null or empty is stored as Guid.Empty.
+            var FilterCsWorkspaceId = !string.IsNullOrEmpty(FilterCsWorkspaceCode) ? (await CsWorkspaceDataManager.GetModelByCodeAsync(csContext, CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, FilterCsWorkspaceCode)).Id : Guid.Empty;
 
             // The filter user is resolved through the same user lookup as the other user codes.
-            var FilterCsUserId = FilterCsUserCode != null ? (await CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, FilterCsUserCode)).Id : Guid.Empty;
+            var FilterCsUserId = !string.IsNullOrEmpty(FilterCsUserCode) ? (await CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, FilterCsUserCode)).Id : Guid.Empty;
 
             // ChangedCsConceptCode resolves separately from CsConceptCode into its own field.
-            var ChangedCsConceptId = ChangedCsConceptCode != null ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, ChangedCsConceptCode)).Id : Guid.Empty;
+            var ChangedCsConceptId = !string.IsNullOrEmpty(ChangedCsConceptCode) ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, ChangedCsConceptCode)).Id : Guid.Empty;
 
 
             //*** Update the properties as required...
@@ -334,30 +332,30 @@ namespace talretra.cs.core.net.Helpers
 
 
             //*** Resolves...
-            var CsConceptId = CsConceptCode != null ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id : Guid.Empty;
+            var CsConceptId = !string.IsNullOrEmpty(CsConceptCode) ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id : Guid.Empty;
 
-            // Only a null device code gives Guid.Empty.
-            var CsDeviceId = CsDeviceCode != null ? (await CsDeviceDataManager.GetModelByCodeAsync(csContext, CsDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsDeviceCode)).Id : Guid.Empty;
+            // Only a null or empty device code gives Guid.Empty.
+            var CsDeviceId = !string.IsNullOrEmpty(CsDeviceCode) ? (await CsDeviceDataManager.GetModelByCodeAsync(csContext, CsDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsDeviceCode)).Id : Guid.Empty;
 
-            // A null filter workspace code is stored as Guid.Empty.
-            var FilterCsWorkspaceId = FilterCsWorkspaceCode != null ? (await CsWorkspaceDataManager.GetModelByCodeAsync(csContext, CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, FilterCsWorkspaceCode)).Id : Guid.Empty;
+            // A null or empty filter workspace code is stored as Guid.Empty.
+            var FilterCsWorkspaceId = !string.IsNullOrEmpty(FilterCsWorkspaceCode) ? (await CsWorkspaceDataManager.GetModelByCodeAsync(csContext, CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, FilterCsWorkspaceCode)).Id : Guid.Empty;
 
-            // A null filter user code is stored as Guid.Empty.
-            var FilterCsUserId = FilterCsUserCode != null ? (await CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, FilterCsUserCode)).Id : Guid.Empty;
+            // A null or empty filter user code is stored as Guid.Empty.
+            var FilterCsUserId = !string.IsNullOrEmpty(FilterCsUserCode) ? (await CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, FilterCsUserCode)).Id : Guid.Empty;
 
             // The owning change must already be stored under this code for its Id to be read.
-            var CsDeviceDataChangeId = CsDeviceDataChangeCode != null ? (await CsDeviceDataChangeDataManager.GetModelByCodeAsync(csContext, CsDeviceDataChange.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsDeviceDataChangeCode)).Id : Guid.Empty;
+            var CsDeviceDataChangeId = !string.IsNullOrEmpty(CsDeviceDataChangeCode) ? (await CsDeviceDataChangeDataManager.GetModelByCodeAsync(csContext, CsDeviceDataChange.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsDeviceDataChangeCode)).Id : Guid.Empty;
 
             // ChangedCsConceptCode resolves into its own field, separate from CsConceptCode.
-            var ChangedCsConceptId = ChangedCsConceptCode != null ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, ChangedCsConceptCode)).Id : Guid.Empty;
+            var ChangedCsConceptId = !string.IsNullOrEmpty(ChangedCsConceptCode) ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, ChangedCsConceptCode)).Id : Guid.Empty;
 
             // The aspect code is resolved through the concept aspect lookup, not the concept
             // lookup.
-            var ChangedAspectId = ChangedAspectCode != null ? (await CsConceptAspectDataManager.GetModelByCodeAsync(csContext, CsConceptAspect.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, ChangedAspectCode)).Id : Guid.Empty;
+            var ChangedAspectId = !string.IsNullOrEmpty(ChangedAspectCode) ? (await CsConceptAspectDataManager.GetModelByCodeAsync(csContext, CsConceptAspect.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, ChangedAspectCode)).Id : Guid.Empty;
 
             // The previous change is resolved through the same change lookup as
             // CsDeviceDataChangeCode. It may name the same change or a different one.
-            var LastCsDeviceDataChangeId = LastCsDeviceDataChangeCode != null ? (await CsDeviceDataChangeDataManager.GetModelByCodeAsync(csContext, CsDeviceDataChange.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, LastCsDeviceDataChangeCode)).Id : Guid.Empty;
+            var LastCsDeviceDataChangeId = !string.IsNullOrEmpty(LastCsDeviceDataChangeCode) ? (await CsDeviceDataChangeDataManager.GetModelByCodeAsync(csContext, CsDeviceDataChange.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, LastCsDeviceDataChangeCode)).Id : Guid.Empty;
 
 
             //*** Update the properties as required...
