@@ -98,6 +98,11 @@ public class CoreSerializationTests
         Assert.Equal(DateTimeKind.Utc, back.CreationDateTimeUTC.Kind);
         Assert.Null(back.UiTitle);
 
+        // The typed settings read the type names of this product's models and refuse any other type.
+        string typedJson = JsonConvert.SerializeObject(currency, TypedCsJsonSerializerSettings.SharedInstance);
+        Assert.Equal(currency.Id, ((CsCurrency)JsonConvert.DeserializeObject<object>(typedJson, TypedCsJsonSerializerSettings.SharedInstance)).Id);
+        Assert.Throws<JsonSerializationException>(() => JsonConvert.DeserializeObject<object>("{\"$type\":\"System.Text.StringBuilder, System.Private.CoreLib\"}", TypedCsJsonSerializerSettings.SharedInstance));
+
         // A login request whose e-mail has been validated still serializes, without its validators.
         await CoreEmailValidationTests.SeedEmailAspectAsync(SdkCaller.Start());
         var csUserLoginRequest = new CsUserLoginRequest { EmailAddress = "ann@example.com" };
@@ -117,6 +122,19 @@ public class CoreSerializationTests
         Assert.Equal(CsEnums.CsDatabaseEnum.Empty, fresh.PersistenceCsDatabaseEnum);
 
         Assert.ThrowsAny<JsonException>(() => CsSerializationHelper.SharedInstance.DeSerializeObject<CsCurrency>("{\"Id\":"));
+
+        // A record that fails to serialize leaves the stored file as it was.
+        string directory = Path.Combine(Path.GetTempPath(), "talretra-tests-" + Guid.NewGuid().ToString("N"));
+        CsCurrency stored = NewCurrency();
+        CsSerializationHelper.SharedInstance.SerializeObjectAndWriteToDisk(stored, directory, "kept.json");
+        CsSerializationHelper.SharedInstance.SerializeObjectAndWriteToDisk(new UnwritableRecord(), directory, "kept.json");
+        Assert.Equal(stored.Id, CsSerializationHelper.SharedInstance.DeSerializeObjectFromDisk<CsCurrency>(directory, "kept.json").Id);
+        Directory.Delete(directory, true);
+    }
+
+    public class UnwritableRecord
+    {
+        public string Value => throw new InvalidOperationException();
     }
 
     [Fact]
