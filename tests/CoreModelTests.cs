@@ -98,7 +98,8 @@ public class CoreSerializationTests
         Assert.Equal(DateTimeKind.Utc, back.CreationDateTimeUTC.Kind);
         Assert.Null(back.UiTitle);
 
-        // The typed settings read the type names of this product's models and refuse any other type.
+        // The typed settings read the type names of this product's models and refuse any other
+        // type.
         string typedJson = JsonConvert.SerializeObject(currency, TypedCsJsonSerializerSettings.SharedInstance);
         Assert.Equal(currency.Id, ((CsCurrency)JsonConvert.DeserializeObject<object>(typedJson, TypedCsJsonSerializerSettings.SharedInstance)).Id);
         Assert.Throws<JsonSerializationException>(() => JsonConvert.DeserializeObject<object>("{\"$type\":\"System.Text.StringBuilder, System.Private.CoreLib\"}", TypedCsJsonSerializerSettings.SharedInstance));

@@ -229,8 +229,9 @@ namespace talretra.cs.core.net.CsActionManagerTShared
             using (ICsConceptCsActionManagerT localCsConceptIdCsConceptCsActionManagerT = csContext.CsModelHelper.GetNewCsConceptCsActionManagerT(CastCsActionManagerT))
                 CsConceptId = await CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, localCsConceptIdCsConceptCsActionManagerT, CsCodes.CsConcept.ToString(), CsConceptCode);
             Guid CsDeviceDataSyncResponseId = Guid.Empty;
-            // CsDeviceDataSyncResponseId is resolved from the code given as CsDeviceDataSyncRequestCode,
-            // looked up among the responses, as the model's own import does.
+            // CsDeviceDataSyncResponseId is resolved from the code given as
+            // CsDeviceDataSyncRequestCode, looked up among the responses, as the model's own import
+            // does.
             using (ICsDeviceDataSyncResponseCsActionManagerT localCsDeviceDataSyncResponseIdCsDeviceDataSyncResponseCsActionManagerT = csContext.CsModelHelper.GetNewCsDeviceDataSyncResponseCsActionManagerT(CastCsActionManagerT))
                 CsDeviceDataSyncResponseId = await CastCsActionManagerT.GetRelatedIdFromCodeAsync(csContext, localCsDeviceDataSyncResponseIdCsDeviceDataSyncResponseCsActionManagerT, CsCodes.CsDeviceDataSyncResponse.ToString(), CsDeviceDataSyncRequestCode);
             Guid CsDeviceId = Guid.Empty;

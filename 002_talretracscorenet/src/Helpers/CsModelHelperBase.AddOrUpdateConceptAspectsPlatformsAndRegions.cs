@@ -113,8 +113,8 @@ namespace talretra.cs.core.net.Helpers
 			}
 
 			
-			// A null or empty code gives Guid.Empty. A code with no matching concept fails on reading .Id,
-			// as it does in the other methods.
+			// A null or empty code gives Guid.Empty. A code with no matching concept fails on
+			// reading .Id, as it does in the other methods.
 			var CsConceptId = string.IsNullOrEmpty(CsConceptCode) ? Guid.Empty : (await this.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id;
 
 			// The supplied Id applies only to a new record, not one found by Code.
@@ -272,8 +272,8 @@ namespace talretra.cs.core.net.Helpers
 			
 			var CsConceptId = string.IsNullOrEmpty(CsConceptCode) ? Guid.Empty : (await this.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id;
 
-		// The platform type must already exist under this code when the code is not null or empty. Add the
-		// platform type first, or reading .Id on a null result throws.
+		// The platform type must already exist under this code when the code is not null or empty.
+		// Add the platform type first, or reading .Id on a null result throws.
 		var CsPlatformTypeId = string.IsNullOrEmpty(CsPlatformTypeCode) ? Guid.Empty : (await this.CsPlatformTypeDataManager.GetModelByCodeAsync(csContext, CsPlatformType.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsPlatformTypeCode)).Id;
 
 			// The supplied Id applies only to a new record, not one found by Code.
@@ -332,7 +332,8 @@ namespace talretra.cs.core.net.Helpers
 		// code may be passed for both.
 		var ParentCsConceptId = string.IsNullOrEmpty(ParentCsConceptCode) ? Guid.Empty : (await this.CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, ParentCsConceptCode)).Id;
 
-		// The aspect type named here must be saved before this aspect when the code is not null or empty.
+		// The aspect type named here must be saved before this aspect when the code is not null or
+		// empty.
 		var CsConceptAspectTypeId = string.IsNullOrEmpty(CsConceptAspectTypeCode) ? Guid.Empty : (await this.CsConceptAspectTypeDataManager.GetModelByCodeAsync(csContext, CsConceptAspectType.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptAspectTypeCode)).Id;
 
 		// The lookup runs before this record is added. A new aspect that names its own Code here

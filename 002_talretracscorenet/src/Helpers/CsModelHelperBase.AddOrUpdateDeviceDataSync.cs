@@ -32,9 +32,9 @@ namespace talretra.cs.core.net.Helpers
                 csModel = await GetNewAsync<CsDeviceDataDelete>(csContext, CsDeviceDataDelete.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, existingCsPersistenceConnectionWrappersContainer, Id, Code);
             }
 
-            // Each referenced code is resolved to its record's Id. A null or empty code gives Guid.Empty,
-            // so the reference is stored as unset. A non-empty code whose lookup returns null
-            // throws when Id is read, and nothing has been written by then.
+            // Each referenced code is resolved to its record's Id. A null or empty code gives
+            // Guid.Empty, so the reference is stored as unset. A non-empty code whose lookup
+            // returns null throws when Id is read, and nothing has been written by then.
             var CsConceptId = !string.IsNullOrEmpty(CsConceptCode) ? ((await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id) : Guid.Empty;
             var CsDeviceId = !string.IsNullOrEmpty(CsDeviceCode) ? ((await CsDeviceDataManager.GetModelByCodeAsync(csContext, CsDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsDeviceCode)).Id) : Guid.Empty;
             var FilterCsWorkspaceId = !string.IsNullOrEmpty(FilterCsWorkspaceCode) ? ((await CsWorkspaceDataManager.GetModelByCodeAsync(csContext, CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, FilterCsWorkspaceCode)).Id) : Guid.Empty;
@@ -106,8 +106,8 @@ namespace talretra.cs.core.net.Helpers
                 csModel = await GetNewAsync<CsDeviceDataSyncRequest>(csContext, CsDeviceDataSyncRequest.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, existingCsPersistenceConnectionWrappersContainer, Id, Code);
             }
 
-            // A null or empty code leaves the reference as Guid.Empty. A code whose lookup returns null
-            // throws on reading Id, before any field is assigned.
+            // A null or empty code leaves the reference as Guid.Empty. A code whose lookup returns
+            // null throws on reading Id, before any field is assigned.
             var CsConceptId = !string.IsNullOrEmpty(CsConceptCode) ? ((await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id) : Guid.Empty;
             // This concept reference is resolved separately from CsConceptCode and can name a
             // different concept.
@@ -165,8 +165,8 @@ namespace talretra.cs.core.net.Helpers
             }
 
             var CsConceptId = !string.IsNullOrEmpty(CsConceptCode) ? ((await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id) : Guid.Empty;
-            // The request code is resolved to the request's Id. A null or empty code stores Guid.Empty, and
-            // a lookup that returns null throws when Id is read.
+            // The request code is resolved to the request's Id. A null or empty code stores
+            // Guid.Empty, and a lookup that returns null throws when Id is read.
             var CsDeviceDataSyncRequestId = !string.IsNullOrEmpty(CsDeviceDataSyncRequestCode) ? ((await CsDeviceDataSyncRequestDataManager.GetModelByCodeAsync(csContext, CsDeviceDataSyncRequest.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsDeviceDataSyncRequestCode)).Id) : Guid.Empty;
             var CsDeviceId = !string.IsNullOrEmpty(CsDeviceCode) ? ((await CsDeviceDataManager.GetModelByCodeAsync(csContext, CsDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsDeviceCode)).Id) : Guid.Empty;
             var FilterCsUserId = !string.IsNullOrEmpty(FilterCsUserCode) ? ((await CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, FilterCsUserCode)).Id) : Guid.Empty;
@@ -286,8 +286,8 @@ namespace talretra.cs.core.net.Helpers
                 csModel = await GetNewAsync<CsLanding>(csContext, CsLanding.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, existingCsPersistenceConnectionWrappersContainer, Id, Code);
             }
 
-            // A null or empty CsConceptCode stores Guid.Empty. A code whose lookup returns null throws when
-            // Id is read.
+            // A null or empty CsConceptCode stores Guid.Empty. A code whose lookup returns null
+            // throws when Id is read.
             var CsConceptId = !string.IsNullOrEmpty(CsConceptCode) ? ((await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id) : Guid.Empty;
 
             // The caller's Id applies only to a new record, not one found by Code.

@@ -299,7 +299,8 @@ namespace talretra.cs.core.net.Helpers
                 : Guid.Empty;
 
             // The provider type is found by its code, so the type must already be stored before a
-            // provider that names it. A null or empty type code stores Guid.Empty and skips the lookup.
+            // provider that names it. A null or empty type code stores Guid.Empty and skips the
+            // lookup.
             var CsDataSourceProviderTypeId = !string.IsNullOrEmpty(CsDataSourceProviderTypeCode)
                 ? (await CsDataSourceProviderTypeDataManager.GetModelByCodeAsync(csContext, CsDataSourceProviderType.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsDataSourceProviderTypeCode)).Id
                 : Guid.Empty;
@@ -441,8 +442,8 @@ namespace talretra.cs.core.net.Helpers
                 ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id
                 : Guid.Empty;
 
-            // The workspace is found by code, so it must already be stored. A null or empty code stores
-            // Guid.Empty.
+            // The workspace is found by code, so it must already be stored. A null or empty code
+            // stores Guid.Empty.
             var CsWorkspaceId = !string.IsNullOrEmpty(CsWorkspaceCode)
                 ? (await CsWorkspaceDataManager.GetModelByCodeAsync(csContext, CsWorkspace.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsWorkspaceCode)).Id
                 : Guid.Empty;
@@ -454,8 +455,8 @@ namespace talretra.cs.core.net.Helpers
                 : Guid.Empty;
 
             // The parent is found among stored roles by its code, so a parent role has to be saved
-            // before its children. A null or empty parent code stores Guid.Empty, which makes the role have
-            // no parent.
+            // before its children. A null or empty parent code stores Guid.Empty, which makes the
+            // role have no parent.
             var ParentCsRoleId = !string.IsNullOrEmpty(ParentCsRoleCode)
                 ? (await CsRoleDataManager.GetModelByCodeAsync(csContext, CsRole.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, ParentCsRoleCode)).Id
                 : Guid.Empty;

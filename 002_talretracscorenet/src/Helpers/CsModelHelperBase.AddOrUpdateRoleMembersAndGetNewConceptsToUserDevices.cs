@@ -28,9 +28,9 @@ namespace talretra.cs.core.net.Helpers
                 csModel = await GetNewAsync<CsRoleMember>(csContext, CsRoleMember.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, existingCsPersistenceConnectionWrappersContainer, Id, Code);
             }
 
-            // A null or empty code stores Guid.Empty as the reference. A non-empty code that matches nothing
-            // leaves the lookup result null, and reading its Id then throws, so a code given here
-            // must already exist.
+            // A null or empty code stores Guid.Empty as the reference. A non-empty code that
+            // matches nothing leaves the lookup result null, and reading its Id then throws, so a
+            // code given here must already exist.
             Guid CsConceptId = string.IsNullOrEmpty(CsConceptCode) ? Guid.Empty : (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id;
             Guid CsRoleId = string.IsNullOrEmpty(CsRoleCode) ? Guid.Empty : (await CsRoleDataManager.GetModelByCodeAsync(csContext, CsRole.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsRoleCode)).Id;
             Guid MemberCsUserId = string.IsNullOrEmpty(MemberCsUserCode) ? Guid.Empty : (await CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, MemberCsUserCode)).Id;
@@ -85,8 +85,8 @@ namespace talretra.cs.core.net.Helpers
                 csModel = await GetNewAsync<CsRoleCsConceptCsAction>(csContext, CsRoleCsConceptCsAction.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, existingCsPersistenceConnectionWrappersContainer, Id, Code);
             }
 
-            // The same null-or-lookup rule applies to all five references. A null or empty code gives
-            // Guid.Empty, and an unknown code fails when Id is read.
+            // The same null-or-lookup rule applies to all five references. A null or empty code
+            // gives Guid.Empty, and an unknown code fails when Id is read.
             Guid CsConceptId = string.IsNullOrEmpty(CsConceptCode) ? Guid.Empty : (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id;
             Guid CsRoleId = string.IsNullOrEmpty(CsRoleCode) ? Guid.Empty : (await CsRoleDataManager.GetModelByCodeAsync(csContext, CsRole.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsRoleCode)).Id;
             // The control concept resolves through the concept data manager, just as CsConceptCode

@@ -67,17 +67,17 @@ namespace talretra.cs.core.net.Helpers
             //Let's determine all other ID values from the appropriate data managers
             Guid CsConceptId = string.IsNullOrEmpty(CsConceptCode) ? Guid.Empty : (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id;
 
-            // Only a null or empty code gives Guid.Empty. Any other code is looked up, and .Id is read
-            // straight off the result with no null check, so a non-empty code must name an existing
-            // CsUserRegistrationRequest.
+            // Only a null or empty code gives Guid.Empty. Any other code is looked up, and .Id is
+            // read straight off the result with no null check, so a non-empty code must name an
+            // existing CsUserRegistrationRequest.
             Guid CsUserRegistrationRequestId = string.IsNullOrEmpty(CsUserRegistrationRequestCode) ? Guid.Empty : (await CsUserRegistrationRequestDataManager.GetModelByCodeAsync(csContext, CsUserRegistrationRequest.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsUserRegistrationRequestCode)).Id;
 
             // The code is resolved through the CsValidationResult data manager and its own default
             // database enum, not the CsDevice one.
             Guid CsDeviceCsValidationResultId = string.IsNullOrEmpty(CsDeviceCsValidationResultCode) ? Guid.Empty : (await CsValidationResultDataManager.GetModelByCodeAsync(csContext, CsValidationResult.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsDeviceCsValidationResultCode)).Id;
 
-            // Only a null or empty code gives Guid.Empty. A non-empty code must resolve to an existing
-            // CsUser, or reading .Id fails.
+            // Only a null or empty code gives Guid.Empty. A non-empty code must resolve to an
+            // existing CsUser, or reading .Id fails.
             Guid RegistrationCsUserId = string.IsNullOrEmpty(RegistrationCsUserCode) ? Guid.Empty : (await CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, RegistrationCsUserCode)).Id;
 
             //This is a CsCreatable and CsModifiable Model, so let's indicate that it has been modified.
@@ -177,8 +177,8 @@ namespace talretra.cs.core.net.Helpers
             //Let's determine all other ID values from the appropriate data managers
             Guid CsConceptId = string.IsNullOrEmpty(CsConceptCode) ? Guid.Empty : (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id;
 
-            // A null or empty PrimaryCsConceptCode stores Guid.Empty. A non-empty one must match an existing
-            // CsConcept, since .Id is read without a null check.
+            // A null or empty PrimaryCsConceptCode stores Guid.Empty. A non-empty one must match an
+            // existing CsConcept, since .Id is read without a null check.
             Guid PrimaryCsConceptId = string.IsNullOrEmpty(PrimaryCsConceptCode) ? Guid.Empty : (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, PrimaryCsConceptCode)).Id;
 
             //This is a CsCreatable and CsModifiable Model, so let's indicate that it has been modified.
@@ -273,8 +273,8 @@ namespace talretra.cs.core.net.Helpers
             //Let's determine all other ID values from the appropriate data managers
             Guid CsConceptId = string.IsNullOrEmpty(CsConceptCode) ? Guid.Empty : (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id;
 
-            // A null or empty CsViewCode stores Guid.Empty, leaving the section linked to no view. A
-            // non-empty code must match an existing view.
+            // A null or empty CsViewCode stores Guid.Empty, leaving the section linked to no view.
+            // A non-empty code must match an existing view.
             Guid CsViewId = string.IsNullOrEmpty(CsViewCode) ? Guid.Empty : (await CsViewDataManager.GetModelByCodeAsync(csContext, CsView.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsViewCode)).Id;
 
             // This resolves against CsConcept like CsConceptCode, so both lookups may return the
@@ -379,8 +379,8 @@ namespace talretra.cs.core.net.Helpers
             //Let's determine all other ID values from the appropriate data managers
             Guid CsConceptId = string.IsNullOrEmpty(CsConceptCode) ? Guid.Empty : (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id;
 
-            // A null or empty section code stores Guid.Empty. A non-empty one must match an existing
-            // section.
+            // A null or empty section code stores Guid.Empty. A non-empty one must match an
+            // existing section.
             Guid CsViewSectionId = string.IsNullOrEmpty(CsViewSectionCode) ? Guid.Empty : (await CsViewSectionDataManager.GetModelByCodeAsync(csContext, CsViewSection.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsViewSectionCode)).Id;
 
             // A non-empty action code must match an existing CsAction, or reading .Id fails.
@@ -482,8 +482,8 @@ namespace talretra.cs.core.net.Helpers
             //Let's determine all other ID values from the appropriate data managers
             Guid CsConceptId = string.IsNullOrEmpty(CsConceptCode) ? Guid.Empty : (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id;
 
-            // A null or empty section code stores Guid.Empty. A non-empty one must match an existing
-            // section.
+            // A null or empty section code stores Guid.Empty. A non-empty one must match an
+            // existing section.
             Guid CsViewSectionId = string.IsNullOrEmpty(CsViewSectionCode) ? Guid.Empty : (await CsViewSectionDataManager.GetModelByCodeAsync(csContext, CsViewSection.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsViewSectionCode)).Id;
 
             // This resolves against CsConceptAspect. A non-empty code must match an existing
@@ -591,7 +591,8 @@ namespace talretra.cs.core.net.Helpers
             // CsDataRegion.
             Guid CsDataRegionId = string.IsNullOrEmpty(CsDataRegionCode) ? Guid.Empty : (await CsDataRegionDataManager.GetModelByCodeAsync(csContext, CsDataRegion.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsDataRegionCode)).Id;
 
-            // A null or empty admin code stores Guid.Empty. A non-empty one must match an existing CsUser.
+            // A null or empty admin code stores Guid.Empty. A non-empty one must match an existing
+            // CsUser.
             Guid WorkspaceAdminCsUserId = string.IsNullOrEmpty(WorkspaceAdminCsUserCode) ? Guid.Empty : (await CsUserDataManager.GetModelByCodeAsync(csContext, CsUser.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, WorkspaceAdminCsUserCode)).Id;
 
             //This is a CsCreatable and CsModifiable Model, so let's indicate that it has been modified.

@@ -184,8 +184,8 @@ namespace talretra.cs.core.net.Helpers
             //*** Resolves...
             var CsConceptId = !string.IsNullOrEmpty(CsConceptCode) ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id : Guid.Empty;
 
-            // Only a null or empty code leaves the device link as Guid.Empty. Every other value is looked
-            // up and its Id read.
+            // Only a null or empty code leaves the device link as Guid.Empty. Every other value is
+            // looked up and its Id read.
             var CsDeviceId = !string.IsNullOrEmpty(CsDeviceCode) ? (await CsDeviceDataManager.GetModelByCodeAsync(csContext, CsDevice.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsDeviceCode)).Id : Guid.Empty;
 
             // A filter workspace or filter user given as null or empty is stored as Guid.Empty.

@@ -323,9 +323,9 @@ namespace talretra.cs.core.net.Helpers
             // container is reused, so no extra connection is opened.
             if (isNew) { csModel = await this.GetNewAsync<CsConcept>(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, existingCsPersistenceConnectionWrappersContainer, Id, Code); }
 
-            // Related concepts are resolved by their Code, not their Id. A null or empty code leaves the
-            // link as Guid.Empty. Both lookups read from CsConcept's static default database,
-            // whatever PersistenceCsDatabaseEnum says.
+            // Related concepts are resolved by their Code, not their Id. A null or empty code
+            // leaves the link as Guid.Empty. Both lookups read from CsConcept's static default
+            // database, whatever PersistenceCsDatabaseEnum says.
             Guid CsConceptId = !string.IsNullOrEmpty(CsConceptCode) ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id : Guid.Empty;
             Guid ParentCsConceptId = !string.IsNullOrEmpty(ParentCsConceptCode) ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, ParentCsConceptCode)).Id : Guid.Empty;
             // The Id argument applies only to a new record. A record found by Code keeps its
@@ -422,8 +422,8 @@ namespace talretra.cs.core.net.Helpers
             if (isNew) { csModel = await this.GetNewAsync<CsAction>(csContext, CsAction.StaticDefaultTargetPersistenceCsDatabaseEnum, parentCsModel, existingCsPersistenceConnectionWrappersContainer, Id, Code); }
 
             // The owning concept is resolved by its Code in CsConcept's static default database. A
-            // null or empty CsConceptCode leaves CsConceptId as Guid.Empty, so the action is stored without
-            // a concept link.
+            // null or empty CsConceptCode leaves CsConceptId as Guid.Empty, so the action is stored
+            // without a concept link.
             Guid CsConceptId = !string.IsNullOrEmpty(CsConceptCode) ? (await CsConceptDataManager.GetModelByCodeAsync(csContext, CsConcept.StaticDefaultTargetPersistenceCsDatabaseEnum, existingCsPersistenceConnectionWrappersContainer, CsConceptCode)).Id : Guid.Empty;
             // The Id argument applies only to a new action. An action found by Code keeps its
             // stored Id; the Code lookup decides add or update.
